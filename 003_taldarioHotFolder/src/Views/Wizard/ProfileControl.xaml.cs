@@ -1,0 +1,118 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Input;
+using taldario.HotFolder.Utils;
+using taldario.HotFolder.Utils.PdfCreatorUtil;
+
+namespace taldario.HotFolder.Views.Wizard
+{
+    public partial class ProfileControl : WizardControl
+    {
+        private readonly ProfileSettings _profileSettings;
+        private readonly global::HotFolder.Settings.HotFolderConfig _hotFolderConfig;
+        private readonly PdfCreator _pdfcreator;
+
+        public ProfileControl(global::HotFolder.Settings.HotFolderConfig hotFolderConfig, ProfileSettings profileSettings)
+        {
+            _hotFolderConfig = hotFolderConfig;
+            _profileSettings = profileSettings;
+            _pdfcreator = new PdfCreator();
+
+            // Profiles with the guid "DefaultGuid" are left out, so they can be neither chosen nor
+            // used as a name clash. The list is set before InitializeComponent so the combo box
+            // binding sees it.
+            PdfCreatorProfiles = _pdfcreator.Settings.ConversionProfiles.Where(x => x.Guid != "DefaultGuid").Select(x => x.Name);
+            InitializeComponent();
+        }
+
+        public IEnumerable<string> PdfCreatorProfiles { get; set; }
+
+        private void NextButton_OnClick(object sender, RoutedEventArgs e)
+        {
+            // The new name is taken from the text box untrimmed, although the check trims it.
+            _profileSettings.ProfileName = NewRadioButton.IsChecked == true ? TextBox.Text : ComboBox.Text;
+            UpdateWizard(WizardEnum.OutputFiles);
+        }
+
+        private void CancelButton_OnClick(object sender, RoutedEventArgs e)
+        {
+            UpdateWizard(WizardEnum.Cancel);
+        }
+
+        private void ExistingRadioButton_OnChecked(object sender, RoutedEventArgs e)
+        {
+            TextBox.IsEnabled = false;
+            ComboBox.IsEnabled = true;
+            OkButton.IsEnabled = true;
+            MessageText.Text = "";
+        }
+
+        private void NewRadioButton_OnChecked(object sender, RoutedEventArgs e)
+        {
+            TextBox.IsEnabled = true;
+            // Validation runs again when switching back, so the Next button and message match the
+            // current text.
+            TextBoxBase_OnTextChanged(this, null);
+            ComboBox.IsEnabled = false;
+            FocusManager.SetFocusedElement(this, TextBox);
+            Keyboard.Focus(TextBox);
+        }
+
+        private void TextBoxBase_OnTextChanged(object sender, TextChangedEventArgs e)
+        {
+            var foldername = TextBox.Text;
+            var valid = IsInputValid(foldername);
+            OkButton.IsEnabled = valid;
+        }
+
+        private bool IsInputValid(string input)
+        {
+            if (string.IsNullOrWhiteSpace(input))
+            {
+                MessageText.Text = TranslationUtil.Instance.GetTranslation("WizardNameHotFolder", "CantBeEmpty", "The name can't be empty.");
+                return false;
+            }
+
+            input = input.Trim();
+
+            // The name clash check is exact and case-sensitive, against the trimmed input.
+            if (PdfCreatorProfiles.Any(x => x.Equals(input)))
+            {
+                MessageText.Text = TranslationUtil.Instance.GetTranslation("WizardProfile", "ProfileExists", "A profile with that name exists already.");
+                return false;
+            }
+
+            MessageText.Text = "";
+            return true;
+        }
+
+        private void ProfileControl_OnLoaded(object sender, RoutedEventArgs e)
+        {
+            TranslationUtil.Instance.TranslatorInstance.Translate(this);
+            // A printer that already has a profile preselects that profile; otherwise the first
+            // listed profile is selected and creating a new one is proposed.
+            var profileGuid = _pdfcreator.GetProfileGuid(_hotFolderConfig.Printer);
+
+            if (!string.IsNullOrEmpty(profileGuid))
+            {
+                var profileName = _pdfcreator.GetProfileNameForGuid(profileGuid);
+                ComboBox.SelectedValue = profileName;
+                // Checking a radio button raises its Checked handler, which enables the matching
+                // input.
+                ExistingRadioButton.IsChecked = true;
+            }
+            else
+            {
+                ComboBox.SelectedValue = PdfCreatorProfiles.FirstOrDefault();
+                NewRadioButton.IsChecked = true;
+            }
+        }
+
+        private void BackButton_OnClick(object sender, RoutedEventArgs e)
+        {
+            UpdateWizard(WizardEnum.Printer);
+        }
+    }
+}

@@ -1,0 +1,27 @@
+using taldario.PDFCreator.Core.Settings;
+using System.Windows.Forms;
+
+namespace taldario.PDFCreator.Controls
+{
+  /// <summary>
+  /// Base for action settings panels; subclasses override ApplySettings and StoreSettings, which by
+  /// default do nothing.
+  /// </summary>
+  public class ActionControl : UserControl
+  {
+    public string DisplayName { get; set; }
+    public string Description { get; set; }
+    public bool IsEnabled { get; set; }
+
+    /// <summary>
+    /// Loads the profile's values into the panel; no-op unless overridden.
+    /// </summary>
+    public virtual void ApplySettings(ConversionProfile profile)
+    {
+    }
+
+    public virtual void StoreSettings(ConversionProfile profile)
+    {
+    }
+  }
+}

@@ -1,0 +1,265 @@
+using System;
+using System.ComponentModel;
+using System.Diagnostics;
+using System.IO;
+using System.Reflection;
+using System.Runtime.CompilerServices;
+using System.Text;
+using System.Windows.Forms;
+using taldario.DataStorage.Storage;
+using taldario.DynamicTranslator;
+using taldario.PDFCreator.Controls;
+using taldario.PDFCreator.Core.Settings;
+using taldario.PDFCreator.Helper;
+using taldario.PDFCreator.ViewModels;
+using taldario.PDFCreator.Views;
+
+namespace taldario.PDFCreator.Forms
+{
+    public partial class AppSettingsForm : Form
+    {
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void btnExport_Click(object sender, EventArgs e)
+        {
+            DTRQpMfn3b.Filter = TranslationHelper.GetTranslation("AppSettingsForm", "ExportFilter",
+                "INI files (*.ini)|*.ini");
+            DTRQpMfn3b.Title = TranslationHelper.GetTranslation("AppSettingsForm", "ExportTitle",
+                "Export settings");
+
+            if (DTRQpMfn3b.ShowDialog() == DialogResult.OK)
+            {
+                // The file is written as UTF-8, so non-ASCII settings values keep their
+                // characters.
+                var iniStorage = new IniStorage(Encoding.UTF8);
+                SettingsHelper.Settings.SaveData(iniStorage, DTRQpMfn3b.FileName);
+            }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void btnOpenLogFile_Click(object sender, EventArgs e)
+        {
+            // Check that the file exists first, so the user gets a translated warning instead of
+            // an exception from Process.Start.
+            if (!File.Exists(LoggingHelper.LogFile))
+            {
+                var title = TranslationHelper.GetTranslation("AppSettingsForm", "FileNotFoundTitle",
+                    "File not found");
+                var message = TranslationHelper.GetTranslation("AppSettingsForm", "FileNotFound",
+                    "The file does not exist.");
+
+                MessageWindow.Show(message, title, MessageWindowButtons.OK, MessageWindowIcon.Warning);
+                return;
+            }
+
+            // A file path (not a program) opens in the application the shell associates with that
+            // file type.
+            Process.Start(LoggingHelper.LogFile);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void ListViewCustomTitleSelectedIndexChanged(object sender, EventArgs e)
+        {
+            // Both buttons act on a selected title rule, so they are enabled only while at least
+            // one row is selected.
+            BA6QynisyD.Enabled = t7pQ06Su2t.SelectedItems.Count > 0;
+            mtbQEXsvSi.Enabled = t7pQ06Su2t.SelectedItems.Count > 0;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void LVSubItemList_SubItemClicked(object o, SubItemEventArgs e)
+        {
+            W1VQw6pmCn.StartEditing(CZuQcUm1lH, e.Item, e.SubItem);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void ListView1_SubItemEditEnd(object sender, SubItemEndEditingEventArgs e)
+        {
+            // The row position in the list is used as the index into TitleReplacement. Both must
+            // stay in the same order, or edits land on the wrong rule.
+            var currentTitleIndex = W1VQw6pmCn.Items.IndexOf(e.Item);
+            // The edited item may already be gone from the list. If so, nothing is written.
+            if (currentTitleIndex < 0)
+                return;
+
+            var tReplacement = AppSettings.TitleReplacement[currentTitleIndex];
+            if (e.SubItem == 0)
+            {
+                // A blank search text runs the delete handler for the selected rule.
+                if (String.IsNullOrWhiteSpace(CZuQcUm1lH.Text))
+                    btnDeleteTitle_Click(this, null);
+
+                tReplacement.Search = CZuQcUm1lH.Text;
+            }
+            else if (e.SubItem == 1)
+            {
+                tReplacement.Replace = CZuQcUm1lH.Text;
+            }
+
+            // Any edit, even an unchanged value, marks the settings as modified.
+            SetAppSettingsModified(AppSettings, true);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private bool IsSearchTextUnique(string text)
+        {
+            // Uses ordinal, case-sensitive string equality, so "Abc" and "abc" count as different.
+            // An empty rule list makes every text unique.
+            foreach (var replacement in AppSettings.TitleReplacement)
+            {
+                if (replacement.Search == text)
+                    return false;
+            }
+
+            return true;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private string GetUniqueSearchText(string text)
+        {
+            int i = 2;
+            var oldtext = text;
+            // The suffix is always added to the original text, never to the last attempt. For
+            // example, if "abc" and "abc2" exist, the result is "abc3".
+            while (!IsSearchTextUnique(text))
+            {
+                text = oldtext + i;
+                i++;
+            }
+
+            return text;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void LVDefaultTitleLinks_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            if (W1VQw6pmCn.SelectedItems.Count == 0)
+                ClearTitleSelection(this, null);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void ListView_MouseDown(object sender, MouseEventArgs e)
+        {
+            LVDefaultTitleLinks_SelectedIndexChanged(this, null);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void btnDefault_Click(object sender, EventArgs e)
+        {
+            // The selected combo index also indexes the language array, so both must list
+            // languages in the same order.
+            TranslationHelper.SetLanguage(TyrPuNrNRU[YM8QrH6fad.SelectedIndex]);
+            var translator = (Translator) TranslationHelper.TranslatorInstance.Translator;
+            ApplyLanguage(translator);
+
+            // Runs after ApplyLanguage so that the translations use the newly set language.
+            LocalizeTranslation();
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private bool CheckImageViewer(string arguments)
+        {
+            var path = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
+            // GetDirectoryName returns null for a root path. In that case there is no folder to
+            // find the helper in, so the check fails.
+            if (path == null)
+                return false;
+
+            path = Path.Combine(path, "imageviewer_test.png");
+
+            if (!File.Exists(path))
+            {
+                var message = TranslationUtil.GetFormattedTranslation("AppSettingsForm", "ImageViewerEmpty",
+                    "No image viewer defined.", new object[] {Path.GetFileName(path)});
+                var title = TranslationHelper.GetTranslation("AppSettingsForm", "Error", "Error");
+
+                MessageWindow.Show(message, title, MessageWindowButtons.OK, MessageWindowIcon.Error);
+                return false;
+            }
+
+            // The confirmation appears only on Windows major version 5 or lower, and only when the
+            // user is not already an administrator. Otherwise the helper starts without asking.
+            if (Environment.OSVersion.Version.Major <= 5 && !UacHelper.UserIsAdmin())
+            {
+                var message = TranslationUtil.GetFormattedTranslation("AppSettingsForm", "RunAsAdminQuestion",
+                    "{0} needs administrator rights. Do you want to continue?", new object[] {Path.GetFileName(path)});
+                var title = TranslationHelper.GetTranslation("AppSettingsForm", "RunAsAdminTitle",
+                    "Administrator rights");
+
+                if (MessageWindow.Show(message, title, MessageWindowButtons.YesNo, MessageWindowIcon.Info) ==
+                    MessageWindowResponse.No)
+                    return false;
+            }
+
+            // Only a true result counts as success: the helper must start, exit in time and return
+            // exit code 0.
+            var processStartInfo = new ProcessStartInfo();
+            processStartInfo.FileName = path;
+            processStartInfo.Arguments = arguments;
+            processStartInfo.UseShellExecute = true;
+            processStartInfo.CreateNoWindow = true;
+            processStartInfo.WindowStyle = ProcessWindowStyle.Hidden;
+            // The "runas" verb asks Windows for elevation. It only works through the shell, which
+            // is why UseShellExecute is true.
+            processStartInfo.Verb = "runas";
+
+            try
+            {
+                using (var p = Process.Start(processStartInfo))
+                {
+                    // Waits at most 20 seconds (20000 ms). If the helper is still running, reading
+                    // ExitCode throws InvalidOperationException, which the SystemException handler
+                    // below turns into false.
+                    p.WaitForExit(20000);
+                    return p.ExitCode == 0;
+                }
+            }
+            catch (Win32Exception)
+            {
+                var message = TranslationHelper.GetTranslation("AppSettingsForm", "ImageViewerNoLaunch", "Error");
+                var title = TranslationHelper.GetTranslation("AppSettingsForm", "Error", "Error");
+
+                MessageWindow.Show(message, title, MessageWindowButtons.OK, MessageWindowIcon.Error);
+                return false;
+            }
+            catch (SystemException)
+            {
+                return false;
+            }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void btnImageViewerDefault_Click(object sender, EventArgs e)
+        {
+            CheckImageViewer(" .." + TranslationHelper.GetTranslation("Program", "PrinterName", "PDF printer") +
+                             "\\preview.png");
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void btnImageViewerSearch_Click(object sender, EventArgs e)
+        {
+            CheckImageViewer("Program Files");
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void lvInstalledTTProfiles_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            // SelectedIndex is -1 when nothing is selected. Returning here leaves the current
+            // default unchanged.
+            if (u89QjbDVb6.SelectedIndex < 0)
+                return;
+
+            AppSettings.DefaultSaveFormat = u89QjbDVb6.SelectedItem.ToString();
+
+            foreach (ListViewItem item in t7pQ06Su2t.Items)
+            {
+                // Every mark is cleared first, so at most the items whose text equals the default
+                // format show the marker.
+                item.SubItems[1].Text = "";
+                if (item.Text == AppSettings.DefaultSaveFormat)
+                    item.SubItems[1].Text = "* " +
+                                            TranslationHelper.GetTranslation("AppSettingsForm", "DefaultEntry",
+                                                "default");
+            }
+        }
+    }
+}

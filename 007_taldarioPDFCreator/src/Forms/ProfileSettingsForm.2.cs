@@ -1,0 +1,207 @@
+using System;
+using System.Runtime.CompilerServices;
+using taldario.PDFCreator.Controls;
+using taldario.PDFCreator.Core.Settings;
+using taldario.PDFCreator.Core.Settings.Enums;
+
+namespace taldario.PDFCreator.Forms
+{
+    public partial class ProfileSettingsForm
+    {
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void FillForm(ConversionProfile profile)
+        {
+            // The profile is stored before any control is touched, so change handlers raised by
+            // the assignments below see this profile.
+            _profile = profile;
+            if (profile.AutoSave.Enabled)
+            {
+                // Enabling happens first and disabling happens last (see the end of this method),
+                // so a disabled auto-save state is applied after every handler below has run and
+                // is not overridden by them.
+                SetAutoSaveControls(true);
+            }
+
+            comboBox_autoSaveTargetDirectory.Text = profile.AutoSave.TargetDirectory;
+            comboBox_autoSaveFilenameTemplate.Text = profile.AutoSave.FilenameTemplate;
+            txtFilenameTemplate.Text = profile.FileNameTemplate;
+            cbOpenViewer.Checked = profile.OpenViewer;
+
+            // Setting Checked to the value it already has raises no CheckedChanged event. In that
+            // case the handler is called directly, so the controls that depend on this checkbox
+            // are refreshed either way. The same pattern is used for each checkbox and combo box
+            // below that has a change handler.
+            if (cbStamping.Checked == profile.Stamping.Enabled)
+            {
+                cbStamping_CheckedChanged(this, null);
+            }
+            cbStamping.Checked = profile.Stamping.Enabled;
+            txtStampText.Text = profile.Stamping.StampText;
+            cbStampFontAsOutline.Checked = profile.Stamping.FontAsOutline;
+            nudStampOutlineWidth.Value = profile.Stamping.FontOutlineWidth;
+            UpdateStampFontLabel(profile.Stamping);
+            btnStampColor.BackColor = profile.Stamping.Color;
+
+            if (cbPrinting.Checked == profile.Printing.Enabled)
+            {
+                cbPrinting_CheckedChanged(this, null);
+            }
+            cbPrinting.Checked = profile.Printing.Enabled;
+            txtPrinterName.Text = profile.Printing.PrinterName;
+            // Places the caret at the end so the end of a long name is visible in the box.
+            txtPrinterName.SelectionStart = txtPrinterName.Text.Length;
+            // The combo box items must be in the same order as the enum values. A value outside
+            // the item range makes SelectedIndex throw ArgumentOutOfRangeException. The same
+            // applies to every enum-to-SelectedIndex cast in this method.
+            comboBox_selectPrinter.SelectedIndex = (int)profile.Printing.SelectPrinter;
+
+            txtAuthorTemplate.Text = profile.AuthorTemplate;
+            comboBox_outputformat.SelectedIndex = (int)profile.OutputFormat;
+            cbShowProgress.Checked = profile.ShowProgress;
+
+            if (cbSkipPrintDialog.Checked == profile.SkipPrintDialog)
+            {
+                cbSkipPrintDialog_CheckedChanged(this, null);
+            }
+            cbSkipPrintDialog.Checked = profile.SkipPrintDialog;
+            cbShowAllNotifications.Checked = profile.ShowAllNotifications;
+
+            if (cbCoverPage.Checked == profile.CoverPage.Enabled)
+            {
+                cbCoverPage_CheckedChanged(this, null);
+            }
+            cbCoverPage.Checked = profile.CoverPage.Enabled;
+            txtCoverPageFile.Text = profile.CoverPage.File;
+            txtCoverPageFile.SelectionStart = txtCoverPageFile.Text.Length;
+
+            // The current action selection is remembered, because loading the profile rechecks the
+            // items. If nothing is selected, the first action is used.
+            int selectedAction = 0;
+            if (lvActions.SelectedIndices.Count > 0)
+            {
+                selectedAction = lvActions.SelectedIndices[0];
+            }
+
+            // Items in lvActions must match _actionControls one to one and in the same order. The
+            // list must have at least one item, or restoring the selection below throws.
+            for (int i = 0; i < _actionControls.Count; i++)
+            {
+                ActionControl control = _actionControls[i];
+                control.LoadProfile(profile);
+                lvActions.Items[i].Checked = control.IsActionEnabled;
+            }
+            lvActions.Items[selectedAction].Selected = true;
+
+            comboBox_jpegcolor.SelectedIndex = (int)profile.JpegSettings.Color;
+            // NumericUpDown.Value throws ArgumentOutOfRangeException when the profile value lies
+            // outside the control's Minimum and Maximum. This holds for every nud assignment here.
+            nudJpegDpi.Value = profile.JpegSettings.Dpi;
+            nudJpegQuality.Value = profile.JpegSettings.Quality;
+            comboBox_pngcolor.SelectedIndex = (int)profile.PngSettings.Color;
+            nudPngDpi.Value = profile.PngSettings.Dpi;
+            comboBox_tiffcolor.SelectedIndex = (int)profile.TiffSettings.Color;
+            nudTiffDpi.Value = profile.TiffSettings.Dpi;
+
+            comboBox_pageOrientation.SelectedIndex = (int)profile.PdfSettings.PageOrientation;
+            // The combo box equivalent of the checkbox pattern: reselecting the same index raises
+            // no SelectedIndexChanged event.
+            if (comboBox_colorModel.SelectedIndex == (int)profile.PdfSettings.ColorModel)
+            {
+                comboBox_colorModel_SelectedIndexChanged(this, null);
+            }
+            comboBox_colorModel.SelectedIndex = (int)profile.PdfSettings.ColorModel;
+
+            if (cbViewerOpenBookmarks.Checked == profile.PdfSettings.ViewerOpenBookmarks)
+            {
+                cbViewerOpenBookmarks_CheckedChanged(this, null);
+            }
+            cbViewerOpenBookmarks.Checked = profile.PdfSettings.ViewerOpenBookmarks;
+            comboBox_pageView.SelectedIndex = (int)profile.PdfSettings.PageView;
+            comboBox_documentView.SelectedIndex = (int)profile.PdfSettings.DocumentView;
+            nudViewerStartsOnPage.Value = profile.PdfSettings.ViewerStartsOnPage;
+
+            if (cbCompressColorAndGray.Checked == profile.PdfSettings.CompressColorAndGray.Enabled)
+            {
+                // Both compression checkboxes share this handler, so it runs once for each group.
+                cbCompression_CheckedChanged(this, null);
+            }
+            cbCompressColorAndGray.Checked = profile.PdfSettings.CompressColorAndGray.Enabled;
+            comboBox_colorAndGrayCompression.SelectedIndex = (int)profile.PdfSettings.CompressColorAndGray.Compression;
+            cbColorAndGrayResampling.Checked = profile.PdfSettings.CompressColorAndGray.Resampling;
+            nudColorAndGrayDpi.Value = profile.PdfSettings.CompressColorAndGray.Dpi;
+
+            if (cbCompressMonochrome.Checked == profile.PdfSettings.CompressMonochrome.Enabled)
+            {
+                cbCompression_CheckedChanged(this, null);
+            }
+            cbCompressMonochrome.Checked = profile.PdfSettings.CompressMonochrome.Enabled;
+            comboBox_monochromeCompression.SelectedIndex = (int)profile.PdfSettings.CompressMonochrome.Compression;
+            cbMonochromeResampling.Checked = profile.PdfSettings.CompressMonochrome.Resampling;
+            nudMonochromeDpi.Value = profile.PdfSettings.CompressMonochrome.Dpi;
+
+            if (cbSecurity.Checked == profile.PdfSettings.Security.Enabled)
+            {
+                cbSecurity_CheckedChanged(this, new EventArgs());
+            }
+            cbSecurity.Checked = profile.PdfSettings.Security.Enabled;
+            cbRequireUserPassword.Checked = profile.PdfSettings.Security.RequireUserPassword;
+            // Passwords are kept in fields rather than shown in controls.
+            _ownerPassword = profile.PdfSettings.Security.OwnerPassword;
+            _userPassword = profile.PdfSettings.Security.UserPassword;
+
+            switch (profile.PdfSettings.Security.EncryptionLevel)
+            {
+                // Any encryption level other than the two listed shows as no encryption.
+                default:
+                    rbNoEncryption.Checked = true;
+                    break;
+
+                case EncryptionLevel.Encrypted128Bit:
+                    rbEncrypted128Bit.Checked = true;
+                    break;
+
+                case EncryptionLevel.Encrypted256Bit:
+                    rbEncrypted256Bit.Checked = true;
+                    break;
+            }
+
+            checkBoxPermissionPrinting.Checked = profile.PdfSettings.Security.Printing;
+            checkBoxPermissionCopy.Checked = profile.PdfSettings.Security.Copy;
+            checkBoxPermissionModifyContents.Checked = profile.PdfSettings.Security.ModifyContents;
+            checkBoxPermissionModifyDocument.Checked = profile.PdfSettings.Security.ModifyDocument;
+            checkBoxPermissionScreenReaders.Checked = profile.PdfSettings.Security.ScreenReaders;
+            checkBoxPermissionFillIn.Checked = profile.PdfSettings.Security.FillIn;
+            checkBoxPermissionAssembly.Checked = profile.PdfSettings.Security.Assembly;
+            checkBoxPermissionDegradedPrinting.Checked = profile.PdfSettings.Security.DegradedPrinting;
+
+            // The signature password is stored before the signature checkbox changes, so the
+            // signature handler can already read it.
+            _signaturePassword = profile.PdfSettings.Signature.SignaturePassword;
+            if (cbSignature.Checked == profile.PdfSettings.Signature.Enabled)
+            {
+                cbSignature_CheckedChanged(this, null);
+            }
+            cbSignature.Checked = profile.PdfSettings.Signature.Enabled;
+            txtCertificateFile.Text = profile.PdfSettings.Signature.CertificateFile;
+            txtCertificateFile.SelectionStart = txtCertificateFile.Text.Length;
+            txtSignReason.Text = profile.PdfSettings.Signature.SignReason;
+            txtSignContact.Text = profile.PdfSettings.Signature.SignContact;
+            txtSignLocation.Text = profile.PdfSettings.Signature.SignLocation;
+            txtTimeServerUrl.Text = profile.PdfSettings.Signature.TimeServerUrl;
+            cbDisplaySignature.Checked = profile.PdfSettings.Signature.DisplaySignatureInDocument;
+            comboBox_signaturePage.SelectedIndex = (int)profile.PdfSettings.Signature.SignaturePage;
+            nudSignatureLeftX.Value = profile.PdfSettings.Signature.LeftX;
+            nudSignatureLeftY.Value = profile.PdfSettings.Signature.LeftY;
+            nudSignatureRightX.Value = profile.PdfSettings.Signature.RightX;
+            nudSignatureRightY.Value = profile.PdfSettings.Signature.RightY;
+            nudSignatureCustomPage.Value = profile.PdfSettings.Signature.SignatureCustomPage;
+
+            if (!profile.AutoSave.Enabled)
+            {
+                // Runs last so the disabled state of the auto-save controls wins over any enabling
+                // done by the handlers above.
+                SetAutoSaveControls(false);
+            }
+        }
+    }
+}

@@ -1,0 +1,202 @@
+using System;
+using System.Windows.Forms;
+using taldario.PDFCreator.Controls;
+using taldario.PDFCreator.Core.Settings;
+using taldario.PDFCreator.Core.Settings.Enums;
+
+namespace taldario.PDFCreator.Forms
+{
+    public partial class ProfileSettingsForm : Form
+    {
+        /// <summary>
+        /// Copies every control's current state into the given profile; this overwrites the
+        /// profile's values rather than merging with them. Enum fields are cast straight from
+        /// SelectedIndex, so each combo box's item order must match its enum's member order, and an
+        /// empty selection gives -1.
+        /// </summary>
+        private void UpdateProfile(ConversionProfile profile)
+        {
+            profile.Name = textboxProfileName.Text;
+            profile.OpenViewer = openViewerCheckBox.Checked;
+            profile.ShowProgress = showProgressCheckBox.Checked;
+            profile.SkipPrintDialog = skipPrintDialogCheckBox.Checked;
+
+            //Autosave
+            profile.AutoSave.Enabled = autoSaveCheckBox.Checked;
+            profile.AutoSave.TargetDirectory = textboxAutoSaveFolder.Text;
+            profile.AutoSave.EnsureUniqueFilenames = autoSaveEnsureUniqueNaming.Checked;
+            profile.AutoSave.DelaySeconds = (int)autoSaveDelay.Value;
+
+            //Background
+            profile.BackgroundPage.Enabled = checkBoxBackgroundFile.Checked;
+            profile.BackgroundPage.File = textboxBackgroundFile.Text;
+            profile.BackgroundPage.Repetition = (BackgroundRepeat)backgroundRepeat.SelectedIndex;
+
+            profile.FileNameTemplate = textboxFilenameTemplate.Text;
+            profile.OutputFormat = (OutputFormat)outputFormat.SelectedIndex;
+            profile.ShowSaveDialog = showSaveDialogCheckBox.Checked;
+
+            //Printing
+            profile.Printing.Enabled = printingCheckBox.Checked;
+            // PrintAfterSaving always mirrors the printing checkbox; there is no separate control
+            // for it.
+            profile.PrintAfterSaving = profile.Printing.Enabled;
+            profile.Printing.PrinterName = printerName.Text;
+
+            // Each action control writes its own settings into the same profile, so its list order
+            // decides which write wins if two touch the same field.
+            foreach (ActionControl actionControl in pluginTabs)
+            {
+                actionControl.UpdateProfile(profile);
+            }
+
+            //Png
+            profile.PngSettings.Color = (PngColor)pngColor.SelectedIndex;
+            profile.PngSettings.Dpi = (int)pngResolution.Value;
+
+            //Tiff
+            profile.TiffSettings.Color = (TiffColor)tiffColor.SelectedIndex;
+            profile.TiffSettings.Dpi = (int)tiffResolution.Value;
+
+            //Jpeg
+            profile.JpegSettings.Color = (JpegColor)jpegColor.SelectedIndex;
+            profile.JpegSettings.Dpi = (int)jpegResolution.Value;
+            profile.JpegSettings.Quality = (int)jpegQuality.Value;
+
+            //Pdf
+            profile.PdfSettings.AutoRotate = (AutoRotate)autoRotate.SelectedIndex;
+            profile.PdfSettings.ColorModel = (ColorModel)pdfColorModel.SelectedIndex;
+            profile.PdfSettings.FastWebView = fastWebViewCheckBox.Checked;
+            profile.PdfSettings.PageView = (PageView)pageView.SelectedIndex;
+            profile.PdfSettings.DocumentView = (DocumentView)documentView.SelectedIndex;
+            profile.PdfSettings.ViewerStartsOnPage = (int)startPage.Value;
+
+            //PDF Compression
+            profile.PdfSettings.CompressColorAndGray.Enabled = compressColorsAndGrayscale.Checked;
+            profile.PdfSettings.CompressColorAndGray.Compression = (CompressionColorAndGray)compressionColorAndGrayscale.SelectedIndex;
+            profile.PdfSettings.CompressColorAndGray.Resampling = resampleColorAndGrayscale.Checked;
+            profile.PdfSettings.CompressColorAndGray.Dpi = (int)compressionResolutionColorAndGrayscale.Value;
+
+            //Mono
+            profile.PdfSettings.CompressMonochrome.Enabled = compressMonochrome.Checked;
+            profile.PdfSettings.CompressMonochrome.Compression = (CompressionMonochrome)compressionMonochrome.SelectedIndex;
+            profile.PdfSettings.CompressMonochrome.Resampling = resampleMonochrome.Checked;
+            profile.PdfSettings.CompressMonochrome.Dpi = (int)compressionResolutionMonochrome.Value;
+
+            //Encryption
+            profile.PdfSettings.Security.Enabled = checkBoxEnableEncryption.Checked;
+            // The passwords come from fields kept on the form, not from text boxes, so whatever
+            // last set those fields is what gets saved.
+            profile.PdfSettings.Security.OwnerPassword = ownerPassword;
+            profile.PdfSettings.Security.UserPassword = userPassword;
+            // High is checked first, then Medium; if neither radio button is checked the level
+            // falls back to Low40Bit.
+            if (radioButtonHighEncryption.Checked)
+                profile.PdfSettings.Security.EncryptionLevel = EncryptionLevel.High128BitAes;
+            else if (radioButtonMediumEncryption.Checked)
+                profile.PdfSettings.Security.EncryptionLevel = EncryptionLevel.Medium128Bit;
+            else
+                profile.PdfSettings.Security.EncryptionLevel = EncryptionLevel.Low40Bit;
+
+            //Permission
+            profile.PdfSettings.Security.AllowPrinting = checkBoxPrinting.Checked;
+            profile.PdfSettings.Security.RestrictPrintingToLowQuality = checkBoxDegradedPrinting.Checked;
+            profile.PdfSettings.Security.AllowToEditTheDocument = checkBoxChangingDocument.Checked;
+            profile.PdfSettings.Security.AllowToEditAssembly = checkBoxAssembly.Checked;
+            profile.PdfSettings.Security.AllowToFillForms = checkBoxFillIn.Checked;
+            profile.PdfSettings.Security.AllowContentExtraction = checkBoxExtraction.Checked;
+            profile.PdfSettings.Security.AllowScreenReader = checkBoxAccesibilityExtraction.Checked;
+            profile.PdfSettings.Security.AllowToEditComments = checkBoxModifyAnnotations.Checked;
+            profile.PdfSettings.Security.AllowToCopyContent = checkBoxCopyAndPasteFiles.Checked;
+
+            //Signature
+            profile.PdfSettings.Signature.CertificateFile = certificateFile;
+            profile.PdfSettings.Signature.Enabled = checkBoxUseSignature.Checked;
+            profile.PdfSettings.Signature.SignReason = textboxSignatureReason.Text;
+            profile.PdfSettings.Signature.SignLocation = textboxSignatureLocation.Text;
+            profile.PdfSettings.Signature.SignContact = textboxSignatureContact.Text;
+            profile.PdfSettings.Signature.TimeServerUrl = textboxTimeServerUrl.Text;
+            profile.PdfSettings.Signature.TimeServerLoginName = textboxTimeServerLogin.Text;
+            profile.PdfSettings.Signature.DisplaySignatureInDocument = checkBoxVisibleSignature.Checked;
+            profile.PdfSettings.Signature.Position = (SignaturePosition)comboBoxPosition.SelectedIndex;
+            profile.PdfSettings.Signature.LeftX = (int)signatureLeftX.Value;
+            profile.PdfSettings.Signature.LeftY = (int)signatureLeftY.Value;
+            profile.PdfSettings.Signature.RightX = (int)signatureRightX.Value;
+            profile.PdfSettings.Signature.RightY = (int)signatureRightY.Value;
+            profile.PdfSettings.Signature.SignatureOnPage = (int)signatureOnPage.Value;
+        }
+
+        /// <summary>
+        /// The list view item and the pluginTabs entry are added together, so item index N always
+        /// refers to pluginTabs[N]; the handlers below depend on this.
+        /// </summary>
+        private void AddActionTab(ActionControl newActionControl)
+        {
+            // New tabs start unselected; SelectTabs picks which one is shown.
+            newActionControl.IsSelected = false;
+
+            tabPagePlugins.Controls.Add(newActionControl);
+
+            newActionControl.Dock = DockStyle.Fill;
+
+            // The item's Checked state is set from IsActionEnabled, which can raise ItemChecked,
+            // and that handler indexes pluginTabs by the item index; the control is only added to
+            // pluginTabs after this line.
+            actionsListView.Items.Add(newActionControl.DisplayName).Checked = newActionControl.IsActionEnabled;
+
+            pluginTabs.Add(newActionControl);
+        }
+
+        /// <summary>
+        /// Deselects every action control before selecting the given one, so at most one is marked
+        /// selected.
+        /// </summary>
+        private void SelectTabs(ActionControl pageTab)
+        {
+            foreach (ActionControl tab in pluginTabs)
+            {
+                tab.IsSelected = false;
+            }
+            // The page is only editable when its action is enabled.
+            pageTab.Enabled = pageTab.IsActionEnabled;
+            pageTab.IsSelected = true;
+            pageTab.BringToFront();
+            actionNameLabel.Text = pageTab.DisplayName;
+            actionDescriptionLabel.Text = pageTab.Description;
+        }
+
+        /// <summary>
+        /// Inserts the token at the caret and places the caret after it. Example: caret at 4 and a
+        /// 6-character token leaves the caret at 10.
+        /// </summary>
+        private void InsertTokenIntoTextBox(TextBox textBox, ComboBox tokenComboBox)
+        {
+            // The new caret position is computed before Text is replaced, because assigning Text
+            // resets SelectionStart.
+            int selectionStart = textBox.SelectionStart + tokenComboBox.Text.Length;
+            textBox.Text = textBox.Text.Insert(textBox.SelectionStart, tokenComboBox.Text);
+            textBox.SelectionStart = selectionStart;
+        }
+
+        private void TooltipTimerOnTick(object sender, EventArgs eventArgs)
+        {
+            // The timer can fire while nothing is selected; without this return, indexing
+            // SelectedIndices would throw.
+            if (actionsListView.SelectedIndices.Count == 0)
+                return;
+
+            SelectTabs(pluginTabs[actionsListView.SelectedIndices[0]]);
+        }
+
+        /// <summary>
+        /// Checking an item enables its action and its page, and selecting the item lets the timer
+        /// bring that page to the front.
+        /// </summary>
+        private void OnActionItemChecked(object sender, ItemCheckedEventArgs e)
+        {
+            pluginTabs[e.Item.Index].IsActionEnabled = e.Item.Checked;
+            pluginTabs[e.Item.Index].Enabled = e.Item.Checked;
+            e.Item.Selected = true;
+        }
+    }
+}

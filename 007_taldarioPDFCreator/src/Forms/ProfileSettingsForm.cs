@@ -1,0 +1,515 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Runtime.CompilerServices;
+using System.Windows.Forms;
+using NLog;
+using taldario.Controls.TabControl;
+using taldario.PDFCreator.Controls;
+using taldario.PDFCreator.Core.Settings;
+using taldario.PDFCreator.Helper;
+using taldario.PDFCreator.Utilities.Tokens;
+
+namespace taldario.PDFCreator.Forms
+{
+    public partial class ProfileSettingsForm : Form
+    {
+        private PdfCreatorSettings currentSettings;
+
+        private bool forceSave;
+
+        private PdfCreatorSettings originalSettings;
+
+        private ConversionProfile currentProfile;
+
+        private readonly TokenReplacer tokenReplacer;
+
+        private readonly IFormatProvider numberFormat;
+
+        private readonly List<ActionControl> actionControls;
+
+        private static readonly Logger logger;
+
+        private bool stateFlag1;
+
+        private bool stateFlag2;
+
+        private string storedValue1;
+
+        private string storedValue2;
+
+        private string storedValue3;
+
+        private IContainer components;
+
+        private Button button1;
+
+        private Button cancelButton;
+
+        private ColorDialog colorDialog;
+
+        private FontDialog fontDialog;
+
+        private Label label1;
+
+        private ComboBox profileComboBox;
+
+        private Button button2;
+
+        private OpenFileDialog openFileDialog;
+
+        private FolderBrowserDialog folderBrowserDialog;
+
+        private Label label2;
+
+        private Panel panel1;
+
+        private Button button3;
+
+        private PiTabControl piTabControl;
+
+        private PiTabPage piTabPage1;
+
+        private PiTabPage piTabPage2;
+
+        private PiTabPage piTabPage3;
+
+        private PiTabPage piTabPage4;
+
+        private PiTabPage piTabPage5;
+
+        private Label label3;
+
+        private TextBox textBox1;
+
+        private Label label4;
+
+        private Label label5;
+
+        private ComboBox authorTokensComboBox;
+
+        private TextBox textBox2;
+
+        private Button button4;
+
+        private Label label6;
+
+        private TextBox textBox3;
+
+        private CheckBox checkBox1;
+
+        private Button button5;
+
+        private Label label7;
+
+        private Label label8;
+
+        private NumericUpDown numericUpDown1;
+
+        private CheckBox checkBox2;
+
+        private Label label9;
+
+        private Button button6;
+
+        private TextBox textBox4;
+
+        private Label label10;
+
+        private CheckBox checkBox3;
+
+        private Button button7;
+
+        private Label label11;
+
+        private TextBox textBox5;
+
+        private Label label12;
+
+        private ComboBox directoryTokensComboBox;
+
+        private TextBox textBox6;
+
+        private Label label13;
+
+        private CheckBox checkBox4;
+
+        private ComboBox comboBox1;
+
+        private Label label14;
+
+        private Label label15;
+
+        private ComboBox filenameTokensComboBox;
+
+        private Label label16;
+
+        private TextBox textBox7;
+
+        private TextBox textBox8;
+
+        private Label label17;
+
+        private ListView listView1;
+
+        private ColumnHeader columnHeader1;
+
+        private GroupBox groupBox1;
+
+        private NumericUpDown numericUpDown2;
+
+        private Label label18;
+
+        private NumericUpDown numericUpDown3;
+
+        private ComboBox comboBox2;
+
+        private Label label19;
+
+        private Label label20;
+
+        private NumericUpDown numericUpDown4;
+
+        private ComboBox comboBox3;
+
+        private Label label21;
+
+        private Label label22;
+
+        private NumericUpDown numericUpDown5;
+
+        private ComboBox comboBox4;
+
+        private Label label23;
+
+        private Label label24;
+
+        private System.Windows.Forms.TabControl tabControl1;
+
+        private TabPage tabPage1;
+
+        private GroupBox groupBox2;
+
+        private NumericUpDown numericUpDown6;
+
+        private Label label25;
+
+        private ComboBox comboBox5;
+
+        private Label label26;
+
+        private ComboBox comboBox6;
+
+        private Label label27;
+
+        private GroupBox groupBox3;
+
+        private CheckBox checkBox5;
+
+        private ComboBox comboBox7;
+
+        private Label label28;
+
+        private GroupBox groupBox4;
+
+        private ComboBox comboBox8;
+
+        private Label label29;
+
+        private TabPage tabPage2;
+
+        private GroupBox groupBox5;
+
+        private Label label30;
+
+        private NumericUpDown numericUpDown7;
+
+        private CheckBox checkBox6;
+
+        private ComboBox comboBox9;
+
+        private CheckBox checkBox7;
+
+        private GroupBox groupBox6;
+
+        private Label label31;
+
+        private NumericUpDown numericUpDown8;
+
+        private CheckBox checkBox8;
+
+        private TextBox textBox9;
+
+        private Label label32;
+
+        private ComboBox comboBox10;
+
+        private CheckBox checkBox9;
+
+        private TabPage tabPage3;
+
+        private GroupBox groupBox7;
+
+        private CheckBox checkBox10;
+
+        private CheckBox checkBox11;
+
+        private CheckBox checkBox12;
+
+        private CheckBox checkBox13;
+
+        private CheckBox checkBox14;
+
+        private CheckBox checkBox15;
+
+        private CheckBox checkBox16;
+
+        private CheckBox checkBox17;
+
+        private CheckBox checkBox18;
+
+        private GroupBox groupBox8;
+
+        private RadioButton radioButton1;
+
+        private RadioButton radioButton2;
+
+        private RadioButton radioButton3;
+
+        private CheckBox checkBox19;
+
+        private TabPage tabPage4;
+
+        private GroupBox groupBox9;
+
+        private Label label33;
+
+        private Label label34;
+
+        private Label label35;
+
+        private Label label36;
+
+        private NumericUpDown numericUpDown9;
+
+        private NumericUpDown numericUpDown10;
+
+        private NumericUpDown numericUpDown11;
+
+        private NumericUpDown numericUpDown12;
+
+        private NumericUpDown numericUpDown13;
+
+        private ComboBox comboBox11;
+
+        private Label label37;
+
+        private CheckBox checkBox20;
+
+        private TextBox textBox10;
+
+        private Label label38;
+
+        private TextBox textBox11;
+
+        private TextBox textBox12;
+
+        private TextBox textBox13;
+
+        private Label label39;
+
+        private Label label40;
+
+        private Label label41;
+
+        private Button button8;
+
+        private Label label42;
+
+        private TextBox textBox14;
+
+        private CheckBox checkBox21;
+
+        private Button button9;
+
+        private Button button10;
+
+        private taldario.Controls.TitlePanel.TitlePanel titlePanel1;
+
+        private taldario.Controls.TitlePanel.TitlePanel titlePanel2;
+
+        private taldario.Controls.TitlePanel.TitlePanel titlePanel3;
+
+        private CheckBox checkBox22;
+
+        private CheckBox checkBox23;
+
+        private taldario.Controls.TitlePanel.TitlePanel titlePanel4;
+
+        private taldario.Controls.TitlePanel.TitlePanel titlePanel5;
+
+        private taldario.Controls.TitlePanel.TitlePanel titlePanel6;
+
+        private taldario.Controls.TitlePanel.TitlePanel titlePanel7;
+
+        private taldario.Controls.TitlePanel.TitlePanel titlePanel8;
+
+        private taldario.Controls.TitlePanel.TitlePanel titlePanel9;
+
+        private taldario.Controls.TitlePanel.TitlePanel titlePanel10;
+
+        private Button button11;
+
+        private CheckBox checkBox24;
+
+        private Button button12;
+
+        private Button button13;
+
+        private Button button14;
+
+        private Panel panel2;
+
+        private Label label43;
+
+        private Label label44;
+
+        private PictureBox pictureBox1;
+
+        private Label label45;
+
+        private ComboBox comboBox12;
+
+        private CheckBox checkBox25;
+
+        /// <summary>
+        /// Settings can only be replaced from inside the form. Callers read the edited copy, not
+        /// the object they passed to ApplySettings.
+        /// </summary>
+        public PdfCreatorSettings Settings
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get
+            {
+                return currentSettings;
+            }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            private set
+            {
+                currentSettings = value;
+            }
+        }
+
+        /// <summary>
+        /// Set by callers that must not allow the dialog to be dismissed without saving.
+        /// </summary>
+        public bool ForceSave
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get
+            {
+                return forceSave;
+            }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set
+            {
+                forceSave = value;
+                // While a save is forced, the cancel button is disabled so the dialog cannot be
+                // left without keeping the settings. Clearing the flag enables it again.
+                SetEnabled(cancelButton, !forceSave);
+            }
+        }
+
+        /// <summary>
+        /// Builds the form, fills the token pick lists and creates one settings panel per
+        /// post-conversion action.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public ProfileSettingsForm()
+        {
+            PrepareInstance();
+            tokenReplacer = (TokenReplacer)CreateTokenReplacer();
+            numberFormat = (IFormatProvider)GetNumberFormat(GetCurrentCulture());
+            actionControls = new List<ActionControl>();
+            // The base form setup runs before InitializeComponent. The token combo boxes only
+            // exist after InitializeComponent, so the loops below must stay after it.
+            InitializeBaseForm(this);
+            InitializeComponent();
+
+            // Each pick list holds only the placeholders offered for its own field: author, file
+            // name or folder.
+            foreach (string token in TokenHelper.GetTokenListForAuthor())
+            {
+                AddItem(GetItems(authorTokensComboBox), token);
+            }
+
+            foreach (string token in TokenHelper.GetTokenListForFilename())
+            {
+                AddItem(GetItems(filenameTokensComboBox), token);
+            }
+
+            foreach (string token in TokenHelper.GetTokenListForDirectory())
+            {
+                AddItem(GetItems(directoryTokensComboBox), token);
+            }
+
+            // The panels are registered in this order: cover and attachment, print, e-mail client,
+            // SMTP, script, FTP, upload. Reordering these calls changes the order in
+            // actionControls.
+            AddActionControl(new CoverAndAttachmentSettings());
+            AddActionControl(new PrintActionSettings());
+            AddActionControl(new EmailClientActionSettings());
+            AddActionControl(new SmtpEmailActionSettings());
+            AddActionControl(new ScriptActionSettings());
+            AddActionControl(new FtpActionSettings());
+            AddActionControl(new AttachMeActionSettings());
+        }
+
+        /// <summary>
+        /// Loads settings into the dialog. The passed object is only translated and prepared here,
+        /// and the dialog then works on copies of it. Call this before showing the form, because
+        /// FillProfileComboBox reads Settings.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void ApplySettings(PdfCreatorSettings settings)
+        {
+            // Translation runs before both copies are taken, so the baseline and the working
+            // settings carry the same translated profile names. Moving it after the copies would
+            // leave them holding untranslated names.
+            TranslationUtil.TranslateProfileList(settings.ConversionProfiles);
+            PrepareSettings(settings);
+            // Two separate CopySettings calls give the baseline and the working settings their own
+            // results instead of one shared reference. Edits made through Settings are meant to
+            // leave originalSettings intact as the state to compare against.
+            originalSettings = (PdfCreatorSettings)CopySettings(settings);
+            Settings = (PdfCreatorSettings)CopySettings(settings);
+            FillProfileComboBox();
+        }
+
+        /// <summary>
+        /// Rebuilds the profile list from the working settings and restores the selection.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void FillProfileComboBox()
+        {
+            // The list is cleared first, so calling this again after the profiles change rebuilds
+            // the items instead of appending duplicates.
+            ClearItems(GetItems(profileComboBox));
+
+            foreach (ConversionProfile profile in Settings.ConversionProfiles)
+            {
+                // Items are added in the same order as Settings.ConversionProfiles, so a combo
+                // index and a list index point to the same profile. The selection below relies on
+                // this.
+                AddItem(GetItems(profileComboBox), GetProfileName(profile));
+            }
+
+            // With no current profile yet, the default profile of the working settings is
+            // selected. IndexOf returns -1 when the profile is not in the list, and a ComboBox
+            // given -1 shows no selection. The profile must therefore come from
+            // Settings.ConversionProfiles itself, or compare equal to an entry there.
+            int selectedIndex = Settings.ConversionProfiles.IndexOf((ConversionProfile)(currentProfile ?? GetDefaultProfile(Settings)));
+            SetSelectedIndex(profileComboBox, selectedIndex);
+        }
+    }
+}
