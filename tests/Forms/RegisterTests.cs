@@ -12,7 +12,8 @@ using Xunit;
 namespace Enterprise.Tests.Forms
 {
     // frmRegister's OK button under Xvfb, against the licence stand-in (stubs/LicenseService).
-    // The message boxes it raises are read and closed here.
+    // The message boxes it raises (on this test's thread) are read and closed here.
+    [Collection("WinForms")]
     public class RegisterTests : IDisposable
     {
         private readonly string licenseFile = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".xml");
@@ -49,7 +50,7 @@ namespace Enterprise.Tests.Forms
             {
                 timer.Tick += (s, e) =>
                 {
-                    foreach (var box in Application.OpenForms.Cast<Form>().Where(f => f.GetType() == textField.DeclaringType).ToList())
+                    foreach (var box in Application.OpenForms.Cast<Form>().Where(f => f.GetType() == textField.DeclaringType && !f.InvokeRequired).ToList())
                     {
                         shown.Add((string)textField.GetValue(box));
                         box.Close();
