@@ -13,9 +13,13 @@ namespace taldario.PDFCreator.Conversion.Settings
     /// </summary>
     public partial class PdfCreatorSettings : SettingsBase
     {
-        /// <summary>The shared settings file in the user's application-data folder.</summary>
-        public static string SettingsFile { get; set; } = Path.Combine(
-            Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "taldario", "PDFCreator", "Settings.ini");
+        /// <summary>
+        /// The shared settings file: the one the environment variable TALDARIO_PDFCREATOR_SETTINGS
+        /// names, else Settings.ini in the user's application-data folder.
+        /// </summary>
+        public static string SettingsFile { get; set; } =
+            Environment.GetEnvironmentVariable("TALDARIO_PDFCREATOR_SETTINGS") ?? Path.Combine(
+                Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "taldario", "PDFCreator", "Settings.ini");
 
         public ApplicationSettings ApplicationSettings { get; set; } = new ApplicationSettings();
 
