@@ -1,0 +1,24 @@
+using taldario.DataStorage;
+
+namespace taldario.HotFolder.Settings
+{
+    public class GeneralSettings
+    {
+        /// <summary>The language file's name without ".ini", e.g. "english".</summary>
+        public string Language { get; set; } = "english";
+
+        public LoggingLevel LoggingLevel { get; set; } = LoggingLevel.Info;
+
+        public void ReadValues(Data data, string path)
+        {
+            Language = data.GetValue(path + "Language") ?? "english";
+            LoggingLevel = Settings.ReadEnum(data, path + "LoggingLevel", LoggingLevel.Info);
+        }
+
+        public void StoreValues(Data data, string path)
+        {
+            data.SetValue(path + "Language", Language);
+            data.SetValue(path + "LoggingLevel", LoggingLevel.ToString());
+        }
+    }
+}

@@ -1,0 +1,32 @@
+// Stand-in for the maker's taldario.DynamicTranslator library: a translator over one language,
+// read from an INI language file ([Section] and Item=Text lines) or handed in as a Data.
+using System.IO;
+using System.Text;
+using taldario.DataStorage;
+using taldario.DataStorage.Storage;
+
+namespace taldario.DynamicTranslator
+{
+    public class BasicTranslator : Translator
+    {
+        private readonly Data _data;
+
+        public BasicTranslator(string languageFile)
+            : this(Path.GetFileNameWithoutExtension(languageFile), Data.CreateDataStorage(new IniStorage(Encoding.UTF8), languageFile))
+        {
+        }
+
+        public BasicTranslator(string languageName, Data data)
+        {
+            LanguageName = languageName;
+            _data = data;
+        }
+
+        public string LanguageName { get; }
+
+        public override string GetTranslation(string section, string item)
+        {
+            return _data.GetValue(section + "\\" + item) ?? "";
+        }
+    }
+}
