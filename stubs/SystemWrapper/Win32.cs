@@ -10,11 +10,13 @@ namespace SystemInterface.Microsoft.Win32
         IRegistryKey OpenSubKey(string name, bool writable);
         void SetValue(string name, object value);
         void DeleteValue(string name, bool throwOnMissingValue);
+        object GetValue(string name);
     }
 
     public interface IRegistry
     {
         IRegistryKey CurrentUser { get; }
+        IRegistryKey LocalMachine { get; }
     }
 }
 
@@ -40,10 +42,13 @@ namespace SystemWrapper.Microsoft.Win32
         public void SetValue(string name, object value) => RegistryKeyInstance.SetValue(name, value);
 
         public void DeleteValue(string name, bool throwOnMissingValue) => RegistryKeyInstance.DeleteValue(name, throwOnMissingValue);
+
+        public object GetValue(string name) => RegistryKeyInstance.GetValue(name);
     }
 
     public class RegistryWrap : IRegistry
     {
         public IRegistryKey CurrentUser => new RegistryKeyWrap(Registry.CurrentUser);
+        public IRegistryKey LocalMachine => new RegistryKeyWrap(Registry.LocalMachine);
     }
 }
