@@ -4,6 +4,7 @@ using System.Reflection;
 using HotFolder.Settings;
 using Microsoft.Win32;
 using taldario.HotFolder.Settings;
+using HotFolderSettings = taldario.HotFolder.Settings.Settings;
 using taldario.HotFolder.Utils;
 using taldario.HotFolder.Utils.SettingsUtil;
 using taldario.PDFCreator.Utilities;
@@ -23,9 +24,9 @@ namespace Enterprise.Tests.HotFolder
 
         public void Dispose() => Directory.Delete(_dir, true);
 
-        private static Settings With(params string[] folders)
+        private static HotFolderSettings With(params string[] folders)
         {
-            var settings = new Settings();
+            var settings = new HotFolderSettings();
             foreach (var folder in folders)
                 settings.HotFolderConfigs.Add(new HotFolderConfig { Name = Path.GetFileName(folder), HotFolderPath = folder });
             return settings;
@@ -35,7 +36,7 @@ namespace Enterprise.Tests.HotFolder
         public void FolderIconUpdater_AddsAndRemovesDesktopIni()
         {
             var translation = new TranslationUtil { TranslationPath = _dir };
-            translation.InitTranslator(new Settings());
+            translation.InitTranslator(new HotFolderSettings());
             var updater = new FolderIconUpdater(new DirectoryWrap(), new FileWrap(), new AssemblyWrap(), translation);
             string kept = Directory.CreateDirectory(Path.Combine(_dir, "kept")).FullName, added = Directory.CreateDirectory(Path.Combine(_dir, "added")).FullName;
             File.WriteAllText(Path.Combine(kept, "desktop.ini"), "mine");

@@ -3,6 +3,7 @@ using System.IO;
 using System.Linq;
 using NLog;
 using taldario.HotFolder.Settings;
+using HotFolderSettings = taldario.HotFolder.Settings.Settings;
 using taldario.HotFolder.Utils;
 using taldario.HotFolder.Utils.Logging;
 using Xunit;
@@ -25,7 +26,7 @@ namespace Enterprise.Tests.HotFolder
         private TranslationUtil Init(string language)
         {
             var util = new TranslationUtil { TranslationPath = _dir };
-            util.InitTranslator(new Settings { GeneralSettings = { Language = language } });
+            util.InitTranslator(new HotFolderSettings { GeneralSettings = { Language = language } });
             return util;
         }
 

@@ -5,6 +5,7 @@ using System.Linq;
 using HotFolder.Settings;
 using taldario.HotFolder.ErrorHandling;
 using taldario.HotFolder.Settings;
+using HotFolderSettings = taldario.HotFolder.Settings.Settings;
 using taldario.HotFolder.Utils;
 using taldario.HotFolder.Wrapper;
 using SystemWrapper.IO;
@@ -22,7 +23,7 @@ namespace Enterprise.Tests.HotFolder
             Directory.CreateDirectory(_dir);
             // No language file in the folder: every text is the code's own default.
             _translation = new TranslationUtil { TranslationPath = _dir };
-            _translation.InitTranslator(new Settings());
+            _translation.InitTranslator(new HotFolderSettings());
         }
 
         public void Dispose() => Directory.Delete(_dir, true);
