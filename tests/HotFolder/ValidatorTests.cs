@@ -65,6 +65,8 @@ namespace Enterprise.Tests.HotFolder
             var hf = Folder("hf");
             Assert.Equal(new[] { ErrorCode.ChosenFolderAlreadyUsed, ErrorCode.ChosenFolderAlreadyUsed },
                 Codes(Config("a", hf), Config("b", hf)));
+            Assert.Equal(new[] { ErrorCode.ChosenFolderAlreadyUsed, ErrorCode.ChosenFolderAlreadyUsed },
+                Codes(Config("a", hf), Config("b", hf + Path.DirectorySeparatorChar)));
             // A folder inside another one is reported for the inner config.
             var nested = Errors(Config("outer", hf), Config("inner", Folder(Path.Combine("hf", "sub")))).Single();
             Assert.Equal(ErrorCode.ChosenFolderAlreadyUsed, nested.ErrorCode);
