@@ -3,6 +3,7 @@
 // form's or control's, named elements from the section named after its type.
 using System.Collections.Generic;
 using System.Linq;
+using System.Runtime.CompilerServices;
 using System.Windows;
 using System.Windows.Controls;
 
@@ -57,18 +58,28 @@ namespace taldario.DynamicTranslator
             var dot = fullName.IndexOf('.');
             var section = dot < 0 ? fullName : fullName.Substring(dot + 1);
 
+            // Kept in separate methods, so that translating a form never loads WPF, which Mono lacks.
             if (target is System.Windows.Forms.Control control)
-            {
-                if (control is System.Windows.Forms.Form)
-                    Apply(section, "Text", text => control.Text = text);
-                TranslateControls(section, control);
-            }
-            else if (target is DependencyObject element)
-            {
-                if (element is Window window)
-                    Apply(section, "Title", text => window.Title = text);
+                TranslateForm(section, control);
+            else
+                TranslateWpf(section, target);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void TranslateForm(string section, System.Windows.Forms.Control control)
+        {
+            if (control is System.Windows.Forms.Form)
+                Apply(section, "Text", text => control.Text = text);
+            TranslateControls(section, control);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void TranslateWpf(string section, object target)
+        {
+            if (target is Window window)
+                Apply(section, "Title", text => window.Title = text);
+            if (target is DependencyObject element)
                 TranslateElements(section, element);
-            }
         }
 
         private void Apply(string section, string item, System.Action<string> set)

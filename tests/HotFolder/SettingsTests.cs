@@ -5,6 +5,7 @@ using HotFolder.Settings;
 using taldario.DataStorage;
 using taldario.HotFolder.Settings;
 using taldario.HotFolder.Utils.SettingsUtil;
+using taldario.HotFolder.ViewModels.Wrapper;
 using Xunit;
 
 namespace Enterprise.Tests.HotFolder
@@ -102,6 +103,21 @@ namespace Enterprise.Tests.HotFolder
             new SettingsUpgrader(data).Upgrade(1);
 
             Assert.Equal("Delete", data.GetValue(@"HotFolderConfigs\0\SourceFileMover"));
+        }
+
+        [Fact]
+        public void FilterList_EditsOnTheBoundSideReachTheConfig()
+        {
+            var config = new HotFolderConfig { Filter = { ".a", ".b" } };
+            var list = new SynchronizedCollection<string>(config.Filter);
+
+            list.ObservableCollection.Add(".c");
+            list.ObservableCollection.Remove(".a");
+            list.ObservableCollection.Move(1, 0);
+            Assert.Equal(new[] { ".c", ".b" }, config.Filter);
+
+            list.ObservableCollection.Clear();
+            Assert.Empty(config.Filter);
         }
     }
 }
