@@ -89,5 +89,13 @@ namespace Enterprise.Tests.HotFolder
             startup.Remove(false);
             Assert.Null(RunValue(Registry.LocalMachine) ?? RunValue(Registry.CurrentUser));
         }
+
+        [Fact]
+        public void CommandLine_FindsTheAutoStartArgumentThatTheRunValueCarries()
+        {
+            Assert.True(new CommandLineParser(new[] { "-autoStart" }).HasArgument("autoStart"));
+            Assert.True(new CommandLineParser(new[] { "x.pdf", "/AUTOSTART" }).HasArgument("autoStart"));
+            Assert.False(new CommandLineParser(new[] { "autoStart", "-autoStarted" }).HasArgument("autoStart"));
+        }
     }
 }
