@@ -42,6 +42,15 @@ namespace Enterprise.Tests.Utilities
         }
 
         [Fact]
+        public void GetShortName_ExistingPathAndMissingPath()
+        {
+            // Linux keeps no 8.3 names, so the kernel32 stand-in gives an existing path back as it is.
+            Assert.Equal(_dir, pubMethod.GetShortName(_dir));
+            var e = Assert.Throws<System.ComponentModel.Win32Exception>(() => pubMethod.GetShortName(Path.Combine(_dir, "missing")));
+            Assert.Equal(2, e.NativeErrorCode);
+        }
+
+        [Fact]
         public void GetAllFiles_FileTreeAndMissingPath()
         {
             string file = Path.Combine(_dir, "1.txt"), sub = Path.Combine(_dir, "sub");

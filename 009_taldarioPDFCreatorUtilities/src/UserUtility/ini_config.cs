@@ -129,7 +129,11 @@ namespace taldario.PDFCreator.Utilities.UserUtility
                     {
                         default_lange = CultureInfo.InstalledUICulture.Name.ToLower();
                     }
-                    if (default_lange.Substring(0, 2) == "en")
+                    if (string.IsNullOrEmpty(default_lange) || string.Equals(default_lange, ""))
+                    {
+                        str = "zh-cn";
+                    }
+                    else if (default_lange.Substring(0, 2) == "en")
                     {
                         str = "en";
                     }
@@ -141,16 +145,10 @@ namespace taldario.PDFCreator.Utilities.UserUtility
                     {
                         str = "zh-tw";
                     }
-                    else if (string.IsNullOrEmpty(default_lange) || string.Equals(default_lange, ""))
-                    {
-                        default_lange = "zh-cn";
-                    }
                     else
                     {
-                        default_lange = "zh-cn";
+                        str = "zh-cn";
                     }
-
-                    str = default_lange;
                 }
                 else
                 {
