@@ -63,6 +63,16 @@ namespace Enterprise.Tests.Utilities
         }
 
         [Fact]
+        public void SetCourse_StoresThatTheGuideWasShown()
+        {
+            string tempPath = new ini_config("config.ini").TempPath;
+            SoftUtility.SetCourse(false);
+            Assert.Equal("false", ini_config.read_ini("course", "App", tempPath));
+            SoftUtility.SetCourse(true);
+            Assert.Equal("true", ini_config.read_ini("course", "App", tempPath));
+        }
+
+        [Fact]
         public void ReadIniLanguage_SupportedUnsupportedAndNothingStored()
         {
             var culture = Thread.CurrentThread.CurrentCulture;

@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Net.NetworkInformation;
 using System.Threading;
+using taldario.PDFCreator.UI.Presentation.UserControls;
 using taldario.PDFCreator.Utilities.UserUtility;
 using Xunit;
 
@@ -77,6 +78,14 @@ namespace Enterprise.Tests.Utilities
             Transffer.OCRURL = "https://ocr.example/scan";
             Utility.visitHttpAddress("ocr");
             Assert.Equal("https://ocr.example/scan ", Started(++n));
+        }
+
+        [Fact]
+        public void CourseDetail_StartsTheCustomerServicePage()
+        {
+            Handler("https:/www.printvendor.example/print");
+            new CourseViewModel().CourseDetailCommand.Execute(null);
+            Assert.Equal("https://www.printvendor.example/print ", Started(1));
         }
 
         [Fact]

@@ -1,4 +1,4 @@
-using JiangXiaTech.Utility.SoftUtility;
+using taldario.PDFCreator.Utilities.UserUtility;
 using System.Windows;
 
 namespace taldario.PDFCreator.UI.Presentation.UserControls
@@ -49,7 +49,7 @@ namespace taldario.PDFCreator.UI.Presentation.UserControls
             get
             {
                 // A new command object is built on every get.
-                return new JiangXiaTech.Utility.SoftUtility.Commands<string>(NextCourse);
+                return new taldario.PDFCreator.Utilities.UserUtility.Commands<string>(NextCourse);
             }
         }
 
