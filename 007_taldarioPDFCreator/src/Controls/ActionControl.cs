@@ -1,4 +1,4 @@
-using taldario.PDFCreator.Core.Settings;
+using taldario.PDFCreator.Conversion.Settings;
 using System.Windows.Forms;
 
 namespace taldario.PDFCreator.Controls

@@ -1,7 +1,7 @@
 namespace taldario.PDFCreator.Controls
 {
     using taldario.DynamicTranslator;
-    using taldario.PDFCreator.Core.Settings;
+    using taldario.PDFCreator.Conversion.Settings;
     using taldario.PDFCreator.Helper;
     using System;
     using System.ComponentModel;
@@ -168,6 +168,13 @@ namespace taldario.PDFCreator.Controls
         }
 
         #endregion Designer-Code
+
+        public CoverAndAttachmentSettings()
+        {
+            InitializeComponent();
+            DisplayName = TranslationUtil.GetTranslation("CoverAndAttachmentSettings", "DisplayName", "Cover and attachment");
+            Description = TranslationUtil.GetTranslation("CoverAndAttachmentSettings", "Description", "Puts a cover page in front of the document and an attachment page behind it.");
+        }
 
         public override void ApplySettings(ConversionProfile profile)
         {

@@ -1,4 +1,4 @@
-using taldario.PDFCreator.Core.Settings;
+using taldario.PDFCreator.Conversion.Settings;
 using System.ComponentModel;
 
 namespace taldario.PDFCreator.Controls
@@ -6,6 +6,11 @@ namespace taldario.PDFCreator.Controls
     [ToolboxItem(false)]
     public partial class DummyActionSettings : ActionControl
     {
+        public DummyActionSettings()
+        {
+            InitializeComponent();
+        }
+
         /// <summary>
         /// Both overrides are empty, so this panel neither reads nor writes the profile.
         /// </summary>

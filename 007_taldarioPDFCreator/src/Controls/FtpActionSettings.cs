@@ -3,7 +3,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using taldario.PDFCreator.Core.Actions;
-using taldario.PDFCreator.Core.Settings;
+using taldario.PDFCreator.Conversion.Settings;
 using taldario.PDFCreator.Helper;
 using taldario.PDFCreator.ViewModels;
 using taldario.PDFCreator.Views;
@@ -32,6 +32,13 @@ namespace taldario.PDFCreator.Controls
         private Label TokenLabel;
         private Label DirectoryPreviewLabel;
         private TextBox directoryPreview;
+
+        public FtpActionSettings()
+        {
+            InitializeComponent();
+            DisplayName = TranslationUtil.GetTranslation("FtpActionSettings", "DisplayName", "Upload with FTP");
+            Description = TranslationUtil.GetTranslation("FtpActionSettings", "Description", "Uploads the document to an FTP server.");
+        }
 
         public override void ApplySettings(ConversionProfile profile)
         {

@@ -4,7 +4,7 @@ using System.Drawing;
 using System.Drawing.Printing;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
-using taldario.PDFCreator.Core.Settings.Enums;
+using taldario.PDFCreator.Conversion.Settings.Enums;
 using taldario.PDFCreator.Helper;
 
 namespace taldario.PDFCreator.Controls

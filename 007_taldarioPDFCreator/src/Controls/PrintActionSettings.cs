@@ -2,8 +2,8 @@ using System.ComponentModel;
 using System.Drawing.Printing;
 using System.Runtime.CompilerServices;
 using taldario.DynamicTranslator;
-using taldario.PDFCreator.Core.Settings;
-using taldario.PDFCreator.Core.Settings.Enums;
+using taldario.PDFCreator.Conversion.Settings;
+using taldario.PDFCreator.Conversion.Settings.Enums;
 using taldario.PDFCreator.Helper;
 
 namespace taldario.PDFCreator.Controls
@@ -11,6 +11,13 @@ namespace taldario.PDFCreator.Controls
     [ToolboxItem(false)]
     public sealed partial class PrintActionSettings : ActionControl
     {
+        public PrintActionSettings()
+        {
+            InitializeComponent();
+            DisplayName = TranslationUtil.GetTranslation("PrintActionSettings", "DisplayName", "Print document");
+            Description = TranslationUtil.GetTranslation("PrintActionSettings", "Description", "Prints the document after saving.");
+        }
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override void ApplySettings(ConversionProfile profile)
         {

@@ -13,7 +13,14 @@ namespace taldario.PDFCreator.Controls
         private System.Windows.Forms.TextBox tbTest;
         private System.Windows.Forms.OpenFileDialog openScriptFileDialog;
 
-        public override void ApplySettings(Core.Settings.ConversionProfile profile)
+        public ScriptActionSettings()
+        {
+            InitializeComponent();
+            DisplayName = Helper.TranslationUtil.GetTranslation("ScriptActionSettings", "DisplayName", "Run script");
+            Description = Helper.TranslationUtil.GetTranslation("ScriptActionSettings", "Description", "Runs a script with the document.");
+        }
+
+        public override void ApplySettings(Conversion.Settings.ConversionProfile profile)
         {
             IsEnabled = profile.Scripting.Enabled;
             tbParameterString.Text = profile.Scripting.ScriptFile;
@@ -21,7 +28,7 @@ namespace taldario.PDFCreator.Controls
             tbScriptFile.Text = profile.Scripting.ParameterString;
         }
 
-        public override void StoreSettings(Core.Settings.ConversionProfile profile)
+        public override void StoreSettings(Conversion.Settings.ConversionProfile profile)
         {
             profile.Scripting.Enabled = IsEnabled;
             profile.Scripting.ScriptFile = tbParameterString.Text;

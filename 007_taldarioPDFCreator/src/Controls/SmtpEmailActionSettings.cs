@@ -11,7 +11,7 @@ using NLog;
 using taldario.DynamicTranslator;
 using taldario.PDFCreator.Core.Actions;
 using taldario.PDFCreator.Core.Jobs;
-using taldario.PDFCreator.Core.Settings;
+using taldario.PDFCreator.Conversion.Settings;
 using taldario.PDFCreator.Helper;
 using taldario.PDFCreator.Utilities.Tokens;
 using taldario.PDFCreator.ViewModels;
@@ -28,6 +28,13 @@ namespace taldario.PDFCreator.Controls
         private string _originalSignature;
         private string _passwordFromDialog;
         private readonly TokenReplacer _tokenReplacerWithPlaceHolders = TokenHelper.TokenReplacerWithPlaceHolders;
+
+        public SmtpEmailActionSettings()
+        {
+            InitializeComponent();
+            DisplayName = TranslationUtil.GetTranslation("SmtpEmailActionSettings", "DisplayName", "Send e-mail over SMTP");
+            Description = TranslationUtil.GetTranslation("SmtpEmailActionSettings", "Description", "Sends the document by e-mail through an SMTP server.");
+        }
 
         public override void ApplySettings(ConversionProfile profile)
         {
