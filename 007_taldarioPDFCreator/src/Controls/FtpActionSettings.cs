@@ -36,6 +36,8 @@ namespace taldario.PDFCreator.Controls
         public FtpActionSettings()
         {
             InitializeComponent();
+            foreach (var token in TokenHelper.GetTokenListForDirectory())
+                directoryToken.Items.Add(token);
             DisplayName = TranslationUtil.GetTranslation("FtpActionSettings", "DisplayName", "Upload with FTP");
             Description = TranslationUtil.GetTranslation("FtpActionSettings", "Description", "Uploads the document to an FTP server.");
         }
