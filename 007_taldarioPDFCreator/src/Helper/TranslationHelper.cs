@@ -42,7 +42,7 @@ namespace taldario.PDFCreator.Helper
 
         public static void SetLanguage(Language language)
         {
-            Instance._translator = new Translator(language.FileName);
+            Instance._translator = new BasicTranslator(language.FileName);
             Instance._tmpTranslator = null;
         }
 
@@ -78,7 +78,7 @@ namespace taldario.PDFCreator.Helper
             var language = translations.FirstOrDefault(l => string.Equals(l.CommonName, languageCode, StringComparison.OrdinalIgnoreCase))
                            ?? translations.FirstOrDefault(l => string.Equals(l.CommonName, "en", StringComparison.OrdinalIgnoreCase));
             // Without a language file every lookup gives its default text.
-            return new Translator(language?.FileName ?? "");
+            return new BasicTranslator(language?.FileName ?? "");
         }
     }
 }
