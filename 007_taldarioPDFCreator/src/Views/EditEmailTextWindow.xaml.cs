@@ -1,4 +1,5 @@
 using System.Windows;
+using taldario.PDFCreator.Helper;
 
 namespace taldario.PDFCreator.Views
 {
@@ -8,6 +9,7 @@ namespace taldario.PDFCreator.Views
         public EditEmailTextWindow()
         {
             InitializeComponent();
+            TranslationUtil.TranslatorInstance.Translate(this);
         }
 
         public string Subject

@@ -1,4 +1,5 @@
 using System.Windows;
+using taldario.PDFCreator.Helper;
 using taldario.PDFCreator.ViewModels;
 
 namespace taldario.PDFCreator.Views
@@ -9,6 +10,7 @@ namespace taldario.PDFCreator.Views
         public FtpPasswordWindow(FtpPasswordMiddleButton middleButton)
         {
             InitializeComponent();
+            TranslationUtil.TranslatorInstance.Translate(this);
             RemoveButton.Visibility = middleButton == FtpPasswordMiddleButton.Remove ? Visibility.Visible : Visibility.Collapsed;
         }
 

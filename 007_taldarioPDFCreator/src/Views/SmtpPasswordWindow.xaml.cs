@@ -10,6 +10,7 @@ namespace taldario.PDFCreator.Views
         public SmtpPasswordWindow(SmtpPasswordMiddleButton middleButton)
         {
             InitializeComponent();
+            TranslationUtil.TranslatorInstance.Translate(this);
             RemoveButton.Visibility = middleButton == SmtpPasswordMiddleButton.Remove ? Visibility.Visible : Visibility.Collapsed;
         }
 
