@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using taldario.DataStorage;
 using taldario.DynamicTranslator;
 
 namespace taldario.PDFCreator.Helper
@@ -42,7 +43,7 @@ namespace taldario.PDFCreator.Helper
 
         public static void SetLanguage(Language language)
         {
-            Instance._translator = new Translator(language.FileName);
+            Instance._translator = new BasicTranslator(Path.Combine(TranslationPath, language.FileName));
             Instance._tmpTranslator = null;
         }
 
@@ -78,7 +79,9 @@ namespace taldario.PDFCreator.Helper
             var language = translations.FirstOrDefault(l => string.Equals(l.CommonName, languageCode, StringComparison.OrdinalIgnoreCase))
                            ?? translations.FirstOrDefault(l => string.Equals(l.CommonName, "en", StringComparison.OrdinalIgnoreCase));
             // Without a language file every lookup gives its default text.
-            return new Translator(language?.FileName ?? "");
+            if (language == null)
+                return new BasicTranslator("empty", Data.CreateDataStorage());
+            return new BasicTranslator(Path.Combine(TranslationPath, language.FileName));
         }
     }
 }
