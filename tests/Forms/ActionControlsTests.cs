@@ -9,6 +9,7 @@ using Xunit;
 namespace Enterprise.Tests.Forms
 {
     /// <summary>Each action panel shows a profile's settings and stores the edited ones back.</summary>
+    [Collection("WinForms")]
     public class ActionControlsTests
     {
         internal static T Find<T>(Control panel, string name) where T : Control

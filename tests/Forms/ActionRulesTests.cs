@@ -9,6 +9,7 @@ using static Enterprise.Tests.Forms.ActionControlsTests;
 namespace Enterprise.Tests.Forms
 {
     /// <summary>The rules the action panels and the SMTP check rest on.</summary>
+    [Collection("WinForms")]
     public class ActionRulesTests
     {
         private static ConversionProfile SmtpProfile(string recipients, int port = 25, string sender = "me@example.org")
