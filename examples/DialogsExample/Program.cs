@@ -1,6 +1,8 @@
 using System;
 using System.Windows.Forms;
+using taldario.PDFCreator.Conversion.Settings;
 using taldario.PDFCreator.Forms;
+using taldario.PDFCreator.Helper;
 
 namespace DialogsExample
 {
@@ -19,11 +21,31 @@ namespace DialogsExample
 				case "register":
 					form = new frmRegister();
 					break;
+				case "app":
+					return ShowAppSettings();
 				default:
-					Console.Error.WriteLine("usage: DialogsExample <dialog>   (dialogs: register)");
+					Console.Error.WriteLine("usage: DialogsExample <dialog>   (dialogs: register, app)");
 					return 1;
 			}
 			Application.Run(form);
+			return 0;
+		}
+
+		/// <summary>The application settings dialog on the shared settings; OK saves what it hands back.</summary>
+		private static int ShowAppSettings()
+		{
+			var settings = PdfCreatorSettings.Load();
+			SettingsHelper.Settings = settings;
+			SettingsHelper.RepairSettings(settings);
+			using (var form = new AppSettingsForm())
+			{
+				form.ApplyAppSettings(settings);
+				if (form.ShowDialog() == DialogResult.OK)
+				{
+					settings.ApplicationSettings = form.StoreAppSettings();
+					settings.Save();
+				}
+			}
 			return 0;
 		}
 	}

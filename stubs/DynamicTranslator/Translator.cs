@@ -63,7 +63,17 @@ namespace taldario.DynamicTranslator
                     Apply(section, "Text", text => control.Text = text);
                 TranslateControls(section, control);
             }
-            else if (target is DependencyObject element)
+            else
+            {
+                TranslateWpf(section, target);
+            }
+        }
+
+        // Kept apart so that translating a Windows Forms control never loads WPF (Mono has none).
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private void TranslateWpf(string section, object target)
+        {
+            if (target is DependencyObject element)
             {
                 if (element is Window window)
                     Apply(section, "Title", text => window.Title = text);

@@ -1,20 +1,13 @@
 using System;
 using System.Windows.Forms;
 using System.Collections.Generic;
-using taldario.PDFCreator.Core.Services;
-using taldario.PDFCreator.Core.Services.Translation;
-using taldario.PDFCreator.Core.Workflow;
 using taldario.PDFCreator.Helper;
-using taldario.PDFCreator.Core.Settings;
-using taldario.PDFCreator.Core.PrinterHelper;
-using taldario.PDFCreator.Core.Settings.Enums;
+using taldario.PDFCreator.Conversion.Settings;
+using taldario.PDFCreator.Conversion.Settings.Enums;
 using taldario.PDFCreator.Utilities;
 using System.Linq;
-using taldario.PDFCreator.Utilities.Tokens;
 using taldario.PDFCreator.Views;
 using taldario.DynamicTranslator;
-using taldario.PDFCreator.Conversion.ActionsInterface;
-using taldario.PDFCreator.UI.Forms;
 using taldario.PDFCreator.Controls;
 
 namespace taldario.PDFCreator.Forms
@@ -29,30 +22,30 @@ namespace taldario.PDFCreator.Forms
         {
             // Relies on the logging-level combo items being listed in the same order as the
             // LoggingLevel enum values.
-            AppSettings.LoggingLevel = (LoggingLevel) fOhQdHPjkJ.SelectedIndex;
+            AppSettings.LoggingLevel = (LoggingLevel) tab5Panel1ComboBox.SelectedIndex;
 
-            AppSettings.AutomaticHideAfterPrinting = (EMCQGZN2nL.SelectedIndex == 0);
+            AppSettings.AskSwitchDefaultPrinter = (tab1Panel3ComboBox.SelectedIndex == 0);
             
             // Mappings are rebuilt from the dictionary, so a printer with no profile is stored
             // with an empty string rather than left out.
             AppSettings.PrinterMappings.Clear();
-            foreach (KeyValuePair<string, string> kvPair in JFQP7bWvca)
+            foreach (KeyValuePair<string, string> kvPair in _printerMapping)
             {
                 AppSettings.PrinterMappings.Add(new PrinterMapping(kvPair.Key, kvPair.Value));
             }
-            // The language combo index must line up with the TyrPuNrNRU list; an empty selection
+            // The language combo index must line up with the _translations list; an empty selection
             // gives index -1 and throws.
-            AppSettings.UserLanguage = TyrPuNrNRU[YM8QrH6fad.SelectedIndex].CommonName;
+            AppSettings.UserLanguage = _translations[tab1Panel1ComboBox.SelectedIndex].CommonName;
 
-            AppSettings.UpdateInterval = (UpdateInterval)n5cQP1KDX3.SelectedIndex;
+            AppSettings.UpdateInterval = (UpdateInterval)tab1Panel2ComboBox.SelectedIndex;
 
             return AppSettings;
         }
 
         private void MoveRuleUp(object sender, EventArgs e)
         {
-            if (W1VQw6pmCn.SelectedItems.Count == 0) return;
-            int index = W1VQw6pmCn.SelectedIndices[0];
+            if (tab3ListView.SelectedItems.Count == 0) return;
+            int index = tab3ListView.SelectedIndices[0];
             if (index == 0) return;
             MoveRule(index, index - 1);
         }
@@ -69,7 +62,7 @@ namespace taldario.PDFCreator.Forms
             // The list is rebuilt without keeping the old selection, so the moved rule is selected
             // again afterwards.
             UpdateTitleReplacementList(AppSettings, false);
-            W1VQw6pmCn.Items[destinationIndex].Selected = true;
+            tab3ListView.Items[destinationIndex].Selected = true;
         }
 
         private void UpdateTitleReplacementList(ApplicationSettings settings, bool keepSelection)
@@ -77,20 +70,20 @@ namespace taldario.PDFCreator.Forms
             int counter = 0, iteratorCounter;
             if (keepSelection)
             {
-                if (W1VQw6pmCn.SelectedIndices.Count > 0)
+                if (tab3ListView.SelectedIndices.Count > 0)
                 {
                     // Clamped to the last item, because after a removal the old index can point
                     // one past the end; the clamp uses the count before the clear.
-                    counter = Math.Min(W1VQw6pmCn.SelectedIndices[0], W1VQw6pmCn.Items.Count - 1);
+                    counter = Math.Min(tab3ListView.SelectedIndices[0], tab3ListView.Items.Count - 1);
                 }
             }
 
-            W1VQw6pmCn.Items.Clear();
+            tab3ListView.Items.Clear();
 
             iteratorCounter = 0;
             foreach (TitleReplacement tr in settings.TitleReplacement)
             {
-                ListViewItem newItem = W1VQw6pmCn.Items.Add(tr.Find);
+                ListViewItem newItem = tab3ListView.Items.Add(tr.Search);
                 newItem.SubItems.Add(tr.Replace);
                 // Only one item is ever selected; with an empty list nothing is selected.
                 if (iteratorCounter == counter)
@@ -101,36 +94,36 @@ namespace taldario.PDFCreator.Forms
 
         private void MoveRuleDown(object sender, EventArgs e)
         {
-            if (W1VQw6pmCn.SelectedItems.Count == 0) return;
-            int index = W1VQw6pmCn.SelectedIndices[0];
-            if (index == W1VQw6pmCn.Items.Count - 1) return;
+            if (tab3ListView.SelectedItems.Count == 0) return;
+            int index = tab3ListView.SelectedIndices[0];
+            if (index == tab3ListView.Items.Count - 1) return;
             MoveRule(index, index + 1);
         }
 
         private void RemoveTitleReplacement(object sender, EventArgs e)
         {
-            if (W1VQw6pmCn.SelectedItems.Count == 0) return;
-            int selected = W1VQw6pmCn.SelectedIndices[0];
+            if (tab3ListView.SelectedItems.Count == 0) return;
+            int selected = tab3ListView.SelectedIndices[0];
             AppSettings.TitleReplacement.RemoveAt(selected);
             UpdateTitleReplacementList(AppSettings, true);
-            mQTQi7BoOf.Enabled = true;
+            tab3LeftButton.Enabled = true;
             // After a removal the rule just above is selected; the clamped reselection in
             // UpdateTitleReplacementList is overridden only when an item remains above.
             selected--;
             if (selected < 0) return;
-            W1VQw6pmCn.Items[selected].Selected = true;
+            tab3ListView.Items[selected].Selected = true;
         }
 
         private void AddTitleReplacement(object sender, EventArgs e)
         {
             var tr = new TitleReplacement();
-            tr.Find = TranslationUtil.GetTranslation("AppSettingsForm", "NewSearchText", "search text");
-            tr.Find = I6hPOq6FIZ(tr.Find);
+            tr.Search = TranslationUtil.GetTranslation("AppSettingsForm", "NewSearchText", "search text");
+            tr.Search = GetUniqueSearchText(tr.Search);
             tr.Replace = "";
             AppSettings.TitleReplacement.Add(tr);
             UpdateTitleReplacementList(AppSettings, false);
             // The new rule was appended, so it is the last item.
-            W1VQw6pmCn.Items[W1VQw6pmCn.Items.Count - 1].Selected = true;
+            tab3ListView.Items[tab3ListView.Items.Count - 1].Selected = true;
         }
 
         private void UpdateTranslation()
@@ -153,19 +146,19 @@ namespace taldario.PDFCreator.Forms
 
         private void ListView2SubItemLabelEdited(object sender, SubItemEventArgs e)
         {
-            if (e.SubItem == 2) prinSetGrid.ConvertProfileComboSubItemLabelEdited(t7pQ06Su2t, fxmQaiwjFk, e.Index, e.SubItem);
+            if (e.SubItem == 2) tab2ListView.StartEditing(tab2HiddenComboBox, e.Item, e.SubItem);
         }
 
         private void ListView2SubItemEndEditing(object sender, SubItemEndEditingEventArgs e)
         {
             // Entry 0 of the profile combo means no profile and is stored as an empty string.
-            if (fxmQaiwjFk.SelectedIndex != 0)
+            if (tab2HiddenComboBox.SelectedIndex != 0)
             {
-                var profile = (ConversionProfile)htoPBoF2hv.GetProfileByName(fxmQaiwjFk.Text);
-                JFQP7bWvca[(string)t7pQ06Su2t.SelectedItems[0].SubItems[0].Tag] = profile.Guid;
+                var profile = _pdfCreatorSettings.GetProfileByName(tab2HiddenComboBox.Text);
+                _printerMapping[tab2ListView.SelectedItems[0].Text] = profile.Guid;
             }
             else
-                JFQP7bWvca[(string)t7pQ06Su2t.SelectedItems[0].SubItems[0].Tag] = "";
+                _printerMapping[tab2ListView.SelectedItems[0].Text] = "";
         }
 
         private void AddPrinter(object sender, EventArgs e)
@@ -180,8 +173,8 @@ namespace taldario.PDFCreator.Forms
             {
                 if (PrinterUtil.IsFreePrinterName(name))
                 {
-                    aICPYGKE1P("/AddPrinter=" + name);
-                    JO1W5AfYTV();
+                    CallPrinterHelper("/AddPrinter=" + name);
+                    RefreshPrinterList();
                     return;
                 }
 

@@ -7,13 +7,10 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using taldario.DynamicTranslator;
-using taldario.PDFCreator.Core.Printing.Printer;
-using taldario.PDFCreator.Core.Settings;
-using taldario.PDFCreator.Core.Settings.Enums;
+using taldario.PDFCreator.Conversion.Settings;
+using taldario.PDFCreator.Conversion.Settings.Enums;
 using taldario.PDFCreator.Helper;
-using taldario.PDFCreator.Settings;
 using taldario.PDFCreator.Utilities;
-using taldario.PDFCreator.ViewModels;
 using taldario.PDFCreator.Views;
 
 namespace taldario.PDFCreator.Forms
@@ -22,35 +19,35 @@ namespace taldario.PDFCreator.Forms
     {
         private void RenamePrinterButton_Click(object sender, EventArgs e)
         {
-            if (t7pQ06Su2t.SelectedItems.Count == 0)
+            if (tab2ListView.SelectedItems.Count == 0)
                 return;
 
-            string oldPrinterName = t7pQ06Su2t.SelectedItems[0].Text.Trim();
+            string oldPrinterName = tab2ListView.SelectedItems[0].Text.Trim();
             if (oldPrinterName.Length == 0)
                 return;
 
             string message = TranslationUtil.GetTranslation("", "", "");
-            string newPrinterName = PxUP3HIssX(message, oldPrinterName);
+            string newPrinterName = RequestPrinterName(message, oldPrinterName);
 
             // Loops until the user cancels (null), keeps the old name, or enters a valid name.
             // Each invalid name is shown again in the prompt after being passed through
-            // VjNPQGQMPR.
+            // CreateValidPrinterName.
             while (newPrinterName != null && newPrinterName != oldPrinterName)
             {
-                if (PrinterHelper.IsValidPrinterName(newPrinterName))
+                if (PrinterUtil.IsValidPrinterName(newPrinterName))
                 {
                     try
                     {
                         // The indexer throws KeyNotFoundException for a printer with no profile
                         // link; the empty catch below then skips the rename and just refreshes the
                         // list.
-                        string profileGuid = JFQP7bWvca[oldPrinterName];
+                        string profileGuid = _printerMapping[oldPrinterName];
                         if (profileGuid != null)
                         {
                             // The link is moved to the new name before the helper runs and is not
                             // restored if the helper returns false.
-                            JFQP7bWvca.Remove(oldPrinterName);
-                            JFQP7bWvca[newPrinterName] = profileGuid;
+                            _printerMapping.Remove(oldPrinterName);
+                            _printerMapping[newPrinterName] = profileGuid;
 
                             CallPrinterHelper("" + oldPrinterName + "" + newPrinterName);
 
@@ -64,29 +61,29 @@ namespace taldario.PDFCreator.Forms
                     {
                     }
 
-                    JO1W5AfYTV();
+                    RefreshPrinterList();
                     return;
                 }
 
                 message = TranslationUtil.GetFormattedTranslation("", "", "", new object[] { newPrinterName });
-                newPrinterName = VjNPQGQMPR(newPrinterName);
-                newPrinterName = PxUP3HIssX(message, newPrinterName);
+                newPrinterName = CreateValidPrinterName(newPrinterName);
+                newPrinterName = RequestPrinterName(message, newPrinterName);
             }
         }
 
         private void DeletePrinterButton_Click(object sender, EventArgs e)
         {
-            if (t7pQ06Su2t.SelectedItems.Count == 0)
+            if (tab2ListView.SelectedItems.Count == 0)
                 return;
 
             // The last remaining printer cannot be deleted.
-            if (t7pQ06Su2t.Items.Count < 2)
+            if (tab2ListView.Items.Count < 2)
             {
                 MessageWindow.ShowTopMost(TranslationUtil.GetTranslation("", "", ""), "", MessageWindowButtons.OK, MessageWindowIcon.Error);
                 return;
             }
 
-            string printerName = t7pQ06Su2t.SelectedItems[0].Text;
+            string printerName = tab2ListView.SelectedItems[0].Text;
 
             string message = TranslationUtil.GetFormattedTranslation("", "", "", new object[] { printerName });
             string caption = TranslationUtil.GetTranslation("", "", "");
@@ -96,10 +93,10 @@ namespace taldario.PDFCreator.Forms
             // The profile link is dropped only when the helper exits with code 0, so a failed or
             // cancelled delete keeps it.
             if (CallPrinterHelper("" + printerName))
-                JFQP7bWvca.Remove(printerName);
+                _printerMapping.Remove(printerName);
 
             // Runs on both success and failure, so the list reflects the helper's actual result.
-            JO1W5AfYTV();
+            RefreshPrinterList();
         }
 
         private bool CallPrinterHelper(string arguments)
@@ -122,7 +119,7 @@ namespace taldario.PDFCreator.Forms
 
             // Only NT 5.x and earlier gets this prompt for non-admins; from version 6 on,
             // elevation is requested through the shell verb below instead.
-            if (Environment.OSVersion.Version.Major <= 5 && !UserHelper.IsAdmin())
+            if (Environment.OSVersion.Version.Major <= 5 && !UacHelper.UserIsAdmin())
             {
                 string message = TranslationUtil.GetFormattedTranslation("", "", "", new object[] { Path.GetFileName(printerHelperPath) });
                 string caption = TranslationUtil.GetTranslation("", "", "");
@@ -168,9 +165,9 @@ namespace taldario.PDFCreator.Forms
 
         private void TitleReplacementsListView_SelectedIndexChanged(object sender, EventArgs e)
         {
-            j8hPz2SEeB.Enabled = W1VQw6pmCn.SelectedItems.Count > 0;
-            mj1P54K6ey.Enabled = W1VQw6pmCn.SelectedItems.Count > 0;
-            JQ7Pm5T2E8.Enabled = W1VQw6pmCn.SelectedItems.Count > 0;
+            tab3RightButton.Enabled = tab3ListView.SelectedItems.Count > 0;
+            moveUpButton.Enabled = tab3ListView.SelectedItems.Count > 0;
+            moveDownButton.Enabled = tab3ListView.SelectedItems.Count > 0;
         }
 
         private void NoOp_EventHandler(object sender, EventArgs e)
@@ -188,12 +185,12 @@ namespace taldario.PDFCreator.Forms
             }
 
             AppSettings.LastUpdateCheck = DateTime.Now;
-            w1MQWyWCDO.Enabled = true;
+            tab1Panel2Button.Enabled = true;
         }
 
         private void LanguageChanged(object sender, EventArgs e)
         {
-            Translate(TranslationUtil.Translator);
+            Translate(TranslationUtil.TranslatorInstance);
         }
 
         private void Translate(Translator translator)
@@ -203,16 +200,16 @@ namespace taldario.PDFCreator.Forms
             translator.Translate(this);
 
             // Assumes the combo box already holds at least two items; otherwise the index throws.
-            EMCQGZN2nL.Items[0] = TranslationUtil.GetTranslation("", "", "");
-            EMCQGZN2nL.Items[1] = TranslationUtil.GetTranslation("", "", "");
+            tab1Panel3ComboBox.Items[0] = TranslationUtil.GetTranslation("", "", "");
+            tab1Panel3ComboBox.Items[1] = TranslationUtil.GetTranslation("", "", "");
 
-            TranslationUtil.TranslateComboBox<UpdateInterval>(n5cQP1KDX3);
-            TranslationUtil.TranslateProfileList(htoPBoF2hv.ConversionProfiles);
+            TranslationUtil.TranslateComboBox<UpdateInterval>(tab1Panel2ComboBox);
+            TranslationUtil.TranslateProfileList(_pdfCreatorSettings.ConversionProfiles);
 
-            JO1W5AfYTV();
-            uImWmJKl4v();
-            MHuPNo3m1I(this, null);
-            xl2PdQO1sT(this, null);
+            RefreshPrinterList();
+            RefreshDefaultProfileList();
+            lvInstalledTTProfiles_SelectedIndexChanged(this, null);
+            ListViewCustomTitleSelectedIndexChanged(this, null);
         }
 
         /// <summary>
@@ -222,7 +219,7 @@ namespace taldario.PDFCreator.Forms
         private bool AppSettingsChanged()
         {
             var copyOfAppSettings = StoreAppSettings();
-            return !htoPBoF2hv.ApplicationSettings.Equals(copyOfAppSettings);
+            return !_pdfCreatorSettings.ApplicationSettings.HasSameValues(copyOfAppSettings);
         }
 
         private void PrintTestPageButton_Click(object sender, EventArgs e)
@@ -239,10 +236,10 @@ namespace taldario.PDFCreator.Forms
                 return;
 
             // An empty selection falls back to the primary printer.
-            if (string.IsNullOrEmpty(u89QjbDVb6.Text))
+            if (string.IsNullOrEmpty(tab2Panel2ComboBox.Text))
                 TestPageHelper.CreateAndPrintTestPage(AppSettings.PrimaryPrinter);
             else
-                TestPageHelper.CreateAndPrintTestPage(u89QjbDVb6.Text);
+                TestPageHelper.CreateAndPrintTestPage(tab2Panel2ComboBox.Text);
         }
 
         /// <summary>
@@ -260,7 +257,7 @@ namespace taldario.PDFCreator.Forms
 
             if (response == MessageWindowResponse.Yes)
             {
-                a1fPGuW43c();
+                SaveAppSettings();
                 return true;
             }
 
@@ -275,14 +272,14 @@ namespace taldario.PDFCreator.Forms
         /// </summary>
         private void ResetLoggingLevel(object sender, EventArgs e)
         {
-            LoggingHelper.ChangeLogLevel(htoPBoF2hv.ApplicationSettings.LoggingLevel);
+            LoggingHelper.ChangeLogLevel(_pdfCreatorSettings.ApplicationSettings.LoggingLevel);
         }
 
         private void LoggingLevelComboBox_SelectedIndexChanged(object sender, EventArgs e)
         {
             // The selected index is cast directly, so the combo box order must match the
             // LoggingLevel values.
-            LoggingHelper.ChangeLogLevel((LoggingLevel)fOhQdHPjkJ.SelectedIndex);
+            LoggingHelper.ChangeLogLevel((LoggingLevel)tab5Panel1ComboBox.SelectedIndex);
         }
     }
 }

@@ -9,9 +9,8 @@ using System.Windows.Forms;
 using taldario.DataStorage.Storage;
 using taldario.DynamicTranslator;
 using taldario.PDFCreator.Controls;
-using taldario.PDFCreator.Core.Settings;
+using taldario.PDFCreator.Conversion.Settings;
 using taldario.PDFCreator.Helper;
-using taldario.PDFCreator.ViewModels;
 using taldario.PDFCreator.Views;
 
 namespace taldario.PDFCreator.Forms
@@ -21,17 +20,17 @@ namespace taldario.PDFCreator.Forms
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void btnExport_Click(object sender, EventArgs e)
         {
-            DTRQpMfn3b.Filter = TranslationHelper.GetTranslation("AppSettingsForm", "ExportFilter",
+            saveFileDialog.Filter = TranslationHelper.GetTranslation("AppSettingsForm", "ExportFilter",
                 "INI files (*.ini)|*.ini");
-            DTRQpMfn3b.Title = TranslationHelper.GetTranslation("AppSettingsForm", "ExportTitle",
+            saveFileDialog.Title = TranslationHelper.GetTranslation("AppSettingsForm", "ExportTitle",
                 "Export settings");
 
-            if (DTRQpMfn3b.ShowDialog() == DialogResult.OK)
+            if (saveFileDialog.ShowDialog() == DialogResult.OK)
             {
                 // The file is written as UTF-8, so non-ASCII settings values keep their
                 // characters.
                 var iniStorage = new IniStorage(Encoding.UTF8);
-                SettingsHelper.Settings.SaveData(iniStorage, DTRQpMfn3b.FileName);
+                SettingsHelper.Settings.SaveData(iniStorage, saveFileDialog.FileName);
             }
         }
 
@@ -61,14 +60,14 @@ namespace taldario.PDFCreator.Forms
         {
             // Both buttons act on a selected title rule, so they are enabled only while at least
             // one row is selected.
-            BA6QynisyD.Enabled = t7pQ06Su2t.SelectedItems.Count > 0;
-            mtbQEXsvSi.Enabled = t7pQ06Su2t.SelectedItems.Count > 0;
+            tab2MiddleButton.Enabled = tab2ListView.SelectedItems.Count > 0;
+            tab2RightButton.Enabled = tab2ListView.SelectedItems.Count > 0;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void LVSubItemList_SubItemClicked(object o, SubItemEventArgs e)
         {
-            W1VQw6pmCn.StartEditing(CZuQcUm1lH, e.Item, e.SubItem);
+            tab3ListView.StartEditing(tab3HiddenTextBox, e.Item, e.SubItem);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -76,7 +75,7 @@ namespace taldario.PDFCreator.Forms
         {
             // The row position in the list is used as the index into TitleReplacement. Both must
             // stay in the same order, or edits land on the wrong rule.
-            var currentTitleIndex = W1VQw6pmCn.Items.IndexOf(e.Item);
+            var currentTitleIndex = tab3ListView.Items.IndexOf(e.Item);
             // The edited item may already be gone from the list. If so, nothing is written.
             if (currentTitleIndex < 0)
                 return;
@@ -85,18 +84,18 @@ namespace taldario.PDFCreator.Forms
             if (e.SubItem == 0)
             {
                 // A blank search text runs the delete handler for the selected rule.
-                if (String.IsNullOrWhiteSpace(CZuQcUm1lH.Text))
-                    btnDeleteTitle_Click(this, null);
+                if (String.IsNullOrWhiteSpace(tab3HiddenTextBox.Text))
+                    RemoveTitleReplacement(this, null);
 
-                tReplacement.Search = CZuQcUm1lH.Text;
+                tReplacement.Search = tab3HiddenTextBox.Text;
             }
             else if (e.SubItem == 1)
             {
-                tReplacement.Replace = CZuQcUm1lH.Text;
+                tReplacement.Replace = tab3HiddenTextBox.Text;
             }
 
-            // Any edit, even an unchanged value, marks the settings as modified.
-            SetAppSettingsModified(AppSettings, true);
+            // Any edit, even an unchanged value, shows the rules again, keeping the selection.
+            UpdateTitleReplacementList(AppSettings, true);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -132,8 +131,8 @@ namespace taldario.PDFCreator.Forms
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void LVDefaultTitleLinks_SelectedIndexChanged(object sender, EventArgs e)
         {
-            if (W1VQw6pmCn.SelectedItems.Count == 0)
-                ClearTitleSelection(this, null);
+            if (tab3ListView.SelectedItems.Count == 0)
+                TitleReplacementsListView_SelectedIndexChanged(this, null);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -147,12 +146,12 @@ namespace taldario.PDFCreator.Forms
         {
             // The selected combo index also indexes the language array, so both must list
             // languages in the same order.
-            TranslationHelper.SetLanguage(TyrPuNrNRU[YM8QrH6fad.SelectedIndex]);
-            var translator = (Translator) TranslationHelper.TranslatorInstance.Translator;
-            ApplyLanguage(translator);
+            TranslationHelper.SetLanguage(_translations[tab1Panel1ComboBox.SelectedIndex]);
+            var translator = TranslationHelper.Instance.TranslatorInstance;
+            Translate(translator);
 
-            // Runs after ApplyLanguage so that the translations use the newly set language.
-            LocalizeTranslation();
+            // Runs after Translate so that the translations use the newly set language.
+            TranslationHelper.Instance.TranslateForms();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -245,17 +244,17 @@ namespace taldario.PDFCreator.Forms
         {
             // SelectedIndex is -1 when nothing is selected. Returning here leaves the current
             // default unchanged.
-            if (u89QjbDVb6.SelectedIndex < 0)
+            if (tab2Panel2ComboBox.SelectedIndex < 0)
                 return;
 
-            AppSettings.DefaultSaveFormat = u89QjbDVb6.SelectedItem.ToString();
+            AppSettings.PrimaryPrinter = tab2Panel2ComboBox.SelectedItem.ToString();
 
-            foreach (ListViewItem item in t7pQ06Su2t.Items)
+            foreach (ListViewItem item in tab2ListView.Items)
             {
                 // Every mark is cleared first, so at most the items whose text equals the default
                 // format show the marker.
                 item.SubItems[1].Text = "";
-                if (item.Text == AppSettings.DefaultSaveFormat)
+                if (item.Text == AppSettings.PrimaryPrinter)
                     item.SubItems[1].Text = "* " +
                                             TranslationHelper.GetTranslation("AppSettingsForm", "DefaultEntry",
                                                 "default");

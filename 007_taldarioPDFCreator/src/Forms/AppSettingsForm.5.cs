@@ -1,10 +1,8 @@
 using taldario.Controls.TabControl;
 using taldario.DataStorage.Storage;
-using taldario.PDFCreator.Core.Settings;
-using taldario.PDFCreator.Core.Settings.Enums;
+using taldario.PDFCreator.Conversion.Settings;
+using taldario.PDFCreator.Conversion.Settings.Enums;
 using taldario.PDFCreator.Helper;
-using taldario.PDFCreator.Utilities;
-using taldario.PDFCreator.ViewModels;
 using taldario.PDFCreator.Views;
 using System;
 using System.IO;
@@ -18,9 +16,9 @@ namespace taldario.PDFCreator.Forms
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void LoadSettingsButton_Click(object sender, EventArgs e)
         {
-            ke9Q73CCCM.Filter = (string)TranslationHelper.GetTranslation("", "", "");
-            ke9Q73CCCM.Title = (string)TranslationHelper.GetTranslation("", "", "");
-            if (ke9Q73CCCM.ShowDialog() != DialogResult.OK)
+            openFileDialog.Filter = (string)TranslationHelper.GetTranslation("", "", "");
+            openFileDialog.Title = (string)TranslationHelper.GetTranslation("", "", "");
+            if (openFileDialog.ShowDialog() != DialogResult.OK)
                 return;
 
             string caption = (string)TranslationHelper.GetTranslation("", "", "");
@@ -31,10 +29,10 @@ namespace taldario.PDFCreator.Forms
                 return;
 
             IniStorage ms = new IniStorage(PdfCreatorEncodingHelper.GetPdfCreatorEncoding());
-            PdfCreatorSettings x = (PdfCreatorSettings)SettingsHelper.GetSettingsCopy();
+            PdfCreatorSettings x = SettingsHelper.GetSettingsCopy();
             // The import is loaded into a copy of the current settings, so a cancelled or invalid
             // import never touches the live settings.
-            x.LoadData(ms, ke9Q73CCCM.FileName);
+            x.LoadData(ms, openFileDialog.FileName);
 
             // An invalid file is rejected before any repair or assignment, leaving the dialog
             // showing its previous values.
@@ -51,7 +49,7 @@ namespace taldario.PDFCreator.Forms
             SettingsHelper.RepairSettings(x);
             // The field is replaced before ApplyAppSettings, so later reads of it see the imported
             // copy.
-            htoPBoF2hv = x;
+            _pdfCreatorSettings = x;
             ApplyAppSettings(x);
         }
 
@@ -71,40 +69,39 @@ namespace taldario.PDFCreator.Forms
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void ShowHelp()
         {
-            PiTabPage piTabPage = (PiTabPage)VVEQlZyY2n.ActivePage;
+            PiTabPage piTabPage = (PiTabPage)settingsTabControl.ActivePage;
 
             // Each tab maps to its own help topic, and any tab not listed falls back to the
             // general topic.
-            if (piTabPage == mkLQoQg6Wg)
-                UserGuideHelper.ShowHelp(u1PQuBKafJ, HelpTopic.AppGeneral);
-            else if (piTabPage == KLYQ8pUkNj)
-                UserGuideHelper.ShowHelp(u1PQuBKafJ, HelpTopic.AppPrinters);
-            else if (piTabPage == KWiQNP3cvm)
-                UserGuideHelper.ShowHelp(u1PQuBKafJ, HelpTopic.AppTitle);
-            else if (piTabPage == BHYQBdF9Qa)
-                UserGuideHelper.ShowHelp(u1PQuBKafJ, HelpTopic.AppApiServices);
-            else if (piTabPage == GsaQ9bZwPV)
-                UserGuideHelper.ShowHelp(u1PQuBKafJ, HelpTopic.AppDebug);
+            if (piTabPage == tabPage1)
+                UserGuideHelper.ShowHelp(this, HelpTopic.AppGeneral);
+            else if (piTabPage == tabPage2)
+                UserGuideHelper.ShowHelp(this, HelpTopic.AppPrinters);
+            else if (piTabPage == tabPage3)
+                UserGuideHelper.ShowHelp(this, HelpTopic.AppTitle);
+            else if (piTabPage == tabPage4)
+                UserGuideHelper.ShowHelp(this, HelpTopic.AppApiServices);
+            else if (piTabPage == tabPage5)
+                UserGuideHelper.ShowHelp(this, HelpTopic.AppDebug);
             else
-                UserGuideHelper.ShowHelp(u1PQuBKafJ, HelpTopic.AppGeneral);
+                UserGuideHelper.ShowHelp(this, HelpTopic.AppGeneral);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void AddApiKeyButton_Click(object sender, EventArgs e)
         {
             InputBoxWindow window = new InputBoxWindow();
-            window.LabelText = "";
+            window.Title = "";
             string value = "";
             string name = "";
 
-            window.TextBoxHeader = ("TaldaRio API-Key");
+            window.QuestionText = ("TaldaRio API-Key");
             bool? retroIupfk2JOX4lswy6lUk = window.ShowDialog();
             if (retroIupfk2JOX4lswy6lUk != true)
                 return;
-            value = ((string)window.TextBoxText);
-            // The same window is reused for the name prompt, so its text is cleared before it is
-            // shown again.
-            window.TextBoxText = "";
+            value = ((string)window.InputText);
+            // A closed window cannot be shown again, so the name prompt gets a new one.
+            window.InputText = "";
             // Keys shorter than 8 characters are refused, and so are null and empty ones; for
             // example "abc1234" with 7 characters fails.
             if (string.IsNullOrEmpty(value) || value.Length < 8)
@@ -113,12 +110,13 @@ namespace taldario.PDFCreator.Forms
                 return;
             }
 
-            window.TextBoxHeader = ("Name");
+            window = new InputBoxWindow();
+            window.QuestionText = ("Name");
             retroIupfk2JOX4lswy6lUk = window.ShowDialog();
             if (retroIupfk2JOX4lswy6lUk != true)
                 return;
-            name = (string)window.TextBoxText;
-            window.TextBoxText = "";
+            name = (string)window.InputText;
+            window.InputText = "";
             // Names are held to the same minimum of 8 characters as the key.
             if (string.IsNullOrEmpty(name) || name.Length < 8)
             {
@@ -140,13 +138,13 @@ namespace taldario.PDFCreator.Forms
         private void RemoveApiKeyButton_Click(object sender, EventArgs e)
         {
             // With no selection there is nothing to remove, and SelectedItems[0] would throw.
-            if (mn5Q5M4Wei.SelectedItems.Count == 0)
+            if (tab4ListView.SelectedItems.Count == 0)
                 return;
 
             // The settings entry is removed before the list item, because removing the item first
             // would change what SelectedItems[0] refers to.
-            AppSettings.ApiAccess.Remove(mn5Q5M4Wei.SelectedItems[0]);
-            mn5Q5M4Wei.Items.Remove(mn5Q5M4Wei.SelectedItems[0]);
+            AppSettings.ApiAccess.RemoveAt(tab4ListView.SelectedIndices[0]);
+            tab4ListView.Items.Remove(tab4ListView.SelectedItems[0]);
             judgeAddButton();
         }
 
@@ -165,9 +163,9 @@ namespace taldario.PDFCreator.Forms
         {
             // Both buttons depend on a selected entry, so they are disabled whenever the selection
             // is empty.
-            bool enabled = mn5Q5M4Wei.SelectedItems.Count > 0;
-            HJF3cND3oM.Enabled = enabled;
-            cOF3wbAwFx.Enabled = enabled;
+            bool enabled = tab4ListView.SelectedItems.Count > 0;
+            tab4TopRightButton.Enabled = enabled;
+            tab4BottomLeftButton.Enabled = enabled;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -183,8 +181,8 @@ namespace taldario.PDFCreator.Forms
         {
             // Only managed resources are released here, and only when called from Dispose rather
             // than from the finalizer.
-            if (disposing && qGbPLZpE0g != null)
-                qGbPLZpE0g.Dispose();
+            if (disposing && components != null)
+                components.Dispose();
             base.Dispose(disposing);
         }
     }

@@ -109,7 +109,7 @@ namespace taldario.PDFCreator.Forms
             this.moveDownButton.Size = new System.Drawing.Size(29, 29);
             this.moveDownButton.TabIndex = 4;
             this.moveDownButton.UseVisualStyleBackColor = true;
-            this.moveDownButton.Click += new System.EventHandler(this.MoveDownButton_Click);
+            this.moveDownButton.Click += new System.EventHandler(this.MoveRuleDown);
             // 
             // moveUpButton
             // 
@@ -119,7 +119,7 @@ namespace taldario.PDFCreator.Forms
             this.moveUpButton.Size = new System.Drawing.Size(29, 29);
             this.moveUpButton.TabIndex = 3;
             this.moveUpButton.UseVisualStyleBackColor = true;
-            this.moveUpButton.Click += new System.EventHandler(this.MoveUpButton_Click);
+            this.moveUpButton.Click += new System.EventHandler(this.MoveRuleUp);
             // 
             // tab3RightButton
             // 
@@ -131,7 +131,7 @@ namespace taldario.PDFCreator.Forms
             this.tab3RightButton.Tag = "";
             this.tab3RightButton.Text = "";
             this.tab3RightButton.UseVisualStyleBackColor = true;
-            this.tab3RightButton.Click += new System.EventHandler(this.Tab3RightButton_Click);
+            this.tab3RightButton.Click += new System.EventHandler(this.RemoveTitleReplacement);
             // 
             // tab3LeftButton
             // 
@@ -143,7 +143,7 @@ namespace taldario.PDFCreator.Forms
             this.tab3LeftButton.Tag = "";
             this.tab3LeftButton.Text = "";
             this.tab3LeftButton.UseVisualStyleBackColor = true;
-            this.tab3LeftButton.Click += new System.EventHandler(this.Tab3LeftButton_Click);
+            this.tab3LeftButton.Click += new System.EventHandler(this.AddTitleReplacement);
             // 
             // tab3HiddenTextBox
             // 
@@ -164,7 +164,7 @@ namespace taldario.PDFCreator.Forms
             this.okButton.TabIndex = 2;
             this.okButton.Text = "";
             this.okButton.UseVisualStyleBackColor = true;
-            this.okButton.Click += new System.EventHandler(this.OkButton_Click);
+            this.okButton.Click += new System.EventHandler(this.NoOp_EventHandler);
             // 
             // cancelButton
             // 
@@ -336,7 +336,7 @@ namespace taldario.PDFCreator.Forms
             this.tab1Panel2LinkLabel.TabStop = true;
             this.tab1Panel2LinkLabel.Text = "";
             this.tab1Panel2LinkLabel.Visible = false;
-            this.tab1Panel2LinkLabel.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.Tab1Panel2LinkLabel_LinkClicked);
+            this.tab1Panel2LinkLabel.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.lblDonationString_LinkClicked);
             // 
             // tab1Panel2ComboBox
             // 
@@ -361,7 +361,7 @@ namespace taldario.PDFCreator.Forms
             this.tab1Panel2Button.TabIndex = 2;
             this.tab1Panel2Button.Text = "";
             this.tab1Panel2Button.UseVisualStyleBackColor = true;
-            this.tab1Panel2Button.Click += new System.EventHandler(this.Tab1Panel2Button_Click);
+            this.tab1Panel2Button.Click += new System.EventHandler(this.NoOp_EventHandler);
             // 
             // tab1Panel2Label
             // 
@@ -411,7 +411,7 @@ namespace taldario.PDFCreator.Forms
             this.tab1Panel1Button.TabIndex = 2;
             this.tab1Panel1Button.Text = "";
             this.tab1Panel1Button.UseVisualStyleBackColor = true;
-            this.tab1Panel1Button.Click += new System.EventHandler(this.Tab1Panel1Button_Click);
+            this.tab1Panel1Button.Click += new System.EventHandler(this.btnLoad_Click);
             // 
             // tab1Panel1ComboBox
             // 
@@ -474,7 +474,7 @@ namespace taldario.PDFCreator.Forms
             this.tab2Panel2ComboBox.Name = "";
             this.tab2Panel2ComboBox.Size = new System.Drawing.Size(193, 21);
             this.tab2Panel2ComboBox.TabIndex = 0;
-            this.tab2Panel2ComboBox.SelectedIndexChanged += new System.EventHandler(this.Tab2Panel2ComboBox_SelectedIndexChanged);
+            this.tab2Panel2ComboBox.SelectedIndexChanged += new System.EventHandler(this.lvInstalledTTProfiles_SelectedIndexChanged);
             // 
             // tab2HiddenComboBox
             // 
@@ -588,7 +588,7 @@ namespace taldario.PDFCreator.Forms
             this.tab4BottomRightButton.TabIndex = 5;
             this.tab4BottomRightButton.Text = "";
             this.tab4BottomRightButton.UseVisualStyleBackColor = true;
-            this.tab4BottomRightButton.Click += new System.EventHandler(this.Tab4BottomRightButton_Click);
+            this.tab4BottomRightButton.Click += new System.EventHandler(this.cleanApiKeysAndServicesButton_Click);
             // 
             // tab4TopRightButton
             // 
@@ -599,7 +599,7 @@ namespace taldario.PDFCreator.Forms
             this.tab4TopRightButton.TabIndex = 4;
             this.tab4TopRightButton.Text = "";
             this.tab4TopRightButton.UseVisualStyleBackColor = true;
-            this.tab4TopRightButton.Click += new System.EventHandler(this.Tab4TopRightButton_Click);
+            this.tab4TopRightButton.Click += new System.EventHandler(this.RemoveApiKeyButton_Click);
             // 
             // tab4TopLeftButton
             // 
@@ -610,7 +610,7 @@ namespace taldario.PDFCreator.Forms
             this.tab4TopLeftButton.TabIndex = 3;
             this.tab4TopLeftButton.Text = "";
             this.tab4TopLeftButton.UseVisualStyleBackColor = true;
-            this.tab4TopLeftButton.Click += new System.EventHandler(this.Tab4TopLeftButton_Click);
+            this.tab4TopLeftButton.Click += new System.EventHandler(this.AddApiKeyButton_Click);
             // 
             // tab4BottomLeftButton
             // 
@@ -621,7 +621,7 @@ namespace taldario.PDFCreator.Forms
             this.tab4BottomLeftButton.TabIndex = 2;
             this.tab4BottomLeftButton.Text = "";
             this.tab4BottomLeftButton.UseVisualStyleBackColor = true;
-            this.tab4BottomLeftButton.Click += new System.EventHandler(this.Tab4BottomLeftButton_Click);
+            this.tab4BottomLeftButton.Click += new System.EventHandler(this.ApiAccessesView_DoubleClick);
             // 
             // tab4ListView
             // 
@@ -643,7 +643,7 @@ namespace taldario.PDFCreator.Forms
             this.tab4ListView.TabIndex = 1;
             this.tab4ListView.UseCompatibleStateImageBehavior = false;
             this.tab4ListView.View = System.Windows.Forms.View.Details;
-            this.tab4ListView.SelectedIndexChanged += new System.EventHandler(this.Tab4ListView_SelectedIndexChanged);
+            this.tab4ListView.SelectedIndexChanged += new System.EventHandler(this.apiAccessesView_SelectedIndexChanged);
             // 
             // tab4FirstColumn
             // 
@@ -696,7 +696,7 @@ namespace taldario.PDFCreator.Forms
             this.tab5Panel3RightButton.TabIndex = 2;
             this.tab5Panel3RightButton.Text = "";
             this.tab5Panel3RightButton.UseVisualStyleBackColor = true;
-            this.tab5Panel3RightButton.Click += new System.EventHandler(this.Tab5Panel3RightButton_Click);
+            this.tab5Panel3RightButton.Click += new System.EventHandler(this.LoadSettingsButton_Click);
             // 
             // tab5Panel3LeftButton
             // 
@@ -706,7 +706,7 @@ namespace taldario.PDFCreator.Forms
             this.tab5Panel3LeftButton.TabIndex = 1;
             this.tab5Panel3LeftButton.Text = "";
             this.tab5Panel3LeftButton.UseVisualStyleBackColor = true;
-            this.tab5Panel3LeftButton.Click += new System.EventHandler(this.Tab5Panel3LeftButton_Click);
+            this.tab5Panel3LeftButton.Click += new System.EventHandler(this.btnExport_Click);
             // 
             // tab5Panel2
             // 
@@ -735,7 +735,7 @@ namespace taldario.PDFCreator.Forms
             this.tab5Panel2LeftButton.TabIndex = 1;
             this.tab5Panel2LeftButton.Text = "";
             this.tab5Panel2LeftButton.UseVisualStyleBackColor = true;
-            this.tab5Panel2LeftButton.Click += new System.EventHandler(this.Tab5Panel2LeftButton_Click);
+            this.tab5Panel2LeftButton.Click += new System.EventHandler(this.PrintTestPageButton_Click);
             // 
             // tab5Panel2RightButton
             // 
@@ -745,7 +745,7 @@ namespace taldario.PDFCreator.Forms
             this.tab5Panel2RightButton.TabIndex = 2;
             this.tab5Panel2RightButton.Text = "";
             this.tab5Panel2RightButton.UseVisualStyleBackColor = true;
-            this.tab5Panel2RightButton.Click += new System.EventHandler(this.Tab5Panel2RightButton_Click);
+            this.tab5Panel2RightButton.Click += new System.EventHandler(this.PrintPrinterTestPageButton_Click);
             // 
             // tab5Panel1
             // 
@@ -776,7 +776,7 @@ namespace taldario.PDFCreator.Forms
             this.tab5Panel1RightButton.TabIndex = 3;
             this.tab5Panel1RightButton.Text = "";
             this.tab5Panel1RightButton.UseVisualStyleBackColor = true;
-            this.tab5Panel1RightButton.Click += new System.EventHandler(this.Tab5Panel1RightButton_Click);
+            this.tab5Panel1RightButton.Click += new System.EventHandler(this.ClearLogButton_Click);
             // 
             // tab5Panel1LeftButton
             // 
@@ -786,7 +786,7 @@ namespace taldario.PDFCreator.Forms
             this.tab5Panel1LeftButton.TabIndex = 2;
             this.tab5Panel1LeftButton.Text = "";
             this.tab5Panel1LeftButton.UseVisualStyleBackColor = true;
-            this.tab5Panel1LeftButton.Click += new System.EventHandler(this.Tab5Panel1LeftButton_Click);
+            this.tab5Panel1LeftButton.Click += new System.EventHandler(this.btnOpenLogFile_Click);
             // 
             // tab5Panel1ComboBox
             // 
@@ -804,7 +804,7 @@ namespace taldario.PDFCreator.Forms
             this.tab5Panel1ComboBox.Name = "";
             this.tab5Panel1ComboBox.Size = new System.Drawing.Size(163, 21);
             this.tab5Panel1ComboBox.TabIndex = 1;
-            this.tab5Panel1ComboBox.SelectedIndexChanged += new System.EventHandler(this.Tab5Panel1ComboBox_SelectedIndexChanged);
+            this.tab5Panel1ComboBox.SelectedIndexChanged += new System.EventHandler(this.LoggingLevelComboBox_SelectedIndexChanged);
             // 
             // tab5Panel1Label
             // 
@@ -825,7 +825,7 @@ namespace taldario.PDFCreator.Forms
             this.bottomLeftButton.TabIndex = 4;
             this.bottomLeftButton.Text = "";
             this.bottomLeftButton.UseVisualStyleBackColor = true;
-            this.bottomLeftButton.Click += new System.EventHandler(this.BottomLeftButton_Click);
+            this.bottomLeftButton.Click += new System.EventHandler(this.HelpButton_Click);
             // 
             // tab1Panel4RightButton
             // 
@@ -836,7 +836,7 @@ namespace taldario.PDFCreator.Forms
             this.tab1Panel4RightButton.TabIndex = 2;
             this.tab1Panel4RightButton.Text = "";
             this.tab1Panel4RightButton.UseVisualStyleBackColor = true;
-            this.tab1Panel4RightButton.Click += new System.EventHandler(this.Tab1Panel4RightButton_Click);
+            this.tab1Panel4RightButton.Click += new System.EventHandler(this.btnImageViewerSearch_Click);
             // 
             // tab1Panel4LeftButton
             // 
@@ -847,7 +847,7 @@ namespace taldario.PDFCreator.Forms
             this.tab1Panel4LeftButton.TabIndex = 1;
             this.tab1Panel4LeftButton.Text = "";
             this.tab1Panel4LeftButton.UseVisualStyleBackColor = true;
-            this.tab1Panel4LeftButton.Click += new System.EventHandler(this.Tab1Panel4LeftButton_Click);
+            this.tab1Panel4LeftButton.Click += new System.EventHandler(this.btnImageViewerDefault_Click);
             // 
             // tab2ListView
             // 
@@ -867,9 +867,9 @@ namespace taldario.PDFCreator.Forms
             this.tab2ListView.TabIndex = 1;
             this.tab2ListView.UseCompatibleStateImageBehavior = false;
             this.tab2ListView.View = System.Windows.Forms.View.Details;
-            this.tab2ListView.SubItemClicked += new System.EventHandler<taldario.PDFCreator.Controls.SubItemEventArgs>(this.Tab2ListView_SubItemClicked);
-            this.tab2ListView.SubItemEndEditing += new System.EventHandler<taldario.PDFCreator.Controls.SubItemEndEditingEventArgs>(this.Tab2ListView_SubItemEndEditing);
-            this.tab2ListView.SelectedIndexChanged += new System.EventHandler(this.Tab2ListView_SelectedIndexChanged);
+            this.tab2ListView.SubItemClicked += new System.EventHandler<taldario.PDFCreator.Controls.SubItemEventArgs>(this.ListView2SubItemLabelEdited);
+            this.tab2ListView.SubItemEndEditing += new System.EventHandler<taldario.PDFCreator.Controls.SubItemEndEditingEventArgs>(this.ListView2SubItemEndEditing);
+            this.tab2ListView.SelectedIndexChanged += new System.EventHandler(this.ListViewCustomTitleSelectedIndexChanged);
             // 
             // tab2FirstColumn
             // 
@@ -895,7 +895,7 @@ namespace taldario.PDFCreator.Forms
             this.tab2RightButton.TabIndex = 4;
             this.tab2RightButton.Text = "";
             this.tab2RightButton.UseVisualStyleBackColor = true;
-            this.tab2RightButton.Click += new System.EventHandler(this.Tab2RightButton_Click);
+            this.tab2RightButton.Click += new System.EventHandler(this.DeletePrinterButton_Click);
             // 
             // tab2LeftButton
             // 
@@ -906,7 +906,7 @@ namespace taldario.PDFCreator.Forms
             this.tab2LeftButton.TabIndex = 2;
             this.tab2LeftButton.Text = "";
             this.tab2LeftButton.UseVisualStyleBackColor = true;
-            this.tab2LeftButton.Click += new System.EventHandler(this.Tab2LeftButton_Click);
+            this.tab2LeftButton.Click += new System.EventHandler(this.AddPrinter);
             // 
             // tab2MiddleButton
             // 
@@ -917,7 +917,7 @@ namespace taldario.PDFCreator.Forms
             this.tab2MiddleButton.TabIndex = 3;
             this.tab2MiddleButton.Text = "";
             this.tab2MiddleButton.UseVisualStyleBackColor = true;
-            this.tab2MiddleButton.Click += new System.EventHandler(this.Tab2MiddleButton_Click);
+            this.tab2MiddleButton.Click += new System.EventHandler(this.RenamePrinterButton_Click);
             // 
             // tab3ListView
             // 
@@ -939,11 +939,11 @@ namespace taldario.PDFCreator.Forms
             this.tab3ListView.TabIndex = 5;
             this.tab3ListView.UseCompatibleStateImageBehavior = false;
             this.tab3ListView.View = System.Windows.Forms.View.Details;
-            this.tab3ListView.SubItemClicked += new System.EventHandler<taldario.PDFCreator.Controls.SubItemEventArgs>(this.Tab3ListView_SubItemClicked);
-            this.tab3ListView.SubItemEndEditing += new System.EventHandler<taldario.PDFCreator.Controls.SubItemEndEditingEventArgs>(this.Tab3ListView_SubItemEndEditing);
-            this.tab3ListView.SelectedIndexChanged += new System.EventHandler(this.Tab3ListView_SelectedIndexChanged);
-            this.tab3ListView.Leave += new System.EventHandler(this.Tab3ListView_Leave);
-            this.tab3ListView.MouseDown += new System.Windows.Forms.MouseEventHandler(this.Tab3ListView_MouseDown);
+            this.tab3ListView.SubItemClicked += new System.EventHandler<taldario.PDFCreator.Controls.SubItemEventArgs>(this.LVSubItemList_SubItemClicked);
+            this.tab3ListView.SubItemEndEditing += new System.EventHandler<taldario.PDFCreator.Controls.SubItemEndEditingEventArgs>(this.ListView1_SubItemEditEnd);
+            this.tab3ListView.SelectedIndexChanged += new System.EventHandler(this.TitleReplacementsListView_SelectedIndexChanged);
+            this.tab3ListView.Leave += new System.EventHandler(this.NoOp_EventHandler);
+            this.tab3ListView.MouseDown += new System.Windows.Forms.MouseEventHandler(this.ListView_MouseDown);
             // 
             // tab3FirstColumn
             // 
@@ -987,7 +987,7 @@ namespace taldario.PDFCreator.Forms
             this.Name = "";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "";
-            this.Load += new System.EventHandler(this.AppSettingsForm_Load);
+            this.Load += new System.EventHandler(this.LanguageChanged);
             this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.AppSettingsForm_KeyDown);
             this.headerPanel.ResumeLayout(false);
             this.headerPanel.PerformLayout();
@@ -1018,5 +1018,76 @@ namespace taldario.PDFCreator.Forms
         }
 
         #endregion
+
+        private System.Windows.Forms.Button moveDownButton;
+        private System.Windows.Forms.Button moveUpButton;
+        private System.Windows.Forms.Button tab3RightButton;
+        private System.Windows.Forms.Button tab3LeftButton;
+        private System.Windows.Forms.TextBox tab3HiddenTextBox;
+        private System.Windows.Forms.Button okButton;
+        private System.Windows.Forms.Button cancelButton;
+        private System.Windows.Forms.Label headerLabel;
+        private System.Windows.Forms.Panel headerPanel;
+        private System.Windows.Forms.PictureBox headerPictureBox;
+        private taldario.Controls.TabControl.PiTabControl settingsTabControl;
+        private taldario.Controls.TabControl.PiTabPage tabPage1;
+        private taldario.Controls.TitlePanel.TitlePanel tab1Panel4;
+        private taldario.Controls.TitlePanel.TitlePanel tab1Panel3;
+        private System.Windows.Forms.ComboBox tab1Panel3ComboBox;
+        private System.Windows.Forms.Label tab1Panel3Label;
+        private taldario.Controls.TitlePanel.TitlePanel tab1Panel2;
+        private System.Windows.Forms.LinkLabel tab1Panel2LinkLabel;
+        private System.Windows.Forms.ComboBox tab1Panel2ComboBox;
+        private System.Windows.Forms.Button tab1Panel2Button;
+        private System.Windows.Forms.Label tab1Panel2Label;
+        private System.Windows.Forms.Label tab1Panel2HiddenLabel;
+        private taldario.Controls.TitlePanel.TitlePanel tab1Panel1;
+        private System.Windows.Forms.Button tab1Panel1Button;
+        private System.Windows.Forms.ComboBox tab1Panel1ComboBox;
+        private System.Windows.Forms.Label tab1Panel1Label;
+        private taldario.Controls.TabControl.PiTabPage tabPage2;
+        private taldario.Controls.TitlePanel.TitlePanel tab2Panel2;
+        private System.Windows.Forms.ComboBox tab2Panel2ComboBox;
+        private System.Windows.Forms.ComboBox tab2HiddenComboBox;
+        private taldario.Controls.TitlePanel.TitlePanel tab2Panel1;
+        private taldario.Controls.TabControl.PiTabPage tabPage3;
+        private taldario.Controls.TitlePanel.TitlePanel tab3Panel;
+        private taldario.Controls.TabControl.PiTabPage tabPage4;
+        private taldario.Controls.TitlePanel.TitlePanel tab4Panel;
+        private System.Windows.Forms.Button tab4BottomRightButton;
+        private System.Windows.Forms.Button tab4TopRightButton;
+        private System.Windows.Forms.Button tab4TopLeftButton;
+        private System.Windows.Forms.Button tab4BottomLeftButton;
+        private System.Windows.Forms.ListView tab4ListView;
+        private System.Windows.Forms.ColumnHeader tab4FirstColumn;
+        private System.Windows.Forms.ColumnHeader tab4SecondColumn;
+        private taldario.Controls.TabControl.PiTabPage tabPage5;
+        private taldario.Controls.TitlePanel.TitlePanel tab5Panel3;
+        private System.Windows.Forms.Button tab5Panel3RightButton;
+        private System.Windows.Forms.Button tab5Panel3LeftButton;
+        private taldario.Controls.TitlePanel.TitlePanel tab5Panel2;
+        private System.Windows.Forms.Button tab5Panel2LeftButton;
+        private System.Windows.Forms.Button tab5Panel2RightButton;
+        private taldario.Controls.TitlePanel.TitlePanel tab5Panel1;
+        private System.Windows.Forms.Button tab5Panel1RightButton;
+        private System.Windows.Forms.Button tab5Panel1LeftButton;
+        private System.Windows.Forms.ComboBox tab5Panel1ComboBox;
+        private System.Windows.Forms.Label tab5Panel1Label;
+        private System.Windows.Forms.SaveFileDialog saveFileDialog;
+        private System.Windows.Forms.OpenFileDialog openFileDialog;
+        private System.Windows.Forms.Button bottomLeftButton;
+        private taldario.PDFCreator.Controls.ShieldButton tab1Panel4RightButton;
+        private taldario.PDFCreator.Controls.ShieldButton tab1Panel4LeftButton;
+        private taldario.PDFCreator.Controls.ListViewEx tab2ListView;
+        private System.Windows.Forms.ColumnHeader tab2FirstColumn;
+        private System.Windows.Forms.ColumnHeader tab2SecondColumn;
+        private System.Windows.Forms.ColumnHeader tab2ThirdColumn;
+        private taldario.PDFCreator.Controls.ShieldButton tab2RightButton;
+        private taldario.PDFCreator.Controls.ShieldButton tab2LeftButton;
+        private taldario.PDFCreator.Controls.ShieldButton tab2MiddleButton;
+        private taldario.PDFCreator.Controls.ListViewEx tab3ListView;
+        private System.Windows.Forms.ColumnHeader tab3FirstColumn;
+        private System.Windows.Forms.ColumnHeader tab3SecondColumn;
+        private taldario.PDFCreator.Controls.OrientedTextLabel tab4OverlayLabel;
     }
 }

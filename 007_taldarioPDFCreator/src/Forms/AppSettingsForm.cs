@@ -3,25 +3,16 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using NLog;
 using taldario.DynamicTranslator;
-using taldario.PDFCreator.Core.Services.Logging;
-using taldario.PDFCreator.Core.Services.Printing;
-using taldario.PDFCreator.Core.Services.Processing;
-using taldario.PDFCreator.Core.ShellIntegration;
-using taldario.PDFCreator.Core.Startup.Translations;
-using taldario.PDFCreator.Core.Services;
-using taldario.PDFCreator.Core.Settings;
-using taldario.PDFCreator.Core.Settings.Enums;
+using taldario.PDFCreator.Conversion.Settings;
+using taldario.PDFCreator.Conversion.Settings.Enums;
 using taldario.PDFCreator.Helper;
-using taldario.PDFCreator.Utilities.Pdf;
-using taldario.Utilities.Forms;
-using taldario.PDFCreator.Core.SettingsManagement;
-using taldario.PDFCreator.Core.Startup;
+using taldario.PDFCreator.Views;
 
 namespace taldario.PDFCreator.Forms
 {
     public partial class AppSettingsForm : Form
     {
-        private static readonly Logger Logger = LogHelper.GetLogger();
+        private static readonly Logger Logger = LogManager.GetCurrentClassLogger();
         private readonly Dictionary<string, string> _printerMapping = new Dictionary<string, string>();
         private List<Language> _translations = new List<Language>();
 
@@ -32,76 +23,6 @@ namespace taldario.PDFCreator.Forms
         /// It is used to dispose of components properly
         /// </summary>
         private System.ComponentModel.IContainer components;
-        private Button btnCancel;
-        private Button btnSave;
-        private Button buttonDeletePrinter;
-        private Button buttonExportPrinters;
-        private TextBox tbOutputFilename;
-        private taldario.PDFCreator.Controls.ListViewEx listViewPrinterPageCols;
-        private ColumnHeader PrinterName;
-        private ColumnHeader PageCol;
-        private ComboBox cbAskSwitchDefaultPrinter;
-        private Label lbLogLevel;
-        private Label lbLegalInfo;
-        private LinkLabel linkHelpPrinterMapping;
-        private Button buttonLookupPrinterPageCol;
-        private ComboBox cbUpdateInterval;
-        private Label lbLanguage;
-        private Label lbColon2;
-        private ComboBox cbLanguage;
-        private Button buttonChangeLogo;
-        private Button btnResetLogo;
-        private Label lbTooltips;
-        private PictureBox pictureBoxLogo;
-        private Panel panelTop;
-        private taldario.Controls.TabControl.PiTabControl tabControl;
-        private taldario.Controls.TabControl.PiTabPage tabPageGeneral;
-        private taldario.Controls.TabControl.PiTabPage tabPageLegal;
-        private taldario.PDFCreator.Controls.OptionControl optionControl1;
-        private taldario.PDFCreator.Controls.OptionControl optionControl2;
-        private taldario.PDFCreator.Controls.OptionControl optionControl3;
-        private ColumnHeader PrinterCol;
-        private ColumnHeader PrinterGapCol;
-        private taldario.PDFCreator.Controls.ListViewEx listViewPrinters;
-        private taldario.Controls.TabControl.PiTabPage tabPagePrinterMapping;
-        private taldario.Controls.TitlePanel.TitlePanel titleTranslations;
-        private taldario.Controls.TitlePanel.TitlePanel titlePanelPrinterMapping;
-        private taldario.Controls.TitlePanel.TitlePanel titleRegional;
-        private taldario.Controls.TitlePanel.TitlePanel titleClaim;
-        private taldario.Controls.TitlePanel.TitlePanel titleBrand;
-        private taldario.Controls.TabControl.PiTabPage tabPageColors;
-        private taldario.Controls.TitlePanel.TitlePanel titlePanelLicenses;
-        private taldario.Controls.TitlePanel.TitlePanel titlePanelDebug;
-        private Button buttonOpenLogFolder;
-        private Button buttonResetColor;
-        private ComboBox cbLogLevel;
-        private Label lbConversionProfiles;
-        private Button buttonDeleteProfile;
-        private ComboBox cbDefaultProfile;
-        private taldario.Controls.TitlePanel.TitlePanel titlePanelFileSettings;
-        private taldario.PDFCreator.Controls.OptionControl optionControl4;
-        private taldario.PDFCreator.Controls.OptionControl optionControl5;
-        private Button buttonAddProfile;
-        private taldario.Controls.TitlePanel.TitlePanel titlePanelPrimaryPrinter;
-        private ComboBox cbPrimaryPrinter;
-        private ColumnHeader DriversProfilesCol;
-        private taldario.Controls.TitlePanel.TitlePanel titlePanelErrorDialogs;
-        private Button buttonAddPrinter;
-        private Button buttonRenamePrinter;
-        private SaveFileDialog saveFileDialog;
-        private OpenFileDialog openFileDialog;
-        private Button buttonResetToDefaultColors;
-        private taldario.Controls.TabControl.PiTabPage tabPageApiAccess;
-        private taldario.Controls.TitlePanel.TitlePanel titlePanelApiAccess;
-        private Button buttonDeleteApiAccess;
-        private Button buttonAddApiAccess;
-        private ListView listViewApiAccess;
-        private ColumnHeader ApiAccessActiveCol;
-        private ColumnHeader ApiAccessUserNameCol;
-        private Button buttonChangePassword;
-        private Button btnExport;
-        private taldario.PDFCreator.Controls.OrientedTextLabel orientedTextLabel_ApiServerActive;
-        private Button button2;
         
         public AppSettingsForm()
         {
@@ -109,6 +30,8 @@ namespace taldario.PDFCreator.Forms
             // Required for Windows Form Designer support
             // 
             InitializeComponent();
+            // A previewed logging level is undone when the dialog closes.
+            FormClosed += ResetLoggingLevel;
         }
 
         public ApplicationSettings AppSettings
@@ -123,28 +46,28 @@ namespace taldario.PDFCreator.Forms
 
             // The form edits a clone, so Cancel leaves the live settings unchanged. The caller
             // reads the edited copy back through the AppSettings property.
-            AppSettings = settings.ApplicationSettings.Clone();
+            AppSettings = settings.ApplicationSettings.Copy();
 
-            // This casts the enum to a combo index. It relies on cbUpdateInterval's designer items
+            // This casts the enum to a combo index. It relies on the update interval combo's designer items
             // being listed in the same order as the UpdateInterval values.
-            cbUpdateInterval.SelectedIndex = (int) AppSettings.UpdateInterval;
+            tab1Panel2ComboBox.SelectedIndex = (int) AppSettings.UpdateInterval;
             // Index 0 means "ask" and index 1 means "don't ask". The designer item order must
             // match.
-            cbAskSwitchDefaultPrinter.SelectedIndex = AppSettings.AskSwitchDefaultPrinter ? 0 : 1;
+            tab1Panel3ComboBox.SelectedIndex = AppSettings.AskSwitchDefaultPrinter ? 0 : 1;
 
-            cbLogLevel.Items.Clear();
+            tab5Panel1ComboBox.Items.Clear();
             foreach (
                 var name in
                     Enum.GetNames(typeof (LoggingLevel)))
-                cbLogLevel.Items.Add(name);
+                tab5Panel1ComboBox.Items.Add(name);
 
             // This works because the items above were filled from Enum.GetNames in declaration
             // order. That matches the numeric value only while the LoggingLevel values are 0, 1, 2
             // and so on with no gaps.
-            cbLogLevel.SelectedIndex = (int) AppSettings.LoggingLevel;
+            tab5Panel1ComboBox.SelectedIndex = (int) AppSettings.LoggingLevel;
 
-            cbLanguage.Items.Clear();
-            _translations = Translator.FindTranslations("Languages");
+            tab1Panel1ComboBox.Items.Clear();
+            _translations = TranslationHelper.FindTranslations();
 
             // This sorts by native name with an ordinal comparison, so the order is by character
             // code, not by culture. For example, "Deutsch" comes before "English", and both come
@@ -153,12 +76,12 @@ namespace taldario.PDFCreator.Forms
 
             foreach (var translation in _translations)
             {
-                cbLanguage.Items.Add(translation.NativeName);
+                tab1Panel1ComboBox.Items.Add(translation.NativeName);
                 // This is a prefix match. For example, a LanguageCode of "en-US" selects the
                 // translation whose CommonName is "en". If several prefixes match, the last one in
                 // sorted order wins. If none match, nothing is selected.
-                if (AppSettings.LanguageCode.StartsWith(translation.CommonName, StringComparison.InvariantCultureIgnoreCase))
-                    cbLanguage.SelectedItem = translation.NativeName;
+                if (AppSettings.UserLanguage.StartsWith(translation.CommonName, StringComparison.InvariantCultureIgnoreCase))
+                    tab1Panel1ComboBox.SelectedItem = translation.NativeName;
             }
 
             var printers = PrinterUtil.GetPDFCreatorPrinters();
@@ -171,7 +94,7 @@ namespace taldario.PDFCreator.Forms
                 // values must be unique, because Dictionary.Add throws on a duplicate key.
                 if (printers.Contains(printerMapping.PrinterName))
                 {
-                    _printerMapping.Add(printerMapping.PrinterName, printerMapping.PrinterPageCol);
+                    _printerMapping.Add(printerMapping.PrinterName, printerMapping.ProfileGuid);
                 }
             }
 
@@ -181,23 +104,23 @@ namespace taldario.PDFCreator.Forms
             RefreshPrinterList();
             // This is called with null event args to bring the dependent controls up to date with
             // the initial printer selection.
-            listViewPrinters_SelectedIndexChanged(this, null);
+            ListViewCustomTitleSelectedIndexChanged(this, null);
             UpdateApiAccessControls(AppSettings, false);
             RefreshApiAccessList();
         }
 
         private void RefreshApiAccessList()
         {
-            listViewApiAccess.Items.Clear();
+            tab4ListView.Items.Clear();
 
             foreach (var apiAccess in AppSettings.ApiAccess)
             {
-                var listItem = listViewApiAccess.Items.Add(apiAccess.Active.ToString());
-                listItem.SubItems.Add(apiAccess.UserName);
+                var listItem = tab4ListView.Items.Add(apiAccess.Active.ToString());
+                listItem.SubItems.Add(apiAccess.Name);
 
                 // Only the first entry gets selected. After that, SelectedItems is no longer
                 // empty. An empty ApiAccess list leaves nothing selected.
-                if (listViewApiAccess.SelectedItems.Count == 0)
+                if (tab4ListView.SelectedItems.Count == 0)
                 {
                     listItem.Selected = true;
                 }
@@ -206,9 +129,9 @@ namespace taldario.PDFCreator.Forms
 
         private void RefreshDefaultProfileList()
         {
-            cbDefaultProfile.Items.Clear();
+            tab2HiddenComboBox.Items.Clear();
             // Index 0 is always the default entry, so the profile names start at index 1.
-            cbDefaultProfile.Items.Add("* " + Translator.GetTranslation("AppSettingsForm", "DefaultProfileEntry", "Default profile"));
+            tab2HiddenComboBox.Items.Add("* " + TranslationUtil.GetTranslation("AppSettingsForm", "DefaultProfileEntry", "Default profile"));
 
             foreach (var profile in _pdfCreatorSettings.ConversionProfiles)
             {
@@ -216,19 +139,19 @@ namespace taldario.PDFCreator.Forms
                 if (profile.Properties.Temporary)
                     continue;
 
-                cbDefaultProfile.Items.Add(profile.Name);
+                tab2HiddenComboBox.Items.Add(profile.Name);
             }
         }
 
         private void RefreshPrinterList()
         {
-            listViewPrinters.Items.Clear();
-            cbPrimaryPrinter.Items.Clear();
+            tab2ListView.Items.Clear();
+            tab2Panel2ComboBox.Items.Clear();
 
             foreach (var printer in PrinterUtil.GetPDFCreatorPrinters())
             {
-                var listItem = listViewPrinters.Items.Add(printer);
-                cbPrimaryPrinter.Items.Add(printer);
+                var listItem = tab2ListView.Items.Add(printer);
+                tab2Panel2ComboBox.Items.Add(printer);
                 // This is looked up once per printer, but the result is the same for every
                 // printer. It is dereferenced only in the fallback branches, which assume a
                 // profile with the GUID "DefaultProfileGuid" exists.
@@ -247,7 +170,7 @@ namespace taldario.PDFCreator.Forms
                     if (profileGuid == "")
                     {
                         listItem.SubItems.Add("");
-                        listItem.SubItems.Add("* " + Translator.GetTranslation("AppSettingsForm", "DefaultProfileEntry", "Default profile"));
+                        listItem.SubItems.Add("* " + TranslationUtil.GetTranslation("AppSettingsForm", "DefaultProfileEntry", "Default profile"));
                     }
                     else
                     {
@@ -282,20 +205,58 @@ namespace taldario.PDFCreator.Forms
 
             // With no PDFCreator printers, nothing is selected and the selection-changed handler
             // is not run.
-            if (cbPrimaryPrinter.Items.Count == 0)
+            if (tab2Panel2ComboBox.Items.Count == 0)
                 return;
 
             // If the stored primary printer is not installed anymore, the first printer in the
             // list is selected instead.
-            var index = cbPrimaryPrinter.Items.IndexOf(AppSettings.PrimaryPrinter);
+            var index = tab2Panel2ComboBox.Items.IndexOf(AppSettings.PrimaryPrinter);
             if (index < 0)
-                cbPrimaryPrinter.SelectedIndex = 0;
+                tab2Panel2ComboBox.SelectedIndex = 0;
             else
-                cbPrimaryPrinter.SelectedIndex = index;
+                tab2Panel2ComboBox.SelectedIndex = index;
 
             // This runs the handler explicitly, because setting SelectedIndex to the value it
             // already has does not raise the event.
-            cbPrimaryPrinter_SelectedIndexChanged(this, null);
+            lvInstalledTTProfiles_SelectedIndexChanged(this, null);
+        }
+
+        /// <summary>
+        /// Enables the API access list and its add button unless readOnly; the overlay label
+        /// shows only while they are disabled.
+        /// </summary>
+        private void UpdateApiAccessControls(ApplicationSettings settings, bool readOnly)
+        {
+            tab4ListView.Enabled = !readOnly;
+            tab4OverlayLabel.Visible = readOnly;
+            judgeAddButton();
+        }
+
+        /// <summary>Shows the API access list again and enables Add while the list is editable.</summary>
+        private void judgeAddButton()
+        {
+            RefreshApiAccessList();
+            tab4TopLeftButton.Enabled = tab4ListView.Enabled;
+            apiAccessesView_SelectedIndexChanged(this, null);
+        }
+
+        /// <summary>Makes the edited application settings the stored ones and saves them.</summary>
+        private void SaveAppSettings()
+        {
+            _pdfCreatorSettings.ApplicationSettings = StoreAppSettings().Copy();
+            _pdfCreatorSettings.Save();
+        }
+
+        private void CancelButton_Click(object sender, EventArgs e)
+        {
+            // Unsaved changes are dropped only when the user agrees; otherwise the dialog stays open.
+            if (!AppSettingsChanged())
+                return;
+
+            var message = TranslationUtil.GetTranslation("AppSettingsForm", "DiscardChanges", "Do you really want to discard all changes?");
+            var caption = TranslationUtil.GetTranslation("AppSettingsForm", "DiscardChangesTitle", "Discard changes");
+            if (MessageWindow.ShowTopMost(message, caption, MessageWindowButtons.YesNo, MessageWindowIcon.Question) != MessageWindowResponse.Yes)
+                DialogResult = DialogResult.None;
         }
     }
 }

@@ -19,6 +19,9 @@ namespace taldario.PDFCreator.Helper
         /// <summary>Logs from now on at the given level and above into LogFile; Off stops logging.</summary>
         public static void ChangeLogLevel(LoggingLevel level)
         {
+            // A combo box without a selection gives -1, which is no level.
+            if (!Enum.IsDefined(typeof(LoggingLevel), level))
+                return;
             var configuration = LogManager.Configuration ?? new LoggingConfiguration();
             if (_fileTarget == null)
             {
