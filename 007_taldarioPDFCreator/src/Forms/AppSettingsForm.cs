@@ -105,6 +105,7 @@ namespace taldario.PDFCreator.Forms
             // This is called with null event args to bring the dependent controls up to date with
             // the initial printer selection.
             ListViewCustomTitleSelectedIndexChanged(this, null);
+            UpdateTitleReplacementList(AppSettings, false);
             UpdateApiAccessControls(AppSettings, false);
             RefreshApiAccessList();
         }
