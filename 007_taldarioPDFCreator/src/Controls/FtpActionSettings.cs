@@ -3,7 +3,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using taldario.PDFCreator.Core.Actions;
-using taldario.PDFCreator.Core.Settings;
+using taldario.PDFCreator.Conversion.Settings;
 using taldario.PDFCreator.Helper;
 using taldario.PDFCreator.ViewModels;
 using taldario.PDFCreator.Views;
@@ -32,6 +32,15 @@ namespace taldario.PDFCreator.Controls
         private Label TokenLabel;
         private Label DirectoryPreviewLabel;
         private TextBox directoryPreview;
+
+        public FtpActionSettings()
+        {
+            InitializeComponent();
+            foreach (var token in TokenHelper.GetTokenListForDirectory())
+                directoryToken.Items.Add(token);
+            DisplayName = TranslationUtil.GetTranslation("FtpActionSettings", "DisplayName", "Upload with FTP");
+            Description = TranslationUtil.GetTranslation("FtpActionSettings", "Description", "Uploads the document to an FTP server.");
+        }
 
         public override void ApplySettings(ConversionProfile profile)
         {
