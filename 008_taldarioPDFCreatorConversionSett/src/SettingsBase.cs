@@ -21,7 +21,7 @@ namespace taldario.PDFCreator.Conversion.Settings
         {
             foreach (var property in GetType().GetProperties(Public))
             {
-                if (property.GetIndexParameters().Length > 0)
+                if (property.GetIndexParameters().Length > 0 || IsOtherName(property))
                     continue;
                 var key = path + property.Name;
                 var type = property.PropertyType;
@@ -66,7 +66,7 @@ namespace taldario.PDFCreator.Conversion.Settings
         {
             foreach (var property in GetType().GetProperties(Public))
             {
-                if (property.GetIndexParameters().Length > 0)
+                if (property.GetIndexParameters().Length > 0 || IsOtherName(property))
                     continue;
                 var key = path + property.Name;
                 var value = property.GetValue(this);
@@ -115,6 +115,13 @@ namespace taldario.PDFCreator.Conversion.Settings
                     if (theirs.GetValue(section.Length == 0 ? pair.Key : section + "\\" + pair.Key) != pair.Value)
                         return false;
             return true;
+        }
+
+        /// <summary>A property marked [Browsable(false)] is another name of a stored value and is not kept itself.</summary>
+        private static bool IsOtherName(PropertyInfo property)
+        {
+            var browsable = (System.ComponentModel.BrowsableAttribute)Attribute.GetCustomAttribute(property, typeof(System.ComponentModel.BrowsableAttribute));
+            return browsable != null && !browsable.Browsable;
         }
 
         private static bool IsPlain(Type type)

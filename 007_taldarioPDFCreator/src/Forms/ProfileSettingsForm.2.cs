@@ -1,8 +1,8 @@
 using System;
 using System.Runtime.CompilerServices;
 using taldario.PDFCreator.Controls;
-using taldario.PDFCreator.Core.Settings;
-using taldario.PDFCreator.Core.Settings.Enums;
+using taldario.PDFCreator.Conversion.Settings;
+using taldario.PDFCreator.Conversion.Settings.Enums;
 
 namespace taldario.PDFCreator.Forms
 {

@@ -1,7 +1,7 @@
 using System;
 using System.Linq;
 using taldario.PDFCreator.Core;
-using taldario.PDFCreator.Core.Settings;
+using taldario.PDFCreator.Conversion.Settings;
 using taldario.PDFCreator.Helper;
 using taldario.PDFCreator.ViewModels;
 using taldario.PDFCreator.Views;

@@ -140,7 +140,7 @@ namespace taldario.PDFCreator.Forms {
             }
         }
         
-        private void UpdateStampFontButtonText(taldario.PDFCreator.Core.Settings.Stamping stamping) {
+        private void UpdateStampFontButtonText(taldario.PDFCreator.Conversion.Settings.Stamping stamping) {
             string fontFormat = taldario.PDFCreator.Helper.TranslationUtil.GetTranslation(EncryptedStrings.Get(40622), EncryptedStrings.Get(42976), EncryptedStrings.Get(43014));
             // The size is formatted with the form's number format, so the decimal separator
             // follows that format instead of the thread culture.

@@ -1,11 +1,11 @@
 using NLog;
-using taldario.PDFCreator.Core.Settings;
+using taldario.PDFCreator.Conversion.Settings;
 using System;
 using System.Drawing;
 using System.Globalization;
 using System.IO;
 using System.Windows.Forms;
-using JpegCompressionSetting = taldario.PDFCreator.Core.Settings.Enums.CompressionColorAndGray;
+using JpegCompressionSetting = taldario.PDFCreator.Conversion.Settings.Enums.CompressionColorAndGray;
 
 namespace taldario.PDFCreator.Forms
 {

@@ -4,7 +4,7 @@ using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using taldario.Controls.TabControl;
 using taldario.PDFCreator.Controls;
-using taldario.PDFCreator.Core.Settings.Enums;
+using taldario.PDFCreator.Conversion.Settings.Enums;
 using taldario.PDFCreator.Helper;
 using taldario.PDFCreator.ViewModels;
 using taldario.PDFCreator.Views;

@@ -6,7 +6,7 @@ using System.Windows.Forms;
 using NLog;
 using taldario.Controls.TabControl;
 using taldario.PDFCreator.Controls;
-using taldario.PDFCreator.Core.Settings;
+using taldario.PDFCreator.Conversion.Settings;
 using taldario.PDFCreator.Helper;
 using taldario.PDFCreator.Utilities.Tokens;
 

@@ -8,7 +8,7 @@ using taldario.Controls.TabControl;
 using taldario.DynamicTranslator;
 using taldario.PDFCreator.Core;
 using taldario.PDFCreator.Core.Actions;
-using taldario.PDFCreator.Core.Settings;
+using taldario.PDFCreator.Conversion.Settings;
 using taldario.PDFCreator.Helper;
 using taldario.PDFCreator.Utilities;
 using taldario.PDFCreator.Utilities.Tokens;
@@ -55,15 +55,15 @@ namespace taldario.PDFCreator.Forms
 
         internal static void SetProfileName(object a, object b) { ((ConversionProfile) a).Name = (string) b; }
 
-        internal static void SetTemporary(object a, bool b) { ((taldario.PDFCreator.Core.Settings.Properties) a).Temporary = b; }
+        internal static void SetTemporary(object a, bool b) { ((taldario.PDFCreator.Conversion.Settings.Properties) a).Temporary = b; }
 
-        internal static void SetRenamable(object a, bool b) { ((taldario.PDFCreator.Core.Settings.Properties) a).Renamable = b; }
+        internal static void SetRenamable(object a, bool b) { ((taldario.PDFCreator.Conversion.Settings.Properties) a).Renamable = b; }
 
-        internal static void SetDeletable(object a, bool b) { ((taldario.PDFCreator.Core.Settings.Properties) a).Deletable = b; }
+        internal static void SetDeletable(object a, bool b) { ((taldario.PDFCreator.Conversion.Settings.Properties) a).Deletable = b; }
 
-        internal static void SetEditable(object a, bool b) { ((taldario.PDFCreator.Core.Settings.Properties) a).Editable = b; }
+        internal static void SetEditable(object a, bool b) { ((taldario.PDFCreator.Conversion.Settings.Properties) a).Editable = b; }
 
-        internal static void SetDefault(object a, bool b) { ((taldario.PDFCreator.Core.Settings.Properties) a).Default = b; }
+        internal static void SetDefault(object a, bool b) { ((taldario.PDFCreator.Conversion.Settings.Properties) a).Default = b; }
 
         internal static void HideControl(object a) { ((Control) a).Hide(); }
 

@@ -1,0 +1,14 @@
+namespace taldario.PDFCreator.Conversion.Settings.Enums
+{
+    public enum CompressionColorAndGray
+    {
+        Automatic,
+        JpegMaximum,
+        JpegHigh,
+        JpegMedium,
+        JpegLow,
+        JpegMinimum,
+        JpegManual,
+        Zip,
+    }
+}

@@ -1,0 +1,9 @@
+namespace taldario.PDFCreator.Conversion.Settings.Enums
+{
+    public enum CompressionMonochrome
+    {
+        CcittFaxEncoding,
+        RunLengthEncoding,
+        Zip,
+    }
+}

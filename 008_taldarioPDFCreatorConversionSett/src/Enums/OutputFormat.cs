@@ -1,0 +1,12 @@
+namespace taldario.PDFCreator.Conversion.Settings.Enums
+{
+    public enum OutputFormat
+    {
+        Pdf,
+        PdfA,
+        PdfX,
+        Jpeg,
+        Png,
+        Tif,
+    }
+}

@@ -1,0 +1,12 @@
+namespace taldario.PDFCreator.Conversion.Settings.Enums
+{
+    public enum PageView
+    {
+        OneColumn,
+        TwoColumnsOddLeft,
+        TwoColumnsOddRight,
+        OnePage,
+        TwoPagesOddLeft,
+        TwoPagesOddRight,
+    }
+}

@@ -1,0 +1,9 @@
+namespace taldario.PDFCreator.Conversion.Settings.Enums
+{
+    public enum SignaturePosition
+    {
+        FirstPage,
+        LastPage,
+        CustomPage,
+    }
+}

@@ -1,0 +1,10 @@
+namespace taldario.PDFCreator.Conversion.Settings.Enums
+{
+    public enum TiffColor
+    {
+        Color24Bit,
+        Color12Bit,
+        Gray8Bit,
+        BlackWhite,
+    }
+}
