@@ -5,6 +5,7 @@ using taldario.PDFCreator.Conversion.Settings;
 using taldario.PDFCreator.Helper;
 using taldario.PDFCreator.ViewModels;
 using taldario.PDFCreator.Views;
+using ProfileProblemsWindow = taldario.PDFCreator.Views.DefectiveProfilesWindow;
 
 namespace taldario.PDFCreator.Forms
 {

@@ -28,7 +28,7 @@ namespace taldario.PDFCreator.Forms {
             
             // Anything but an explicit Yes, including closing the dialog, leaves the profile in
             // place.
-            if (taldario.PDFCreator.Views.MessageWindow.ShowTopMost(deleteDialogMessage, deleteDialogTitle, taldario.PDFCreator.Views.MessageWindowButtons.YesNo, taldario.PDFCreator.Views.MessageWindowIcon.Question) != taldario.PDFCreator.ViewModels.MessageWindowResponse.Yes) {
+            if (taldario.PDFCreator.Views.MessageWindow.ShowTopMost(deleteDialogMessage, deleteDialogTitle, taldario.PDFCreator.Views.MessageWindowButtons.YesNo, taldario.PDFCreator.Views.MessageWindowIcon.Question) != taldario.PDFCreator.Views.MessageWindowResponse.Yes) {
                 return;
             }
             

@@ -5,6 +5,7 @@ using System.Drawing;
 using System.Globalization;
 using System.IO;
 using System.Windows.Forms;
+using taldario.PDFCreator.Helper;
 using JpegCompressionSetting = taldario.PDFCreator.Conversion.Settings.Enums.CompressionColorAndGray;
 
 namespace taldario.PDFCreator.Forms

@@ -18,7 +18,7 @@ namespace taldario.PDFCreator.Forms
         private void ProfileSettingsForm_Load(object sender, EventArgs e)
         {
             SuspendLayout();
-            TranslationHelper.TranslatorInstance.Translate(this);
+            TranslationHelper.Instance.TranslatorInstance.Translate(this);
 
             TranslationUtil.TranslateComboBox<BackgroundRepeat>(backgroundRepeatComboBox);
             TranslationUtil.TranslateComboBox<TiffColor>(tiffColorComboBox);

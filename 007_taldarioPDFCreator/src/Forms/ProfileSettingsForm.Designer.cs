@@ -1,7 +1,494 @@
 #pragma warning disable 1591
 
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+using taldario.Controls.TabControl;
+using taldario.PDFCreator.Conversion.Settings.Enums;
+
 namespace taldario.PDFCreator.Forms {
     public partial class ProfileSettingsForm {
+        /// <summary>
+        /// Creates the form's controls, each on its tab page, and wires the handlers. Texts and
+        /// names stay empty, as the code keeps its own texts hidden.
+        /// </summary>
+        private void InitializeComponent()
+        {
+            components = new System.ComponentModel.Container();
+            button1 = new Button();
+            cancelButton = new Button();
+            colorDialog = new ColorDialog();
+            fontDialog = new FontDialog();
+            label1 = new Label();
+            profileComboBox = new ComboBox();
+            button2 = new Button();
+            openFileDialog = new OpenFileDialog();
+            folderBrowserDialog = new FolderBrowserDialog();
+            label2 = new Label();
+            panel1 = new Panel();
+            button3 = new Button();
+            piTabControl = new PiTabControl();
+            piTabPage1 = new PiTabPage();
+            piTabPage2 = new PiTabPage();
+            piTabPage3 = new PiTabPage();
+            piTabPage4 = new PiTabPage();
+            piTabPage5 = new PiTabPage();
+            label3 = new Label();
+            textBox1 = new TextBox();
+            label4 = new Label();
+            label5 = new Label();
+            authorTokensComboBox = new ComboBox();
+            textBox2 = new TextBox();
+            button4 = new Button();
+            label6 = new Label();
+            textBox3 = new TextBox();
+            checkBox1 = new CheckBox();
+            button5 = new Button();
+            label7 = new Label();
+            label8 = new Label();
+            numericUpDown1 = new NumericUpDown();
+            checkBox2 = new CheckBox();
+            label9 = new Label();
+            button6 = new Button();
+            textBox4 = new TextBox();
+            label10 = new Label();
+            checkBox3 = new CheckBox();
+            button7 = new Button();
+            label11 = new Label();
+            textBox5 = new TextBox();
+            label12 = new Label();
+            directoryTokensComboBox = new ComboBox();
+            textBox6 = new TextBox();
+            label13 = new Label();
+            checkBox4 = new CheckBox();
+            comboBox1 = new ComboBox();
+            label14 = new Label();
+            label15 = new Label();
+            filenameTokensComboBox = new ComboBox();
+            label16 = new Label();
+            textBox7 = new TextBox();
+            textBox8 = new TextBox();
+            label17 = new Label();
+            listView1 = new ListView();
+            columnHeader1 = new ColumnHeader();
+            groupBox1 = new GroupBox();
+            numericUpDown2 = new NumericUpDown();
+            label18 = new Label();
+            numericUpDown3 = new NumericUpDown();
+            comboBox2 = new ComboBox();
+            label19 = new Label();
+            label20 = new Label();
+            numericUpDown4 = new NumericUpDown();
+            comboBox3 = new ComboBox();
+            label21 = new Label();
+            label22 = new Label();
+            numericUpDown5 = new NumericUpDown();
+            comboBox4 = new ComboBox();
+            label23 = new Label();
+            label24 = new Label();
+            tabControl1 = new System.Windows.Forms.TabControl();
+            tabPage1 = new TabPage();
+            groupBox2 = new GroupBox();
+            numericUpDown6 = new NumericUpDown();
+            label25 = new Label();
+            comboBox5 = new ComboBox();
+            label26 = new Label();
+            comboBox6 = new ComboBox();
+            label27 = new Label();
+            groupBox3 = new GroupBox();
+            checkBox5 = new CheckBox();
+            comboBox7 = new ComboBox();
+            label28 = new Label();
+            groupBox4 = new GroupBox();
+            comboBox8 = new ComboBox();
+            label29 = new Label();
+            tabPage2 = new TabPage();
+            groupBox5 = new GroupBox();
+            label30 = new Label();
+            numericUpDown7 = new NumericUpDown();
+            checkBox6 = new CheckBox();
+            comboBox9 = new ComboBox();
+            checkBox7 = new CheckBox();
+            groupBox6 = new GroupBox();
+            label31 = new Label();
+            numericUpDown8 = new NumericUpDown();
+            checkBox8 = new CheckBox();
+            textBox9 = new TextBox();
+            label32 = new Label();
+            comboBox10 = new ComboBox();
+            checkBox9 = new CheckBox();
+            tabPage3 = new TabPage();
+            groupBox7 = new GroupBox();
+            checkBox10 = new CheckBox();
+            checkBox11 = new CheckBox();
+            checkBox12 = new CheckBox();
+            checkBox13 = new CheckBox();
+            checkBox14 = new CheckBox();
+            checkBox15 = new CheckBox();
+            checkBox16 = new CheckBox();
+            checkBox17 = new CheckBox();
+            checkBox18 = new CheckBox();
+            groupBox8 = new GroupBox();
+            radioButton1 = new RadioButton();
+            radioButton2 = new RadioButton();
+            radioButton3 = new RadioButton();
+            checkBox19 = new CheckBox();
+            tabPage4 = new TabPage();
+            groupBox9 = new GroupBox();
+            label33 = new Label();
+            label34 = new Label();
+            label35 = new Label();
+            label36 = new Label();
+            numericUpDown9 = new NumericUpDown();
+            numericUpDown10 = new NumericUpDown();
+            numericUpDown11 = new NumericUpDown();
+            numericUpDown12 = new NumericUpDown();
+            numericUpDown13 = new NumericUpDown();
+            comboBox11 = new ComboBox();
+            label37 = new Label();
+            checkBox20 = new CheckBox();
+            textBox10 = new TextBox();
+            label38 = new Label();
+            textBox11 = new TextBox();
+            textBox12 = new TextBox();
+            textBox13 = new TextBox();
+            label39 = new Label();
+            label40 = new Label();
+            label41 = new Label();
+            button8 = new Button();
+            label42 = new Label();
+            textBox14 = new TextBox();
+            checkBox21 = new CheckBox();
+            button9 = new Button();
+            button10 = new Button();
+            titlePanel1 = new taldario.Controls.TitlePanel.TitlePanel();
+            titlePanel2 = new taldario.Controls.TitlePanel.TitlePanel();
+            titlePanel3 = new taldario.Controls.TitlePanel.TitlePanel();
+            checkBox22 = new CheckBox();
+            checkBox23 = new CheckBox();
+            titlePanel4 = new taldario.Controls.TitlePanel.TitlePanel();
+            titlePanel5 = new taldario.Controls.TitlePanel.TitlePanel();
+            titlePanel6 = new taldario.Controls.TitlePanel.TitlePanel();
+            titlePanel7 = new taldario.Controls.TitlePanel.TitlePanel();
+            titlePanel8 = new taldario.Controls.TitlePanel.TitlePanel();
+            titlePanel9 = new taldario.Controls.TitlePanel.TitlePanel();
+            titlePanel10 = new taldario.Controls.TitlePanel.TitlePanel();
+            button11 = new Button();
+            checkBox24 = new CheckBox();
+            button12 = new Button();
+            button13 = new Button();
+            button14 = new Button();
+            panel2 = new Panel();
+            label43 = new Label();
+            label44 = new Label();
+            pictureBox1 = new PictureBox();
+            label45 = new Label();
+            comboBox12 = new ComboBox();
+            checkBox25 = new CheckBox();
+            autoSaveDelay = new NumericUpDown();
+            coverPageCheckBox = new CheckBox();
+            coverPageFileTextBox = new TextBox();
+            pageOrientationComboBox = new ComboBox();
+            printerNameTextBox = new TextBox();
+            printingCheckBox = new CheckBox();
+            requireUserPasswordCheckBox = new CheckBox();
+            selectPrinterComboBox = new ComboBox();
+            showAllNotificationsCheckBox = new CheckBox();
+            showSaveDialogCheckBox = new CheckBox();
+            skipPrintDialogCheckBox = new CheckBox();
+            subjectTextBox = new TextBox();
+            timeServerLoginTextBox = new TextBox();
+            viewerOpenBookmarksCheckBox = new CheckBox();
+
+            // Form frame: profile row on top, the tabs, OK/Cancel/help below.
+            SuspendLayout();
+            ClientSize = new Size(780, 600);
+            StartPosition = FormStartPosition.CenterScreen;
+            Put(this, label1, 10, 14);
+            Put(this, profileComboBox, 80, 10, 260).DropDownStyle = ComboBoxStyle.DropDownList;
+            Put(this, button2, 350, 9);
+            Put(this, button3, 430, 9);
+            Put(this, button12, 510, 9);
+            Put(this, button13, 590, 9, 100);
+            panel1.Dock = DockStyle.Bottom;
+            panel1.Height = 45;
+            Put(panel1, label2, 110, 15);
+            Put(panel1, button14, 10, 10);
+            Put(panel1, button1, 590, 10);
+            Put(panel1, cancelButton, 680, 10);
+            Controls.Add(panel1);
+            Put(this, piTabControl, 10, 40, 760).Height = 510;
+            piTabControl.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
+            var pages = new TabPage[] { piTabPage1, piTabPage2, piTabPage3, piTabPage4, piTabPage5, tabPage1, tabPage2, tabPage3, tabPage4 };
+            var panels = new[] { titlePanel1, titlePanel2, titlePanel3, titlePanel4, titlePanel5, titlePanel6, titlePanel7, titlePanel8, titlePanel9 };
+            for (int i = 0; i < pages.Length; i++)
+            {
+                panels[i].Dock = DockStyle.Fill;
+                pages[i].Controls.Add(panels[i]);
+                (i < 5 ? (Control)piTabControl : tabControl1).Controls.Add(pages[i]);
+            }
+
+            // Document: title, author, subject and profile name; stamping; background page.
+            var c = titlePanel1.Content;
+            Put(c, label3, 10, 13);
+            Put(c, textBox1, 120, 10, 400);
+            Put(c, label4, 530, 13, 200);
+            Put(c, label5, 10, 43);
+            Put(c, textBox2, 120, 40, 400);
+            Put(c, authorTokensComboBox, 530, 40, 180).DropDownStyle = ComboBoxStyle.DropDownList;
+            Put(c, subjectTextBox, 120, 70, 400);
+            Put(c, textBox5, 120, 100, 400).ReadOnly = true;
+            Put(c, checkBox1, 10, 143);
+            Put(c, label6, 30, 143);
+            Put(c, textBox3, 120, 140, 400);
+            Put(c, label7, 120, 173);
+            Put(c, button4, 220, 170, 200);
+            Put(c, label9, 440, 173);
+            Put(c, button5, 520, 170, 40);
+            Put(c, checkBox2, 120, 203);
+            Put(c, label8, 300, 203);
+            Put(c, numericUpDown1, 400, 200, 60);
+            Put(c, checkBox3, 10, 253);
+            Put(c, label10, 30, 253);
+            Put(c, textBox4, 120, 250, 400);
+            Put(c, button6, 530, 249);
+            Put(c, label11, 120, 283);
+            Put(c, comboBox12, 220, 280, 200).DropDownStyle = ComboBoxStyle.DropDownList;
+
+            // Saving: file name, output format, automatic saving, what happens after saving.
+            c = titlePanel2.Content;
+            Put(c, label16, 10, 13);
+            Put(c, textBox7, 120, 10, 400);
+            Put(c, label15, 530, 13);
+            Put(c, filenameTokensComboBox, 580, 10, 160).DropDownStyle = ComboBoxStyle.DropDownList;
+            Put(c, label17, 120, 40, 500);
+            Put(c, button7, 120, 65);
+            Put(c, label14, 10, 103);
+            Put(c, comboBox1, 120, 100, 200).DropDownStyle = ComboBoxStyle.DropDownList;
+            Put(c, checkBox4, 10, 143);
+            Put(c, label13, 30, 173);
+            Put(c, textBox6, 120, 170, 400);
+            Put(c, button11, 530, 169);
+            Put(c, label12, 530, 203);
+            Put(c, directoryTokensComboBox, 580, 200, 160).DropDownStyle = ComboBoxStyle.DropDownList;
+            Put(c, textBox8, 120, 200, 400).ReadOnly = true;
+            Put(c, checkBox24, 120, 233);
+            Put(c, autoSaveDelay, 400, 230, 60).Maximum = 3600;
+            Put(c, checkBox22, 10, 273);
+            Put(c, checkBox23, 200, 273);
+            Put(c, checkBox25, 10, 303);
+            Put(c, skipPrintDialogCheckBox, 200, 303);
+            Put(c, showSaveDialogCheckBox, 390, 303);
+            Put(c, showAllNotificationsCheckBox, 580, 303);
+
+            // Actions: the list of actions with a check box each, and the selected action's panel.
+            c = titlePanel3.Content;
+            Put(c, listView1, 10, 10, 200).Height = 420;
+            listView1.View = View.Details;
+            listView1.CheckBoxes = true;
+            listView1.FullRowSelect = true;
+            listView1.MultiSelect = false;
+            listView1.HideSelection = false;
+            listView1.HeaderStyle = ColumnHeaderStyle.None;
+            columnHeader1.Width = 180;
+            listView1.Columns.Add(columnHeader1);
+            Put(c, titlePanel10, 220, 10, 520).Height = 420;
+            Put(titlePanel10.Content, pictureBox1, 0, 0, 40).Height = 40;
+            Put(titlePanel10.Content, label43, 50, 0, 460);
+            Put(titlePanel10.Content, label44, 50, 20, 460);
+            Put(titlePanel10.Content, panel2, 0, 50, 520).Height = 340;
+
+            // Image formats: colour, resolution and quality of JPEG, PNG and TIFF.
+            c = titlePanel4.Content;
+            Put(c, groupBox1, 10, 10, 720).Height = 200;
+            Put(groupBox1, label18, 10, 23);
+            Put(groupBox1, comboBox2, 120, 20, 200).DropDownStyle = ComboBoxStyle.DropDownList;
+            Put(groupBox1, label19, 340, 23);
+            Dpi(Put(groupBox1, numericUpDown3, 420, 20, 70));
+            Put(groupBox1, label20, 510, 23);
+            Range(Put(groupBox1, numericUpDown2, 590, 20, 70), 1, 100, 75);
+            Put(groupBox1, label21, 10, 73);
+            Put(groupBox1, comboBox3, 120, 70, 200).DropDownStyle = ComboBoxStyle.DropDownList;
+            Put(groupBox1, label22, 340, 73);
+            Dpi(Put(groupBox1, numericUpDown4, 420, 70, 70));
+            Put(groupBox1, label23, 10, 123);
+            Put(groupBox1, comboBox4, 120, 120, 200).DropDownStyle = ComboBoxStyle.DropDownList;
+            Put(groupBox1, label24, 340, 123);
+            Dpi(Put(groupBox1, numericUpDown5, 420, 120, 70));
+
+            // PDF: the inner tabs general, compression, security and signature.
+            tabControl1.Dock = DockStyle.Fill;
+            titlePanel5.Content.Controls.Add(tabControl1);
+            c = titlePanel6.Content;
+            Put(c, groupBox2, 10, 10, 340).Height = 150;
+            Put(groupBox2, label25, 10, 23);
+            Put(groupBox2, comboBox5, 120, 20, 200).DropDownStyle = ComboBoxStyle.DropDownList;
+            Put(groupBox2, label26, 10, 53);
+            Put(groupBox2, comboBox6, 120, 50, 200).DropDownStyle = ComboBoxStyle.DropDownList;
+            Put(groupBox2, label27, 10, 83);
+            Range(Put(groupBox2, numericUpDown6, 120, 80, 70), 1, 10000, 1);
+            Put(groupBox2, viewerOpenBookmarksCheckBox, 10, 113);
+            Put(c, groupBox3, 360, 10, 340).Height = 150;
+            Put(groupBox3, label28, 10, 23);
+            Put(groupBox3, comboBox7, 120, 20, 200).DropDownStyle = ComboBoxStyle.DropDownList;
+            Put(groupBox3, checkBox5, 10, 53);
+            Put(c, groupBox4, 10, 170, 340).Height = 90;
+            Put(groupBox4, label29, 10, 23);
+            Put(groupBox4, comboBox8, 120, 20, 200).DropDownStyle = ComboBoxStyle.DropDownList;
+            Put(groupBox4, pageOrientationComboBox, 120, 50, 200).DropDownStyle = ComboBoxStyle.DropDownList;
+
+            c = titlePanel7.Content;
+            Put(c, groupBox6, 10, 10, 700).Height = 130;
+            Put(groupBox6, checkBox9, 10, 23);
+            Put(groupBox6, comboBox10, 120, 20, 200).DropDownStyle = ComboBoxStyle.DropDownList;
+            Put(groupBox6, label32, 340, 23);
+            Put(groupBox6, textBox9, 420, 20, 80);
+            Put(groupBox6, checkBox8, 120, 63);
+            Put(groupBox6, label31, 340, 63);
+            Dpi(Put(groupBox6, numericUpDown8, 420, 60, 70));
+            Put(c, groupBox5, 10, 150, 700).Height = 110;
+            Put(groupBox5, checkBox7, 10, 23);
+            Put(groupBox5, comboBox9, 120, 20, 200).DropDownStyle = ComboBoxStyle.DropDownList;
+            Put(groupBox5, checkBox6, 120, 63);
+            Put(groupBox5, label30, 340, 63);
+            Dpi(Put(groupBox5, numericUpDown7, 420, 60, 70));
+
+            c = titlePanel8.Content;
+            Put(c, checkBox19, 10, 13);
+            Put(c, requireUserPasswordCheckBox, 200, 13);
+            Put(c, button10, 400, 9, 120);
+            Put(c, groupBox8, 10, 40, 220).Height = 130;
+            Put(groupBox8, radioButton1, 10, 25);
+            Put(groupBox8, radioButton2, 10, 55);
+            Put(groupBox8, radioButton3, 10, 85);
+            Put(c, groupBox7, 240, 40, 470).Height = 200;
+            var permissions = new[] { checkBox10, checkBox11, checkBox12, checkBox13, checkBox14, checkBox15, checkBox16, checkBox17, checkBox18 };
+            for (int i = 0; i < permissions.Length; i++)
+                Put(groupBox7, permissions[i], 10 + 230 * (i / 5), 25 + 30 * (i % 5));
+
+            c = titlePanel9.Content;
+            Put(c, checkBox21, 10, 13);
+            var signatureLabels = new[] { label38, label39, label40, label41, label42 };
+            var signatureTexts = new[] { textBox10, textBox11, textBox12, textBox13, textBox14, timeServerLoginTextBox };
+            for (int i = 0; i < signatureTexts.Length; i++)
+            {
+                if (i < signatureLabels.Length)
+                    Put(c, signatureLabels[i], 10, 43 + 30 * i);
+                Put(c, signatureTexts[i], 120, 40 + 30 * i, 400);
+            }
+            Put(c, button8, 530, 39);
+            Put(c, button9, 610, 39, 100);
+            Put(c, checkBox20, 10, 223);
+            Put(c, groupBox9, 10, 245, 700).Height = 110;
+            Put(groupBox9, label37, 10, 23);
+            Put(groupBox9, comboBox11, 120, 20, 200).DropDownStyle = ComboBoxStyle.DropDownList;
+            Range(Put(groupBox9, numericUpDown13, 340, 20, 70), 1, 10000, 1);
+            var corners = new[] { numericUpDown9, numericUpDown10, numericUpDown11, numericUpDown12 };
+            var cornerLabels = new[] { label33, label34, label35, label36 };
+            for (int i = 0; i < corners.Length; i++)
+            {
+                Put(groupBox9, cornerLabels[i], 10 + 170 * i, 63);
+                Range(Put(groupBox9, corners[i], 90 + 170 * i, 60, 70), 0, 10000, 0);
+            }
+            Range(numericUpDown1, 0, 100, 0);
+
+            // The enum choices, in the order of their values: the form casts SelectedIndex to them.
+            Items<OutputFormat>(comboBox1);
+            Items<JpegColor>(comboBox2);
+            Items<PngColor>(comboBox3);
+            Items<TiffColor>(comboBox4);
+            Items<PageView>(comboBox5);
+            Items<DocumentView>(comboBox6);
+            Items<ColorModel>(comboBox7);
+            Items<AutoRotate>(comboBox8);
+            Items<CompressionMonochrome>(comboBox9);
+            Items<CompressionColorAndGray>(comboBox10);
+            Items<SignaturePosition>(comboBox11);
+            Items<BackgroundRepeat>(comboBox12);
+            Items<PageOrientation>(pageOrientationComboBox);
+            Items<SelectPrinter>(selectPrinterComboBox);
+
+            // The handlers.
+            Load += ProfileSettingsForm_Load;
+            FormClosing += ProfileSettingsForm_FormClosing;
+            KeyDown += ProfileSettingsForm_KeyDown;
+            profileComboBox.SelectedIndexChanged += CmbProfiles_SelectedIndexChanged;
+            button2.Click += BtnAddProfile_Click;
+            button3.Click += renameProfileButton_Click;
+            button12.Click += deleteProfileButton_Click;
+            button13.Click += BtnSaveDefault_Click;
+            button1.Click += BtnOk_Click;
+            cancelButton.Click += BtnCancel_Click;
+            button14.Click += (sender, e) => ShowHelpForCurrentTab();
+            textBox1.TextChanged += titleTemplateTextBox_TextChanged;
+            authorTokensComboBox.SelectedIndexChanged += (sender, e) => InsertToken(textBox2, authorTokensComboBox);
+            checkBox1.CheckedChanged += stampingCheckBox_CheckedChanged;
+            checkBox2.CheckedChanged += stampOutlineCheckBox_CheckedChanged;
+            button4.Click += stampFontButton_Click;
+            button5.Click += stampColorButton_Click;
+            checkBox3.CheckedChanged += attachmentCheckBox_CheckedChanged;
+            button6.Click += browseAttachmentButton_Click;
+            textBox7.TextChanged += filenameTemplateTextBox_TextChanged;
+            filenameTokensComboBox.SelectedIndexChanged += filenameTokensComboBox_SelectedIndexChanged;
+            button7.Click += ResetTemplateButton_Click;
+            checkBox4.CheckedChanged += autoSaveCheckBox_CheckedChanged;
+            textBox6.TextChanged += targetDirectoryTextBox_TextChanged;
+            button11.Click += browseTargetDirectoryButton_Click;
+            directoryTokensComboBox.SelectedIndexChanged += targetDirectoryTokensComboBox_SelectedIndexChanged;
+            checkBox22.CheckedChanged += dependentOptionCheckBox_CheckedChanged;
+            checkBox23.CheckedChanged += OpenWithPdfArchitectCheckBox_CheckedChanged;
+            listView1.ItemChecked += OnActionItemChecked;
+            listView1.SelectedIndexChanged += TooltipTimerOnTick;
+            comboBox7.SelectedIndexChanged += comboBoxMode_SelectedIndexChanged;
+            checkBox9.CheckedChanged += checkBoxUseCompression_CheckedChanged;
+            comboBox10.SelectedIndexChanged += comboBoxImageCompressionMode_SelectedIndexChanged;
+            checkBox8.CheckedChanged += checkBoxCompressImagesToGrayscale_CheckedChanged;
+            textBox9.TextChanged += textBoxTargetDpi_TextChanged;
+            textBox9.Leave += textBoxTargetDpi_Leave;
+            checkBox7.CheckedChanged += resolutionMode_CheckedChanged;
+            checkBox6.CheckedChanged += checkBoxDownSample_CheckedChanged;
+            checkBox19.CheckedChanged += checkBoxEncryptPDF_CheckedChanged;
+            radioButton1.CheckedChanged += firstRadioButtonEncryption_CheckedChanged;
+            checkBox10.CheckedChanged += checkBoxAllowPrinting_CheckedChanged;
+            button10.Click += EncryptionPasswordButton_Click;
+            checkBox21.CheckedChanged += checkBoxSignPdf_CheckedChanged;
+            checkBox20.CheckedChanged += checkBoxDisplaySignature_CheckedChanged;
+            comboBox11.SelectedIndexChanged += comboBoxSignaturePage_SelectedIndexChanged;
+            textBox10.TextChanged += SignatureSettings_Changed;
+            button8.Click += buttonCertificateFileBrowse_Click;
+            button9.Click += SignaturePasswordButton_Click;
+            ResumeLayout(false);
+        }
+
+        private static T Put<T>(Control parent, T control, int x, int y, int width = 0) where T : Control
+        {
+            control.Location = new Point(x, y);
+            if (width > 0)
+                control.Width = width;
+            if (control is CheckBox || control is RadioButton || control is Label && width == 0)
+                control.AutoSize = true;
+            parent.Controls.Add(control);
+            return control;
+        }
+
+        private static void Range(NumericUpDown upDown, int minimum, int maximum, int value)
+        {
+            upDown.Minimum = minimum;
+            upDown.Maximum = maximum;
+            upDown.Value = value;
+        }
+
+        /// <summary>Resolutions from 1 to 2400 dpi.</summary>
+        private static void Dpi(NumericUpDown upDown)
+        {
+            Range(upDown, 1, 2400, 150);
+        }
+
+        private static void Items<TEnum>(ComboBox comboBox)
+        {
+            comboBox.Items.AddRange(Enum.GetNames(typeof(TEnum)));
+        }
+
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void SetControlsEnabled(bool enabled) {
             RmurqaAc5M.Enabled = enabled;

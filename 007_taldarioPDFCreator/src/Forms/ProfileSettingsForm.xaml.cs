@@ -237,9 +237,7 @@ namespace taldario.PDFCreator.Forms
 
         internal static void SelectTabPage(object a, object b) { ((PiTabControl) a).SelectTabPage((PiTabPage) b); }
 
-        internal static void SetOwnerPassword(object a, object b) { ((EncryptionPasswordsWindow) a).OwnerPassword = (string) b; }
 
-        internal static void SetUserPassword(object a, object b) { ((EncryptionPasswordsWindow) a).UserPassword = (string) b; }
 
         /// <summary>
         /// Blocks until the window closes and stays above other windows; read the passwords only
@@ -255,7 +253,6 @@ namespace taldario.PDFCreator.Forms
 
         internal static bool FileExists(object a) { return File.Exists((string)a); }
 
-        internal static void SetSignaturePassword(object a, object b) { ((SignaturePasswordWindow) a).Password = (string) b; }
 
         internal static void SetSignaturePasswordMessage(object a, object b) { ((SignaturePasswordWindow) a).Message = (string) b; }
 
@@ -267,7 +264,6 @@ namespace taldario.PDFCreator.Forms
         /// </summary>
         internal static SignaturePasswordResult GetSignaturePasswordResult(object a) { return ((SignaturePasswordViewModel) a).Result; }
 
-        internal static object GetSignaturePassword(object a) { return ((SignaturePasswordWindow) a).Password; }
 
         internal static bool IsNullOrEmpty(object a) { return string.IsNullOrEmpty((string) a); }
 

@@ -9,6 +9,15 @@ namespace taldario.PDFCreator.Core.Actions
         Smtp_InvalidSenderAddress = 2104,
         Smtp_NoRecipients = 2105,
         Smtp_InvalidRecipient = 2106,
-        Smtp_SendingFailed = 2107
+        Smtp_SendingFailed = 2107,
+        AutoSave_NoTargetDirectory = 3101,
+        Profile_NoFilenameTemplate = 3102,
+        Stamp_NoText = 3103,
+        Background_NoFile = 3104,
+        Background_FileNotFound = 3105,
+        Encryption_NoOwnerPassword = 3106,
+        Encryption_NoUserPassword = 3107,
+        Signature_NoCertificateFile = 3108,
+        Signature_CertificateNotFound = 3109
     }
 }

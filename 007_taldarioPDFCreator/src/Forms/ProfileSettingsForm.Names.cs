@@ -1,0 +1,485 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing.Text;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using taldario.Controls.TabControl;
+using taldario.PDFCreator.Controls;
+using taldario.PDFCreator.Conversion.Settings;
+using taldario.PDFCreator.Helper;
+
+namespace taldario.PDFCreator.Forms
+{
+    /// <summary>
+    /// The pieces of this form name its controls and fields in several ways; each other name
+    /// points here at the one control or field that plays that part. Below them, the small
+    /// helpers the form's methods call.
+    /// </summary>
+    public partial class ProfileSettingsForm
+    {
+        private NumericUpDown autoSaveDelay;
+        private CheckBox coverPageCheckBox;
+        private TextBox coverPageFileTextBox;
+        private ComboBox pageOrientationComboBox;
+        private TextBox printerNameTextBox;
+        private CheckBox printingCheckBox;
+        private CheckBox requireUserPasswordCheckBox;
+        private ComboBox selectPrinterComboBox;
+        private CheckBox showAllNotificationsCheckBox;
+        private CheckBox showSaveDialogCheckBox;
+        private CheckBox skipPrintDialogCheckBox;
+        private TextBox subjectTextBox;
+        private TextBox timeServerLoginTextBox;
+        private CheckBox viewerOpenBookmarksCheckBox;
+
+        private ComboBox BLvrHNUe7B => profileComboBox;
+        private PiTabControl profileTabControl => piTabControl;
+        private PiTabPage documentTab => piTabPage1;
+        private PiTabPage savingTab => piTabPage2;
+        private PiTabPage actionsTab => piTabPage3;
+        private PiTabPage imageFormatsTab => piTabPage4;
+        private PiTabPage pdfTab => piTabPage5;
+        private System.Windows.Forms.TabControl pdfTabControl => tabControl1;
+        private TabPage pdfGeneralTab => tabPage1;
+        private TabPage pdfCompressionTab => tabPage2;
+        private TabPage pdfSecurityTab => tabPage3;
+        private TabPage pdfSignatureTab => tabPage4;
+        private ColorDialog stampColorDialog => colorDialog;
+        private FontDialog stampFontDialog => fontDialog;
+        private OpenFileDialog attachmentFileDialog => openFileDialog;
+        private OpenFileDialog wvsrxL2yDa => openFileDialog;
+        private FolderBrowserDialog targetDirectoryBrowserDialog => folderBrowserDialog;
+        private TextBox titleTemplateTextBox => textBox1;
+        private TextBox titleTextBox => textBox1;
+        private TextBox RmurqaAc5M => textBox1;
+        private Label titlePreviewLabel => label4;
+        private TextBox txtAuthorTemplate => textBox2;
+        private TextBox authorTextBox => textBox2;
+        private TextBox tCxrsGlqc8 => textBox2;
+        private ComboBox clvrzyynVu => authorTokensComboBox;
+        private TextBox textboxProfileName => textBox5;
+        private CheckBox stampingCheckBox => checkBox1;
+        private CheckBox cbStamping => checkBox1;
+        private CheckBox zPbrmQk7HP => checkBox1;
+        private Label stampTextLabel => label6;
+        private TextBox stampTextBox => textBox3;
+        private TextBox txtStampText => textBox3;
+        private TextBox K1MrBRqxSR => textBox3;
+        private Button stampFontButton => button4;
+        private Button WgRrukpX8u => button4;
+        private Label stampFontLabel => label7;
+        private Button stampColorButton => button5;
+        private Button btnStampColor => button5;
+        private Button k5or41HHjA => button5;
+        private Label stampColorLabel => label9;
+        private CheckBox stampOutlineCheckBox => checkBox2;
+        private CheckBox cbStampFontAsOutline => checkBox2;
+        private CheckBox alPr1jUCdV => checkBox2;
+        private Label stampOutlineWidthLabel => label8;
+        private NumericUpDown stampOutlineWidthUpDown => numericUpDown1;
+        private NumericUpDown nudStampOutlineWidth => numericUpDown1;
+        private NumericUpDown H5srRqXvsN => numericUpDown1;
+        private CheckBox attachmentCheckBox => checkBox3;
+        private CheckBox checkBoxBackgroundFile => checkBox3;
+        private CheckBox FncrgWT9cL => checkBox3;
+        private Label attachmentFileLabel => label10;
+        private TextBox attachmentFileTextBox => textBox4;
+        private TextBox textboxBackgroundFile => textBox4;
+        private TextBox g6AXGrVyAW => textBox4;
+        private Button browseAttachmentButton => button6;
+        private Button E9nXKsyqyf => button6;
+        private Label attachmentPositionLabel => label11;
+        private ComboBox attachmentPositionComboBox => comboBox12;
+        private ComboBox backgroundRepeat => comboBox12;
+        private ComboBox backgroundRepeatComboBox => comboBox12;
+        private ComboBox Ul5MMv7dbV => comboBox12;
+        private CheckBox autoSaveCheckBox => checkBox4;
+        private CheckBox HGbMDwtT8c => checkBox4;
+        private Label targetDirectoryLabel => label13;
+        private TextBox targetDirectoryTextBox => textBox6;
+        private TextBox textboxAutoSaveFolder => textBox6;
+        private TextBox comboBox_autoSaveTargetDirectory => textBox6;
+        private TextBox RaCYgR246Z => textBox6;
+        private Label targetDirectoryTokensLabel => label12;
+        private ComboBox targetDirectoryTokensComboBox => directoryTokensComboBox;
+        private ComboBox ALHYSd5c6w => directoryTokensComboBox;
+        private Button browseTargetDirectoryButton => button11;
+        private Button tjkMQL4aaq => button11;
+        private TextBox targetDirectoryPreviewTextBox => textBox8;
+        private CheckBox ensureUniqueFilenamesCheckBox => checkBox24;
+        private CheckBox autoSaveEnsureUniqueNaming => checkBox24;
+        private CheckBox IdGMk825jc => checkBox24;
+        private TextBox filenameTemplateTextBox => textBox7;
+        private TextBox textboxFilenameTemplate => textBox7;
+        private TextBox txtFilenameTemplate => textBox7;
+        private TextBox templateTextBox => textBox7;
+        private TextBox comboBox_autoSaveFilenameTemplate => textBox7;
+        private TextBox ymvMGiVIJM => textBox7;
+        private ComboBox YbvMbObKKe => filenameTokensComboBox;
+        private Label filenamePreviewLabel => label17;
+        private ComboBox comboBox_outputformat => comboBox1;
+        private ComboBox outputFormat => comboBox1;
+        private ComboBox QcmMXgqlq4 => comboBox1;
+        private CheckBox cbOpenViewer => checkBox22;
+        private CheckBox openViewerCheckBox => checkBox22;
+        private CheckBox dependentOptionCheckBox => checkBox22;
+        private CheckBox openWithPdfArchitectCheckBox => checkBox23;
+        private CheckBox dependentOptionControl => checkBox23;
+        private CheckBox cbShowProgress => checkBox25;
+        private CheckBox showProgressCheckBox => checkBox25;
+        private CheckBox cbSkipPrintDialog => skipPrintDialogCheckBox;
+        private ListView lvActions => listView1;
+        private ListView actionsListView => listView1;
+        private Panel tabPagePlugins => panel2;
+        private Label actionNameLabel => label43;
+        private Label actionDescriptionLabel => label44;
+        private ComboBox comboBox_jpegcolor => comboBox2;
+        private ComboBox jpegColor => comboBox2;
+        private ComboBox jpegColorComboBox => comboBox2;
+        private ComboBox Y8oMycc6un => comboBox2;
+        private NumericUpDown nudJpegQuality => numericUpDown2;
+        private NumericUpDown jpegQuality => numericUpDown2;
+        private NumericUpDown EBUM8NMDSG => numericUpDown2;
+        private NumericUpDown nudJpegDpi => numericUpDown3;
+        private NumericUpDown jpegResolution => numericUpDown3;
+        private NumericUpDown Qr8MlBCgkU => numericUpDown3;
+        private ComboBox comboBox_pngcolor => comboBox3;
+        private ComboBox pngColor => comboBox3;
+        private ComboBox pngColorComboBox => comboBox3;
+        private ComboBox iFsMhosCCQ => comboBox3;
+        private NumericUpDown nudPngDpi => numericUpDown4;
+        private NumericUpDown pngResolution => numericUpDown4;
+        private NumericUpDown orPMHvlXF4 => numericUpDown4;
+        private ComboBox comboBox_tiffcolor => comboBox4;
+        private ComboBox tiffColor => comboBox4;
+        private ComboBox tiffColorComboBox => comboBox4;
+        private ComboBox NveMAioT8v => comboBox4;
+        private NumericUpDown nudTiffDpi => numericUpDown5;
+        private NumericUpDown tiffResolution => numericUpDown5;
+        private NumericUpDown zwEMecmnTF => numericUpDown5;
+        private ComboBox comboBox_pageView => comboBox5;
+        private ComboBox pageView => comboBox5;
+        private ComboBox pageViewComboBox => comboBox5;
+        private ComboBox fSXMfR81Dn => comboBox5;
+        private ComboBox comboBox_documentView => comboBox6;
+        private ComboBox documentView => comboBox6;
+        private ComboBox documentViewComboBox => comboBox6;
+        private ComboBox x5rMFAMxnS => comboBox6;
+        private NumericUpDown nudViewerStartsOnPage => numericUpDown6;
+        private NumericUpDown startPage => numericUpDown6;
+        private NumericUpDown H2KMVYPXh5 => numericUpDown6;
+        private ComboBox comboBox_colorModel => comboBox7;
+        private ComboBox pdfColorModel => comboBox7;
+        private ComboBox colorModelComboBox => comboBox7;
+        private ComboBox YccMZ2P3ki => comboBox7;
+        private CheckBox fastWebViewCheckBox => checkBox5;
+        private CheckBox ttFMC66wKl => checkBox5;
+        private ComboBox autoRotate => comboBox8;
+        private ComboBox autoRotateComboBox => comboBox8;
+        private ComboBox r30Mqrox8W => comboBox8;
+        private CheckBox cbCompressColorAndGray => checkBox9;
+        private CheckBox compressColorsAndGrayscale => checkBox9;
+        private CheckBox xlqYcKryCi => checkBox9;
+        private ComboBox comboBox_colorAndGrayCompression => comboBox10;
+        private ComboBox compressionColorAndGrayscale => comboBox10;
+        private ComboBox colorAndGrayCompressionComboBox => comboBox10;
+        private ComboBox fjPYichqke => comboBox10;
+        private CheckBox cbColorAndGrayResampling => checkBox8;
+        private CheckBox resampleColorAndGrayscale => checkBox8;
+        private CheckBox aIuMmWCfuH => checkBox8;
+        private NumericUpDown nudColorAndGrayDpi => numericUpDown8;
+        private NumericUpDown compressionResolutionColorAndGrayscale => numericUpDown8;
+        private NumericUpDown lV6MLpSKwx => numericUpDown8;
+        private Label SvpM4Jnpv1 => label31;
+        private TextBox VFJM5nuIGB => textBox9;
+        private CheckBox cbCompressMonochrome => checkBox7;
+        private CheckBox compressMonochrome => checkBox7;
+        private CheckBox SAqMu1AZ3E => checkBox7;
+        private ComboBox comboBox_monochromeCompression => comboBox9;
+        private ComboBox compressionMonochrome => comboBox9;
+        private ComboBox monochromeCompressionComboBox => comboBox9;
+        private ComboBox STtM7v9NSv => comboBox9;
+        private CheckBox cbMonochromeResampling => checkBox6;
+        private CheckBox resampleMonochrome => checkBox6;
+        private CheckBox dJQMph6iJb => checkBox6;
+        private NumericUpDown nudMonochromeDpi => numericUpDown7;
+        private NumericUpDown compressionResolutionMonochrome => numericUpDown7;
+        private NumericUpDown QyvM1RWocW => numericUpDown7;
+        private Label Jq4MRocM3D => label30;
+        private CheckBox cbSecurity => checkBox19;
+        private CheckBox checkBoxEnableEncryption => checkBox19;
+        private CheckBox fbiYtjoNMr => checkBox19;
+        private GroupBox eM0Y3bBwMB => groupBox8;
+        private GroupBox lHcY58tFpQ => groupBox7;
+        private Button HCbYr6QcTK => button10;
+        private CheckBox cbRequireUserPassword => requireUserPasswordCheckBox;
+        private CheckBox MDUY2HQ1KP => requireUserPasswordCheckBox;
+        private RadioButton rbNoEncryption => radioButton1;
+        private RadioButton qG6YX5YnGH => radioButton1;
+        private RadioButton rbEncrypted128Bit => radioButton2;
+        private RadioButton radioButtonMediumEncryption => radioButton2;
+        private RadioButton HNFYMavuCP => radioButton2;
+        private RadioButton rbEncrypted256Bit => radioButton3;
+        private RadioButton radioButtonHighEncryption => radioButton3;
+        private RadioButton LZ1YYaWBa1 => radioButton3;
+        private CheckBox checkBoxPermissionPrinting => checkBox10;
+        private CheckBox checkBoxPrinting => checkBox10;
+        private CheckBox P2QYQU5EPK => checkBox10;
+        private CheckBox checkBoxPermissionCopy => checkBox11;
+        private CheckBox checkBoxCopyAndPasteFiles => checkBox11;
+        private CheckBox V7SYPOIDbR => checkBox11;
+        private CheckBox checkBoxPermissionModifyContents => checkBox12;
+        private CheckBox checkBoxChangingDocument => checkBox12;
+        private CheckBox pJlYWupJGb => checkBox12;
+        private CheckBox checkBoxPermissionModifyDocument => checkBox13;
+        private CheckBox checkBoxModifyAnnotations => checkBox13;
+        private CheckBox M3NYDVWbhG => checkBox13;
+        private CheckBox checkBoxPermissionDegradedPrinting => checkBox14;
+        private CheckBox checkBoxDegradedPrinting => checkBox14;
+        private CheckBox SwmYkESlcw => checkBox14;
+        private CheckBox checkBoxPermissionFillIn => checkBox15;
+        private CheckBox checkBoxFillIn => checkBox15;
+        private CheckBox GJoYKxwFH5 => checkBox15;
+        private CheckBox checkBoxPermissionScreenReaders => checkBox16;
+        private CheckBox checkBoxAccesibilityExtraction => checkBox16;
+        private CheckBox XViYGOmjK7 => checkBox16;
+        private CheckBox checkBoxPermissionAssembly => checkBox17;
+        private CheckBox checkBoxAssembly => checkBox17;
+        private CheckBox f9mYb8J2Oo => checkBox17;
+        private CheckBox checkBoxExtraction => checkBox18;
+        private CheckBox cbSignature => checkBox21;
+        private CheckBox signPdfCheckBox => checkBox21;
+        private CheckBox checkBoxUseSignature => checkBox21;
+        private CheckBox I0fYCw1qWu => checkBox21;
+        private Label D6cYUjXguA => label38;
+        private TextBox txtCertificateFile => textBox10;
+        private TextBox certificateFileTextBox => textBox10;
+        private TextBox YlUYaD2x8F => textBox10;
+        private Button z2mYfVDJ28 => button8;
+        private Label xP4Yd0Uppx => label39;
+        private TextBox txtSignReason => textBox11;
+        private TextBox textboxSignatureReason => textBox11;
+        private TextBox YpAYVxMv4B => textBox11;
+        private Label ioCYFIksk9 => label40;
+        private TextBox txtSignContact => textBox12;
+        private TextBox textboxSignatureContact => textBox12;
+        private TextBox IoHYI7qpHt => textBox12;
+        private Label ygfYvexyZp => label41;
+        private TextBox txtSignLocation => textBox13;
+        private TextBox textboxSignatureLocation => textBox13;
+        private TextBox QdTY9MD9Fs => textBox13;
+        private Label fKaYn2BkfA => label42;
+        private TextBox txtTimeServerUrl => textBox14;
+        private TextBox textboxTimeServerUrl => textBox14;
+        private TextBox BOyYOrAnyv => textBox14;
+        private TextBox textboxTimeServerLogin => timeServerLoginTextBox;
+        private TextBox BUMXiKrarP => timeServerLoginTextBox;
+        private Button signaturePasswordButton => button9;
+        private CheckBox cbDisplaySignature => checkBox20;
+        private CheckBox checkBoxVisibleSignature => checkBox20;
+        private CheckBox XifYxOJ4OF => checkBox20;
+        private GroupBox HP2YhXtN6C => groupBox9;
+        private ComboBox comboBox_signaturePage => comboBox11;
+        private ComboBox comboBoxPosition => comboBox11;
+        private ComboBox signaturePositionComboBox => comboBox11;
+        private ComboBox naKYHvldvb => comboBox11;
+        private NumericUpDown nudSignatureCustomPage => numericUpDown13;
+        private NumericUpDown signatureOnPage => numericUpDown13;
+        private NumericUpDown a5lYNbrIvH => numericUpDown13;
+        private Label cYDYlBVMU0 => label37;
+        private NumericUpDown nudSignatureLeftX => numericUpDown9;
+        private NumericUpDown signatureLeftX => numericUpDown9;
+        private NumericUpDown tYcY00GFWI => numericUpDown9;
+        private NumericUpDown nudSignatureLeftY => numericUpDown10;
+        private NumericUpDown signatureLeftY => numericUpDown10;
+        private NumericUpDown Vy3YAoogmw => numericUpDown10;
+        private NumericUpDown nudSignatureRightX => numericUpDown11;
+        private NumericUpDown signatureRightX => numericUpDown11;
+        private NumericUpDown ljaYeKIVX3 => numericUpDown11;
+        private NumericUpDown nudSignatureRightY => numericUpDown12;
+        private NumericUpDown signatureRightY => numericUpDown12;
+        private NumericUpDown aalYEAmUcM => numericUpDown12;
+        private CheckBox cbPrinting => printingCheckBox;
+        private TextBox txtPrinterName => printerNameTextBox;
+        private TextBox printerName => printerNameTextBox;
+        private ComboBox comboBox_selectPrinter => selectPrinterComboBox;
+        private CheckBox cbCoverPage => coverPageCheckBox;
+        private TextBox txtCoverPageFile => coverPageFileTextBox;
+        private ComboBox comboBox_pageOrientation => pageOrientationComboBox;
+        private CheckBox cbViewerOpenBookmarks => viewerOpenBookmarksCheckBox;
+        private CheckBox cbShowAllNotifications => showAllNotificationsCheckBox;
+        private ConversionProfile CurrentProfile { get => currentProfile; set => currentProfile = value; }
+        private ConversionProfile _profile { get => currentProfile; set => currentProfile = value; }
+        private ConversionProfile Ixnrr9NZVa { get => currentProfile; set => currentProfile = value; }
+        private PdfCreatorSettings JDIr3DNacA => originalSettings;
+        private List<ActionControl> _actionControls => actionControls;
+        private List<ActionControl> pluginTabs => actionControls;
+        private List<ActionControl> actionSettingsControls => actionControls;
+        private List<ActionControl> FmFrXKhlT6 => actionControls;
+        private IFormatProvider fsLrYAKYd6 => numberFormat;
+        private bool ykurlWPpO0 { get => stateFlag1; set => stateFlag1 = value; }
+        private bool closingHandled { get => stateFlag1; set => stateFlag1 = value; }
+        private bool PZkrJjtbT7 { get => stateFlag2; set => stateFlag2 = value; }
+        private bool cancelClosing { get => stateFlag2; set => stateFlag2 = value; }
+        private string _ownerPassword { get => storedValue1; set => storedValue1 = value; }
+        private string ownerPassword { get => storedValue1; set => storedValue1 = value; }
+        private string _userPassword { get => storedValue2; set => storedValue2 = value; }
+        private string userPassword { get => storedValue2; set => storedValue2 = value; }
+        private string _signaturePassword { get => storedValue3; set => storedValue3 = value; }
+        private string signaturePassword { get => storedValue3; set => storedValue3 = value; }
+        private string certificateFile => textBox10.Text;
+        private ProfileSettingsForm userGuideHelper => this;
+
+        /// <summary>Matches the stored profile with the Guid of the profile being edited.</summary>
+        private Func<ConversionProfile, bool> ao1rDPGxZl => profile => profile.Guid == currentProfile.Guid;
+
+        private void uZ13DbKWOA(ConversionProfile profile) { UpdateProfile(profile); }
+        private void kPX3kBBWSX(ConversionProfile profile) { FillForm(profile); }
+        private bool x8h3mrhCVb() { return ProfilesChanged(); }
+        private void hMk3Goyj7j() { FillProfileComboBox(); }
+        private void UpdateProfiles() { FillProfileComboBox(); }
+        private string RequestProfileName(string question, string oldName) { return QueryProfileName(question, oldName); }
+        private void InsertToken(TextBox textBox, ComboBox tokenComboBox) { InsertTokenIntoTextBox(textBox, tokenComboBox); }
+        private void AddActionControl(ActionControl actionControl) { AddActionTab(actionControl); }
+        private void UpdateStampFontLabel(Stamping stamping) { UpdateStampFontButtonText(stamping); }
+        private void CancelButton_Click(object sender, EventArgs e) { BtnCancel_Click(sender, e); }
+        private void QfIrcsksNt(object sender, EventArgs e) { SignatureSettings_Changed(sender, e); }
+        private void cbStamping_CheckedChanged(object sender, EventArgs e) { stampingCheckBox_CheckedChanged(sender, e); }
+        private void cbSecurity_CheckedChanged(object sender, EventArgs e) { checkBoxEncryptPDF_CheckedChanged(sender, e); }
+        private void cbSignature_CheckedChanged(object sender, EventArgs e) { checkBoxSignPdf_CheckedChanged(sender, e); }
+        private void comboBox_colorModel_SelectedIndexChanged(object sender, EventArgs e) { comboBoxMode_SelectedIndexChanged(sender, e); }
+        private void cbPrinting_CheckedChanged(object sender, EventArgs e) { Control_Changed(sender, e); }
+        private void cbSkipPrintDialog_CheckedChanged(object sender, EventArgs e) { Control_Changed(sender, e); }
+        private void cbCoverPage_CheckedChanged(object sender, EventArgs e) { Control_Changed(sender, e); }
+        private void cbViewerOpenBookmarks_CheckedChanged(object sender, EventArgs e) { Control_Changed(sender, e); }
+
+        /// <summary>The shared handler of both compression checkboxes.</summary>
+        private void cbCompression_CheckedChanged(object sender, EventArgs e)
+        {
+            checkBoxUseCompression_CheckedChanged(sender, e);
+            resolutionMode_CheckedChanged(sender, e);
+        }
+
+        private void ShowHelp(HelpTopic topic)
+        {
+            UserGuideHelper.ShowHelp(this, topic);
+        }
+
+        private static void PrepareInstance()
+        {
+        }
+
+        private static object CreateTokenReplacer()
+        {
+            return TokenHelper.TokenReplacerWithPlaceHolders;
+        }
+
+        private static CultureInfo GetCurrentCulture()
+        {
+            return CultureInfo.CurrentCulture;
+        }
+
+        private static object GetNumberFormat(CultureInfo culture)
+        {
+            return culture.NumberFormat;
+        }
+
+        /// <summary>F1 reaches the form's KeyDown handler before the focused control.</summary>
+        private static void InitializeBaseForm(Form form)
+        {
+            form.KeyPreview = true;
+            form.AutoScaleMode = AutoScaleMode.Font;
+        }
+
+        private static ComboBox.ObjectCollection GetItems(ComboBox comboBox)
+        {
+            return comboBox.Items;
+        }
+
+        private static void AddItem(ComboBox.ObjectCollection items, object item)
+        {
+            items.Add(item);
+        }
+
+        private static void ClearItems(ComboBox.ObjectCollection items)
+        {
+            items.Clear();
+        }
+
+        private static void SetSelectedIndex(ComboBox comboBox, int index)
+        {
+            comboBox.SelectedIndex = index;
+        }
+
+        private static void SetEnabled(Control control, bool enabled)
+        {
+            control.Enabled = enabled;
+        }
+
+        private static string GetProfileName(ConversionProfile profile)
+        {
+            return profile.Name;
+        }
+
+        /// <summary>The profile marked as default, else the first one.</summary>
+        private static ConversionProfile GetDefaultProfile(PdfCreatorSettings settings)
+        {
+            return settings.ConversionProfiles.FirstOrDefault(p => p.Properties.IsDefault) ?? settings.ConversionProfiles.FirstOrDefault();
+        }
+
+        /// <summary>The dialog always edits at least one profile: settings without any get the default profile.</summary>
+        private static void PrepareSettings(PdfCreatorSettings settings)
+        {
+            if (settings.ConversionProfiles.Count > 0)
+                return;
+            var profile = new ConversionProfile { Guid = "DefaultGuid", Name = TranslationUtil.GetTranslation("ProfileNames", "DefaultGuid", "<Default Profile>") };
+            profile.Properties.IsDefault = true;
+            profile.Properties.Deletable = false;
+            settings.ConversionProfiles.Add(profile);
+        }
+
+        private static object CopySettings(PdfCreatorSettings settings)
+        {
+            return settings.Copy();
+        }
+
+        private bool IsDeletableProfile(string guid)
+        {
+            var profile = Settings.GetProfileByGuid(guid);
+            return profile != null && profile.Properties.Deletable;
+        }
+
+        private bool IsRenamableProfile(string guid)
+        {
+            var profile = Settings.GetProfileByGuid(guid);
+            return profile != null && profile.Properties.Renamable;
+        }
+
+        /// <summary>Fills the auto-save checkbox and brings its dependent controls in line.</summary>
+        private void SetAutoSaveControls(bool enabled)
+        {
+            autoSaveCheckBox.Checked = enabled;
+            autoSaveCheckBox_CheckedChanged(this, EventArgs.Empty);
+        }
+
+        /// <summary>The font file in the system's font folder whose family has the given name, or null.</summary>
+        private string FindFontFile(string fontName)
+        {
+            var fontFolder = Environment.GetFolderPath(Environment.SpecialFolder.Fonts);
+            if (string.IsNullOrEmpty(fontFolder) || !Directory.Exists(fontFolder))
+                return null;
+            foreach (var file in Directory.GetFiles(fontFolder, "*.ttf", SearchOption.AllDirectories))
+            {
+                using (var fonts = new PrivateFontCollection())
+                {
+                    fonts.AddFontFile(file);
+                    if (fonts.Families.Any(family => string.Equals(family.Name, fontName, StringComparison.OrdinalIgnoreCase)))
+                        return file;
+                }
+            }
+            return null;
+        }
+    }
+}
