@@ -1,11 +1,12 @@
 using NLog;
-using taldario.PDFCreator.Core.Settings;
+using taldario.PDFCreator.Conversion.Settings;
 using System;
 using System.Drawing;
 using System.Globalization;
 using System.IO;
 using System.Windows.Forms;
-using JpegCompressionSetting = taldario.PDFCreator.Core.Settings.Enums.CompressionColorAndGray;
+using taldario.PDFCreator.Helper;
+using JpegCompressionSetting = taldario.PDFCreator.Conversion.Settings.Enums.CompressionColorAndGray;
 
 namespace taldario.PDFCreator.Forms
 {

@@ -8,7 +8,7 @@ using taldario.Controls.TabControl;
 using taldario.DynamicTranslator;
 using taldario.PDFCreator.Core;
 using taldario.PDFCreator.Core.Actions;
-using taldario.PDFCreator.Core.Settings;
+using taldario.PDFCreator.Conversion.Settings;
 using taldario.PDFCreator.Helper;
 using taldario.PDFCreator.Utilities;
 using taldario.PDFCreator.Utilities.Tokens;
@@ -55,15 +55,15 @@ namespace taldario.PDFCreator.Forms
 
         internal static void SetProfileName(object a, object b) { ((ConversionProfile) a).Name = (string) b; }
 
-        internal static void SetTemporary(object a, bool b) { ((taldario.PDFCreator.Core.Settings.Properties) a).Temporary = b; }
+        internal static void SetTemporary(object a, bool b) { ((taldario.PDFCreator.Conversion.Settings.Properties) a).Temporary = b; }
 
-        internal static void SetRenamable(object a, bool b) { ((taldario.PDFCreator.Core.Settings.Properties) a).Renamable = b; }
+        internal static void SetRenamable(object a, bool b) { ((taldario.PDFCreator.Conversion.Settings.Properties) a).Renamable = b; }
 
-        internal static void SetDeletable(object a, bool b) { ((taldario.PDFCreator.Core.Settings.Properties) a).Deletable = b; }
+        internal static void SetDeletable(object a, bool b) { ((taldario.PDFCreator.Conversion.Settings.Properties) a).Deletable = b; }
 
-        internal static void SetEditable(object a, bool b) { ((taldario.PDFCreator.Core.Settings.Properties) a).Editable = b; }
+        internal static void SetEditable(object a, bool b) { ((taldario.PDFCreator.Conversion.Settings.Properties) a).Editable = b; }
 
-        internal static void SetDefault(object a, bool b) { ((taldario.PDFCreator.Core.Settings.Properties) a).Default = b; }
+        internal static void SetDefault(object a, bool b) { ((taldario.PDFCreator.Conversion.Settings.Properties) a).Default = b; }
 
         internal static void HideControl(object a) { ((Control) a).Hide(); }
 
@@ -237,9 +237,7 @@ namespace taldario.PDFCreator.Forms
 
         internal static void SelectTabPage(object a, object b) { ((PiTabControl) a).SelectTabPage((PiTabPage) b); }
 
-        internal static void SetOwnerPassword(object a, object b) { ((EncryptionPasswordsWindow) a).OwnerPassword = (string) b; }
 
-        internal static void SetUserPassword(object a, object b) { ((EncryptionPasswordsWindow) a).UserPassword = (string) b; }
 
         /// <summary>
         /// Blocks until the window closes and stays above other windows; read the passwords only
@@ -255,7 +253,6 @@ namespace taldario.PDFCreator.Forms
 
         internal static bool FileExists(object a) { return File.Exists((string)a); }
 
-        internal static void SetSignaturePassword(object a, object b) { ((SignaturePasswordWindow) a).Password = (string) b; }
 
         internal static void SetSignaturePasswordMessage(object a, object b) { ((SignaturePasswordWindow) a).Message = (string) b; }
 
@@ -267,7 +264,6 @@ namespace taldario.PDFCreator.Forms
         /// </summary>
         internal static SignaturePasswordResult GetSignaturePasswordResult(object a) { return ((SignaturePasswordViewModel) a).Result; }
 
-        internal static object GetSignaturePassword(object a) { return ((SignaturePasswordWindow) a).Password; }
 
         internal static bool IsNullOrEmpty(object a) { return string.IsNullOrEmpty((string) a); }
 
