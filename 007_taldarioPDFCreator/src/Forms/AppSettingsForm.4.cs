@@ -58,7 +58,7 @@ namespace taldario.PDFCreator.Forms
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void ListViewCustomTitleSelectedIndexChanged(object sender, EventArgs e)
         {
-            // Both buttons act on a selected title rule, so they are enabled only while at least
+            // Both buttons act on the selected printer (rename, delete), so they are enabled only while at least
             // one row is selected.
             tab2MiddleButton.Enabled = tab2ListView.SelectedItems.Count > 0;
             tab2RightButton.Enabled = tab2ListView.SelectedItems.Count > 0;
