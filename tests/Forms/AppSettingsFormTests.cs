@@ -137,6 +137,11 @@ namespace Enterprise.Tests.Forms
             combo.SelectedItem = "Office";
             list.EndEditing(true);
 
+            Field<TabControl>("settingsTabControl").SelectedTab = Field<TabPage>("tabPage4");
+            Application.DoEvents();
+            Field<ListView>("tab4ListView").Items[0].Selected = true;
+            Call("RemoveApiKeyButton_Click");
+
             var stored = _form.StoreAppSettings();
             Assert.Equal(UpdateInterval.Monthly, stored.UpdateInterval);
             Assert.True(stored.AskSwitchDefaultPrinter);
@@ -144,7 +149,7 @@ namespace Enterprise.Tests.Forms
             Assert.Equal("en", stored.UserLanguage);
             Assert.Equal(_a, stored.PrimaryPrinter);
             Assert.Equal("office", stored.PrinterMappings.Single(m => m.PrinterName == _b).ProfileGuid);
-            Assert.Equal("apiuser01", stored.ApiAccess.Single().Name);
+            Assert.Empty(stored.ApiAccess);
             // The dialog edits a copy: the settings it was given stay as they were.
             Assert.Equal(UpdateInterval.Daily, app.UpdateInterval);
             Assert.Single(app.PrinterMappings);
