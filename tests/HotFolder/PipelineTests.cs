@@ -30,6 +30,8 @@ namespace Enterprise.Tests.HotFolder
     internal sealed class PipelineSetup : IDisposable
     {
         public const string Printer = "HotPrinter";
+        private readonly string _previousSettingsFile = PdfCreatorSettings.SettingsFile;
+        private readonly string _previousVariable = Environment.GetEnvironmentVariable("TALDARIO_PDFCREATOR_SETTINGS");
 
         public PipelineSetup()
         {
@@ -89,8 +91,16 @@ namespace Enterprise.Tests.HotFolder
 
         public void Dispose()
         {
+            PdfCreatorSettings.SettingsFile = _previousSettingsFile;
+            Environment.SetEnvironmentVariable("TALDARIO_PDFCREATOR_SETTINGS", _previousVariable);
             try { Directory.Delete(Root, true); } catch (IOException) { }
         }
+    }
+
+    /// <summary>The shared settings file and the environment are process-wide: these tests run alone.</summary>
+    [CollectionDefinition("PdfCreatorSettings", DisableParallelization = true)]
+    public class PipelineSettingsCollection
+    {
     }
 
     [Collection("PdfCreatorSettings")]
