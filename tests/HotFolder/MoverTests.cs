@@ -25,16 +25,6 @@ namespace Enterprise.Tests.HotFolder
             }
         }
 
-        [Fact]
-        public void RecycleBinMoverRemovesTheFile()
-        {
-            using (var setup = new PipelineSetup())
-            {
-                new RecycleBinFileMover().MoveFile(setup.Write("a.txt"));
-                Assert.Empty(setup.Files("hot"));
-            }
-        }
-
         /// <summary>
         /// Through the factory's processor with the stand-in printer: each mover setting sends the
         /// file where it says.
