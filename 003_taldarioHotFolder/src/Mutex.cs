@@ -31,9 +31,9 @@ namespace taldario.HotFolder
         public bool AquireSessionMutex()
         {
             // Test for common session
-            PipeServer serverTest = new PipeServer("HotFolder", "HotFolder");
+            PipeServer serverTest = new PipeServer("HotFolder-" + Process.GetCurrentProcess().SessionId, "HotFolder");
 
-            // A server already answering on the shared name means another instance is running, so
+            // A server already answering on this session's name means another instance is running, so
             // this one must not start.
             if (serverTest.IsServerRunning())
                 return false;

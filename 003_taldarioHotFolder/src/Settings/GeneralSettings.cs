@@ -9,16 +9,21 @@ namespace taldario.HotFolder.Settings
 
         public LoggingLevel LoggingLevel { get; set; } = LoggingLevel.Info;
 
+        /// <summary>Whether HotFolder starts with Windows (with -autoStart), through WindowsStartup.</summary>
+        public bool StartWithWindows { get; set; }
+
         public void ReadValues(Data data, string path)
         {
             Language = data.GetValue(path + "Language") ?? "english";
             LoggingLevel = Settings.ReadEnum(data, path + "LoggingLevel", LoggingLevel.Info);
+            StartWithWindows = bool.TryParse(data.GetValue(path + "StartWithWindows"), out var startWithWindows) && startWithWindows;
         }
 
         public void StoreValues(Data data, string path)
         {
             data.SetValue(path + "Language", Language);
             data.SetValue(path + "LoggingLevel", LoggingLevel.ToString());
+            data.SetValue(path + "StartWithWindows", StartWithWindows.ToString());
         }
     }
 }

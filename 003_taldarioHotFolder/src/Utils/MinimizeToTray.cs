@@ -7,6 +7,9 @@ using MenuItem = System.Windows.Forms.MenuItem;
 
 namespace taldario.HotFolder.Utils
 {
+    // Inside the namespace, so that Resources names the icons and not the namespace taldario.HotFolder.Resources.
+    using Resources = Properties.Resources;
+
     public static class MinimizeToTray
     {
         public static MinimizeToTrayInstance Enable(MainWindow window, bool balloonShown = false)
