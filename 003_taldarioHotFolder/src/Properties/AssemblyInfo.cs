@@ -21,14 +21,4 @@ namespace taldario.HotFolder.Properties
     public sealed class CanBeNullAttribute : Attribute
     {
     }
-
-    /// <summary>
-    ///     ReSharper will discover annotations in presentation layer
-    ///     and use this information during code inspection: the method raises
-    ///     INotifyPropertyChanged.PropertyChanged for the property named in its argument.
-    /// </summary>
-    [AttributeUsage(AttributeTargets.Method)]
-    public sealed class NotifyPropertyChangedInvocatorAttribute : Attribute
-    {
-    }
 }
