@@ -1,0 +1,53 @@
+using System;
+using taldario.Communication;
+using taldario.HotFolder;
+using Xunit;
+
+namespace Enterprise.Tests.HotFolder
+{
+    public class StartTests
+    {
+        [Fact]
+        public void SecondSessionMutex_FailsWhileTheFirstHoldsThePipe_AndSucceedsAfterRelease()
+        {
+            var first = new Mutex();
+            Assert.True(first.AquireSessionMutex());
+            first.AquireGlobalMutex();
+            try
+            {
+                Assert.False(new Mutex().AquireSessionMutex());
+            }
+            finally
+            {
+                first.ReleaseMutex();
+            }
+
+            var next = new Mutex();
+            Assert.True(next.AquireSessionMutex());
+            next.AquireGlobalMutex();
+            next.ReleaseMutex();
+        }
+
+        [Fact]
+        public void PipeClient_GetsOkFromARunningPipeServer_AndFalseWithoutOne()
+        {
+            var pipeName = "HotFolderTest-" + Guid.NewGuid().ToString("N");
+            Assert.False(new PipeClient(pipeName).SendMessage("Hello", 200));
+
+            var server = new PipeServer(pipeName, pipeName);
+            string received = null;
+            server.MessageReceived += (sender, message) => received = message;
+            server.Start();
+            try
+            {
+                Assert.True(new PipeClient(pipeName).SendMessage("StopHotStandby|"));
+                Assert.Equal("StopHotStandby|", received);
+            }
+            finally
+            {
+                server.PrepareShutdown();
+                server.Stop();
+            }
+        }
+    }
+}
