@@ -36,7 +36,7 @@ namespace taldario.HotFolder.Views.Wizard
             var defaultProfil = pdfCreator.Settings.ConversionProfiles.FirstOrDefault(x => x.Name.Equals(profileSettings.ProfileName));
             if(defaultProfil != null)
             {
-                var profileOutputLocation = defaultProfil.TargetDirectory;
+                var profileOutputLocation = defaultProfil.AutoSave.TargetDirectory;
                 TextBox.Text = profileOutputLocation;
                 _outputLocation = profileOutputLocation;
                 if (!string.IsNullOrWhiteSpace(profileOutputLocation))
