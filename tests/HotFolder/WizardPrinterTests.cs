@@ -1,6 +1,9 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Threading;
+using taldario.HotFolder;
+using taldario.HotFolder.Helper;
 using taldario.HotFolder.Utils.PdfCreatorUtil;
 using taldario.HotFolder.Views.Wizard;
 using taldario.PDFCreator.Conversion.Settings;
@@ -145,6 +148,59 @@ namespace Enterprise.Tests.HotFolder
             Assert.Empty(settings.ApplicationSettings.PrinterMappings);
             Assert.Equal(PdfCreator.DefaultProfileGuid, settings.ConversionProfiles.Single().Guid);
             Assert.False(helper.PrinterExists(_printer));
+        }
+    }
+
+    /// <summary>
+    /// The wizard starts only while it holds PDFCreator's mutex (HotFolderConfigsTab).
+    /// </summary>
+    public class WizardMutexTests
+    {
+        [Fact]
+        public void PdfCreatorMutex_IsRefusedWhileHeld_AndFreeAfterRelease()
+        {
+            var first = new PdfCreatorMutex();
+            Assert.True(first.TryAcquireMutex());
+            try
+            {
+                Assert.False(new PdfCreatorMutex().TryAcquireMutex());
+            }
+            finally
+            {
+                first.ReleaseMutex();
+            }
+
+            var next = new PdfCreatorMutex();
+            Assert.True(next.TryAcquireMutex());
+            next.ReleaseMutex();
+        }
+
+        [Fact]
+        public void MutexHelper_SeesAMutexHeldByAnotherThread_ButNotAFreeOne()
+        {
+            var name = @"Global\HotFolderTest-" + Guid.NewGuid().ToString("N");
+            var helper = new MutexHelper();
+            Assert.False(helper.ExistsInOtherThread(name));
+
+            using (var held = new ManualResetEventSlim())
+            using (var release = new ManualResetEventSlim())
+            using (var mutex = new System.Threading.Mutex(false, name))
+            {
+                var owner = new Thread(() =>
+                {
+                    mutex.WaitOne();
+                    held.Set();
+                    release.Wait();
+                    mutex.ReleaseMutex();
+                });
+                owner.Start();
+                held.Wait();
+                Assert.True(helper.ExistsInOtherThread(name));
+                Assert.False(helper.WaitForMutex(name, TimeSpan.FromMilliseconds(50)));
+                release.Set();
+                owner.Join();
+                Assert.False(helper.ExistsInOtherThread(name));
+            }
         }
     }
 }
