@@ -2,6 +2,7 @@ using System.ComponentModel;
 using System.Linq;
 using System.Windows;
 using System.Windows.Input;
+using System.Windows.Threading;
 using taldario.DataStorage;
 using taldario.HotFolder.Utils;
 using taldario.HotFolder.Utils.Logging;
@@ -29,7 +30,7 @@ namespace taldario.HotFolder.Views
 
             ViewModel = new MainWindowViewModel();
             ViewModel.ShowSettingsAction = () => ShowSettings(false);
-            ViewModel.ShowMessageDialogAction = message => new MessageDialog(message, false) { Owner = this }.ShowDialog();
+            ViewModel.ShowMessageDialogAction = message => new MessageDialog(message, false).ShowDialog();
             ViewModel.PropertyChanged += ViewModel_OnPropertyChanged;
             ViewModel.InitHotFolders(settingsManager.Settings);
             DataContext = ViewModel;
@@ -58,8 +59,13 @@ namespace taldario.HotFolder.Views
         /// </summary>
         private async void ViewModel_OnPropertyChanged(object sender, PropertyChangedEventArgs e)
         {
-            if (e.PropertyName == nameof(MainWindowViewModel.IsRunning) && ViewModel.IsRunning)
-                await ViewModel.SendStartedUsageStatistic(ViewModel.HotFolders.Count);
+            if (e.PropertyName != nameof(MainWindowViewModel.IsRunning) || !ViewModel.IsRunning)
+                return;
+
+            // The start reads the statistics switch only after IsRunning turns true, so the
+            // metric waits until the start has finished.
+            await Dispatcher.Yield();
+            await ViewModel.SendStartedUsageStatistic(ViewModel.HotFolders.Count);
         }
 
         /// <summary>
