@@ -1,10 +1,11 @@
 using System;
 using System.Linq;
 using taldario.PDFCreator.Core;
-using taldario.PDFCreator.Core.Settings;
+using taldario.PDFCreator.Conversion.Settings;
 using taldario.PDFCreator.Helper;
 using taldario.PDFCreator.ViewModels;
 using taldario.PDFCreator.Views;
+using ProfileProblemsWindow = taldario.PDFCreator.Views.DefectiveProfilesWindow;
 
 namespace taldario.PDFCreator.Forms
 {

@@ -28,7 +28,7 @@ namespace taldario.PDFCreator.Forms {
             
             // Anything but an explicit Yes, including closing the dialog, leaves the profile in
             // place.
-            if (taldario.PDFCreator.Views.MessageWindow.ShowTopMost(deleteDialogMessage, deleteDialogTitle, taldario.PDFCreator.Views.MessageWindowButtons.YesNo, taldario.PDFCreator.Views.MessageWindowIcon.Question) != taldario.PDFCreator.ViewModels.MessageWindowResponse.Yes) {
+            if (taldario.PDFCreator.Views.MessageWindow.ShowTopMost(deleteDialogMessage, deleteDialogTitle, taldario.PDFCreator.Views.MessageWindowButtons.YesNo, taldario.PDFCreator.Views.MessageWindowIcon.Question) != taldario.PDFCreator.Views.MessageWindowResponse.Yes) {
                 return;
             }
             
@@ -140,7 +140,7 @@ namespace taldario.PDFCreator.Forms {
             }
         }
         
-        private void UpdateStampFontButtonText(taldario.PDFCreator.Core.Settings.Stamping stamping) {
+        private void UpdateStampFontButtonText(taldario.PDFCreator.Conversion.Settings.Stamping stamping) {
             string fontFormat = taldario.PDFCreator.Helper.TranslationUtil.GetTranslation(EncryptedStrings.Get(40622), EncryptedStrings.Get(42976), EncryptedStrings.Get(43014));
             // The size is formatted with the form's number format, so the decimal separator
             // follows that format instead of the thread culture.
