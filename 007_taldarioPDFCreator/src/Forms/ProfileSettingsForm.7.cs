@@ -4,7 +4,7 @@ using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using taldario.Controls.TabControl;
 using taldario.PDFCreator.Controls;
-using taldario.PDFCreator.Core.Settings.Enums;
+using taldario.PDFCreator.Conversion.Settings.Enums;
 using taldario.PDFCreator.Helper;
 using taldario.PDFCreator.ViewModels;
 using taldario.PDFCreator.Views;
@@ -18,7 +18,7 @@ namespace taldario.PDFCreator.Forms
         private void ProfileSettingsForm_Load(object sender, EventArgs e)
         {
             SuspendLayout();
-            TranslationHelper.TranslatorInstance.Translate(this);
+            TranslationHelper.Instance.TranslatorInstance.Translate(this);
 
             TranslationUtil.TranslateComboBox<BackgroundRepeat>(backgroundRepeatComboBox);
             TranslationUtil.TranslateComboBox<TiffColor>(tiffColorComboBox);
