@@ -97,12 +97,6 @@ namespace Enterprise.Tests.HotFolder
         }
     }
 
-    /// <summary>The shared settings file and the environment are process-wide: these tests run alone.</summary>
-    [CollectionDefinition("PdfCreatorSettings", DisableParallelization = true)]
-    public class PipelineSettingsCollection
-    {
-    }
-
     [Collection("PdfCreatorSettings")]
     public class PipelineTests
     {
