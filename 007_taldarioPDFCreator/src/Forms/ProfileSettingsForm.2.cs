@@ -26,6 +26,18 @@ namespace taldario.PDFCreator.Forms
             comboBox_autoSaveFilenameTemplate.Text = profile.AutoSave.FilenameTemplate;
             txtFilenameTemplate.Text = profile.FileNameTemplate;
             cbOpenViewer.Checked = profile.OpenViewer;
+            titleTemplateTextBox.Text = profile.TitleTemplate;
+            autoSaveEnsureUniqueNaming.Checked = profile.AutoSave.EnsureUniqueFilenames;
+            autoSaveDelay.Value = profile.AutoSave.DelaySeconds;
+            showSaveDialogCheckBox.Checked = profile.ShowSaveDialog;
+            checkBoxBackgroundFile.Checked = profile.BackgroundPage.Enabled;
+            attachmentCheckBox_CheckedChanged(this, null);
+            textboxBackgroundFile.Text = profile.BackgroundPage.File;
+            backgroundRepeat.SelectedIndex = (int)profile.BackgroundPage.Repetition;
+            autoRotate.SelectedIndex = (int)profile.PdfSettings.AutoRotate;
+            fastWebViewCheckBox.Checked = profile.PdfSettings.FastWebView;
+            checkBoxExtraction.Checked = profile.PdfSettings.Security.AllowContentExtraction;
+            textboxTimeServerLogin.Text = profile.PdfSettings.Signature.TimeServerLoginName;
 
             // Setting Checked to the value it already has raises no CheckedChanged event. In that
             // case the handler is called directly, so the controls that depend on this checkbox

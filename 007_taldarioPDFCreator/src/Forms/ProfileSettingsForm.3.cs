@@ -16,7 +16,18 @@ namespace taldario.PDFCreator.Forms
         /// </summary>
         private void UpdateProfile(ConversionProfile profile)
         {
-            profile.Name = textboxProfileName.Text;
+            // The name changes only through add, rename and save-as-default, which check it.
+            profile.TitleTemplate = titleTemplateTextBox.Text;
+            profile.AuthorTemplate = txtAuthorTemplate.Text;
+            profile.ShowAllNotifications = cbShowAllNotifications.Checked;
+            profile.Stamping.Enabled = stampingCheckBox.Checked;
+            profile.Stamping.StampText = stampTextBox.Text;
+            profile.Stamping.FontAsOutline = stampOutlineCheckBox.Checked;
+            profile.Stamping.FontOutlineWidth = (int)stampOutlineWidthUpDown.Value;
+            profile.PdfSettings.PageOrientation = (PageOrientation)comboBox_pageOrientation.SelectedIndex;
+            profile.PdfSettings.ViewerOpenBookmarks = cbViewerOpenBookmarks.Checked;
+            profile.PdfSettings.Security.RequireUserPassword = cbRequireUserPassword.Checked;
+            profile.PdfSettings.Signature.SignaturePassword = signaturePassword;
             profile.OpenViewer = openViewerCheckBox.Checked;
             profile.ShowProgress = showProgressCheckBox.Checked;
             profile.SkipPrintDialog = skipPrintDialogCheckBox.Checked;

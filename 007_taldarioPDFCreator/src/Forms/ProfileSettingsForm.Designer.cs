@@ -196,7 +196,6 @@ namespace taldario.PDFCreator.Forms {
             showAllNotificationsCheckBox = new CheckBox();
             showSaveDialogCheckBox = new CheckBox();
             skipPrintDialogCheckBox = new CheckBox();
-            subjectTextBox = new TextBox();
             timeServerLoginTextBox = new TextBox();
             viewerOpenBookmarksCheckBox = new CheckBox();
 
@@ -236,8 +235,7 @@ namespace taldario.PDFCreator.Forms {
             Put(c, label5, 10, 43);
             Put(c, textBox2, 120, 40, 400);
             Put(c, authorTokensComboBox, 530, 40, 180).DropDownStyle = ComboBoxStyle.DropDownList;
-            Put(c, subjectTextBox, 120, 70, 400);
-            Put(c, textBox5, 120, 100, 400).ReadOnly = true;
+            Put(c, textBox5, 120, 70, 400);
             Put(c, checkBox1, 10, 143);
             Put(c, label6, 30, 143);
             Put(c, textBox3, 120, 140, 400);

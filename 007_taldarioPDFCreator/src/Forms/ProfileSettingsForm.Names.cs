@@ -30,7 +30,6 @@ namespace taldario.PDFCreator.Forms
         private CheckBox showAllNotificationsCheckBox;
         private CheckBox showSaveDialogCheckBox;
         private CheckBox skipPrintDialogCheckBox;
-        private TextBox subjectTextBox;
         private TextBox timeServerLoginTextBox;
         private CheckBox viewerOpenBookmarksCheckBox;
 
@@ -59,7 +58,7 @@ namespace taldario.PDFCreator.Forms
         private TextBox authorTextBox => textBox2;
         private TextBox tCxrsGlqc8 => textBox2;
         private ComboBox clvrzyynVu => authorTokensComboBox;
-        private TextBox textboxProfileName => textBox5;
+        private TextBox subjectTextBox => textBox5;
         private CheckBox stampingCheckBox => checkBox1;
         private CheckBox cbStamping => checkBox1;
         private CheckBox zPbrmQk7HP => checkBox1;
@@ -434,7 +433,7 @@ namespace taldario.PDFCreator.Forms
         {
             if (settings.ConversionProfiles.Count > 0)
                 return;
-            var profile = new ConversionProfile { Guid = "DefaultGuid", Name = TranslationUtil.GetTranslation("ProfileNames", "DefaultGuid", "<Default Profile>") };
+            var profile = new ConversionProfile { Guid = SettingsHelper.DefaultProfileGuid, Name = TranslationUtil.GetTranslation("ProfileNames", "DefaultGuid", "<Default Profile>") };
             profile.Properties.IsDefault = true;
             profile.Properties.Deletable = false;
             settings.ConversionProfiles.Add(profile);
