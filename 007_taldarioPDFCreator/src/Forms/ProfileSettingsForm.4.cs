@@ -5,7 +5,6 @@ using taldario.PDFCreator.Conversion.Settings;
 using taldario.PDFCreator.Helper;
 using taldario.PDFCreator.ViewModels;
 using taldario.PDFCreator.Views;
-using ProfileProblemsWindow = taldario.PDFCreator.Views.DefectiveProfilesWindow;
 
 namespace taldario.PDFCreator.Forms
 {
@@ -150,6 +149,12 @@ namespace taldario.PDFCreator.Forms
             if (!x8h3mrhCVb())
                 return true;
 
+            return AskDiscardChanges();
+        }
+
+        /// <summary>The WPF question; kept apart so an unchanged form closes without WPF.</summary>
+        private bool AskDiscardChanges()
+        {
             var caption = TranslationHelper.Instance.TranslatorInstance.GetTranslation("ProfileSettingsForm", "DiscardChangesTitle",
                 "Discard changes");
             var message = TranslationHelper.Instance.TranslatorInstance.GetTranslation("ProfileSettingsForm", "DiscardChanges",
@@ -190,6 +195,12 @@ namespace taldario.PDFCreator.Forms
             if (Settings.GetProfileByName(name) == null && name.Length > 0)
                 return name;
 
+            return AskProfileNameAgain(name, oldName);
+        }
+
+        /// <summary>The WPF input box asks for another name; kept apart so the checks above run without WPF.</summary>
+        private string AskProfileNameAgain(string name, string oldName)
+        {
             var inputBox = new InputBoxWindow();
             inputBox.QuestionText = TranslationHelper.Instance.TranslatorInstance.GetTranslation("ProfileSettingsForm", "ProfileNameInvalid",
                 "This name is empty or already in use. Please enter another name:");
