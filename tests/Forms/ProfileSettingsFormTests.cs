@@ -1,4 +1,5 @@
 using System;
+using System.Drawing.Printing;
 using System.Globalization;
 using System.IO;
 using System.Linq;
@@ -34,6 +35,13 @@ namespace Enterprise.Tests.Forms
             }
         }
 
+        /// <summary>The form asked its question: the WPF window does not load under Mono.</summary>
+        private static void AsksThroughWpf(Action action)
+        {
+            var e = Assert.ThrowsAny<Exception>(action);
+            Assert.Contains("PresentationFramework", e.Message);
+        }
+
         private static PdfCreatorSettings MakeSettings()
         {
             var settings = new PdfCreatorSettings();
@@ -43,6 +51,8 @@ namespace Enterprise.Tests.Forms
             var office = new ConversionProfile { Guid = "office", Name = "Office", TitleTemplate = "<PrintJobName> office" };
             office.JpegSettings.Dpi = 300;
             office.PdfSettings.Security.OwnerPassword = "owner";
+            // An installed printer (or none): the print action would otherwise store the default one.
+            standard.Printing.PrinterName = office.Printing.PrinterName = new PrinterSettings().PrinterName;
             settings.ConversionProfiles.Add(standard);
             settings.ConversionProfiles.Add(office);
             return settings;
@@ -123,6 +133,140 @@ namespace Enterprise.Tests.Forms
                 Assert.Equal("<PrintJobName> office", settings.GetProfileByName("Office").TitleTemplate);
             }
             File.Delete(file);
+        }
+        [Fact]
+        public void ProfileNamesMustBeNewAndNotEmpty()
+        {
+            using (var form = Open(MakeSettings()))
+            {
+                Assert.Equal("Print", Call(form, "ValidateProfileName", "Print", null));
+                Assert.Null(Call(form, "ValidateProfileName", "Office", "Office"));
+                // A used or empty name is refused: the form asks again through the WPF input box,
+                // which does not load under Mono.
+                AsksThroughWpf(() => Call(form, "ValidateProfileName", "Office", null));
+                AsksThroughWpf(() => Call(form, "ValidateProfileName", "", "Office"));
+                Assert.False((bool)Call(form, "IsDeletableProfile", "DefaultGuid"));
+                Assert.True((bool)Call(form, "IsDeletableProfile", "office"));
+            }
+        }
+
+        [Fact]
+        public void SaveAsDefaultWritesTheFormIntoTheDefaultProfileOnly()
+        {
+            using (var form = Open(MakeSettings()))
+            {
+                Get<ComboBox>(form, "profileComboBox").SelectedIndex = 1;
+                Get<TextBox>(form, "textBox1").Text = "Changed";
+                Call(form, "BtnSaveDefault_Click", form, EventArgs.Empty);
+
+                Assert.Equal("Changed", form.Settings.GetProfileByGuid("DefaultGuid").TitleTemplate);
+                Assert.Equal("<PrintJobName> office", form.Settings.GetProfileByGuid("office").TitleTemplate);
+                Assert.Equal("DefaultGuid", form.Settings.ApplicationSettings.LastUsedProfileGuid);
+            }
+        }
+
+        [Fact]
+        public void ClosingAsksOnlyWhenSomethingChanged()
+        {
+            using (var form = Open(MakeSettings()))
+            {
+                Assert.True((bool)Call(form, "QueryDiscardChanges"));
+                Get<NumericUpDown>(form, "numericUpDown4").Value = 96;
+                // Changed: the question goes to the WPF message window, which does not load under Mono.
+                AsksThroughWpf(() => Call(form, "QueryDiscardChanges"));
+            }
+            using (var form = Open(MakeSettings()))
+            {
+                form.Close();
+                Assert.True(form.IsDisposed || !form.Visible);
+            }
+        }
+
+        [Fact]
+        public void CompressionControlsFollowTheirSwitches()
+        {
+            using (var form = Open(MakeSettings()))
+            {
+                CheckBox compress = Get<CheckBox>(form, "checkBox9"), resample = Get<CheckBox>(form, "checkBox8");
+                ComboBox mode = Get<ComboBox>(form, "comboBox10");
+                NumericUpDown dpi = Get<NumericUpDown>(form, "numericUpDown8");
+                TextBox factor = Get<TextBox>(form, "textBox9");
+
+                compress.Checked = true;
+                mode.SelectedIndex = (int)CompressionColorAndGray.Automatic;
+                Assert.False(resample.Enabled);
+                mode.SelectedIndex = (int)CompressionColorAndGray.JpegManual;
+                Assert.True(factor.Enabled);
+                Assert.True(resample.Enabled);
+                resample.Checked = true;
+                Assert.True(dpi.Enabled);
+                mode.SelectedIndex = (int)CompressionColorAndGray.JpegLow;
+                Assert.False(factor.Enabled);
+                compress.Checked = false;
+                Assert.False(mode.Enabled);
+                Assert.False(resample.Enabled);
+
+                CheckBox mono = Get<CheckBox>(form, "checkBox7"), monoResample = Get<CheckBox>(form, "checkBox6");
+                mono.Checked = true;
+                monoResample.Checked = true;
+                Assert.True(Get<NumericUpDown>(form, "numericUpDown7").Enabled);
+                mono.Checked = false;
+                Assert.False(Get<ComboBox>(form, "comboBox9").Enabled);
+                Assert.False(Get<NumericUpDown>(form, "numericUpDown7").Enabled);
+            }
+        }
+
+        [Fact]
+        public void SecurityControlsFollowEncryptionAndLevel()
+        {
+            using (var form = Open(MakeSettings()))
+            {
+                CheckBox encrypt = Get<CheckBox>(form, "checkBox19"), printing = Get<CheckBox>(form, "checkBox10"), degraded = Get<CheckBox>(form, "checkBox14");
+                encrypt.Checked = true;
+                encrypt.Checked = false;
+                Assert.False(Get<GroupBox>(form, "groupBox8").Enabled);
+                Assert.False(Get<GroupBox>(form, "groupBox7").Enabled);
+                encrypt.Checked = true;
+                Assert.True(Get<GroupBox>(form, "groupBox7").Enabled);
+
+                // 40-bit encryption (the first level) has no extended permissions.
+                RadioButton low = Get<RadioButton>(form, "radioButton1"), high = Get<RadioButton>(form, "radioButton3");
+                Get<RadioButton>(form, "radioButton2").Checked = false;
+                low.Checked = true;
+                Assert.False(degraded.Enabled);
+                Assert.False(Get<CheckBox>(form, "checkBox15").Enabled);
+                low.Checked = false;
+                high.Checked = true;
+                Assert.True(Get<CheckBox>(form, "checkBox15").Enabled);
+                printing.Checked = true;
+                Assert.True(degraded.Enabled);
+                printing.Checked = false;
+                Assert.False(degraded.Enabled);
+            }
+        }
+
+        [Fact]
+        public void CompressionFactorTextTakesOnlyPlainNumbers()
+        {
+            using (var form = Open(MakeSettings()))
+            {
+                var separator = CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator;
+                Get<CheckBox>(form, "checkBox9").Checked = true;
+                Get<ComboBox>(form, "comboBox10").SelectedIndex = (int)CompressionColorAndGray.JpegManual;
+                var factor = Get<TextBox>(form, "textBox9");
+                var profile = Get<ConversionProfile>(form, "currentProfile");
+
+                factor.Text = "0" + separator + "5";
+                Assert.Equal(0.5, profile.PdfSettings.CompressColorAndGray.JpegCompressionFactor);
+                factor.Text = "-1";
+                Assert.Equal("0" + separator + "5", factor.Text);
+                factor.Text = "abc";
+                Assert.Equal(0.5, profile.PdfSettings.CompressColorAndGray.JpegCompressionFactor);
+                factor.Text = "";
+                Assert.Equal("", factor.Text);
+                Call(form, "textBoxTargetDpi_Leave", factor, EventArgs.Empty);
+                Assert.Equal("0" + separator + "5", factor.Text);
+            }
         }
     }
 }

@@ -153,6 +153,7 @@ namespace taldario.PDFCreator.Forms
         }
 
         /// <summary>The WPF question; kept apart so an unchanged form closes without WPF.</summary>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private bool AskDiscardChanges()
         {
             var caption = TranslationHelper.Instance.TranslatorInstance.GetTranslation("ProfileSettingsForm", "DiscardChangesTitle",
@@ -199,6 +200,7 @@ namespace taldario.PDFCreator.Forms
         }
 
         /// <summary>The WPF input box asks for another name; kept apart so the checks above run without WPF.</summary>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private string AskProfileNameAgain(string name, string oldName)
         {
             var inputBox = new InputBoxWindow();
