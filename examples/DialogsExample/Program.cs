@@ -1,0 +1,52 @@
+using System;
+using System.Windows.Forms;
+using taldario.PDFCreator.Conversion.Settings;
+using taldario.PDFCreator.Forms;
+using taldario.PDFCreator.Helper;
+
+namespace DialogsExample
+{
+	/// <summary>
+	/// DialogsExample &lt;dialog&gt;: opens the PDF printer dialog named on the command line.
+	/// </summary>
+	internal static class Program
+	{
+		[STAThread]
+		private static int Main(string[] args)
+		{
+			Application.EnableVisualStyles();
+			Form form;
+			switch (args.Length > 0 ? args[0] : string.Empty)
+			{
+				case "register":
+					form = new frmRegister();
+					break;
+				case "app":
+					return ShowAppSettings();
+				default:
+					Console.Error.WriteLine("usage: DialogsExample <dialog>   (dialogs: register, app)");
+					return 1;
+			}
+			Application.Run(form);
+			return 0;
+		}
+
+		/// <summary>The application settings dialog on the shared settings; OK saves what it hands back.</summary>
+		private static int ShowAppSettings()
+		{
+			var settings = PdfCreatorSettings.Load();
+			SettingsHelper.Settings = settings;
+			SettingsHelper.RepairSettings(settings);
+			using (var form = new AppSettingsForm())
+			{
+				form.ApplyAppSettings(settings);
+				if (form.ShowDialog() == DialogResult.OK)
+				{
+					settings.ApplicationSettings = form.StoreAppSettings();
+					settings.Save();
+				}
+			}
+			return 0;
+		}
+	}
+}
