@@ -23,8 +23,10 @@ namespace DialogsExample
 					break;
 				case "app":
 					return ShowAppSettings();
+				case "profile":
+					return ShowProfileSettings();
 				default:
-					Console.Error.WriteLine("usage: DialogsExample <dialog>   (dialogs: register, app)");
+					Console.Error.WriteLine("usage: DialogsExample <dialog>   (dialogs: register, app, profile)");
 					return 1;
 			}
 			Application.Run(form);
@@ -45,6 +47,24 @@ namespace DialogsExample
 					settings.ApplicationSettings = form.StoreAppSettings();
 					settings.Save();
 				}
+			}
+			return 0;
+		}
+
+		/// <summary>
+		/// The profile settings dialog on the shared settings. OK leaves the edited profiles in its
+		/// Settings, Cancel the ones it was given; what it hands back is saved.
+		/// </summary>
+		private static int ShowProfileSettings()
+		{
+			var settings = PdfCreatorSettings.Load();
+			SettingsHelper.Settings = settings;
+			SettingsHelper.RepairSettings(settings);
+			using (var form = new ProfileSettingsForm())
+			{
+				form.ApplySettings(settings);
+				form.ShowDialog();
+				form.Settings.Save();
 			}
 			return 0;
 		}
