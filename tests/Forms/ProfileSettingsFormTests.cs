@@ -270,3 +270,63 @@ namespace Enterprise.Tests.Forms
         }
     }
 }
+
+namespace Enterprise.Tests.Forms
+{
+    using taldario.PDFCreator.Core;
+    using taldario.PDFCreator.Core.Actions;
+
+    /// <summary>The profile checks that OK and save-as-default rest on, and the profile's stored values.</summary>
+    public class ProfileSettingsCheckTests
+    {
+        [Fact]
+        public void CheckerListsEachProblemOfEachDefectiveProfile()
+        {
+            var good = new ConversionProfile { Name = "Good" };
+            var bad = new ConversionProfile { Name = "Bad", FileNameTemplate = " " };
+            bad.AutoSave.Enabled = true;
+            bad.Stamping.Enabled = true;
+            bad.BackgroundPage.Enabled = true;
+            bad.BackgroundPage.File = "/no/such/background.pdf";
+            bad.PdfSettings.Security.Enabled = true;
+            bad.PdfSettings.Security.RequireUserPassword = true;
+            bad.PdfSettings.Signing.Enabled = true;
+            var temporary = bad.Copy();
+            temporary.Name = "Temporary";
+            temporary.Properties.Temporary = true;
+
+            var result = ProfileChecker.ProfileCheckDict(new[] { good, bad, temporary }, false);
+
+            Assert.False((bool)result);
+            Assert.Equal(new[] { "Bad" }, result.Keys);
+            Assert.Equal(new[]
+            {
+                ErrorCode.AutoSave_NoTargetDirectory, ErrorCode.Profile_NoFilenameTemplate, ErrorCode.Stamp_NoText,
+                ErrorCode.Background_FileNotFound, ErrorCode.Encryption_NoOwnerPassword, ErrorCode.Encryption_NoUserPassword,
+                ErrorCode.Signature_NoCertificateFile
+            }, result["Bad"].ToArray());
+            Assert.True(ProfileChecker.ProfileCheck(good).Success);
+            Assert.Equal(2, ProfileChecker.ProfileCheckDict(new[] { good, bad, temporary }, true).Count);
+        }
+
+        [Fact]
+        public void OtherNamesOfAValueAreNotStoredTwice()
+        {
+            var profile = new ConversionProfile();
+            profile.PdfSettings.Security.Printing = false;
+            profile.PdfSettings.Signature.SignaturePage = SignaturePosition.CustomPage;
+            profile.Stamping.Color = System.Drawing.Color.FromArgb(255, 0, 128, 255);
+            var data = taldario.DataStorage.Data.CreateDataStorage();
+            profile.StoreValues(data, "");
+
+            Assert.Null(data.GetValue("PdfSettings\\Security\\Printing"));
+            Assert.Null(data.GetValue("PdfSettings\\Signature\\Position"));
+            var copy = new ConversionProfile();
+            copy.ReadValues(data, "");
+            Assert.False(copy.PdfSettings.Security.AllowPrinting);
+            Assert.Equal(SignaturePosition.CustomPage, copy.PdfSettings.Signing.Position);
+            Assert.Equal(profile.Stamping.Color.ToArgb(), copy.Stamping.Color.ToArgb());
+            Assert.Equal(profile, copy);
+        }
+    }
+}
