@@ -101,6 +101,9 @@ namespace Enterprise.Tests.Forms
                 Get<CheckBox>(form, "checkBox3").Checked = true;
                 Get<TextBox>(form, "textBox4").Text = file;
                 Get<ComboBox>(form, "comboBox12").SelectedIndex = (int)BackgroundRepeat.RepeatAllPages;
+                var actions = Get<ListView>(form, "listView1");
+                Assert.Equal(7, actions.Items.Count);
+                actions.Items[4].Checked = true;
 
                 // Switching away and back keeps the edits and shows the other profile's own values.
                 profiles.SelectedIndex = 0;
@@ -128,6 +131,7 @@ namespace Enterprise.Tests.Forms
                 Assert.Equal("DRAFT", office.Stamping.StampText);
                 Assert.True(office.BackgroundPage.Enabled);
                 Assert.Equal(BackgroundRepeat.RepeatAllPages, office.BackgroundPage.Repetition);
+                Assert.True(office.Scripting.Enabled);
                 Assert.Equal("office", form.Settings.ApplicationSettings.LastUsedProfileGuid);
                 // The settings handed in stay as they were.
                 Assert.Equal("<PrintJobName> office", settings.GetProfileByName("Office").TitleTemplate);
