@@ -52,7 +52,7 @@ namespace Enterprise.Tests.Forms
             office.JpegSettings.Dpi = 300;
             office.PdfSettings.Security.OwnerPassword = "owner";
             // An installed printer (or none): the print action would otherwise store the default one.
-            standard.Printing.PrinterName = office.Printing.PrinterName = new PrinterSettings().PrinterName;
+            standard.Printing.PrinterName = office.Printing.PrinterName = PrinterSettings.InstalledPrinters.Cast<string>().FirstOrDefault() ?? "";
             settings.ConversionProfiles.Add(standard);
             settings.ConversionProfiles.Add(office);
             return settings;
@@ -60,6 +60,11 @@ namespace Enterprise.Tests.Forms
 
         private static ProfileSettingsForm Open(PdfCreatorSettings settings)
         {
+            // Mono keeps the last default printer after earlier tests deleted every printer; the
+            // print action asks for the default printer, so forget that stale one.
+            if (PrinterSettings.InstalledPrinters.Count == 0)
+                typeof(PrinterSettings).Assembly.GetType("System.Drawing.Printing.PrintingServicesUnix")
+                    ?.GetField("default_printer", BindingFlags.NonPublic | BindingFlags.Static)?.SetValue(null, "");
             var form = new ProfileSettingsForm();
             form.ApplySettings(settings);
             form.Show();
