@@ -1,0 +1,341 @@
+using System;
+using System.Drawing.Printing;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using taldario.PDFCreator.Conversion.Settings;
+using taldario.PDFCreator.Conversion.Settings.Enums;
+using taldario.PDFCreator.Forms;
+using Xunit;
+
+namespace Enterprise.Tests.Forms
+{
+    /// <summary>The profile settings dialog (P2), driven through its own controls.</summary>
+    [Collection("WinForms")]
+    public class ProfileSettingsFormTests
+    {
+        private const BindingFlags Private = BindingFlags.Instance | BindingFlags.NonPublic;
+
+        private static T Get<T>(ProfileSettingsForm form, string field)
+        {
+            return (T)typeof(ProfileSettingsForm).GetField(field, Private).GetValue(form);
+        }
+
+        private static object Call(ProfileSettingsForm form, string method, params object[] args)
+        {
+            try
+            {
+                return typeof(ProfileSettingsForm).GetMethod(method, Private).Invoke(form, args);
+            }
+            catch (TargetInvocationException e)
+            {
+                throw e.InnerException;
+            }
+        }
+
+        /// <summary>The form asked its question: the WPF window does not load under Mono.</summary>
+        private static void AsksThroughWpf(Action action)
+        {
+            var e = Assert.ThrowsAny<Exception>(action);
+            Assert.Contains("PresentationFramework", e.Message);
+        }
+
+        private static PdfCreatorSettings MakeSettings()
+        {
+            var settings = new PdfCreatorSettings();
+            var standard = new ConversionProfile { Guid = "DefaultGuid", Name = "Standard" };
+            standard.Properties.IsDefault = true;
+            standard.Properties.Deletable = false;
+            var office = new ConversionProfile { Guid = "office", Name = "Office", TitleTemplate = "<PrintJobName> office" };
+            office.JpegSettings.Dpi = 300;
+            office.PdfSettings.Security.OwnerPassword = "owner";
+            // An installed printer (or none): the print action would otherwise store the default one.
+            standard.Printing.PrinterName = office.Printing.PrinterName = PrinterSettings.InstalledPrinters.Cast<string>().FirstOrDefault() ?? "";
+            settings.ConversionProfiles.Add(standard);
+            settings.ConversionProfiles.Add(office);
+            return settings;
+        }
+
+        private static ProfileSettingsForm Open(PdfCreatorSettings settings)
+        {
+            // Mono keeps the last default printer after earlier tests deleted every printer; the
+            // print action asks for the default printer, so forget that stale one.
+            if (PrinterSettings.InstalledPrinters.Count == 0)
+                typeof(PrinterSettings).Assembly.GetType("System.Drawing.Printing.PrintingServicesUnix")
+                    ?.GetField("default_printer", BindingFlags.NonPublic | BindingFlags.Static)?.SetValue(null, "");
+            var form = new ProfileSettingsForm();
+            form.ApplySettings(settings);
+            form.Show();
+            Application.DoEvents();
+            return form;
+        }
+
+        [Fact]
+        public void EditedProfileValuesAreStoredOnOk()
+        {
+            var settings = MakeSettings();
+            var file = Path.GetTempFileName();
+            using (var form = Open(settings))
+            {
+                var profiles = Get<ComboBox>(form, "profileComboBox");
+                Assert.Equal(new object[] { "Standard", "Office" }, profiles.Items.Cast<object>().ToArray());
+                Assert.Equal(0, profiles.SelectedIndex);
+
+                profiles.SelectedIndex = 1;
+                Assert.Equal("<PrintJobName> office", Get<TextBox>(form, "textBox1").Text);
+                Assert.Equal(300, Get<NumericUpDown>(form, "numericUpDown3").Value);
+
+                Get<TextBox>(form, "textBox1").Text = "Report";
+                Get<TextBox>(form, "textBox2").Text = "<Username>";
+                Get<CheckBox>(form, "checkBox4").Checked = true;
+                Get<TextBox>(form, "textBox6").Text = "/tmp/out";
+                Get<TextBox>(form, "textBox7").Text = "<Title>-<DateTime>";
+                Get<ComboBox>(form, "comboBox1").SelectedIndex = (int)OutputFormat.Png;
+                Get<NumericUpDown>(form, "numericUpDown3").Value = 600;
+                Get<ComboBox>(form, "comboBox10").SelectedIndex = (int)CompressionColorAndGray.JpegHigh;
+                Get<ComboBox>(form, "comboBox7").SelectedIndex = (int)ColorModel.Gray;
+                Get<CheckBox>(form, "checkBox19").Checked = true;
+                Get<RadioButton>(form, "radioButton3").Checked = true;
+                Get<CheckBox>(form, "checkBox21").Checked = true;
+                Get<TextBox>(form, "textBox10").Text = file;
+                Get<TextBox>(form, "textBox11").Text = "Approved";
+                Get<CheckBox>(form, "checkBox1").Checked = true;
+                Get<TextBox>(form, "textBox3").Text = "DRAFT";
+                Get<CheckBox>(form, "checkBox3").Checked = true;
+                Get<TextBox>(form, "textBox4").Text = file;
+                Get<ComboBox>(form, "comboBox12").SelectedIndex = (int)BackgroundRepeat.RepeatAllPages;
+                var actions = Get<ListView>(form, "listView1");
+                Assert.Equal(7, actions.Items.Count);
+                actions.Items[4].Checked = true;
+
+                // Switching away and back keeps the edits and shows the other profile's own values.
+                profiles.SelectedIndex = 0;
+                Assert.Equal("<PrintJobName>", Get<TextBox>(form, "textBox1").Text);
+                profiles.SelectedIndex = 1;
+                Assert.Equal("Report", Get<TextBox>(form, "textBox1").Text);
+
+                Get<Button>(form, "button1").PerformClick();
+
+                var office = form.Settings.GetProfileByName("Office");
+                Assert.Equal("Report", office.TitleTemplate);
+                Assert.Equal("<Username>", office.AuthorTemplate);
+                Assert.True(office.AutoSave.Enabled);
+                Assert.Equal("/tmp/out", office.AutoSave.TargetDirectory);
+                Assert.Equal("<Title>-<DateTime>", office.FileNameTemplate);
+                Assert.Equal(OutputFormat.Png, office.OutputFormat);
+                Assert.Equal(600, office.JpegSettings.Dpi);
+                Assert.Equal(CompressionColorAndGray.JpegHigh, office.PdfSettings.CompressColorAndGray.Compression);
+                Assert.Equal(ColorModel.Gray, office.PdfSettings.ColorModel);
+                Assert.True(office.PdfSettings.Security.Enabled);
+                Assert.Equal(EncryptionLevel.High128BitAes, office.PdfSettings.Security.EncryptionLevel);
+                Assert.True(office.PdfSettings.Signing.Enabled);
+                Assert.Equal("Approved", office.PdfSettings.Signing.SignReason);
+                Assert.True(office.Stamping.Enabled);
+                Assert.Equal("DRAFT", office.Stamping.StampText);
+                Assert.True(office.BackgroundPage.Enabled);
+                Assert.Equal(BackgroundRepeat.RepeatAllPages, office.BackgroundPage.Repetition);
+                Assert.True(office.Scripting.Enabled);
+                Assert.Equal("office", form.Settings.ApplicationSettings.LastUsedProfileGuid);
+                // The settings handed in stay as they were.
+                Assert.Equal("<PrintJobName> office", settings.GetProfileByName("Office").TitleTemplate);
+            }
+            File.Delete(file);
+        }
+        [Fact]
+        public void ProfileNamesMustBeNewAndNotEmpty()
+        {
+            using (var form = Open(MakeSettings()))
+            {
+                Assert.Equal("Print", Call(form, "ValidateProfileName", "Print", null));
+                Assert.Null(Call(form, "ValidateProfileName", "Office", "Office"));
+                // A used or empty name is refused: the form asks again through the WPF input box,
+                // which does not load under Mono.
+                AsksThroughWpf(() => Call(form, "ValidateProfileName", "Office", null));
+                AsksThroughWpf(() => Call(form, "ValidateProfileName", "", "Office"));
+                Assert.False((bool)Call(form, "IsDeletableProfile", "DefaultGuid"));
+                Assert.True((bool)Call(form, "IsDeletableProfile", "office"));
+            }
+        }
+
+        [Fact]
+        public void SaveAsDefaultWritesTheFormIntoTheDefaultProfileOnly()
+        {
+            using (var form = Open(MakeSettings()))
+            {
+                Get<ComboBox>(form, "profileComboBox").SelectedIndex = 1;
+                Get<TextBox>(form, "textBox1").Text = "Changed";
+                Call(form, "BtnSaveDefault_Click", form, EventArgs.Empty);
+
+                Assert.Equal("Changed", form.Settings.GetProfileByGuid("DefaultGuid").TitleTemplate);
+                Assert.Equal("<PrintJobName> office", form.Settings.GetProfileByGuid("office").TitleTemplate);
+                Assert.Equal("DefaultGuid", form.Settings.ApplicationSettings.LastUsedProfileGuid);
+            }
+        }
+
+        [Fact]
+        public void ClosingAsksOnlyWhenSomethingChanged()
+        {
+            using (var form = Open(MakeSettings()))
+            {
+                Assert.True((bool)Call(form, "QueryDiscardChanges"));
+                Get<NumericUpDown>(form, "numericUpDown4").Value = 96;
+                // Changed: the question goes to the WPF message window, which does not load under Mono.
+                AsksThroughWpf(() => Call(form, "QueryDiscardChanges"));
+            }
+            using (var form = Open(MakeSettings()))
+            {
+                form.Close();
+                Assert.True(form.IsDisposed || !form.Visible);
+            }
+        }
+
+        [Fact]
+        public void CompressionControlsFollowTheirSwitches()
+        {
+            using (var form = Open(MakeSettings()))
+            {
+                CheckBox compress = Get<CheckBox>(form, "checkBox9"), resample = Get<CheckBox>(form, "checkBox8");
+                ComboBox mode = Get<ComboBox>(form, "comboBox10");
+                NumericUpDown dpi = Get<NumericUpDown>(form, "numericUpDown8");
+                TextBox factor = Get<TextBox>(form, "textBox9");
+
+                compress.Checked = true;
+                mode.SelectedIndex = (int)CompressionColorAndGray.Automatic;
+                Assert.False(resample.Enabled);
+                mode.SelectedIndex = (int)CompressionColorAndGray.JpegManual;
+                Assert.True(factor.Enabled);
+                Assert.True(resample.Enabled);
+                resample.Checked = true;
+                Assert.True(dpi.Enabled);
+                mode.SelectedIndex = (int)CompressionColorAndGray.JpegLow;
+                Assert.False(factor.Enabled);
+                compress.Checked = false;
+                Assert.False(mode.Enabled);
+                Assert.False(resample.Enabled);
+
+                CheckBox mono = Get<CheckBox>(form, "checkBox7"), monoResample = Get<CheckBox>(form, "checkBox6");
+                mono.Checked = true;
+                monoResample.Checked = true;
+                Assert.True(Get<NumericUpDown>(form, "numericUpDown7").Enabled);
+                mono.Checked = false;
+                Assert.False(Get<ComboBox>(form, "comboBox9").Enabled);
+                Assert.False(Get<NumericUpDown>(form, "numericUpDown7").Enabled);
+            }
+        }
+
+        [Fact]
+        public void SecurityControlsFollowEncryptionAndLevel()
+        {
+            using (var form = Open(MakeSettings()))
+            {
+                CheckBox encrypt = Get<CheckBox>(form, "checkBox19"), printing = Get<CheckBox>(form, "checkBox10"), degraded = Get<CheckBox>(form, "checkBox14");
+                encrypt.Checked = true;
+                encrypt.Checked = false;
+                Assert.False(Get<GroupBox>(form, "groupBox8").Enabled);
+                Assert.False(Get<GroupBox>(form, "groupBox7").Enabled);
+                encrypt.Checked = true;
+                Assert.True(Get<GroupBox>(form, "groupBox7").Enabled);
+
+                // 40-bit encryption (the first level) has no extended permissions.
+                RadioButton low = Get<RadioButton>(form, "radioButton1"), high = Get<RadioButton>(form, "radioButton3");
+                Get<RadioButton>(form, "radioButton2").Checked = false;
+                low.Checked = true;
+                Assert.False(degraded.Enabled);
+                Assert.False(Get<CheckBox>(form, "checkBox15").Enabled);
+                low.Checked = false;
+                high.Checked = true;
+                Assert.True(Get<CheckBox>(form, "checkBox15").Enabled);
+                printing.Checked = true;
+                Assert.True(degraded.Enabled);
+                printing.Checked = false;
+                Assert.False(degraded.Enabled);
+            }
+        }
+
+        [Fact]
+        public void CompressionFactorTextTakesOnlyPlainNumbers()
+        {
+            using (var form = Open(MakeSettings()))
+            {
+                var separator = CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator;
+                Get<CheckBox>(form, "checkBox9").Checked = true;
+                Get<ComboBox>(form, "comboBox10").SelectedIndex = (int)CompressionColorAndGray.JpegManual;
+                var factor = Get<TextBox>(form, "textBox9");
+                var profile = Get<ConversionProfile>(form, "currentProfile");
+
+                factor.Text = "0" + separator + "5";
+                Assert.Equal(0.5, profile.PdfSettings.CompressColorAndGray.JpegCompressionFactor);
+                factor.Text = "-1";
+                Assert.Equal("0" + separator + "5", factor.Text);
+                factor.Text = "abc";
+                Assert.Equal(0.5, profile.PdfSettings.CompressColorAndGray.JpegCompressionFactor);
+                factor.Text = "";
+                Assert.Equal("", factor.Text);
+                Call(form, "textBoxTargetDpi_Leave", factor, EventArgs.Empty);
+                Assert.Equal("0" + separator + "5", factor.Text);
+            }
+        }
+    }
+}
+
+namespace Enterprise.Tests.Forms
+{
+    using taldario.PDFCreator.Core;
+    using taldario.PDFCreator.Core.Actions;
+
+    /// <summary>The profile checks that OK and save-as-default rest on, and the profile's stored values.</summary>
+    public class ProfileSettingsCheckTests
+    {
+        [Fact]
+        public void CheckerListsEachProblemOfEachDefectiveProfile()
+        {
+            var good = new ConversionProfile { Name = "Good" };
+            var bad = new ConversionProfile { Name = "Bad", FileNameTemplate = " " };
+            bad.AutoSave.Enabled = true;
+            bad.Stamping.Enabled = true;
+            bad.BackgroundPage.Enabled = true;
+            bad.BackgroundPage.File = "/no/such/background.pdf";
+            bad.PdfSettings.Security.Enabled = true;
+            bad.PdfSettings.Security.RequireUserPassword = true;
+            bad.PdfSettings.Signing.Enabled = true;
+            var temporary = bad.Copy();
+            temporary.Name = "Temporary";
+            temporary.Properties.Temporary = true;
+
+            var result = ProfileChecker.ProfileCheckDict(new[] { good, bad, temporary }, false);
+
+            Assert.False((bool)result);
+            Assert.Equal(new[] { "Bad" }, result.Keys);
+            Assert.Equal(new[]
+            {
+                ErrorCode.AutoSave_NoTargetDirectory, ErrorCode.Profile_NoFilenameTemplate, ErrorCode.Stamp_NoText,
+                ErrorCode.Background_FileNotFound, ErrorCode.Encryption_NoOwnerPassword, ErrorCode.Encryption_NoUserPassword,
+                ErrorCode.Signature_NoCertificateFile
+            }, result["Bad"].ToArray());
+            Assert.True(ProfileChecker.ProfileCheck(good).Success);
+            Assert.Equal(2, ProfileChecker.ProfileCheckDict(new[] { good, bad, temporary }, true).Count);
+        }
+
+        [Fact]
+        public void OtherNamesOfAValueAreNotStoredTwice()
+        {
+            var profile = new ConversionProfile();
+            profile.PdfSettings.Security.Printing = false;
+            profile.PdfSettings.Signature.SignaturePage = SignaturePosition.CustomPage;
+            profile.Stamping.Color = System.Drawing.Color.FromArgb(255, 0, 128, 255);
+            var data = taldario.DataStorage.Data.CreateDataStorage();
+            profile.StoreValues(data, "");
+
+            Assert.Null(data.GetValue("PdfSettings\\Security\\Printing"));
+            Assert.Null(data.GetValue("PdfSettings\\Signature\\Position"));
+            var copy = new ConversionProfile();
+            copy.ReadValues(data, "");
+            Assert.False(copy.PdfSettings.Security.AllowPrinting);
+            Assert.Equal(SignaturePosition.CustomPage, copy.PdfSettings.Signing.Position);
+            Assert.Equal(profile.Stamping.Color.ToArgb(), copy.Stamping.Color.ToArgb());
+            Assert.Equal(profile, copy);
+        }
+    }
+}
