@@ -63,7 +63,7 @@ namespace Enterprise.Tests.Forms
         private static PdfCreatorSettings NewSettings()
         {
             var settings = new PdfCreatorSettings();
-            settings.ConversionProfiles.Add(new ConversionProfile { Guid = "DefaultProfileGuid", Name = "Default" });
+            settings.ConversionProfiles.Add(new ConversionProfile { Guid = "DefaultGuid", Name = "Default" });
             settings.ConversionProfiles.Add(new ConversionProfile { Guid = "office", Name = "Office" });
             SettingsHelper.Settings = settings;
             return settings;
@@ -168,16 +168,16 @@ namespace Enterprise.Tests.Forms
 
             // A missing profile and a printer without a mapping show the default profile; an
             // empty GUID shows the default entry; a printer that is not installed is dropped.
-            var defaultName = settings.GetProfileByGuid("DefaultProfileGuid").Name;
+            var defaultName = settings.GetProfileByGuid("DefaultGuid").Name;
             Assert.Equal(defaultName, PrinterRow(_a).SubItems[2].Text);
             Assert.StartsWith("* ", PrinterRow(_b).SubItems[2].Text);
             Assert.Equal(defaultName, PrinterRow(_c).SubItems[2].Text);
             Assert.Equal(0, Field<ComboBox>("tab2Panel2ComboBox").SelectedIndex);
 
             var mappings = _form.StoreAppSettings().PrinterMappings.ToDictionary(m => m.PrinterName, m => m.ProfileGuid);
-            Assert.Equal("DefaultProfileGuid", mappings[_a]);
+            Assert.Equal("DefaultGuid", mappings[_a]);
             Assert.Equal("", mappings[_b]);
-            Assert.Equal("DefaultProfileGuid", mappings[_c]);
+            Assert.Equal("DefaultGuid", mappings[_c]);
             Assert.False(mappings.ContainsKey("NotInstalled" + _c));
         }
 

@@ -80,7 +80,7 @@ namespace Enterprise.Tests.Forms
             using (var form = Open(settings))
             {
                 var profiles = Get<ComboBox>(form, "profileComboBox");
-                Assert.Equal(new object[] { "Standard", "Office" }, profiles.Items.Cast<object>().ToArray());
+                Assert.Equal(new object[] { "<Default Profile>", "Office" }, profiles.Items.Cast<object>().ToArray());
                 Assert.Equal(0, profiles.SelectedIndex);
 
                 profiles.SelectedIndex = 1;

@@ -155,8 +155,8 @@ namespace taldario.PDFCreator.Forms
                 tab2Panel2ComboBox.Items.Add(printer);
                 // This is looked up once per printer, but the result is the same for every
                 // printer. It is dereferenced only in the fallback branches, which assume a
-                // profile with the GUID "DefaultProfileGuid" exists.
-                var defaultProfile = _pdfCreatorSettings.GetProfileByGuid("DefaultProfileGuid");
+                // profile with the GUID "DefaultGuid" exists.
+                var defaultProfile = _pdfCreatorSettings.GetProfileByGuid("DefaultGuid");
 
                 try
                 {

@@ -47,7 +47,7 @@ namespace taldario.PDFCreator.Helper
         {
             foreach (var profile in profiles)
             {
-                if (profile.Guid == "DefaultProfileGuid")
+                if (profile.Guid == SettingsHelper.DefaultProfileGuid)
                     profile.Name = GetTranslation("ProfileNames", "DefaultGuid", "<Default Profile>");
             }
         }
