@@ -23,6 +23,7 @@ namespace Enterprise.Tests.Forms
         private readonly string _dir = Path.Combine(Path.GetTempPath(), "p8" + Guid.NewGuid().ToString("N"));
         private readonly string _a, _b, _c;
         private readonly List<string> _printers = new List<string>();
+        private readonly string _previousSettingsFile = PdfCreatorSettings.SettingsFile;
         private AppSettingsForm _form;
 
         public AppSettingsFormTests()
@@ -42,6 +43,7 @@ namespace Enterprise.Tests.Forms
         public void Dispose()
         {
             _form?.Dispose();
+            PdfCreatorSettings.SettingsFile = _previousSettingsFile;
             foreach (var printer in _printers)
                 Process.Start("lpadmin", "-x " + printer).WaitForExit();
             // Mono keeps the last default printer once the system has none left; forget it, so
@@ -111,7 +113,7 @@ namespace Enterprise.Tests.Forms
             app.UserLanguage = "de";
             app.PrimaryPrinter = _b;
             app.PrinterMappings.Add(new PrinterMapping(_a, "office"));
-            app.TitleReplacement.Add(new TitleReplacement { Search = "Microsoft Word - ", Replace = "" });
+            app.TitleReplacement.Add(new TitleReplacement { Search = "Draft - ", Replace = "" });
             app.ApiAccess.Add(new ApiAccess { Name = "apiuser01", ApiKey = "12345678" });
             Open(settings, "tabPage2");
 
@@ -122,7 +124,7 @@ namespace Enterprise.Tests.Forms
             Assert.Equal(_b, Field<ComboBox>("tab2Panel2ComboBox").SelectedItem);
             Assert.Equal("Office", PrinterRow(_a).SubItems[2].Text);
             Assert.NotEqual("", PrinterRow(_b).SubItems[1].Text);
-            Assert.Equal("Microsoft Word - ", Field<ListViewEx>("tab3ListView").Items[0].Text);
+            Assert.Equal("Draft - ", Field<ListViewEx>("tab3ListView").Items[0].Text);
             Assert.Equal("apiuser01", Field<ListView>("tab4ListView").Items[0].SubItems[1].Text);
 
             Field<ComboBox>("tab1Panel2ComboBox").SelectedIndex = (int) UpdateInterval.Monthly;

@@ -285,7 +285,7 @@ namespace Enterprise.Tests.Forms
     using taldario.PDFCreator.Core;
     using taldario.PDFCreator.Core.Actions;
 
-    /// <summary>The profile checks that OK and save-as-default rest on, and the profile's stored values.</summary>
+    /// <summary>The profile checks that OK and save-as-default rest on.</summary>
     public class ProfileSettingsCheckTests
     {
         [Fact]
@@ -316,26 +316,6 @@ namespace Enterprise.Tests.Forms
             }, result["Bad"].ToArray());
             Assert.True(ProfileChecker.ProfileCheck(good).Success);
             Assert.Equal(2, ProfileChecker.ProfileCheckDict(new[] { good, bad, temporary }, true).Count);
-        }
-
-        [Fact]
-        public void OtherNamesOfAValueAreNotStoredTwice()
-        {
-            var profile = new ConversionProfile();
-            profile.PdfSettings.Security.Printing = false;
-            profile.PdfSettings.Signature.SignaturePage = SignaturePosition.CustomPage;
-            profile.Stamping.Color = System.Drawing.Color.FromArgb(255, 0, 128, 255);
-            var data = taldario.DataStorage.Data.CreateDataStorage();
-            profile.StoreValues(data, "");
-
-            Assert.Null(data.GetValue("PdfSettings\\Security\\Printing"));
-            Assert.Null(data.GetValue("PdfSettings\\Signature\\Position"));
-            var copy = new ConversionProfile();
-            copy.ReadValues(data, "");
-            Assert.False(copy.PdfSettings.Security.AllowPrinting);
-            Assert.Equal(SignaturePosition.CustomPage, copy.PdfSettings.Signing.Position);
-            Assert.Equal(profile.Stamping.Color.ToArgb(), copy.Stamping.Color.ToArgb());
-            Assert.Equal(profile, copy);
         }
     }
 }

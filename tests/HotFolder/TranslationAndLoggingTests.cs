@@ -75,18 +75,30 @@ namespace Enterprise.Tests.HotFolder
         [Fact]
         public void LoggingLevels_EnableChangeAndDisableTheFileRule()
         {
-            LoggingUtil.InitLogging();
-            Assert.Equal(LogLevel.Info, LogManager.Configuration.LoggingRules.Single().Levels.Min());
+            // The log goes to the user's local application data, which Mono takes from
+            // XDG_DATA_HOME: here the test's folder; logging is switched off again afterwards.
+            var dataHome = Environment.GetEnvironmentVariable("XDG_DATA_HOME");
+            Environment.SetEnvironmentVariable("XDG_DATA_HOME", _dir);
+            try
+            {
+                LoggingUtil.InitLogging();
+                Assert.Equal(LogLevel.Info, LogManager.Configuration.LoggingRules.Single().Levels.Min());
 
-            LoggingUtil.ChangeLogLevel(LoggingLevel.Warn);
-            Assert.Equal(LogLevel.Warn, LogManager.Configuration.LoggingRules.Single().Levels.Min());
+                LoggingUtil.ChangeLogLevel(LoggingLevel.Warn);
+                Assert.Equal(LogLevel.Warn, LogManager.Configuration.LoggingRules.Single().Levels.Min());
 
-            LoggingUtil.ApplyLogging(LoggingLevel.Off);
-            Assert.Empty(LogManager.Configuration.LoggingRules);
+                LoggingUtil.ApplyLogging(LoggingLevel.Off);
+                Assert.Empty(LogManager.Configuration.LoggingRules);
 
-            LoggingUtil.ApplyLogging(LoggingLevel.Trace);
-            Assert.Equal(LogLevel.Trace, LogManager.Configuration.LoggingRules.Single().Levels.Min());
-            Assert.EndsWith(Path.Combine("HotFolder", "HotFolder.log"), LoggingUtil.LogFile);
+                LoggingUtil.ApplyLogging(LoggingLevel.Trace);
+                Assert.Equal(LogLevel.Trace, LogManager.Configuration.LoggingRules.Single().Levels.Min());
+                Assert.EndsWith(Path.Combine("HotFolder", "HotFolder.log"), LoggingUtil.LogFile);
+            }
+            finally
+            {
+                LogManager.Configuration = null;
+                Environment.SetEnvironmentVariable("XDG_DATA_HOME", dataHome);
+            }
         }
     }
 }
