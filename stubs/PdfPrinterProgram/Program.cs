@@ -39,7 +39,8 @@ namespace PdfPrinterProgram
             var settings = PdfCreatorSettings.Load();
             var mapping = settings.ApplicationSettings.PrinterMappings.FirstOrDefault(
                 x => x.PrinterName.Equals(printer, StringComparison.OrdinalIgnoreCase));
-            var profile = mapping == null ? null : settings.GetProfileByGuid(mapping.ProfileGuid);
+            // An empty GUID is the application settings dialog's "default profile" entry.
+            var profile = mapping == null ? null : settings.GetProfileByGuid(mapping.ProfileGuid == "" ? "DefaultGuid" : mapping.ProfileGuid);
             var folder = profile?.AutoSave.TargetDirectory;
             if (string.IsNullOrEmpty(folder))
             {

@@ -8,6 +8,7 @@ using System.Windows.Forms;
 using taldario.PDFCreator.Conversion.Settings;
 using taldario.PDFCreator.Conversion.Settings.Enums;
 using taldario.PDFCreator.Forms;
+using taldario.PDFCreator.Helper;
 using Xunit;
 
 namespace Enterprise.Tests.Forms
@@ -171,6 +172,24 @@ namespace Enterprise.Tests.Forms
                 Assert.Equal("Changed", form.Settings.GetProfileByGuid("DefaultGuid").TitleTemplate);
                 Assert.Equal("<PrintJobName> office", form.Settings.GetProfileByGuid("office").TitleTemplate);
                 Assert.Equal("DefaultGuid", form.Settings.ApplicationSettings.LastUsedProfileGuid);
+            }
+        }
+
+        [Fact]
+        public void ARepairedDefaultProfileIsTheDefaultOne()
+        {
+            var settings = new PdfCreatorSettings();
+            settings.ConversionProfiles.Add(new ConversionProfile { Guid = "office", Name = "Office" });
+            SettingsHelper.RepairSettings(settings);
+            foreach (var profile in settings.ConversionProfiles)
+                profile.Printing.PrinterName = PrinterSettings.InstalledPrinters.Cast<string>().FirstOrDefault() ?? "";
+            using (var form = Open(settings))
+            {
+                Assert.False((bool)Call(form, "IsDeletableProfile", "DefaultGuid"));
+                Get<ComboBox>(form, "profileComboBox").SelectedIndex = 1;
+                Get<TextBox>(form, "textBox1").Text = "Changed";
+                Call(form, "BtnSaveDefault_Click", form, EventArgs.Empty);
+                Assert.Equal("Changed", form.Settings.ConversionProfiles.Single(p => p.Guid == "DefaultGuid").TitleTemplate);
             }
         }
 

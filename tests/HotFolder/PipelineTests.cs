@@ -187,6 +187,9 @@ namespace Enterprise.Tests.HotFolder
                 pdfCreator.ReloadSettings();
                 Assert.Empty(pdfCreator.Settings.ApplicationSettings.PrinterMappings);
                 Assert.Equal(new[] { "Default" }, pdfCreator.Settings.ConversionProfiles.Select(x => x.Name));
+                // The application settings dialog maps a printer to the default profile with an empty GUID.
+                pdfCreator.Settings.ApplicationSettings.PrinterMappings.Add(new PrinterMapping("Other", ""));
+                Assert.Equal("Default", pdfCreator.GetProfilenameForPrinter("Other"));
 
                 pdfCreator.PdfCreatorPath = Path.Combine(setup.Root, "missing.exe");
                 Assert.False(pdfCreator.IsInstalled());

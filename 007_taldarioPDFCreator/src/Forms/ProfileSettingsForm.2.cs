@@ -26,6 +26,7 @@ namespace taldario.PDFCreator.Forms
             comboBox_autoSaveFilenameTemplate.Text = profile.AutoSave.FilenameTemplate;
             txtFilenameTemplate.Text = profile.FileNameTemplate;
             cbOpenViewer.Checked = profile.OpenViewer;
+            openWithPdfArchitectCheckBox.Checked = profile.OpenWithPdfArchitect;
             titleTemplateTextBox.Text = profile.TitleTemplate;
             autoSaveEnsureUniqueNaming.Checked = profile.AutoSave.EnsureUniqueFilenames;
             autoSaveDelay.Value = profile.AutoSave.DelaySeconds;

@@ -29,6 +29,7 @@ namespace taldario.PDFCreator.Forms
             profile.PdfSettings.Security.RequireUserPassword = cbRequireUserPassword.Checked;
             profile.PdfSettings.Signature.SignaturePassword = signaturePassword;
             profile.OpenViewer = openViewerCheckBox.Checked;
+            profile.OpenWithPdfArchitect = openWithPdfArchitectCheckBox.Checked;
             profile.ShowProgress = showProgressCheckBox.Checked;
             profile.SkipPrintDialog = skipPrintDialogCheckBox.Checked;
 

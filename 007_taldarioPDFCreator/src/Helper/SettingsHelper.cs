@@ -35,6 +35,8 @@ namespace taldario.PDFCreator.Helper
             var profile = new ConversionProfile();
             profile.Guid = DefaultProfileGuid;
             profile.Name = TranslationUtil.GetTranslation("ProfileNames", "DefaultGuid", "<Default Profile>");
+            profile.Properties.IsDefault = true;
+            profile.Properties.Deletable = false;
             settings.ConversionProfiles.Insert(0, profile);
         }
     }

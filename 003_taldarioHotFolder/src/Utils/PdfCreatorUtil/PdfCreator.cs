@@ -83,11 +83,15 @@ namespace taldario.HotFolder.Utils.PdfCreatorUtil
             return Settings.GetProfileByGuid(profileGuid)?.AutoSave.TargetDirectory;
         }
 
-        /// <summary>Null when no profile is mapped to the printer.</summary>
+        /// <summary>
+        /// Null when no profile is mapped to the printer; an empty GUID in the mapping (the
+        /// application settings dialog's "default profile" entry) gives the default profile.
+        /// </summary>
         public string GetProfileGuid(string printerName)
         {
-            return Settings.ApplicationSettings.PrinterMappings
+            var guid = Settings.ApplicationSettings.PrinterMappings
                 .FirstOrDefault(x => x.PrinterName.Equals(printerName, StringComparison.OrdinalIgnoreCase))?.ProfileGuid;
+            return guid == "" ? DefaultProfileGuid : guid;
         }
 
         public string GetProfileNameForGuid(string profileGuid)
