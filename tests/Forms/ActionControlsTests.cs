@@ -45,6 +45,11 @@ namespace Enterprise.Tests.Forms
             Assert.True(profile.AttachmentPage.Enabled);
             Assert.Equal("/data/attachment.pdf", profile.AttachmentPage.File);
             Assert.True(profile.CoverPage.AddBackground);
+
+            // Switched off in the profile dialog's action list: neither page is added.
+            panel.IsActionEnabled = false;
+            panel.StoreSettings(profile);
+            Assert.False(profile.CoverPage.Enabled || profile.AttachmentPage.Enabled);
         }
 
         [Fact]

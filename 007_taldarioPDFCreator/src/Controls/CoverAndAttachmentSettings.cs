@@ -203,8 +203,9 @@ namespace taldario.PDFCreator.Controls
         /// </summary>
         public override void StoreSettings(ConversionProfile profile)
         {
-            profile.CoverPage.Enabled = checkBox_C_ActivateCover.Checked;
-            profile.AttachmentPage.Enabled = checkBox_A_ActivateAttachment.Checked;
+            // The action switched off in the profile dialog's list switches off both pages.
+            profile.CoverPage.Enabled = IsEnabled && checkBox_C_ActivateCover.Checked;
+            profile.AttachmentPage.Enabled = IsEnabled && checkBox_A_ActivateAttachment.Checked;
             profile.CoverPage.AddBackground = checkBox_C_ActivateBackground.Checked;
             profile.AttachmentPage.AddBackground = checkBox_A_ActivateBackground.Checked;
             profile.CoverPage.File = textBox_C_FilePath.Text;
