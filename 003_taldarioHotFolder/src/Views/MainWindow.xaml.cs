@@ -109,6 +109,16 @@ namespace taldario.HotFolder.Views
             return copy;
         }
 
+        /// <summary>
+        /// The observers' worker threads are foreground threads, so watching stops with the
+        /// window; otherwise the process would not end.
+        /// </summary>
+        private void MainWindow_OnClosed(object sender, System.EventArgs e)
+        {
+            if (ViewModel.StopHotFolderCommand.CanExecute(null))
+                ViewModel.StopHotFolderCommand.Execute(null);
+        }
+
         private void HelpButton_OnClick(object sender, RoutedEventArgs e)
         {
             ShowHelp();
