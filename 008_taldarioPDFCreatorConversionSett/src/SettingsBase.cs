@@ -32,11 +32,10 @@ namespace taldario.PDFCreator.Conversion.Settings
                         property.SetValue(this, child = (SettingsBase)Activator.CreateInstance(type));
                     child?.ReadValues(data, key + "\\");
                 }
-                else if (typeof(IList).IsAssignableFrom(type) && type.IsGenericType)
+                else if (type.IsGenericType && property.GetValue(this) is IList list)
                 {
-                    var list = (IList)property.GetValue(this);
                     var count = data.GetValue(key + "\\numClasses");
-                    if (list == null || !int.TryParse(count, out var n))
+                    if (!int.TryParse(count, out var n))
                         continue;
                     list.Clear();
                     var itemType = type.GetGenericArguments()[0];

@@ -3,7 +3,6 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Input;
 using System.Windows.Threading;
-using taldario.DataStorage;
 using taldario.HotFolder.Utils;
 using taldario.HotFolder.Utils.Logging;
 using taldario.HotFolder.Utils.SettingsUtil;
@@ -76,7 +75,7 @@ namespace taldario.HotFolder.Views
         private void ShowSettings(bool openWithWizard)
         {
             var oldSettings = _settingsManager.Settings;
-            var newSettings = CopySettings(oldSettings);
+            var newSettings = (Settings.Settings)oldSettings.CopyValues();
 
             var settingsWindow = new SettingsWindow(newSettings, openWithWizard) { Owner = this };
             if (settingsWindow.ShowDialog() != true)
@@ -98,15 +97,6 @@ namespace taldario.HotFolder.Views
 
             ViewModel.InitHotFolders(newSettings);
             _minimizeToTray.UpdateWindowState();
-        }
-
-        private static Settings.Settings CopySettings(Settings.Settings settings)
-        {
-            var data = Data.CreateDataStorage();
-            settings.StoreValues(data);
-            var copy = new Settings.Settings();
-            copy.ReadValues(data);
-            return copy;
         }
 
         /// <summary>

@@ -39,14 +39,14 @@ namespace taldario.HotFolder.Utils.SettingsUtil
                 upgrader.Upgrade(SettingsVersion);
 
             var settings = new Settings.Settings();
-            settings.ReadValues(data);
+            settings.ReadValues(data, "");
             Settings = settings;
         }
 
         public void SaveSettings()
         {
             var data = Data.CreateDataStorage();
-            Settings.StoreValues(data);
+            Settings.StoreValues(data, "");
             data.SetValue(SettingsUpgrader.VersionSettingPath, SettingsVersion.ToString());
             new IniStorage(Encoding.UTF8).WriteData(data, SettingsFile);
         }
