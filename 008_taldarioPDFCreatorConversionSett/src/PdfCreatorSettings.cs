@@ -27,9 +27,7 @@ namespace taldario.PDFCreator.Conversion.Settings
 
         public void LoadData(IStorage storage, string fileName)
         {
-            var data = Data.CreateDataStorage();
-            storage.ReadData(data, fileName);
-            ReadValues(data, "");
+            ReadValues(Data.CreateDataStorage(storage, fileName), "");
         }
 
         public void SaveData(IStorage storage, string fileName)

@@ -56,15 +56,6 @@ namespace taldario.DataStorage
                 values.Remove(key);
         }
 
-        /// <summary>Removes every value whose section is the given one or lies below it.</summary>
-        public void RemoveSection(string section)
-        {
-            section = section.TrimEnd('\\');
-            foreach (var name in _sections.Keys.Where(s => s.Equals(section, StringComparison.OrdinalIgnoreCase)
-                         || s.StartsWith(section + "\\", StringComparison.OrdinalIgnoreCase)).ToList())
-                _sections.Remove(name);
-        }
-
         public IEnumerable<string> GetSections()
         {
             return _sections.Keys.ToList();
@@ -73,11 +64,6 @@ namespace taldario.DataStorage
         public IEnumerable<KeyValuePair<string, string>> GetValues(string section)
         {
             return _sections.TryGetValue(section, out var values) ? values.ToList() : new List<KeyValuePair<string, string>>();
-        }
-
-        public void Clear()
-        {
-            _sections.Clear();
         }
     }
 }
