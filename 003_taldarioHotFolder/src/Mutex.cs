@@ -30,16 +30,17 @@ namespace taldario.HotFolder
         /// </summary>
         public bool AquireSessionMutex()
         {
+            // The session id in the pipe name keeps the pipe apart for each logged-on session.
+            var pipeName = "HotFolder-" + Process.GetCurrentProcess().SessionId;
+
             // Test for common session
-            PipeServer serverTest = new PipeServer("HotFolder-" + Process.GetCurrentProcess().SessionId, "HotFolder");
+            PipeServer serverTest = new PipeServer(pipeName, "HotFolder");
 
             // A server already answering on this session's name means another instance is running, so
             // this one must not start.
             if (serverTest.IsServerRunning())
                 return false;
 
-            // The session id in the pipe name keeps the pipe apart for each logged-on session.
-            var pipeName = "HotFolder-" + Process.GetCurrentProcess().SessionId;
             _sessionPipeServer = new PipeServer(pipeName, pipeName);
             _sessionPipeServer.Start();
 

@@ -33,7 +33,7 @@ namespace taldario.HotFolder.FileProcessors
             _fileUtil = fileUtil;
             _sourceFileMover = sourceFileMover;
             _unprintableFileMover = unprintableFileMover;
-            _ignoredFolders = ignoredFolders.ToList();
+            _ignoredFolders = ignoredFolders.Select(folder => Path.GetFullPath(folder).TrimEnd('\\', '/') + Path.DirectorySeparatorChar).ToList();
         }
 
         public EventHandler<PrintCompletedEventArgs> PrintCompletedHandler
@@ -63,7 +63,8 @@ namespace taldario.HotFolder.FileProcessors
         /// </summary>
         public bool IsFileProcessable(string fullFilePath)
         {
-            if (_ignoredFolders.Any(folder => IsInFolder(fullFilePath, folder)))
+            var fullPath = Path.GetFullPath(fullFilePath);
+            if (_ignoredFolders.Any(folder => fullPath.StartsWith(folder, StringComparison.OrdinalIgnoreCase)))
                 return false;
 
             if (!_fileUtil.FileExists(fullFilePath) || _fileUtil.FileIsHidden(fullFilePath))
@@ -92,12 +93,6 @@ namespace taldario.HotFolder.FileProcessors
                 default:
                     return true;
             }
-        }
-
-        private static bool IsInFolder(string path, string folder)
-        {
-            var fullFolder = Path.GetFullPath(folder).TrimEnd('\\', '/') + Path.DirectorySeparatorChar;
-            return Path.GetFullPath(path).StartsWith(fullFolder, StringComparison.OrdinalIgnoreCase);
         }
     }
 }

@@ -162,10 +162,10 @@ namespace taldario.HotFolder.ViewModels
                     _logger.Debug("Starting HotFolder {0}", folder.Name);
                 }
 
-                IsRunning = true;
                 // Reporting follows the PDF creator's application setting. It is read again on
-                // every start.
+                // every start, before IsRunning tells the window to send the started metric.
                 UsageStatisticsOptions.IsEnabled = _pdfCreator.Settings.ApplicationSettings.UsageStatistics.Enable;
+                IsRunning = true;
                 RaiseAllCanExecuteChanged();
             }
             catch (Exception ex)

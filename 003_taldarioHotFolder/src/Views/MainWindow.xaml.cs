@@ -61,9 +61,6 @@ namespace taldario.HotFolder.Views
             if (e.PropertyName != nameof(MainWindowViewModel.IsRunning) || !ViewModel.IsRunning)
                 return;
 
-            // The start reads the statistics switch only after IsRunning turns true, so the
-            // metric waits until the start has finished.
-            await Dispatcher.Yield();
             await ViewModel.SendStartedUsageStatistic(ViewModel.HotFolders.Count);
         }
 

@@ -29,7 +29,6 @@ namespace taldario.HotFolder.Utils.PdfCreatorUtil
         {
             PdfCreatorPath = Environment.GetEnvironmentVariable("TALDARIO_PDFCREATOR_PATH")
                              ?? registry.LocalMachine.OpenSubKey(InstallKey, false)?.GetValue(ApplicationPathValue) as string;
-            Settings = PdfCreatorSettings.Load();
         }
 
         /// <summary>The program file, e.g. C:\Program Files\PDFCreator\PDFCreator.exe.</summary>
@@ -40,7 +39,10 @@ namespace taldario.HotFolder.Utils.PdfCreatorUtil
         /// <summary>The program that adds and deletes printers, beside PDFCreator.</summary>
         public string PrinterHelperPath => Path.Combine(PdfCreatorDir, PrinterHelperFileName);
 
-        public PdfCreatorSettings Settings { get; private set; }
+        private PdfCreatorSettings _settings;
+
+        /// <summary>The shared settings, read from their file on first use and on ReloadSettings.</summary>
+        public PdfCreatorSettings Settings => _settings ?? (_settings = PdfCreatorSettings.Load());
 
         public bool IsInstalled()
         {
@@ -58,7 +60,7 @@ namespace taldario.HotFolder.Utils.PdfCreatorUtil
 
         public void ReloadSettings()
         {
-            Settings = PdfCreatorSettings.Load();
+            _settings = PdfCreatorSettings.Load();
         }
 
         public void SavePdfCreatorSettings(PdfCreatorSettings settings)
