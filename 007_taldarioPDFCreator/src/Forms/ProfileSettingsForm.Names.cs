@@ -431,12 +431,8 @@ namespace taldario.PDFCreator.Forms
         /// <summary>The dialog always edits at least one profile: settings without any get the default profile.</summary>
         private static void PrepareSettings(PdfCreatorSettings settings)
         {
-            if (settings.ConversionProfiles.Count > 0)
-                return;
-            var profile = new ConversionProfile { Guid = SettingsHelper.DefaultProfileGuid, Name = TranslationUtil.GetTranslation("ProfileNames", "DefaultGuid", "<Default Profile>") };
-            profile.Properties.IsDefault = true;
-            profile.Properties.Deletable = false;
-            settings.ConversionProfiles.Add(profile);
+            if (settings.ConversionProfiles.Count == 0)
+                SettingsHelper.RepairSettings(settings);
         }
 
         private static object CopySettings(PdfCreatorSettings settings)

@@ -18,7 +18,6 @@ namespace taldario.PDFCreator.Helper
     {
         private static TranslationHelper _instance;
         private Translator _translator;
-        private Translator _tmpTranslator;
 
         public static TranslationHelper Instance => _instance ?? (_instance = new TranslationHelper());
 
@@ -44,26 +43,12 @@ namespace taldario.PDFCreator.Helper
         public static void SetLanguage(Language language)
         {
             Instance._translator = new BasicTranslator(Path.Combine(TranslationPath, language.FileName));
-            Instance._tmpTranslator = null;
         }
 
-        /// <summary>
-        /// Shows the given language until RevertTemporaryTranslation; only the first switch keeps
-        /// the translator to go back to.
-        /// </summary>
+        /// <summary>Shows the given language from now on, as the language combo box previews it.</summary>
         public void SetTemporaryTranslation(string languageCode)
         {
-            if (_tmpTranslator == null)
-                _tmpTranslator = TranslatorInstance;
             _translator = BuildTranslator(languageCode);
-        }
-
-        public void RevertTemporaryTranslation()
-        {
-            if (_tmpTranslator == null)
-                return;
-            _translator = _tmpTranslator;
-            _tmpTranslator = null;
         }
 
         /// <summary>Translates every open form into the current language.</summary>
