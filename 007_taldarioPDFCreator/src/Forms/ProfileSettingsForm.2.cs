@@ -31,8 +31,9 @@ namespace taldario.PDFCreator.Forms
             autoSaveEnsureUniqueNaming.Checked = profile.AutoSave.EnsureUniqueFilenames;
             autoSaveDelay.Value = profile.AutoSave.DelaySeconds;
             showSaveDialogCheckBox.Checked = profile.ShowSaveDialog;
+            if (checkBoxBackgroundFile.Checked == profile.BackgroundPage.Enabled)
+                attachmentCheckBox_CheckedChanged(this, null);
             checkBoxBackgroundFile.Checked = profile.BackgroundPage.Enabled;
-            attachmentCheckBox_CheckedChanged(this, null);
             textboxBackgroundFile.Text = profile.BackgroundPage.File;
             backgroundRepeat.SelectedIndex = (int)profile.BackgroundPage.Repetition;
             autoRotate.SelectedIndex = (int)profile.PdfSettings.AutoRotate;

@@ -455,8 +455,9 @@ namespace taldario.PDFCreator.Forms
         /// <summary>Fills the auto-save checkbox and brings its dependent controls in line.</summary>
         private void SetAutoSaveControls(bool enabled)
         {
+            if (autoSaveCheckBox.Checked == enabled)
+                autoSaveCheckBox_CheckedChanged(this, EventArgs.Empty);
             autoSaveCheckBox.Checked = enabled;
-            autoSaveCheckBox_CheckedChanged(this, EventArgs.Empty);
         }
 
         /// <summary>The font file in the system's font folder whose family has the given name, or null.</summary>
