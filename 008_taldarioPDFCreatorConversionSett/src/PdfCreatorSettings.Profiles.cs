@@ -6,6 +6,20 @@ namespace taldario.PDFCreator.Conversion.Settings
 {
     public partial class PdfCreatorSettings
     {
+        /// <summary>The GUID of the default profile, which every printer without its own profile uses.</summary>
+        public const string DefaultProfileGuid = "DefaultGuid";
+
+        /// <summary>
+        /// The GUID of the profile mapped to the printer, or null when none is; an empty GUID in the
+        /// mapping (the application settings dialog's "default profile" entry) gives the default profile.
+        /// </summary>
+        public string GetProfileGuidForPrinter(string printerName)
+        {
+            var guid = ApplicationSettings.PrinterMappings
+                .FirstOrDefault(x => x.PrinterName.Equals(printerName, StringComparison.OrdinalIgnoreCase))?.ProfileGuid;
+            return guid == "" ? DefaultProfileGuid : guid;
+        }
+
         public ConversionProfile GetProfileByName(string name)
         {
             return ConversionProfiles.FirstOrDefault(p => p.Name == name);

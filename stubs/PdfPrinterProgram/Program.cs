@@ -37,10 +37,7 @@ namespace PdfPrinterProgram
             }
 
             var settings = PdfCreatorSettings.Load();
-            var mapping = settings.ApplicationSettings.PrinterMappings.FirstOrDefault(
-                x => x.PrinterName.Equals(printer, StringComparison.OrdinalIgnoreCase));
-            // An empty GUID is the application settings dialog's "default profile" entry.
-            var profile = mapping == null ? null : settings.GetProfileByGuid(mapping.ProfileGuid == "" ? "DefaultGuid" : mapping.ProfileGuid);
+            var profile = settings.GetProfileByGuid(settings.GetProfileGuidForPrinter(printer));
             var folder = profile?.AutoSave.TargetDirectory;
             if (string.IsNullOrEmpty(folder))
             {

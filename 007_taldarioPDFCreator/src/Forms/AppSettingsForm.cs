@@ -156,7 +156,7 @@ namespace taldario.PDFCreator.Forms
                 // This is looked up once per printer, but the result is the same for every
                 // printer. It is dereferenced only in the fallback branches, which assume a
                 // profile with the GUID "DefaultGuid" exists.
-                var defaultProfile = _pdfCreatorSettings.GetProfileByGuid("DefaultGuid");
+                var defaultProfile = _pdfCreatorSettings.GetProfileByGuid(SettingsHelper.DefaultProfileGuid);
 
                 try
                 {

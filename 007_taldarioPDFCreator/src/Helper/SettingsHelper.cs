@@ -6,7 +6,7 @@ namespace taldario.PDFCreator.Helper
     /// <summary>The shared settings the dialogs work on, loaded from the shared file when first used.</summary>
     public static class SettingsHelper
     {
-        public const string DefaultProfileGuid = "DefaultGuid";
+        public const string DefaultProfileGuid = PdfCreatorSettings.DefaultProfileGuid;
 
         private static PdfCreatorSettings _settings;
 

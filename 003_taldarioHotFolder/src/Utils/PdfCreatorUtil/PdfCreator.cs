@@ -15,7 +15,7 @@ namespace taldario.HotFolder.Utils.PdfCreatorUtil
     /// </summary>
     public class PdfCreator : IPdfCreator
     {
-        public const string DefaultProfileGuid = "DefaultGuid";
+        public const string DefaultProfileGuid = PdfCreatorSettings.DefaultProfileGuid;
         private const string InstallKey = @"SOFTWARE\taldario\PDFCreator";
         private const string ApplicationPathValue = "ApplicationPath";
         private const string PrinterHelperFileName = "PrinterHelper.exe";
@@ -85,15 +85,10 @@ namespace taldario.HotFolder.Utils.PdfCreatorUtil
             return Settings.GetProfileByGuid(profileGuid)?.AutoSave.TargetDirectory;
         }
 
-        /// <summary>
-        /// Null when no profile is mapped to the printer; an empty GUID in the mapping (the
-        /// application settings dialog's "default profile" entry) gives the default profile.
-        /// </summary>
+        /// <summary>Null when no profile is mapped to the printer.</summary>
         public string GetProfileGuid(string printerName)
         {
-            var guid = Settings.ApplicationSettings.PrinterMappings
-                .FirstOrDefault(x => x.PrinterName.Equals(printerName, StringComparison.OrdinalIgnoreCase))?.ProfileGuid;
-            return guid == "" ? DefaultProfileGuid : guid;
+            return Settings.GetProfileGuidForPrinter(printerName);
         }
 
         public string GetProfileNameForGuid(string profileGuid)
