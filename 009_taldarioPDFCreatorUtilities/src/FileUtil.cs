@@ -6,9 +6,13 @@ namespace taldario.PDFCreator.Utilities
     /// <summary>Makes texts usable as file and folder names by replacing the characters that are not allowed.</summary>
     public static class FileUtil
     {
+        /// <summary>The characters a file name may not hold, Windows' own among them.</summary>
+        public static readonly char[] InvalidFileNameChars =
+            Path.GetInvalidFileNameChars().Concat(new[] { '\\', '/', ':', '*', '?', '"', '<', '>', '|' }).ToArray();
+
         public static string MakeValidFileName(string name)
         {
-            return Replace(name, Path.GetInvalidFileNameChars().Concat(new[] { '\\', '/', ':', '*', '?', '"', '<', '>', '|' }).ToArray());
+            return Replace(name, InvalidFileNameChars);
         }
 
         /// <summary>Keeps the folder separators (and a drive's colon) and replaces the other invalid characters.</summary>

@@ -1,5 +1,5 @@
-using System.IO;
 using System.Linq;
+using taldario.PDFCreator.Utilities;
 
 namespace taldario.PDFCreator.Core.Actions
 {
@@ -12,7 +12,7 @@ namespace taldario.PDFCreator.Core.Actions
         /// </summary>
         public static string MakeValidPath(string path)
         {
-            var invalid = Path.GetInvalidFileNameChars().Concat(new[] { '\\', '/', ':', '*', '?', '"', '<', '>', '|' }).ToArray();
+            var invalid = FileUtil.InvalidFileNameChars;
             var parts = (path ?? "").Split('\\', '/')
                 .Select(part => new string(part.Where(c => !invalid.Contains(c)).ToArray()).Trim())
                 .Where(part => part.Length > 0);
