@@ -12,7 +12,6 @@ namespace taldario.PDFCreator.Conversion.Settings
     /// objects below "Name\", and lists of settings objects or texts as "Name\numClasses" and
     /// "Name\0\..." per entry. A value that is missing or cannot be read keeps the default.
     /// </summary>
-    [Serializable]
     public abstract class SettingsBase
     {
         private const BindingFlags Public = BindingFlags.Public | BindingFlags.Instance;

@@ -36,9 +36,7 @@ namespace DialogsExample
 		/// <summary>The application settings dialog on the shared settings; OK saves what it hands back.</summary>
 		private static int ShowAppSettings()
 		{
-			var settings = PdfCreatorSettings.Load();
-			SettingsHelper.Settings = settings;
-			SettingsHelper.RepairSettings(settings);
+			var settings = LoadSharedSettings();
 			using (var form = new AppSettingsForm())
 			{
 				form.ApplyAppSettings(settings);
@@ -57,9 +55,7 @@ namespace DialogsExample
 		/// </summary>
 		private static int ShowProfileSettings()
 		{
-			var settings = PdfCreatorSettings.Load();
-			SettingsHelper.Settings = settings;
-			SettingsHelper.RepairSettings(settings);
+			var settings = LoadSharedSettings();
 			using (var form = new ProfileSettingsForm())
 			{
 				form.ApplySettings(settings);
@@ -67,6 +63,15 @@ namespace DialogsExample
 				form.Settings.Save();
 			}
 			return 0;
+		}
+
+		/// <summary>The shared settings, handed to the dialogs' helpers and repaired as the dialogs expect.</summary>
+		private static PdfCreatorSettings LoadSharedSettings()
+		{
+			var settings = PdfCreatorSettings.Load();
+			SettingsHelper.Settings = settings;
+			SettingsHelper.RepairSettings(settings);
+			return settings;
 		}
 	}
 }

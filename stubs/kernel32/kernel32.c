@@ -103,7 +103,7 @@ static int is_header(const char *line)
 static char *key_of(const char *line)
 {
     const char *eq = strchr(line, '=');
-    if (eq == NULL || is_header(line))
+    if (eq == NULL)
         return NULL;
     char *s = strndup(line, eq - line), *k = strdup(trim(s));
     free(s);
