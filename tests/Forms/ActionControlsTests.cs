@@ -23,6 +23,16 @@ namespace Enterprise.Tests.Forms
                 .Invoke(control, new object[] { EventArgs.Empty });
         }
 
+        /// <summary>
+        /// Mono keeps the last default printer once the system has none left; this forgets it, so
+        /// that later tests of this process see no printer.
+        /// </summary>
+        internal static void ForgetMonoDefaultPrinter()
+        {
+            typeof(System.Drawing.Printing.PrinterSettings).Assembly.GetType("System.Drawing.Printing.PrintingServicesUnix")
+                ?.GetField("default_printer", BindingFlags.NonPublic | BindingFlags.Static)?.SetValue(null, "");
+        }
+
         [Fact]
         public void CoverAndAttachment_ShowsAndStoresBothPages()
         {

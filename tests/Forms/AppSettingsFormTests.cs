@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
-using System.Drawing.Printing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -46,10 +45,7 @@ namespace Enterprise.Tests.Forms
             PdfCreatorSettings.SettingsFile = _previousSettingsFile;
             foreach (var printer in _printers)
                 Process.Start("lpadmin", "-x " + printer).WaitForExit();
-            // Mono keeps the last default printer once the system has none left; forget it, so
-            // that later tests of this process see no printer.
-            typeof(PrinterSettings).Assembly.GetType("System.Drawing.Printing.PrintingServicesUnix")
-                ?.GetField("default_printer", BindingFlags.NonPublic | BindingFlags.Static)?.SetValue(null, "");
+            ActionControlsTests.ForgetMonoDefaultPrinter();
             Directory.Delete(_dir, true);
         }
 

@@ -64,8 +64,7 @@ namespace Enterprise.Tests.Forms
             // Mono keeps the last default printer after earlier tests deleted every printer; the
             // print action asks for the default printer, so forget that stale one.
             if (PrinterSettings.InstalledPrinters.Count == 0)
-                typeof(PrinterSettings).Assembly.GetType("System.Drawing.Printing.PrintingServicesUnix")
-                    ?.GetField("default_printer", BindingFlags.NonPublic | BindingFlags.Static)?.SetValue(null, "");
+                ActionControlsTests.ForgetMonoDefaultPrinter();
             var form = new ProfileSettingsForm();
             form.ApplySettings(settings);
             form.Show();

@@ -35,9 +35,7 @@ namespace Enterprise.Tests.HotFolder
         [Fact]
         public void FolderIconUpdater_AddsAndRemovesDesktopIni()
         {
-            var translation = new TranslationUtil { TranslationPath = _dir };
-            translation.InitTranslator(new HotFolderSettings());
-            var updater = new FolderIconUpdater(new DirectoryWrap(), new FileWrap(), new AssemblyWrap(), translation);
+            var updater = new FolderIconUpdater(new DirectoryWrap(), new FileWrap(), new AssemblyWrap(), new TranslationUtilWithDefaults());
             string kept = Directory.CreateDirectory(Path.Combine(_dir, "kept")).FullName, added = Directory.CreateDirectory(Path.Combine(_dir, "added")).FullName;
             File.WriteAllText(Path.Combine(kept, "desktop.ini"), "mine");
 

@@ -5,7 +5,6 @@ using System.Linq;
 using HotFolder.Settings;
 using taldario.HotFolder.ErrorHandling;
 using taldario.HotFolder.Settings;
-using HotFolderSettings = taldario.HotFolder.Settings.Settings;
 using taldario.HotFolder.Utils;
 using taldario.HotFolder.Wrapper;
 using SystemWrapper.IO;
@@ -21,9 +20,7 @@ namespace Enterprise.Tests.HotFolder
         public ValidatorTests()
         {
             Directory.CreateDirectory(_dir);
-            // No language file in the folder: every text is the code's own default.
-            _translation = new TranslationUtil { TranslationPath = _dir };
-            _translation.InitTranslator(new HotFolderSettings());
+            _translation = new TranslationUtilWithDefaults();
         }
 
         public void Dispose() => Directory.Delete(_dir, true);
