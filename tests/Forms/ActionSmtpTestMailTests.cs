@@ -4,6 +4,8 @@ using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading;
+using System.Windows.Forms;
+using taldario.PDFCreator.Controls;
 using taldario.PDFCreator.Conversion.Settings;
 using taldario.PDFCreator.Core.Actions;
 using taldario.PDFCreator.Core.Jobs;
@@ -12,7 +14,7 @@ using Xunit;
 namespace Enterprise.Tests.Forms
 {
     /// <summary>
-    /// The SMTP panel's test mail, built as the panel builds it, sent to the stand-in mail server
+    /// The SMTP panel's test mail, sent from its Test button to the stand-in mail server
     /// (Debian's python3-aiosmtpd, storing each mail in a maildir) on this machine.
     /// </summary>
     public class ActionSmtpTestMailTests : IDisposable
@@ -51,37 +53,37 @@ namespace Enterprise.Tests.Forms
             throw new InvalidOperationException("The SMTP stand-in did not start: " + (_server.HasExited ? _server.StandardError.ReadToEnd() : "running"));
         }
 
-        private GhostscriptJob TestJob()
+        private ConversionProfile SmtpProfile()
         {
             var profile = new ConversionProfile();
             profile.EmailSmtp.Enabled = true;
             profile.EmailSmtp.Address = "sender@example.org";
-            profile.EmailSmtp.UserName = "sender@example.org";
             profile.EmailSmtp.Server = "127.0.0.1";
             profile.EmailSmtp.Port = _port;
             profile.EmailSmtp.Recipients = "first@example.org; second@example.org";
-            profile.EmailSmtp.Subject = "Test mail";
-            Directory.CreateDirectory(_folder);
-            var attachment = Path.Combine(_folder, "SmtpTestAttachment.txt");
-            File.WriteAllText(attachment, "SMTP test attachment");
-
-            var job = new GhostscriptJob(new JobInfo(attachment, new ApplicationSettings()), new ApplicationSettings(), new ConversionProfile());
-            job.Profile = profile;
-            job.Passwords.SmtpPassword = "secret";
-            job.OutputFiles.Add(attachment);
-            return job;
+            return profile;
         }
 
         [Fact]
-        public void TestMail_ReachesTheServerWithItsRecipientsAndAttachment()
+        public void TestButton_SendsTheTestMailWithItsAttachment()
         {
             StartServer();
-            var result = new SmtpMailAction().ProcessJob(TestJob());
+            var profile = SmtpProfile();
+            profile.EmailSmtp.Password = "secret";
+            using (var form = new Form())
+            {
+                var panel = new SmtpEmailActionSettings();
+                panel.ApplySettings(profile);
+                form.Controls.Add(panel);
+                form.Show();
 
-            Assert.True(result.Success);
-            var mails = Directory.GetFiles(Path.Combine(_folder, "mail", "new"));
-            var mail = File.ReadAllText(Assert.Single(mails));
-            Assert.Contains("Subject: Test mail", mail);
+                // After sending, the panel reports the result in a WPF window, which does not load under Mono.
+                var e = Record.Exception(() => ActionControlsTests.Find<Button>(panel, "btnDoTest").PerformClick());
+                Assert.Contains("PresentationFramework", e?.Message);
+            }
+
+            var mail = File.ReadAllText(Assert.Single(Directory.GetFiles(Path.Combine(_folder, "mail", "new"))));
+            Assert.Contains("From: sender@example.org", mail);
             Assert.Contains("second@example.org", mail);
             Assert.Contains("SmtpTestAttachment.txt", mail);
         }
@@ -89,7 +91,9 @@ namespace Enterprise.Tests.Forms
         [Fact]
         public void TestMail_WithoutAServerFailsWithTheSendingError()
         {
-            var result = new SmtpMailAction().ProcessJob(TestJob());
+            var job = new GhostscriptJob(new JobInfo("", new ApplicationSettings()), new ApplicationSettings(), SmtpProfile());
+
+            var result = new SmtpMailAction().ProcessJob(job);
             Assert.Equal(new[] { ErrorCode.Smtp_SendingFailed }, result.ToArray());
         }
 

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
@@ -231,6 +232,57 @@ namespace Enterprise.Tests.Forms
             list.EndEditing(true);
             Assert.Equal(new[] { "b" }, Searches());
             Assert.Equal(new[] { "b" }, _form.StoreAppSettings().TitleReplacement.Select(t => t.Search));
+        }
+
+        [Fact]
+        public void CancelWithoutChangesClosesTheDialog()
+        {
+            // Saved as the dialog shows them (each printer gets its mapping), then opened again.
+            var settings = NewSettings();
+            Open(settings, "tabPage1");
+            settings.ApplicationSettings = _form.StoreAppSettings();
+            _form.Dispose();
+            Open(settings, "tabPage1");
+
+            Field<Button>("cancelButton").PerformClick();
+            Assert.Equal(DialogResult.Cancel, _form.DialogResult);
+        }
+
+        [Fact]
+        public void OpenLogHandsAnExistingLogToTheShell()
+        {
+            var previousLog = LoggingHelper.LogFile;
+            LoggingHelper.LogFile = Path.Combine(_dir, "PDFCreator.log");
+            File.WriteAllText(LoggingHelper.LogFile, "log");
+            try
+            {
+                Open(NewSettings(), "tabPage5");
+                // Mono 6.8 does not hand a file that is no program to xdg-open: Process.Start
+                // refuses it. Reaching Process.Start is what this checks.
+                var e = Record.Exception(() => Field<Button>("tab5Panel1LeftButton").PerformClick());
+                Assert.IsType<Win32Exception>(e);
+                Assert.Contains("Process.Start", e.StackTrace);
+            }
+            finally
+            {
+                LoggingHelper.LogFile = previousLog;
+            }
+        }
+
+        [Fact]
+        public void RemoveTakesTheSelectedApiEntry()
+        {
+            var settings = NewSettings();
+            settings.ApplicationSettings.ApiAccess.Add(new ApiAccess { Name = "first", ApiKey = "11111111" });
+            settings.ApplicationSettings.ApiAccess.Add(new ApiAccess { Name = "second", ApiKey = "22222222" });
+            Open(settings, "tabPage4");
+            var list = Field<ListView>("tab4ListView");
+            Assert.Equal(new[] { 0 }, list.SelectedIndices.Cast<int>());
+
+            list.Items[1].Selected = true;
+            Field<Button>("tab4TopRightButton").PerformClick();
+
+            Assert.Equal(new[] { "first" }, _form.StoreAppSettings().ApiAccess.Select(a => a.Name));
         }
     }
 }

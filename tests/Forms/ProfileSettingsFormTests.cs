@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing.Printing;
 using System.Globalization;
 using System.IO;
@@ -143,6 +144,29 @@ namespace Enterprise.Tests.Forms
             }
             File.Delete(file);
         }
+        [Fact]
+        public void StampFontButtonOpensTheFontDialog()
+        {
+            var opened = new List<string>();
+            using (var form = Open(MakeSettings()))
+            using (var timer = new Timer { Interval = 100 })
+            {
+                // The font dialog runs modally; it is read and cancelled from here.
+                timer.Tick += (s, e) =>
+                {
+                    foreach (var dialog in Application.OpenForms.Cast<Form>().Where(f => f != form).ToList())
+                    {
+                        opened.Add(dialog.Text);
+                        dialog.Close();
+                    }
+                };
+                timer.Start();
+                Call(form, "stampFontButton_Click", form, EventArgs.Empty);
+                Assert.Equal("Arial", form.Settings.GetProfileByGuid("DefaultGuid").Stamping.FontName);
+            }
+            Assert.Equal(new[] { "Font" }, opened);
+        }
+
         [Fact]
         public void ProfileNamesMustBeNewAndNotEmpty()
         {

@@ -5,6 +5,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Globalization;
 using System.IO;
+using System.Runtime.CompilerServices;
 using System.Text;
 using System.Windows.Forms;
 using NLog;
@@ -182,10 +183,7 @@ namespace taldario.PDFCreator.Controls
             var result = smtpMailAction.Check(conversionProfile);
             if (!result.Success)
             {
-                var checkCaption = TranslationUtil.GetTranslation("SmtpEmailActionSettings", "TestSender", "Sender");
-                MessageWindow.ShowTopMost(ErrorCodeInterpreter.GetFirstErrorText(result, true),
-                    checkCaption,
-                    MessageWindowButtons.OK, MessageWindowIcon.Error);
+                ShowTestError(result);
                 return;
             }
 
@@ -218,10 +216,8 @@ namespace taldario.PDFCreator.Controls
             // into the job and is never kept in _passwordFromDialog.
             if (string.IsNullOrEmpty(_passwordFromDialog))
             {
-                var smtpPasswordWindow = new SmtpPasswordWindow(SmtpPasswordMiddleButton.None,
-                    conversionProfile.EmailSmtp.Address, conversionProfile.EmailSmtp.Recipients);
-
-                if (smtpPasswordWindow.ShowDialogTopMost() != SmtpPasswordResponse.OK)
+                var password = AskTestPassword(conversionProfile.EmailSmtp);
+                if (password == null)
                 {
                     // Cancelling the password prompt removes the folder before returning, so no
                     // mail is sent and no files are left behind.
@@ -229,7 +225,7 @@ namespace taldario.PDFCreator.Controls
                     return;
                 }
 
-                gsJob.Passwords.SmtpPassword = smtpPasswordWindow.SmtpPassword;
+                gsJob.Passwords.SmtpPassword = password;
             }
             else
             {
@@ -251,17 +247,46 @@ namespace taldario.PDFCreator.Controls
             // is skipped and the folder stays.
             Directory.Delete(folder, true);
 
-            var caption = TranslationUtil.GetTranslation("SmtpEmailActionSettings", "TestSender", "Sender");
             if (result.Success)
-                MessageWindow.ShowTopMost(
-                    TranslationUtil.GetFormattedTranslation("SmtpEmailActionSettings", "TestSucceeded", "Successful",
-                        gsJob.Profile.EmailSmtp.Recipients),
-                    caption,
-                    MessageWindowButtons.OK, MessageWindowIcon.Info);
+                ShowTestSucceeded(gsJob.Profile.EmailSmtp.Recipients);
             else
-                MessageWindow.ShowTopMost(ErrorCodeInterpreter.GetFirstErrorText(result, true),
-                    caption,
-                    MessageWindowButtons.OK, MessageWindowIcon.Error);
+                ShowTestError(result);
+        }
+
+        // The WPF windows of the test mail stay in methods of their own, so that the mail is
+        // built and sent without WPF.
+
+        /// <summary>Asks for the password of this test only; null when the user cancels.</summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private static string AskTestPassword(EmailSmtp emailSmtp)
+        {
+            var smtpPasswordWindow = new SmtpPasswordWindow(SmtpPasswordMiddleButton.None,
+                emailSmtp.Address, emailSmtp.Recipients);
+
+            if (smtpPasswordWindow.ShowDialogTopMost() != SmtpPasswordResponse.OK)
+                return null;
+
+            return smtpPasswordWindow.SmtpPassword;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private static void ShowTestSucceeded(string recipients)
+        {
+            var caption = TranslationUtil.GetTranslation("SmtpEmailActionSettings", "TestSender", "Sender");
+            MessageWindow.ShowTopMost(
+                TranslationUtil.GetFormattedTranslation("SmtpEmailActionSettings", "TestSucceeded", "Successful",
+                    recipients),
+                caption,
+                MessageWindowButtons.OK, MessageWindowIcon.Info);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private static void ShowTestError(ActionResult result)
+        {
+            var caption = TranslationUtil.GetTranslation("SmtpEmailActionSettings", "TestSender", "Sender");
+            MessageWindow.ShowTopMost(ErrorCodeInterpreter.GetFirstErrorText(result, true),
+                caption,
+                MessageWindowButtons.OK, MessageWindowIcon.Error);
         }
 
         protected override void Dispose(bool disposing)

@@ -41,18 +41,25 @@ namespace taldario.PDFCreator.Forms
             // an exception from Process.Start.
             if (!File.Exists(LoggingHelper.LogFile))
             {
-                var title = TranslationHelper.GetTranslation("AppSettingsForm", "FileNotFoundTitle",
-                    "File not found");
-                var message = TranslationHelper.GetTranslation("AppSettingsForm", "FileNotFound",
-                    "The file does not exist.");
-
-                MessageWindow.Show(message, title, MessageWindowButtons.OK, MessageWindowIcon.Warning);
+                WarnLogFileNotFound();
                 return;
             }
 
             // A file path (not a program) opens in the application the shell associates with that
             // file type.
             Process.Start(LoggingHelper.LogFile);
+        }
+
+        /// <summary>The WPF warning; kept apart so an existing log opens without WPF.</summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private static void WarnLogFileNotFound()
+        {
+            var title = TranslationHelper.GetTranslation("AppSettingsForm", "FileNotFoundTitle",
+                "File not found");
+            var message = TranslationHelper.GetTranslation("AppSettingsForm", "FileNotFound",
+                "The file does not exist.");
+
+            MessageWindow.Show(message, title, MessageWindowButtons.OK, MessageWindowIcon.Warning);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

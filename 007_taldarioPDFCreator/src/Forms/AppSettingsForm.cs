@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using NLog;
 using taldario.DynamicTranslator;
@@ -119,9 +120,9 @@ namespace taldario.PDFCreator.Forms
                 var listItem = tab4ListView.Items.Add(apiAccess.Active.ToString());
                 listItem.SubItems.Add(apiAccess.Name);
 
-                // Only the first entry gets selected. After that, SelectedItems is no longer
-                // empty. An empty ApiAccess list leaves nothing selected.
-                if (tab4ListView.SelectedItems.Count == 0)
+                // Only the first entry gets selected. An empty ApiAccess list leaves nothing
+                // selected.
+                if (listItem.Index == 0)
                 {
                     listItem.Selected = true;
                 }
@@ -251,13 +252,17 @@ namespace taldario.PDFCreator.Forms
         private void CancelButton_Click(object sender, EventArgs e)
         {
             // Unsaved changes are dropped only when the user agrees; otherwise the dialog stays open.
-            if (!AppSettingsChanged())
-                return;
+            if (AppSettingsChanged() && !AskDiscardChanges())
+                DialogResult = DialogResult.None;
+        }
 
+        /// <summary>The WPF question; kept apart so Cancel without changes closes without WPF.</summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private static bool AskDiscardChanges()
+        {
             var message = TranslationUtil.GetTranslation("AppSettingsForm", "DiscardChanges", "Do you really want to discard all changes?");
             var caption = TranslationUtil.GetTranslation("AppSettingsForm", "DiscardChangesTitle", "Discard changes");
-            if (MessageWindow.ShowTopMost(message, caption, MessageWindowButtons.YesNo, MessageWindowIcon.Question) != MessageWindowResponse.Yes)
-                DialogResult = DialogResult.None;
+            return MessageWindow.ShowTopMost(message, caption, MessageWindowButtons.YesNo, MessageWindowIcon.Question) == MessageWindowResponse.Yes;
         }
     }
 }

@@ -130,14 +130,20 @@ namespace taldario.PDFCreator.Forms {
                 // Only argument and invalid-operation errors become a warning, which covers the
                 // missing font file thrown above; every other exception is rethrown unchanged.
                 if ((ex is System.ArgumentException) || (ex is System.InvalidOperationException)) {
-                    taldario.PDFCreator.Views.MessageWindow.ShowTopMost(taldario.PDFCreator.Helper.TranslationUtil.GetTranslation(EncryptedStrings.Get(40622), EncryptedStrings.Get(42794), EncryptedStrings.Get(42838)), 
-                            EncryptedStrings.Get(754), 
-                            taldario.PDFCreator.Views.MessageWindowButtons.OK, 
-                            taldario.PDFCreator.Views.MessageWindowIcon.Warning);
+                    this.WarnFontFileNotFound();
                     return;
                 }
                 throw;
             }
+        }
+        
+        /// <summary>The WPF warning; kept apart so the font dialog opens without WPF.</summary>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private void WarnFontFileNotFound() {
+            taldario.PDFCreator.Views.MessageWindow.ShowTopMost(taldario.PDFCreator.Helper.TranslationUtil.GetTranslation(EncryptedStrings.Get(40622), EncryptedStrings.Get(42794), EncryptedStrings.Get(42838)), 
+                    EncryptedStrings.Get(754), 
+                    taldario.PDFCreator.Views.MessageWindowButtons.OK, 
+                    taldario.PDFCreator.Views.MessageWindowIcon.Warning);
         }
         
         private void UpdateStampFontButtonText(taldario.PDFCreator.Conversion.Settings.Stamping stamping) {
