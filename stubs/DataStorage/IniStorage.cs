@@ -1,7 +1,9 @@
 // Stand-in for the maker's taldario.DataStorage library: reads and writes a Data as an INI file,
-// one [section] per data section and key=value lines, in the encoding given.
+// one [section] per data section and key=value lines, in the encoding given. A value's backslashes
+// and line breaks are written as \\, \r and \n, so that a value of several lines stays whole.
 using System.IO;
 using System.Text;
+using System.Text.RegularExpressions;
 
 namespace taldario.DataStorage.Storage
 {
@@ -42,7 +44,7 @@ namespace taldario.DataStorage.Storage
                 if (eq <= 0)
                     continue;
                 var key = line.Substring(0, eq).Trim();
-                data.SetValue(section.Length == 0 ? key : section + "\\" + key, line.Substring(eq + 1));
+                data.SetValue(section.Length == 0 ? key : section + "\\" + key, Unescape(line.Substring(eq + 1)));
             }
         }
 
@@ -56,10 +58,20 @@ namespace taldario.DataStorage.Storage
             {
                 text.Append('[').Append(section).Append("]\r\n");
                 foreach (var pair in data.GetValues(section))
-                    text.Append(pair.Key).Append('=').Append(pair.Value).Append("\r\n");
+                    text.Append(pair.Key).Append('=').Append(Escape(pair.Value)).Append("\r\n");
                 text.Append("\r\n");
             }
             File.WriteAllText(fileName, text.ToString(), _encoding);
+        }
+
+        private static string Escape(string value)
+        {
+            return value.Replace("\\", "\\\\").Replace("\r", "\\r").Replace("\n", "\\n");
+        }
+
+        private static string Unescape(string value)
+        {
+            return Regex.Replace(value, @"\\[\\nr]", m => m.Value[1] == 'n' ? "\n" : m.Value[1] == 'r' ? "\r" : "\\");
         }
     }
 }

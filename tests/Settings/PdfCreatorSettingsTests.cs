@@ -1,4 +1,6 @@
+using System.IO;
 using taldario.DataStorage;
+using taldario.DataStorage.Storage;
 using taldario.PDFCreator.Conversion.Settings;
 using Xunit;
 
@@ -19,6 +21,25 @@ namespace Enterprise.Tests.Settings
             settings.ReadValues(data, "");
             Assert.True(settings.ApplicationSettings.UsageStatistics.Enable);
             Assert.Equal(2, settings.ConversionProfiles.Count);
+        }
+
+        [Fact]
+        public void MailTextsOfSeveralLinesAndBackslashesSurviveSaveAndLoad()
+        {
+            var file = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName(), "Settings.ini");
+            var settings = new PdfCreatorSettings();
+            var profile = new ConversionProfile { Name = "Mail" };
+            profile.EmailClient.Content = "Hello,\r\nthe file is attached.";
+            profile.EmailSmtp.Content = @"C:\new\report \\ \r\n\";
+            settings.ConversionProfiles.Add(profile);
+            settings.SaveData(new IniStorage(), file);
+
+            var loaded = new PdfCreatorSettings();
+            loaded.LoadData(new IniStorage(), file);
+            Directory.Delete(Path.GetDirectoryName(file), true);
+
+            Assert.Equal(profile.EmailClient.Content, loaded.ConversionProfiles[0].EmailClient.Content);
+            Assert.Equal(profile.EmailSmtp.Content, loaded.ConversionProfiles[0].EmailSmtp.Content);
         }
     }
 }
