@@ -11,6 +11,8 @@ namespace Enterprise.Tests.Utilities
         {
             Assert.Equal("abc", pubMethod.remoteInfoSplit("{\"name\":\"abc\",\"x\":1}", "name", "string"));
             Assert.Equal("12", pubMethod.remoteInfoSplit("{\"a\":\"q\",\"count\":12,\"y\":3}", "count", "number"));
+            Assert.Equal("42", pubMethod.remoteInfoSplit("{\"errmsg\":\"ok\",\"count\":42}", "count", "int"));
+            Assert.Equal("", pubMethod.remoteInfoSplit("{\"name\":\"\",\"x\":1}", "name", "string"));
         }
 
         [Fact]

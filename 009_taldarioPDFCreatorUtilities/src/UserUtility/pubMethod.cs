@@ -50,10 +50,10 @@ namespace taldario.PDFCreator.Utilities.UserUtility
 
             //分割出关键字
             sTmpStr = sRemoteStr.Substring(sRemoteStr.IndexOf(sStr));
-            // Skips the key plus iLen quote or colon characters and stops one before the first
-            // '}'. Example: {"name":"abc","x":1} with name and string gives abc","x": and then
-            // abc. A missing key or '}' throws ArgumentOutOfRangeException.
-            sTmpStr = sTmpStr.Substring(sStr.Length + iLen, sTmpStr.IndexOf('}') - (sStr.Length + iLen) - 1);
+            // Skips the key plus iLen quote or colon characters and stops before the first '}'.
+            // Example: {"name":"abc","x":1} with name and string gives abc","x":1 and then abc.
+            // A missing key or '}' throws ArgumentOutOfRangeException.
+            sTmpStr = sTmpStr.Substring(sStr.Length + iLen, sTmpStr.IndexOf('}') - (sStr.Length + iLen));
 
             int iStrPos = 0;
             if (sKeywordType == "string")
@@ -67,9 +67,8 @@ namespace taldario.PDFCreator.Utilities.UserUtility
                 iStrPos = sTmpStr.IndexOf(',');
             }
 
-            // Cut only when the delimiter is past position 0; a delimiter at 0 leaves the text
-            // whole.
-            if (iStrPos > 0)
+            // Cut at the delimiter; without one the text stays whole.
+            if (iStrPos >= 0)
             {
                 sTmpStr = sTmpStr.Substring(0, iStrPos);
             }
