@@ -23,9 +23,6 @@ namespace taldario.Communication
 
         public string MutexName { get; }
 
-        /// <summary>Raised with each line a client sends.</summary>
-        public event EventHandler<string> MessageReceived;
-
         /// <summary>True when a server answers on this pipe name with its greeting.</summary>
         public bool IsServerRunning()
         {
@@ -84,10 +81,8 @@ namespace taldario.Communication
                     var writer = new StreamWriter(server) { AutoFlush = true };
                     var reader = new StreamReader(server);
                     writer.WriteLine("HELLO " + MutexName);
-                    var message = reader.ReadLine();
-                    if (message == null)
+                    if (reader.ReadLine() == null)
                         return;
-                    MessageReceived?.Invoke(this, message);
                     writer.WriteLine("OK");
                 }
                 catch (IOException)

@@ -16,13 +16,11 @@ namespace taldario.DynamicTranslator
         {
         }
 
+        /// <param name="languageName">the language's name (kept for the callers)</param>
         public BasicTranslator(string languageName, Data data)
         {
-            LanguageName = languageName;
             _data = data;
         }
-
-        public string LanguageName { get; }
 
         public override string GetTranslation(string section, string item)
         {

@@ -1,6 +1,6 @@
 // Stand-in for the maker's taldario.DynamicTranslator library: the languages of a folder of INI
-// language files. Each file names its language in a [Language] section (CommonName, NativeName,
-// EnglishName); a missing name is taken from the file name.
+// language files. Each file names its language in a [Language] section (CommonName, NativeName); a
+// missing name is taken from the file name.
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -19,8 +19,6 @@ namespace taldario.DynamicTranslator
         public string CommonName { get; set; }
 
         public string NativeName { get; set; }
-
-        public string EnglishName { get; set; }
     }
 
     public class LanguageLoader
@@ -48,8 +46,7 @@ namespace taldario.DynamicTranslator
             {
                 FileName = Path.GetFileName(file),
                 CommonName = data.GetValue(@"Language\CommonName") ?? name,
-                NativeName = data.GetValue(@"Language\NativeName") ?? name,
-                EnglishName = data.GetValue(@"Language\EnglishName") ?? name
+                NativeName = data.GetValue(@"Language\NativeName") ?? name
             };
         }
     }

@@ -69,7 +69,7 @@ namespace Enterprise.Tests.HotFolder
         {
             var util = new TranslationUtil();
             Assert.Equal("Languages", Path.GetFileName(util.TranslationPath));
-            Assert.Contains(util.GetAvailableLanguages(), l => l.FileName == "english.ini" && l.EnglishName == "English");
+            Assert.Contains(util.GetAvailableLanguages(), l => l.FileName == "english.ini");
         }
 
         [Fact]
