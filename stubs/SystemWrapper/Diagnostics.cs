@@ -13,7 +13,6 @@ namespace SystemInterface.Diagnostics
 
     public interface IProcess
     {
-        Process ProcessInstance { get; }
         IProcessStartInfo StartInfo { get; set; }
         bool HasExited { get; }
         int ExitCode { get; }
@@ -53,7 +52,7 @@ namespace SystemWrapper.Diagnostics
             _startInfo = new ProcessStartInfoWrap(process.StartInfo);
         }
 
-        public Process ProcessInstance { get; }
+        private Process ProcessInstance { get; }
 
         public IProcessStartInfo StartInfo
         {

@@ -28,7 +28,7 @@ namespace SystemWrapper.IO
             FileSystemWatcherInstance = watcher;
         }
 
-        public FileSystemWatcher FileSystemWatcherInstance { get; }
+        private FileSystemWatcher FileSystemWatcherInstance { get; }
 
         public string Path { get => FileSystemWatcherInstance.Path; set => FileSystemWatcherInstance.Path = value; }
         public NotifyFilters NotifyFilter { get => FileSystemWatcherInstance.NotifyFilter; set => FileSystemWatcherInstance.NotifyFilter = value; }

@@ -6,12 +6,10 @@ namespace SystemInterface.IO
 {
     public interface IDirectoryInfo
     {
-        DirectoryInfo DirectoryInfoInstance { get; }
     }
 
     public interface IFileStream : System.IDisposable
     {
-        FileStream FileStreamInstance { get; }
     }
 
     public interface IDirectory
@@ -50,7 +48,7 @@ namespace SystemWrapper.IO
             DirectoryInfoInstance = directoryInfo;
         }
 
-        public DirectoryInfo DirectoryInfoInstance { get; }
+        private DirectoryInfo DirectoryInfoInstance { get; }
 
         public override string ToString() => DirectoryInfoInstance.ToString();
     }
@@ -62,7 +60,7 @@ namespace SystemWrapper.IO
             FileStreamInstance = fileStream;
         }
 
-        public FileStream FileStreamInstance { get; }
+        private FileStream FileStreamInstance { get; }
 
         public void Dispose() => FileStreamInstance.Dispose();
     }

@@ -7,7 +7,6 @@ namespace SystemInterface.Reflection
 {
     public interface IAssembly
     {
-        Assembly AssemblyInstance { get; }
         string Location { get; }
 
         /// <summary>The assembly of the code that calls this method.</summary>
@@ -28,7 +27,7 @@ namespace SystemWrapper.Reflection
             AssemblyInstance = assembly;
         }
 
-        public Assembly AssemblyInstance { get; }
+        private Assembly AssemblyInstance { get; }
 
         public string Location => AssemblyInstance.Location;
 

@@ -6,7 +6,6 @@ namespace SystemInterface.Microsoft.Win32
 {
     public interface IRegistryKey
     {
-        RegistryKey RegistryKeyInstance { get; }
         IRegistryKey OpenSubKey(string name, bool writable);
         void SetValue(string name, object value);
         void DeleteValue(string name, bool throwOnMissingValue);
@@ -31,7 +30,7 @@ namespace SystemWrapper.Microsoft.Win32
             RegistryKeyInstance = registryKey;
         }
 
-        public RegistryKey RegistryKeyInstance { get; }
+        private RegistryKey RegistryKeyInstance { get; }
 
         public IRegistryKey OpenSubKey(string name, bool writable)
         {
