@@ -6,15 +6,12 @@ using taldario.PDFCreator.Utilities;
 namespace taldario.HotFolder.Wrapper
 {
     /// <summary>
-    /// Path and file name checks by the rules of Windows, which the program targets, and the
-    /// file association lookup through FileAssoc.
+    /// Path and file name checks against part 009's invalid file-name characters (FileUtil), and
+    /// the file association lookup through FileAssoc.
     /// </summary>
     public class PdfCreatorFileUtilWrapper : IPdfCreatorFileUtil
     {
-        private static readonly char[] InvalidPathChars =
-            "\"<>|*?".ToCharArray().Concat(Enumerable.Range(0, 32).Select(c => (char) c)).ToArray();
-
-        private static readonly char[] InvalidFileNameChars = InvalidPathChars.Concat(":\\/".ToCharArray()).ToArray();
+        private static readonly char[] InvalidPathChars = PDFCreator.Utilities.FileUtil.InvalidFileNameChars.Except(":\\/").ToArray();
 
         private readonly IFileAssoc _fileAssoc = new FileAssoc();
 
@@ -47,7 +44,7 @@ namespace taldario.HotFolder.Wrapper
 
         public bool IsValidFileName(string fileName)
         {
-            return !string.IsNullOrWhiteSpace(fileName) && fileName.IndexOfAny(InvalidFileNameChars) < 0;
+            return !string.IsNullOrWhiteSpace(fileName) && fileName.IndexOfAny(PDFCreator.Utilities.FileUtil.InvalidFileNameChars) < 0;
         }
     }
 }
