@@ -1,6 +1,5 @@
 using System;
 using System.Diagnostics;
-using System.Drawing.Printing;
 using System.Linq;
 using NLog;
 
@@ -9,7 +8,7 @@ namespace taldario.HotFolder.Utils.PdfCreatorUtil
     /// <summary>
     /// Adds and deletes PDFCreator printers by running PDFCreator's printer helper program with
     /// /AddPrinter="name" or /DeletePrinter="name"; its exit code 0 means done. Whether a printer
-    /// exists is asked of the installed printers.
+    /// exists is asked of the spooler (WindowsSpooler).
     /// </summary>
     public class PrinterHelper : IPrinterHelper
     {
@@ -36,7 +35,7 @@ namespace taldario.HotFolder.Utils.PdfCreatorUtil
         /// </summary>
         public bool PrinterExists(string printerName)
         {
-            return PrinterSettings.InstalledPrinters.Cast<string>().Any(x => x.Equals(printerName, StringComparison.OrdinalIgnoreCase));
+            return new WindowsSpooler().GetPdfCreatorPrinters().Any(x => x.Equals(printerName, StringComparison.OrdinalIgnoreCase));
         }
 
         private bool RunPrinterHelper(string arguments)
