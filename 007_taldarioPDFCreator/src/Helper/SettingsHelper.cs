@@ -34,7 +34,7 @@ namespace taldario.PDFCreator.Helper
                 return;
             var profile = new ConversionProfile();
             profile.Guid = DefaultProfileGuid;
-            profile.Name = TranslationUtil.GetTranslation("ProfileNames", "DefaultGuid", "<Default Profile>");
+            TranslationUtil.TranslateProfileList(new[] { profile });
             profile.Properties.IsDefault = true;
             profile.Properties.Deletable = false;
             settings.ConversionProfiles.Insert(0, profile);
