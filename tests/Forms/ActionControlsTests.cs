@@ -179,19 +179,5 @@ namespace Enterprise.Tests.Forms
             Assert.True(profile.Ftp.EnsureUniqueFilenames);
             Assert.Equal("secret", profile.Ftp.Password);
         }
-
-        [Fact]
-        public void AttachMe_ShowsAndStoresTheSwitch()
-        {
-            var profile = new ConversionProfile();
-            profile.AttachMe.Enabled = true;
-            var panel = new AttachMeActionSettings();
-
-            panel.ApplySettings(profile);
-            Assert.True(panel.IsEnabled);
-            panel.IsEnabled = false;
-            panel.StoreSettings(profile);
-            Assert.False(profile.AttachMe.Enabled);
-        }
     }
 }

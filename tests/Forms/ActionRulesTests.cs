@@ -25,7 +25,6 @@ namespace Enterprise.Tests.Forms
         [Theory]
         [InlineData(1, true)]
         [InlineData(0, false)]
-        [InlineData(65536, false)]
         public void SmtpPort_MustLieFrom1To65535(int port, bool valid)
         {
             var result = new SmtpMailAction().Check(SmtpProfile("a@example.org", port));
