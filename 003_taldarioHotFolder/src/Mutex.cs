@@ -33,7 +33,7 @@ namespace taldario.HotFolder
             // The session id in the pipe name keeps the pipe apart for each logged-on session.
             var pipeName = "HotFolder-" + Process.GetCurrentProcess().SessionId;
 
-            // Test for common session
+            // Probe this session's pipe name for a running server
             PipeServer serverTest = new PipeServer(pipeName, "HotFolder");
 
             // A server already answering on this session's name means another instance is running, so
