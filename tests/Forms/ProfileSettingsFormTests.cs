@@ -144,6 +144,7 @@ namespace Enterprise.Tests.Forms
             }
             File.Delete(file);
         }
+
         [Fact]
         public void StampFontButtonOpensTheFontDialog()
         {
