@@ -5,27 +5,15 @@
  */
 #include <ctype.h>
 #include <errno.h>
-#include <stdint.h>
 #include <stdio.h>
 #include <stdlib.h>
 #include <string.h>
 #include <sys/stat.h>
 
-/* The C# side passes section, key and values as byte[] with no terminating zero. Mono passes a
- * byte[] as a pointer to its first element, with the array's length (MonoArray.max_length) stored
- * just before the elements, so that length ends the string; a zero byte inside ends it too. */
+/* Section, key and values come as zero-terminated byte strings, as the Windows API takes them. */
 static char *arg(const unsigned char *p)
 {
-    if (p == NULL)
-        return NULL;
-    uint32_t n = *(const uint32_t *)(p - sizeof(void *));
-    const unsigned char *z = memchr(p, 0, n);
-    if (z != NULL)
-        n = (uint32_t)(z - p);
-    char *s = malloc(n + 1);
-    memcpy(s, p, n);
-    s[n] = 0;
-    return s;
+    return p == NULL ? NULL : strdup((const char *)p);
 }
 
 static char *unix_path(const char *path)

@@ -69,22 +69,25 @@ namespace Enterprise.Tests.Utilities
         [Fact]
         public void IsDirHaveRight_WritableAndMissingFolders()
         {
+            // A file of the user's in the folder is left as it is, and the probe leaves nothing.
+            string mine = Path.Combine(_dir, "test.txt");
+            File.WriteAllText(mine, "mine");
             string err = null;
             Assert.True(FileConvertChannel.IsDirHaveRight(_dir, ref err));
             Assert.Null(err);
+            Assert.Equal("mine", File.ReadAllText(mine));
+            Assert.Equal(new[] { mine }, Directory.GetFiles(_dir));
             Assert.False(FileConvertChannel.IsDirHaveRight(Path.Combine(_dir, "missing"), ref err));
             Assert.Contains("missing", err);
         }
 
         [Fact]
-        public void IsDirHaveRight_FolderWhereTheTestFileCannotBeWrittenFails()
+        public void IsDirHaveRight_FolderWhereNoFileCanBeWrittenFails()
         {
-            // The test file's place is taken by a folder, so the write check is refused even for root.
-            string ro = Path.Combine(_dir, "ro");
-            Directory.CreateDirectory(ro + "\\test.txt");
+            // Not even root can create a file in /proc.
             string err = null;
-            Assert.False(FileConvertChannel.IsDirHaveRight(ro, ref err));
-            Assert.Contains("ro", err);
+            Assert.False(FileConvertChannel.IsDirHaveRight("/proc", ref err));
+            Assert.Contains("/proc", err);
         }
     }
 }

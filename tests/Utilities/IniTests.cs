@@ -19,7 +19,6 @@ namespace Enterprise.Tests.Utilities
         // read_ini looks in the program's folder, which has no backslash under Mono, so the bare
         // name is resolved by the kernel32 stand-in against the working folder.
         private readonly string _appIni = "u1-" + Guid.NewGuid().ToString("N") + ".ini";
-        private static readonly string TempConfig = new ini_config("config.ini").TempPath + "\\config.ini";
 
         public IniTests() { Directory.CreateDirectory(_dir); }
 
@@ -27,6 +26,7 @@ namespace Enterprise.Tests.Utilities
         {
             Directory.Delete(_dir, true);
             File.Delete(_appIni);
+            File.Delete(new ini_config("config.ini").TempPath + "\\" + _appIni);
         }
 
         [Fact]
@@ -86,9 +86,8 @@ namespace Enterprise.Tests.Utilities
 
                 config.IniWriteValue("App", "language", "de", _appIni);
                 Assert.Equal("en", ini_config.read_ini("language"));
-                Assert.Equal("en", ini_config.IniReadValue("App", "language", TempConfig));
-
-                config = new ini_config(_appIni);
+                // The correction goes to the temp config of the same name, and the name is kept.
+                Assert.Equal("en", ini_config.IniReadValue("App", "language", config.TempPath + "\\" + _appIni));
                 config.IniWriteValue("App", "language", "", _appIni);
                 foreach (var c in new[] { "en-US:en", "ja-JP:ja", "zh-HK:zh-tw", "de-DE:zh-cn" })
                 {

@@ -133,8 +133,8 @@ namespace taldario.PDFCreator.Utilities.UserUtility
 
         /// <summary>
         /// err is set only when false is returned. Read access is checked by listing files, and
-        /// write access by creating and deleting test.txt. An existing test.txt in that folder is
-        /// overwritten and then removed.
+        /// write access by creating and deleting a file with a new unique name, so no existing file
+        /// is touched.
         /// </summary>
         public static bool IsDirHaveRight(string path, ref string err)
         {
@@ -147,7 +147,7 @@ namespace taldario.PDFCreator.Utilities.UserUtility
                 err = "当前路径：" + path + "无读取权限，请检查!";
                 return false;
             }
-            var tempPath = path + "\\test.txt";
+            var tempPath = path + "\\" + Guid.NewGuid().ToString("N") + ".txt";
             try
             {
                 File.WriteAllText(tempPath, "test");

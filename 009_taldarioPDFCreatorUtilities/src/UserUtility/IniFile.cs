@@ -30,7 +30,8 @@ namespace taldario.PDFCreator.Utilities.UserUtility
 
         private static byte[] getBytes(string s, string encodingName)
         {
-            return s == null ? null : Encoding.GetEncoding(encodingName).GetBytes(s);
+            // The API reads each string up to a zero byte, so one is appended.
+            return s == null ? null : Encoding.GetEncoding(encodingName).GetBytes(s + "\0");
         }
         //读INI文件操作 
         public string IniReadValue(string section, string key, string def = "", string encodingName = "utf-8", int size = 1024)

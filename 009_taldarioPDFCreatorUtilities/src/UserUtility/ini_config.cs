@@ -24,7 +24,8 @@ namespace taldario.PDFCreator.Utilities.UserUtility
 
         static string ini_name;
         static String tempPath = System.IO.Path.GetTempPath() + "PdfPrint";
-        static String tempConfig = tempPath + "\\" + (string.IsNullOrEmpty(ini_name) ? "config.ini" : ini_name);
+        // Read on each use, so that it follows the file name given last.
+        static String tempConfig => tempPath + "\\" + (string.IsNullOrEmpty(ini_name) ? "config.ini" : ini_name);
 
         public ini_config(string file_name)
         {
@@ -46,7 +47,8 @@ namespace taldario.PDFCreator.Utilities.UserUtility
         /// </summary>
         private static byte[] getBytes(string s, string encodingName)
         {
-            return s == null ? null : Encoding.GetEncoding(encodingName).GetBytes(s);
+            // The API reads each string up to a zero byte, so one is appended.
+            return s == null ? null : Encoding.GetEncoding(encodingName).GetBytes(s + "\0");
         }
         /// <summary>
         /// 读取配置文件
@@ -153,11 +155,11 @@ namespace taldario.PDFCreator.Utilities.UserUtility
                 else
                 {
                     // A stored value outside the four supported codes is replaced by "en", and
-                    // "en" is written back to the temp config.
+                    // "en" is written back to the temp config of the same file name.
                     if (new List<string>() { "zh-cn", "zh-tw", "en", "ja" }.Contains(str) == false)
                     {
                         str = "en";
-                        new ini_config("config.ini").write_ini("language", "en", "App");
+                        new ini_config(ini_name).write_ini("language", "en", "App");
                     }
                 }
                 if (str.Substring(0, 2) == "ja" || str.Substring(2) == "jp")

@@ -106,9 +106,10 @@ namespace taldario.PDFCreator.Utilities.UserUtility
             {
                 // Only the first row is read. The result is null when the query returns no rows,
                 // and "" on any error, including a null SerialNumber.
-                ManagementObjectSearcher rom = new ManagementObjectSearcher("SELECT * FROM Win32_PhysicalMedia");
+                using ManagementObjectSearcher rom = new ManagementObjectSearcher("SELECT * FROM Win32_PhysicalMedia");
+                using ManagementObjectCollection media = rom.Get();
                 string sn = null;
-                foreach (ManagementObject mo in rom.Get())
+                foreach (ManagementObject mo in media)
                 {
                     sn = mo["SerialNumber"].ToString().Trim();
                     break;
@@ -145,7 +146,7 @@ namespace taldario.PDFCreator.Utilities.UserUtility
 
             String remoteServer = ClientIP.Trim();
             //Ping 对象
-            Ping ping = new Ping();
+            using Ping ping = new Ping();
             //Ping 选项
             PingOptions pingoptions = new PingOptions();
             pingoptions.DontFragment = true;
