@@ -47,6 +47,12 @@ namespace Enterprise.Tests.Forms
             port.Text = "0";
             Leave(port);
             Assert.Equal("0", port.Text);
+
+            // Saved while the text is still in the box, the rule holds as well.
+            port.Text = "twenty";
+            var profile = new ConversionProfile();
+            panel.StoreSettings(profile);
+            Assert.Equal(25, profile.EmailSmtp.Port);
         }
 
         [Theory]

@@ -223,7 +223,7 @@ namespace taldario.PDFCreator.Controls
 
         private void button_C_Browse_Click(object sender, EventArgs e)
         {
-            var fileDialog = new OpenFileDialog();
+            using var fileDialog = new OpenFileDialog();
             fileDialog.Filter = TranslationUtil.GetTranslation("CoverAndAttachmentSettings", "PdfFiles", "PDF files") + " (*.pdf)|*.pdf|"
                 + TranslationUtil.GetTranslation("CoverAndAttachmentSettings", "AllFiles", "All files") + " (*.*)|*.*";
             fileDialog.Title = TranslationUtil.GetTranslation("CoverAndAttachmentSettings", "Browse", "Browse");
@@ -246,7 +246,7 @@ namespace taldario.PDFCreator.Controls
 
         private void button_A_Browse_Click(object sender, EventArgs e)
         {
-            var fileDialog = new OpenFileDialog();
+            using var fileDialog = new OpenFileDialog();
             fileDialog.Filter = TranslationUtil.GetTranslation("CoverAndAttachmentSettings", "PdfFiles", "PDF files") + " (*.pdf)|*.pdf|"
                 + TranslationUtil.GetTranslation("CoverAndAttachmentSettings", "AllFiles", "All files") + " (*.*)|*.*";
             fileDialog.Title = TranslationUtil.GetTranslation("CoverAndAttachmentSettings", "Browse", "Browse");

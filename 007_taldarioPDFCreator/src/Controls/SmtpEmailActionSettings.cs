@@ -70,9 +70,9 @@ namespace taldario.PDFCreator.Controls
             email.Address = txtFrom.Text;
             email.UserName = txtUserName.Text;
             email.Server = txtSMTPServer.Text;
-            // Convert.ToInt32 throws on non-numeric text; Port_Leave only fixes the text when
-            // focus leaves the port box, so a value typed without leaving it reaches here
-            // unchecked.
+            // Port_Leave's rule runs here too, since a value typed without leaving the port box
+            // has not been checked yet: text that is no number, or a negative one, becomes 25.
+            Port_Leave(this, EventArgs.Empty);
             email.Port = Convert.ToInt32(txtPort.Text);
             email.Password = _passwordFromDialog;
             email.Ssl = chSSL.Checked;

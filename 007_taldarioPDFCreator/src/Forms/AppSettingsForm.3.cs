@@ -42,14 +42,12 @@ namespace taldario.PDFCreator.Forms
                         // link; the empty catch below then skips the rename and just refreshes the
                         // list.
                         string profileGuid = _printerMapping[oldPrinterName];
-                        if (profileGuid != null)
+                        // The link and the primary printer move to the new name only when the
+                        // helper exits with code 0, so a failed or cancelled rename keeps them.
+                        if (profileGuid != null && CallPrinterHelper("" + oldPrinterName + "" + newPrinterName))
                         {
-                            // The link is moved to the new name before the helper runs and is not
-                            // restored if the helper returns false.
                             _printerMapping.Remove(oldPrinterName);
                             _printerMapping[newPrinterName] = profileGuid;
-
-                            CallPrinterHelper("" + oldPrinterName + "" + newPrinterName);
 
                             // Keeps the primary printer pointing at an existing name after the
                             // rename.
@@ -143,7 +141,7 @@ namespace taldario.PDFCreator.Forms
 
             try
             {
-                Process process = Process.Start(startInfo);
+                using Process process = Process.Start(startInfo);
                 // Waits at most 10 seconds. ExitCode throws InvalidOperationException if the
                 // helper is still running, which is caught below as a SystemException and turns
                 // into false.

@@ -117,8 +117,8 @@ namespace taldario.PDFCreator.Forms
                 return;
             name = (string)window.InputText;
             window.InputText = "";
-            // Names are held to the same minimum of 8 characters as the key.
-            if (string.IsNullOrEmpty(name) || name.Length < 8)
+            // A name must not be empty; unlike the key, it has no minimum length.
+            if (string.IsNullOrEmpty(name))
             {
                 MessageWindow.ShowTopMost("", "", MessageWindowButtons.OK, MessageWindowIcon.Error);
                 return;

@@ -75,7 +75,8 @@ namespace taldario.PDFCreator.Forms
 
         private void checkBoxCompressImagesToGrayscale_CheckedChanged(object sender, EventArgs e)
         {
-            var enabled = aIuMmWCfuH.Checked;
+            // Without compression the grayscale controls are off as well.
+            var enabled = aIuMmWCfuH.Checked && xlqYcKryCi.Checked;
             // Index 0 always disables the grayscale controls, whatever the checkbox says.
             if (fjPYichqke.SelectedIndex == 0)
                 enabled = false;
