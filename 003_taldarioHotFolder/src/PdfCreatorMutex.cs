@@ -78,9 +78,9 @@ namespace taldario.HotFolder
             // http://stackoverflow.com/questions/1059144/checking-if-a-mutex-has-been-abandoned-in-c-sharp
             using (var mutex = new System.Threading.Mutex(true, mutexId))
             {
-                // Wait until mutex is released
-                mutex.WaitOne(timeOutInMs);
-                mutex.ReleaseMutex();
+                // Wait until mutex is released; after a timeout it is not held and not released.
+                if (mutex.WaitOne(timeOutInMs))
+                    mutex.ReleaseMutex();
             }
         }
 

@@ -1,10 +1,11 @@
 // Stand-in for the SystemWrapper library's registry wrappers (not served by any registry):
 // the called members only, each passing straight to Microsoft.Win32.Registry.
+using System;
 using Microsoft.Win32;
 
 namespace SystemInterface.Microsoft.Win32
 {
-    public interface IRegistryKey
+    public interface IRegistryKey : IDisposable
     {
         IRegistryKey OpenSubKey(string name, bool writable);
         void SetValue(string name, object value);
@@ -43,6 +44,8 @@ namespace SystemWrapper.Microsoft.Win32
         public void DeleteValue(string name, bool throwOnMissingValue) => RegistryKeyInstance.DeleteValue(name, throwOnMissingValue);
 
         public object GetValue(string name) => RegistryKeyInstance.GetValue(name);
+
+        public void Dispose() => RegistryKeyInstance.Dispose();
     }
 
     public class RegistryWrap : IRegistry

@@ -7,6 +7,7 @@ using taldario.HotFolder.ErrorHandling;
 using taldario.HotFolder.Settings;
 using taldario.HotFolder.Utils;
 using taldario.HotFolder.Wrapper;
+using SystemInterface.IO;
 using SystemWrapper.IO;
 using Xunit;
 
@@ -87,6 +88,27 @@ namespace Enterprise.Tests.HotFolder
 
             config.SourceFilesPath = config.UnprintableFilesPath = Folder("elsewhere");
             Assert.Empty(Codes(config));
+        }
+
+        // GetFullPath as on Windows, which refuses these characters; Mono takes them.
+        private class WindowsPath : IPath
+        {
+            public string GetFullPath(string path) =>
+                path.IndexOfAny("<>|\"".ToCharArray()) >= 0 ? throw new ArgumentException("Illegal characters in path.") : Path.GetFullPath(path);
+        }
+
+        [Fact]
+        public void ConfigValidator_ReportsAHotFolderPathWithInvalidCharactersBesideAValidConfig()
+        {
+            var bad = Config("bad", _dir + "\\a|b");
+            bad.SourceFileMover = FileMover.Move;
+            bad.SourceFilesPath = Folder("done");
+            var configs = new[] { bad, Config("ok", Folder("hf")) };
+            var ex = Assert.Throws<DirectoryNotFoundException>(() =>
+                new ConfigValidator(new DirectoryWrap(), new WindowsPath(), new PdfCreatorFileUtilWrapper()).ValidateHotFolderList(configs));
+            var error = ((IList<Error>) ex.Data["Errors"]).Single();
+            Assert.Equal(ErrorCode.HotFolderPathNotValid, error.ErrorCode);
+            Assert.Equal("bad", error.Data["Name"]);
         }
 
         [Fact]

@@ -176,6 +176,39 @@ namespace Enterprise.Tests.HotFolder
         }
 
         [Fact]
+        public void PdfCreatorMutex_IsTakenWhenAStandbyInstanceKeepsItsMutexPastTheWait()
+        {
+            using (var held = new ManualResetEventSlim())
+            using (var release = new ManualResetEventSlim())
+            {
+                var standby = new Thread(() =>
+                {
+                    using (var standbyMutex = new System.Threading.Mutex(true, @"Global\PDFCreator-Standby-137a7751-1070-4db4-a407-83c1625762c7"))
+                    using (var pdfCreatorMutex = new System.Threading.Mutex(true, @"Global\PDFCreator-137a7751-1070-4db4-a407-83c1625762c7"))
+                    {
+                        held.Set();
+                        release.Wait();
+                        pdfCreatorMutex.ReleaseMutex();
+                        standbyMutex.ReleaseMutex();
+                    }
+                });
+                standby.Start();
+                held.Wait();
+                try
+                {
+                    var mutex = new PdfCreatorMutex();
+                    Assert.True(mutex.TryAcquireMutex());
+                    mutex.ReleaseMutex();
+                }
+                finally
+                {
+                    release.Set();
+                    standby.Join();
+                }
+            }
+        }
+
+        [Fact]
         public void MutexHelper_SeesAMutexHeldByAnotherThread_ButNotAFreeOne()
         {
             var name = @"Global\HotFolderTest-" + Guid.NewGuid().ToString("N");

@@ -79,8 +79,7 @@ namespace taldario.HotFolder.ErrorHandling
 
         /// <summary>
         /// Walks up from path through its parents; true if invalidFolder is path itself or an
-        /// ancestor of it. Comparison is plain string equality, so casing and trailing separators
-        /// must match.
+        /// ancestor of it. Casing is ignored, as on Windows; trailing separators must match.
         /// </summary>
         private bool HasInvalidParent(string path, string invalidFolder)
         {
@@ -89,7 +88,7 @@ namespace taldario.HotFolder.ErrorHandling
                 return false;
 
             //The root folder will never be the subfolder of anything..
-            if (path == invalidFolder)
+            if (string.Equals(path, invalidFolder, StringComparison.OrdinalIgnoreCase))
                 return true;
 
             // Reaching the drive root without a match ends the walk.
@@ -144,6 +143,10 @@ namespace taldario.HotFolder.ErrorHandling
         /// </summary>
         private bool HasFolderAlreadyWatchedError(string hotFolderPath, IList<HotFolderConfig> hotFolderList)
         {
+            // An invalid folder gets its own path error; GetFullPath below would throw on it.
+            if (HasPathNotValidError(hotFolderPath))
+                return false;
+
             // The trailing separator makes the prefix test match whole folder names only.
             if (!hotFolderPath.EndsWith("\\"))
                 hotFolderPath += "\\";
@@ -162,9 +165,9 @@ namespace taldario.HotFolder.ErrorHandling
                 if (HasPathNotValidError(configPath))
                     continue;
 
-                // StartsWith is case-sensitive, so paths that differ only in case are not seen as
-                // the same folder.
-                if (Path.GetFullPath(hotFolderPath).StartsWith(Path.GetFullPath(configPath)))
+                // Casing is ignored, as on Windows, so paths that differ only in case are the same
+                // folder.
+                if (Path.GetFullPath(hotFolderPath).StartsWith(Path.GetFullPath(configPath), StringComparison.OrdinalIgnoreCase))
                     count++;
             }
 
@@ -211,16 +214,17 @@ namespace taldario.HotFolder.ErrorHandling
 
         private bool HasSameFolderError(string hotFolderPath, string destinationFolderPath)
         {
-            //If the path is "", the string is empty and the destination folder is set to be the hot folder -> no same folder error
-            if (hotFolderPath.Equals(""))
+            //If the path is "", the string is empty and the destination folder is set to be the hot folder -> no same folder error.
+            //An otherwise invalid hot folder path has its own error, and GetFullPath would throw on it.
+            if (hotFolderPath.Equals("") || HasPathNotValidError(hotFolderPath))
                 return false;
 
             hotFolderPath = Path.GetFullPath(hotFolderPath);
             destinationFolderPath = Path.GetFullPath(destinationFolderPath);
 
-            // Equality after GetFullPath, so "C:\a\..\b" and "C:\b" are treated as the same
-            // folder.
-            return Equals(hotFolderPath, destinationFolderPath);
+            // Equality after GetFullPath and without regard to case, so "C:\a\..\b" and "C:\B" are
+            // treated as the same folder.
+            return string.Equals(hotFolderPath, destinationFolderPath, StringComparison.OrdinalIgnoreCase);
         }
     }
 }

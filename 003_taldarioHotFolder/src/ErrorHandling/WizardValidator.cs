@@ -1,6 +1,7 @@
 using HotFolder.Settings;
 using taldario.HotFolder.Utils;
 using taldario.HotFolder.Wrapper;
+using System;
 using System.Collections.Generic;
 using SystemInterface.IO;
 using SystemWrapper.IO;
@@ -74,7 +75,7 @@ namespace taldario.HotFolder.ErrorHandling
                     existingPath += "\\";
                 // Stored paths that fail the basic checks are skipped, so GetFullPath is only
                 // called on rooted, valid entries.
-                if (GetPathError(existingPath).Equals("") && _path.GetFullPath(hotFolderPath).StartsWith(_path.GetFullPath(existingPath)))
+                if (GetPathError(existingPath).Equals("") && _path.GetFullPath(hotFolderPath).StartsWith(_path.GetFullPath(existingPath), StringComparison.OrdinalIgnoreCase))
                 {
                     return true;
                 }
@@ -88,12 +89,12 @@ namespace taldario.HotFolder.ErrorHandling
             if (!pathError.Equals(""))
                 return pathError;
 
-            // Trailing backslashes are trimmed on both sides, so "D:\In\" and "D:\In" compare as
-            // equal. The comparison is case-sensitive.
+            // Trailing backslashes are trimmed on both sides, so "D:\In\" and "D:\in" compare as
+            // equal. Casing is ignored, as on Windows.
             var hotFolderPathToCompare = _path.GetFullPath(hotFolderPath).TrimEnd('\\');
             var specifiedPath = _path.GetFullPath(path).TrimEnd('\\');
 
-            if (hotFolderPathToCompare.Equals(specifiedPath))
+            if (hotFolderPathToCompare.Equals(specifiedPath, StringComparison.OrdinalIgnoreCase))
                 return _translationUtil.GetTranslation("WizardValidator", "EqualsHotFolder", "The selected path can't be the same as your HotFolder.");
             return "";
         }

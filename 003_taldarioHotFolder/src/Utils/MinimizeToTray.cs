@@ -36,6 +36,8 @@ namespace taldario.HotFolder.Utils
             {
                 _window = window;
                 _window.StateChanged += HandleStateChanged;
+                // The tray icon goes with the window, so no dead icon stays in the tray.
+                _window.Closed += (sender, e) => _notifyIcon?.Dispose();
                 _balloonShown = balloon;
             }
 

@@ -59,7 +59,7 @@ namespace taldario.HotFolder.ViewModels
 
             PrintedFiles = new ObservableCollection<PrintCompletedEventArgs>();
             HotFolders = new List<IHotFolderObserver>();
-            HotFolderObserverFactory = new HotFolderObserverFactory();
+            HotFolderObserverFactory = HotFolderObserverFactory ?? new HotFolderObserverFactory();
             IsRunning = false;
         }
 
@@ -170,7 +170,10 @@ namespace taldario.HotFolder.ViewModels
             }
             catch (Exception ex)
             {
-                StopHotFolderCommand.Execute(null);
+                // Folders that did start are stopped; no finished metric goes out for a session
+                // that never ran.
+                foreach (var folder in HotFolders)
+                    folder.StopWatching();
                 _logger.Warn("Failed to start HotFolders!");
                 var errorCodeInterpreter = new ErrorCodeInterpreter(TranslationUtil);
                 // ShowMessageDialogAction has to be assigned, or a failed start throws from inside

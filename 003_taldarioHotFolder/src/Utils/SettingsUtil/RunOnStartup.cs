@@ -36,12 +36,14 @@ namespace taldario.HotFolder.Utils.SettingsUtil
                 var regKey = Microsoft.Win32.Registry.LocalMachine;
                 // If the key does not exist, OpenSubKey returns null and nothing is written, with
                 // no fallback.
-                regKey.OpenSubKey(autoStartRecordPath, true)?.SetValue("HotFolder", assemblyLocation + " -autoStart");
+                using (var runKey = regKey.OpenSubKey(autoStartRecordPath, true))
+                    runKey?.SetValue("HotFolder", assemblyLocation + " -autoStart");
             }
             catch (System.Exception)
             {
                 var regKey = Microsoft.Win32.Registry.CurrentUser;
-                regKey.OpenSubKey(autoStartRecordPath, true)?.SetValue("HotFolder", assemblyLocation + " -autoStart");
+                using (var runKey = regKey.OpenSubKey(autoStartRecordPath, true))
+                    runKey?.SetValue("HotFolder", assemblyLocation + " -autoStart");
             }
         }
 
@@ -50,7 +52,8 @@ namespace taldario.HotFolder.Utils.SettingsUtil
             try
             {
                 var regKey = Microsoft.Win32.Registry.LocalMachine;
-                regKey.OpenSubKey("SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Run", true)?.DeleteValue("HotFolder", false);
+                using (var runKey = regKey.OpenSubKey("SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Run", true))
+                    runKey?.DeleteValue("HotFolder", false);
             }
             catch (System.Exception)
             {
@@ -59,7 +62,8 @@ namespace taldario.HotFolder.Utils.SettingsUtil
                 if (!windowsStart)
                 {
                     var regKey = Microsoft.Win32.Registry.CurrentUser;
-                    regKey.OpenSubKey("SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Run", true)?.DeleteValue("HotFolder", false);
+                    using (var runKey = regKey.OpenSubKey("SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Run", true))
+                        runKey?.DeleteValue("HotFolder", false);
                 }
             }
         }

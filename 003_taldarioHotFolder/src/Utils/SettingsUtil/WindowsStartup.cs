@@ -29,7 +29,7 @@ namespace taldario.HotFolder.Utils.SettingsUtil
 
         public void Remove()
         {
-            var autoStartRecord = _registry.CurrentUser.OpenSubKey("SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Run", true);
+            using var autoStartRecord = _registry.CurrentUser.OpenSubKey("SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Run", true);
             // A missing key or value is not an error. DeleteValue with false does not throw.
             autoStartRecord?.DeleteValue("HotFolder", false);
         }
@@ -37,7 +37,7 @@ namespace taldario.HotFolder.Utils.SettingsUtil
         public void Add()
         {
             var assemblyLocation = Path.Combine(_assemblyWrapper.GetAssemblyDirectory(), "HotFolder.exe");
-            var autoStartRecord = _registry.CurrentUser.OpenSubKey("SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Run", true);
+            using var autoStartRecord = _registry.CurrentUser.OpenSubKey("SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Run", true);
             autoStartRecord?.SetValue("HotFolder", assemblyLocation + " -autoStart");
         }
     }

@@ -91,13 +91,14 @@ namespace taldario.HotFolder.Views.Wizard
         private void ProfileControl_OnLoaded(object sender, RoutedEventArgs e)
         {
             TranslationUtil.Instance.TranslatorInstance.Translate(this);
-            // A printer that already has a profile preselects that profile; otherwise the first
-            // listed profile is selected and creating a new one is proposed.
+            // A printer whose profile is listed preselects that profile; otherwise (no profile, or
+            // the default profile, which is not listed) the first listed profile is selected and
+            // creating a new one is proposed.
             var profileGuid = _pdfcreator.GetProfileGuid(_hotFolderConfig.Printer);
+            var profileName = _pdfcreator.GetProfileNameForGuid(profileGuid);
 
-            if (!string.IsNullOrEmpty(profileGuid))
+            if (PdfCreatorProfiles.Contains(profileName))
             {
-                var profileName = _pdfcreator.GetProfileNameForGuid(profileGuid);
                 ComboBox.SelectedValue = profileName;
                 // Checking a radio button raises its Checked handler, which enables the matching
                 // input.

@@ -110,8 +110,8 @@ namespace taldario.HotFolder.ViewModels.UserControls.HotFolderConfigUserControls
 
         /// <summary>
         /// Rules: empty input fails with no message. Inner whitespace or a name the file util
-        /// rejects gives the invalid message. A duplicate, compared exactly as typed and with case,
-        /// gives the already-listed message.
+        /// rejects gives the invalid message. A duplicate, compared with case, as typed and with
+        /// the leading dot that adding puts in front, gives the already-listed message.
         /// </summary>
         public InputBoxValidation ValidateNewFilter(string input)
         {
@@ -121,7 +121,7 @@ namespace taldario.HotFolder.ViewModels.UserControls.HotFolderConfigUserControls
             if (input.Any(char.IsWhiteSpace) || _fileUtil.IsValidFileName(input) == false)
                 return new InputBoxValidation(false, _tranlsationUtil.GetTranslation("FilterViewModel", "FilterNotValid", "Please enter a valid file extension."));
 
-            if (FilterList.ObservableCollection.Contains(input))
+            if (FilterList.ObservableCollection.Contains(input) || FilterList.ObservableCollection.Contains("." + input))
                 return new InputBoxValidation(false, _tranlsationUtil.GetTranslation("FilterViewModel", "FilterAlreadyThere", "This extension is already in the list."));
 
             return new InputBoxValidation(true, "");
