@@ -215,8 +215,8 @@ namespace taldario.HotFolder.ErrorHandling
         private bool HasSameFolderError(string hotFolderPath, string destinationFolderPath)
         {
             //If the path is "", the string is empty and the destination folder is set to be the hot folder -> no same folder error.
-            //An otherwise invalid hot folder path has its own error, and GetFullPath would throw on it.
-            if (hotFolderPath.Equals("") || HasPathNotValidError(hotFolderPath))
+            //Any other invalid hot folder path has its own error, and GetFullPath would throw on it.
+            if (HasPathNotValidError(hotFolderPath))
                 return false;
 
             hotFolderPath = Path.GetFullPath(hotFolderPath);
