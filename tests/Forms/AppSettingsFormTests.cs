@@ -20,7 +20,7 @@ namespace Enterprise.Tests.Forms
     [Collection("WinForms")]
     public class AppSettingsFormTests : IDisposable
     {
-        private readonly string _dir = Path.Combine(Path.GetTempPath(), "p8" + Guid.NewGuid().ToString("N"));
+        private readonly string _dir = Path.Combine(Path.GetTempPath(), "AppSettingsForm" + Guid.NewGuid().ToString("N"));
         private readonly string _a, _b, _c;
         private readonly List<string> _printers = new List<string>();
         private readonly string _previousSettingsFile = PdfCreatorSettings.SettingsFile;

@@ -14,7 +14,7 @@ using Xunit;
 
 namespace Enterprise.Tests.Forms
 {
-    /// <summary>The profile settings dialog (P2), driven through its own controls.</summary>
+    /// <summary>The profile settings dialog, driven through its own controls.</summary>
     [Collection("WinForms")]
     public class ProfileSettingsFormTests
     {

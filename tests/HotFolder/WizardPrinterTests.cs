@@ -12,8 +12,8 @@ using Xunit;
 namespace Enterprise.Tests.HotFolder
 {
     /// <summary>
-    /// The printer, profile and mapping changes of the new hot folder wizard (H4) and of deleting a
-    /// config (H5). The printers are CUPS queues, added and deleted through the printer helper
+    /// The printer, profile and mapping changes of the new hot folder wizard and of deleting a
+    /// config. The printers are CUPS queues, added and deleted through the printer helper
     /// stand-in beside the test (PDFCreator's folder here).
     /// </summary>
     [Collection("PdfCreatorSettings")]
