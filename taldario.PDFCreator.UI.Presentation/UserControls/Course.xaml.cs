@@ -35,7 +35,7 @@ namespace taldario.PDFCreator.UI.Presentation.UserControls
             }
             set { SetProperty(ref dialogResult, value); }
         }
-        private string taged = "0";
+        private string savedTag = "0";
 
         /// <summary>
         /// The guide always opens on page "1".
@@ -85,7 +85,7 @@ namespace taldario.PDFCreator.UI.Presentation.UserControls
         /// <param name="tag"></param>
         private void NextCourse(string tag)
         {
-            // "close" saves the current page in taged and shows page "9"; "reduction" restores the
+            // "close" saves the current page in savedTag and shows page "9"; "reduction" restores the
             // saved page, or page "1" if nothing was ever saved. Any other tag becomes the page
             // directly.
             switch (tag)
@@ -93,18 +93,18 @@ namespace taldario.PDFCreator.UI.Presentation.UserControls
                 case "close":
                     // Saving before overwriting is what lets "reduction" return to the page the
                     // user left, not to "9".
-                    taged = TagStr;
+                    savedTag = TagStr;
                     TagStr = "9";
                     break;
                 case "reduction":
-                    // taged starts as "0", meaning no page has been hidden yet.
-                    if (taged=="0")
+                    // savedTag starts as "0", meaning no page has been hidden yet.
+                    if (savedTag=="0")
                     {
                         TagStr = "1";
                     }
                     else
                     {
-                        TagStr = taged;
+                        TagStr = savedTag;
                     }
                     
                     break;
