@@ -11,16 +11,16 @@ namespace taldario.PDFCreator.UI.Presentation.Converter
         public object Convert(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
         {
             // A null value falls back to "1", so it gets the first style.
-            string str = "1";
+            string loginMode = "1";
             if (value != null)
-                str = value.ToString().Trim();
+                loginMode = value.ToString().Trim();
 
             Style style = null;
 
             // Only "1" and "3" are matched; every other value, blank included, gets winQQUserBtn.
-            if (str == "1")//微信终端
+            if (loginMode == "1")//微信终端
                 style = Application.Current.Resources["winWxUserBtn"] as Style;
-            else if (str == "3")//安卓终端
+            else if (loginMode == "3")//安卓终端
                 style = Application.Current.Resources["winPhoneUserBtn"] as Style;
             else
                 style = Application.Current.Resources["winQQUserBtn"] as Style;
