@@ -28,12 +28,12 @@ namespace TalvoDor.Pdf
             {
                 // A zero handle is the native failure signal, so it goes to ThrowLastError; the
                 // null fallback below is reached only if that call returns without throwing.
-                var ret0 = PdfGroupElementGetGroup(Handle);
-                if (ret0 == IntPtr.Zero)
+                var handle = PdfGroupElementGetGroup(Handle);
+                if (handle == IntPtr.Zero)
                 {
                     NativeBase.ThrowLastError( );
                 }
-                return ret0 != IntPtr.Zero ? Group.CreateDynamicObject(ret0) : null;
+                return handle != IntPtr.Zero ? Group.CreateDynamicObject(handle) : null;
             }
         }
 

@@ -50,14 +50,14 @@ namespace TalvoDor.Pdf
         {
             get
             {
-                var ret0 = PdfImageGetWidth(Handle);
+                var result = PdfImageGetWidth(Handle);
                 // Zero is the failure signal here, so a width of 0 can never be returned; it is
                 // routed to ThrowLastError instead.
-                if (ret0 == 0)
+                if (result == 0)
                 {
                     NativeBase.ThrowLastError( );
                 }
-                return ret0;
+                return result;
             }
         }
 
@@ -65,12 +65,12 @@ namespace TalvoDor.Pdf
         {
             get
             {
-                var ret0 = PdfImageGetHeight(Handle);
-                if (ret0 == 0)
+                var result = PdfImageGetHeight(Handle);
+                if (result == 0)
                 {
                     NativeBase.ThrowLastError( );
                 }
-                return ret0;
+                return result;
             }
         }
 
@@ -83,12 +83,12 @@ namespace TalvoDor.Pdf
         {
             get
             {
-                var ret0 = PdfImageIsMask(Handle);
-                if (ret0 == false)
+                var result = PdfImageIsMask(Handle);
+                if (result == false)
                 {
                     NativeBase.ThrowLastError( );
                 }
-                return ret0;
+                return result;
             }
         }
 
@@ -96,13 +96,13 @@ namespace TalvoDor.Pdf
         {
             get
             {
-                var ret0 = PdfImageGetBitsPerComponent(Handle);
+                var result = PdfImageGetBitsPerComponent(Handle);
                 // Zero bits per component is read as failure and never returned.
-                if (ret0 == 0)
+                if (result == 0)
                 {
                     NativeBase.ThrowLastError( );
                 }
-                return ret0;
+                return result;
             }
         }
 
@@ -110,14 +110,14 @@ namespace TalvoDor.Pdf
         {
             get
             {
-                var ret0 = PdfImageGetColorSpace(Handle);
+                var handle = PdfImageGetColorSpace(Handle);
                 // A zero handle means the native call failed; the null result is reached only if
                 // ThrowLastError does not throw.
-                if (ret0 == IntPtr.Zero)
+                if (handle == IntPtr.Zero)
                 {
                     NativeBase.ThrowLastError( );
                 }
-                return ret0 != IntPtr.Zero ? ColorSpace.CreateDynamicObject(ret0) : null;
+                return handle != IntPtr.Zero ? ColorSpace.CreateDynamicObject(handle) : null;
             }
         }
 

@@ -28,12 +28,12 @@ namespace TalvoDor.Pdf
             {
                 // A zero handle reports failure through ThrowLastError; null is returned only if
                 // that call does not throw.
-                var ret0 = PdfImageElementGetImage(Handle);
-                if (ret0 == IntPtr.Zero)
+                var handle = PdfImageElementGetImage(Handle);
+                if (handle == IntPtr.Zero)
                 {
                     NativeBase.ThrowLastError( );
                 }
-                return ret0 != IntPtr.Zero ? Image.CreateDynamicObject(ret0) : null;
+                return handle != IntPtr.Zero ? Image.CreateDynamicObject(handle) : null;
             }
         }
 

@@ -33,12 +33,12 @@ namespace TalvoDor.Pdf
             {
                 // Zero is the native failure value, so a width of 0 goes to ThrowLastError and is
                 // never returned.
-                var ret0 = PdfImageMaskGetWidth(Handle);
-                if (ret0 == 0)
+                var result = PdfImageMaskGetWidth(Handle);
+                if (result == 0)
                 {
                     NativeBase.ThrowLastError( );
                 }
-                return ret0;
+                return result;
             }
         }
 
@@ -47,12 +47,12 @@ namespace TalvoDor.Pdf
             get
             {
                 // As with Width, a height of 0 is read as failure.
-                var ret0 = PdfImageMaskGetHeight(Handle);
-                if (ret0 == 0)
+                var result = PdfImageMaskGetHeight(Handle);
+                if (result == 0)
                 {
                     NativeBase.ThrowLastError( );
                 }
-                return ret0;
+                return result;
             }
         }
 

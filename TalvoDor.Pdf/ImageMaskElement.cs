@@ -34,12 +34,12 @@ namespace TalvoDor.Pdf
             {
                 // A zero handle is the failure signal; the null fallback runs only if
                 // ThrowLastError returns.
-                var ret0 = PdfImageMaskElementGetImageMask(Handle);
-                if (ret0 == IntPtr.Zero)
+                var handle = PdfImageMaskElementGetImageMask(Handle);
+                if (handle == IntPtr.Zero)
                 {
                     NativeBase.ThrowLastError( );
                 }
-                return ret0 != IntPtr.Zero ? ImageMask.CreateDynamicObject(ret0) : null;
+                return handle != IntPtr.Zero ? ImageMask.CreateDynamicObject(handle) : null;
             }
         }
 
@@ -48,12 +48,12 @@ namespace TalvoDor.Pdf
             get
             {
                 // The paint follows the same rule: a zero handle reports the last native error.
-                var ret0 = PdfImageMaskElementGetPaint(Handle);
-                if (ret0 == IntPtr.Zero)
+                var handle = PdfImageMaskElementGetPaint(Handle);
+                if (handle == IntPtr.Zero)
                 {
                     NativeBase.ThrowLastError( );
                 }
-                return ret0 != IntPtr.Zero ? Paint.CreateDynamicObject(ret0) : null;
+                return handle != IntPtr.Zero ? Paint.CreateDynamicObject(handle) : null;
             }
         }
 

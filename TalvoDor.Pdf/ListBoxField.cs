@@ -40,18 +40,18 @@ namespace TalvoDor.Pdf
             {
                 // The native getter returns the flag itself, so false cannot be told apart from
                 // failure and always goes to ThrowLastError.
-                var ret0 = PdfListBoxFieldGetAllowMultiSelect(Handle);
-                if (ret0 == false)
+                var result = PdfListBoxFieldGetAllowMultiSelect(Handle);
+                if (result == false)
                 {
                     NativeBase.ThrowLastError( );
                 }
-                return ret0;
+                return result;
             }
             set
             {
                 // Here false means the native setter failed, not the value that was written.
-                var ret0 = PdfListBoxFieldSetAllowMultiSelect(Handle, value);
-                if (ret0 == false)
+                var success = PdfListBoxFieldSetAllowMultiSelect(Handle, value);
+                if (success == false)
                 {
                     NativeBase.ThrowLastError( );
                 }
@@ -64,12 +64,12 @@ namespace TalvoDor.Pdf
             {
                 // A zero handle raises the last native error; otherwise the list wraps the native
                 // chosen-items handle.
-                var ret0 = PdfListBoxFieldGetChosenItems(Handle);
-                if (ret0 == IntPtr.Zero)
+                var handle = PdfListBoxFieldGetChosenItems(Handle);
+                if (handle == IntPtr.Zero)
                 {
                     NativeBase.ThrowLastError( );
                 }
-                return ret0 != IntPtr.Zero ? Pdf.ChoiceItemList.CreateDynamicObject(ret0) : null;
+                return handle != IntPtr.Zero ? Pdf.ChoiceItemList.CreateDynamicObject(handle) : null;
             }
         }
 

@@ -49,16 +49,16 @@ namespace TalvoDor.Pdf
             {
                 // The native call writes the value through the ref argument and returns success
                 // separately, so a value of 0.0 is still valid.
-                var ret0 = new Double( );
-                var ok0 = PdfLocationZoomDestinationGetLeft(Handle, ref ret0);
-                if (ok0 == false)
+                var result = new Double( );
+                var ok = PdfLocationZoomDestinationGetLeft(Handle, ref result);
+                if (ok == false)
                 {
                     // The null return is reached only if ThrowLastError does not throw; a
                     // successful call always yields a value.
                     NativeBase.ThrowLastError( );
                     return null;
                 }
-                return ret0;
+                return result;
             }
         }
 
@@ -66,14 +66,14 @@ namespace TalvoDor.Pdf
         {
             get
             {
-                var ret0 = new Double( );
-                var ok0 = PdfLocationZoomDestinationGetTop(Handle, ref ret0);
-                if (ok0 == false)
+                var result = new Double( );
+                var ok = PdfLocationZoomDestinationGetTop(Handle, ref result);
+                if (ok == false)
                 {
                     NativeBase.ThrowLastError( );
                     return null;
                 }
-                return ret0;
+                return result;
             }
         }
 
@@ -81,14 +81,14 @@ namespace TalvoDor.Pdf
         {
             get
             {
-                var ret0 = new Double( );
-                var ok0 = PdfLocationZoomDestinationGetZoom(Handle, ref ret0);
-                if (ok0 == false)
+                var result = new Double( );
+                var ok = PdfLocationZoomDestinationGetZoom(Handle, ref result);
+                if (ok == false)
                 {
                     NativeBase.ThrowLastError( );
                     return null;
                 }
-                return ret0;
+                return result;
             }
         }
 

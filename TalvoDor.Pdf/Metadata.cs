@@ -145,8 +145,8 @@ namespace TalvoDor.Pdf
                 // it as an LPWStr buffer.
                 System.Text.StringBuilder native = new System.Text.StringBuilder(value);
                 // A false result means the native write failed and raises the last native error.
-                var ret0 = PdfMetadataSetTitleW(Handle, native);
-                if (ret0 == false)
+                var success = PdfMetadataSetTitleW(Handle, native);
+                if (success == false)
                 {
                     NativeBase.ThrowLastError( );
                 }
@@ -176,8 +176,8 @@ namespace TalvoDor.Pdf
             set
             {
                 System.Text.StringBuilder native = new System.Text.StringBuilder(value);
-                var ret0 = PdfMetadataSetAuthorW(Handle, native);
-                if (ret0 == false)
+                var success = PdfMetadataSetAuthorW(Handle, native);
+                if (success == false)
                 {
                     NativeBase.ThrowLastError( );
                 }
@@ -206,8 +206,8 @@ namespace TalvoDor.Pdf
             set
             {
                 System.Text.StringBuilder native = new System.Text.StringBuilder(value);
-                var ret0 = PdfMetadataSetSubjectW(Handle, native);
-                if (ret0 == false)
+                var success = PdfMetadataSetSubjectW(Handle, native);
+                if (success == false)
                 {
                     NativeBase.ThrowLastError( );
                 }
@@ -236,8 +236,8 @@ namespace TalvoDor.Pdf
             set
             {
                 System.Text.StringBuilder native = new System.Text.StringBuilder(value);
-                var ret0 = PdfMetadataSetKeywordsW(Handle, native);
-                if (ret0 == false)
+                var success = PdfMetadataSetKeywordsW(Handle, native);
+                if (success == false)
                 {
                     NativeBase.ThrowLastError( );
                 }
@@ -266,8 +266,8 @@ namespace TalvoDor.Pdf
             set
             {
                 System.Text.StringBuilder native = new System.Text.StringBuilder(value);
-                var ret0 = PdfMetadataSetCreatorW(Handle, native);
-                if (ret0 == false)
+                var success = PdfMetadataSetCreatorW(Handle, native);
+                if (success == false)
                 {
                     NativeBase.ThrowLastError( );
                 }
@@ -296,8 +296,8 @@ namespace TalvoDor.Pdf
             set
             {
                 System.Text.StringBuilder native = new System.Text.StringBuilder(value);
-                var ret0 = PdfMetadataSetProducerW(Handle, native);
-                if (ret0 == false)
+                var success = PdfMetadataSetProducerW(Handle, native);
+                if (success == false)
                 {
                     NativeBase.ThrowLastError( );
                 }
@@ -330,8 +330,8 @@ namespace TalvoDor.Pdf
                 var tempManaged = Internal.DateStructMapper.FromManagedDeprecated(value);
                 // A null managed value passes a null native date to the setter.
                 var tempNative =  tempManaged == null ? null : tempManaged .Native;
-                var ret0 = PdfMetadataSetCreationDate(Handle, tempNative);
-                if (ret0 == false)
+                var success = PdfMetadataSetCreationDate(Handle, tempNative);
+                if (success == false)
                 {
                     NativeBase.ThrowLastError( );
                 }
@@ -359,8 +359,8 @@ namespace TalvoDor.Pdf
                 // A null value maps to a null native date before the setter is called.
                 var tempManaged = Internal.DateStructMapper.FromManaged( value);
                 var tempNative = tempManaged == null ? null : tempManaged.Native;
-                var retvalue2 = PdfMetadataSetCreationDate(Handle, tempNative);
-                if (retvalue2 == false)
+                var success = PdfMetadataSetCreationDate(Handle, tempNative);
+                if (success == false)
                 {
                     NativeBase.ThrowLastError( );
                 }
@@ -380,13 +380,13 @@ namespace TalvoDor.Pdf
                 var tempNative = new DateNative( );
                 // Only a getter exists for the modification date; there is no native setter for
                 // it.
-                var retvalue1 = PdfMetadataGetModificationDate(Handle, tempNative);
-                if (retvalue1 == false)
+                var ok = PdfMetadataGetModificationDate(Handle, tempNative);
+                if (ok == false)
                 {
                     NativeBase.ThrowLastError( );
                 }
 
-                return Internal.DateStructMapper.FromNativeDeprecated(retvalue1 ? new Internal.Date(tempNative) : null);
+                return Internal.DateStructMapper.FromNativeDeprecated(ok ? new Internal.Date(tempNative) : null);
             }
         }
 
@@ -396,13 +396,13 @@ namespace TalvoDor.Pdf
             get
             {
                 var tempNative = new DateNative( );
-                var retvalue1 = PdfMetadataGetModificationDate(Handle, tempNative);
-                if (retvalue1 == false)
+                var ok = PdfMetadataGetModificationDate(Handle, tempNative);
+                if (ok == false)
                 {
                     NativeBase.ThrowLastError( );
                 }
 
-                return Internal.DateStructMapper.FromNative(retvalue1 ? new Internal.Date(tempNative) : null);
+                return Internal.DateStructMapper.FromNative(ok ? new Internal.Date(tempNative) : null);
             }
         }
         #endregion
@@ -415,12 +415,12 @@ namespace TalvoDor.Pdf
                 var tempNativeStreamDescriptor = new NativeStreamDescriptor( );
                 // On success the descriptor is filled and wrapped in a NativeStream; failure goes
                 // to ThrowLastError first.
-                var retvalue2 = PdfMetadataGetXmp(Handle, ref tempNativeStreamDescriptor);
-                if (retvalue2 == false)
+                var ok = PdfMetadataGetXmp(Handle, ref tempNativeStreamDescriptor);
+                if (ok == false)
                 {
                     NativeBase.ThrowLastError( );
                 }
-                return retvalue2 ? new NativeStream(tempNativeStreamDescriptor) : null;
+                return ok ? new NativeStream(tempNativeStreamDescriptor) : null;
             }
         }
 
@@ -430,12 +430,12 @@ namespace TalvoDor.Pdf
             {
                 // A zero handle raises the last native error; otherwise the map wraps the native
                 // custom entries.
-                var ret0 = PdfMetadataGetCustomEntries(Handle);
-                if (ret0 == IntPtr.Zero)
+                var handle = PdfMetadataGetCustomEntries(Handle);
+                if (handle == IntPtr.Zero)
                 {
                     NativeBase.ThrowLastError( );
                 }
-                return ret0 != IntPtr.Zero ? StringMap.CreateDynamicObject(ret0) : null;
+                return handle != IntPtr.Zero ? StringMap.CreateDynamicObject(handle) : null;
             }
         }
 
