@@ -32,7 +32,7 @@ namespace TalvoDor.Pdf
         [DllImport("PdfToolboxAPI.dll", CallingConvention = CallingConvention.StdCall, CharSet = CharSet.Unicode)]
         private static extern IntPtr PdfNewLocationZoomDestination(IntPtr page,
             [MarshalAs(UnmanagedType.LPArray, ArraySubType = UnmanagedType.R8, SizeConst = 1)] Double[] left,
-            [MarshalAs(UnmanagedType.LPArray, ArraySubType = UnmanagedType.R8, SizeConst = 1)] Double[] right,
+            [MarshalAs(UnmanagedType.LPArray, ArraySubType = UnmanagedType.R8, SizeConst = 1)] Double[] top,
             [MarshalAs(UnmanagedType.LPArray, ArraySubType = UnmanagedType.R8, SizeConst = 1)] Double[] zoom);
 
         #endregion
@@ -97,7 +97,7 @@ namespace TalvoDor.Pdf
         /// reach native code separately from 0. A null page passes a zero handle, and a zero result
         /// is checked by CheckReturnHandleErrorCode.
         /// </summary>
-        public LocationZoomDestination(Page page, Double? left, Double? right, Double? zoom) : base( CheckReturnHandleErrorCode( PdfNewLocationZoomDestination( (page == null) ? IntPtr.Zero : page.Handle, NullableToArray( left), NullableToArray( right), NullableToArray( zoom))))
+        public LocationZoomDestination(Page page, Double? left, Double? top, Double? zoom) : base( CheckReturnHandleErrorCode( PdfNewLocationZoomDestination( (page == null) ? IntPtr.Zero : page.Handle, NullableToArray( left), NullableToArray( top), NullableToArray( zoom))))
         {
         }
 
