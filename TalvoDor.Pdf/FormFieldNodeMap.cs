@@ -391,7 +391,7 @@ namespace TalvoDor.Pdf
         private static extern IntPtr PdfFormFieldNodeMapGetValue(IntPtr handle, int it);
 
         [DllImport("PdfToolboxAPI.dll", CharSet = CharSet.Unicode, CallingConvention = CallingConvention.StdCall)]
-        private static extern bool PdfFormFieldNodeMapSet(IntPtr handle, [MarshalAs(UnmanagedType.LPWStr)] string key, IntPtr obj);
+        private static extern bool PdfFormFieldNodeMapSet(IntPtr handle, [MarshalAs(UnmanagedType.LPWStr)] string key, IntPtr value);
 
         [DllImport("PdfToolboxAPI.dll", CharSet = CharSet.Unicode, CallingConvention = CallingConvention.StdCall)]
         private static extern bool PdfFormFieldNodeMapClear(IntPtr handle);
