@@ -32,9 +32,9 @@ namespace taldario.HotFolder
 
             InitTranslator(settingsManager);
 
-            AquireSessionMutexOrExit();
+            AcquireSessionMutexOrExit();
 
-            _mutex.AquireGlobalMutex();
+            _mutex.AcquireGlobalMutex();
 
             var pdfCreator = new PdfCreator();
 
@@ -75,10 +75,10 @@ namespace taldario.HotFolder
         /// A second instance in the same session shows the translated notice and ends the process
         /// with exit code 0.
         /// </summary>
-        private void AquireSessionMutexOrExit()
+        private void AcquireSessionMutexOrExit()
         {
             _mutex = new Mutex();
-            if (!_mutex.AquireSessionMutex())
+            if (!_mutex.AcquireSessionMutex())
             {
                 _logger.Info("Failed to acquire session mutex: " + Process.GetCurrentProcess().SessionId);
                 var dialog = new MessageDialog(TranslationUtil.Instance.GetTranslation("App", "AlreadyRunning",

@@ -19,7 +19,7 @@ namespace taldario.HotFolder
         /// <summary>
         /// Acquire a mutex per pc
         /// </summary>
-        public void AquireGlobalMutex()
+        public void AcquireGlobalMutex()
         {
             _globalMutex = new GlobalMutex(GlobalMutexName);
             _globalMutex.Acquire();
@@ -28,7 +28,7 @@ namespace taldario.HotFolder
         /// <summary>
         /// Acquire a mutex per session. Activate the pipe server for that session.
         /// </summary>
-        public bool AquireSessionMutex()
+        public bool AcquireSessionMutex()
         {
             // The session id in the pipe name keeps the pipe apart for each logged-on session.
             var pipeName = "HotFolder-" + Process.GetCurrentProcess().SessionId;

@@ -11,11 +11,11 @@ namespace Enterprise.Tests.HotFolder
         public void SecondSessionMutex_FailsWhileTheFirstHoldsThePipe_AndSucceedsAfterRelease()
         {
             var first = new Mutex();
-            Assert.True(first.AquireSessionMutex());
-            first.AquireGlobalMutex();
+            Assert.True(first.AcquireSessionMutex());
+            first.AcquireGlobalMutex();
             try
             {
-                Assert.False(new Mutex().AquireSessionMutex());
+                Assert.False(new Mutex().AcquireSessionMutex());
             }
             finally
             {
@@ -23,8 +23,8 @@ namespace Enterprise.Tests.HotFolder
             }
 
             var next = new Mutex();
-            Assert.True(next.AquireSessionMutex());
-            next.AquireGlobalMutex();
+            Assert.True(next.AcquireSessionMutex());
+            next.AcquireGlobalMutex();
             next.ReleaseMutex();
         }
 

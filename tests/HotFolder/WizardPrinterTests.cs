@@ -63,7 +63,7 @@ namespace Enterprise.Tests.HotFolder
             }
             finally
             {
-                Assert.True(helper.DeltePrinter(_printer));
+                Assert.True(helper.DeletePrinter(_printer));
             }
 
             Assert.False(helper.PrinterExists(_printer));
@@ -73,7 +73,7 @@ namespace Enterprise.Tests.HotFolder
         [Fact]
         public void PrinterHelper_FailsForAMissingPrinterOrHelper()
         {
-            Assert.False(NewPrinterHelper().DeltePrinter(_printer));
+            Assert.False(NewPrinterHelper().DeletePrinter(_printer));
             Assert.False(new PrinterHelper(Path.Combine(_dir, "PrinterHelper.exe")).AddPrinter(_printer));
             Assert.False(NewPrinterHelper().PrinterExists(_printer));
         }
@@ -133,7 +133,7 @@ namespace Enterprise.Tests.HotFolder
                 Assert.True(pdfCreator.IsDefaultProfile(pdfCreator.GetProfilenameForPrinter("DefaultPrinter")));
                 Assert.False(pdfCreator.IsDefaultProfile(pdfCreator.GetProfilenameForPrinter(_printer)));
 
-                Assert.True(helper.DeltePrinter(_printer));
+                Assert.True(helper.DeletePrinter(_printer));
                 pdfCreator.DeletePrinterAndProfile(_printer);
                 pdfCreator.DeletePrinterAndProfile("DefaultPrinter");
                 pdfCreator.SavePdfCreatorSettings(pdfCreator.Settings);
@@ -141,7 +141,7 @@ namespace Enterprise.Tests.HotFolder
             finally
             {
                 if (helper.PrinterExists(_printer))
-                    helper.DeltePrinter(_printer);
+                    helper.DeletePrinter(_printer);
             }
 
             var settings = NewPdfCreator().Settings;

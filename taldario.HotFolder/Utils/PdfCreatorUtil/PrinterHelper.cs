@@ -25,7 +25,7 @@ namespace taldario.HotFolder.Utils.PdfCreatorUtil
             return RunPrinterHelper("/AddPrinter=\"" + printerName + "\"");
         }
 
-        public bool DeltePrinter(string printerName)
+        public bool DeletePrinter(string printerName)
         {
             return RunPrinterHelper("/DeletePrinter=\"" + printerName + "\"");
         }

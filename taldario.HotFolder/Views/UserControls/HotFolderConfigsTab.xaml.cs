@@ -131,7 +131,7 @@ namespace taldario.HotFolder.Views.UserControls
 
             // The profile is removed and the settings saved only if the printer deletion
             // succeeded. A failed deletion leaves the settings untouched.
-            if (!printerHelper.DeltePrinter(printerName))
+            if (!printerHelper.DeletePrinter(printerName))
                 return;
 
             pdfCreatorUtil.DeletePrinterAndProfile(printerName);

@@ -18,16 +18,16 @@ namespace taldario.HotFolder.ViewModels.UserControls.HotFolderConfigUserControls
     public class FilterViewModel : HotFolderConfigViewModel
     {
         private readonly IPdfCreatorFileUtil _fileUtil;
-        private readonly ITranslationUtil _tranlsationUtil;
+        private readonly ITranslationUtil _translationUtil;
         /// <summary>
         /// Set while a new config is loaded, so the FilterOption setter ignores writes the binding
         /// makes during the refresh.
         /// </summary>
         private bool _isUpdating;
 
-        public FilterViewModel(ITranslationUtil tranlsationUtil, IPdfCreatorFileUtil fileUtil)
+        public FilterViewModel(ITranslationUtil translationUtil, IPdfCreatorFileUtil fileUtil)
         {
-            _tranlsationUtil = tranlsationUtil;
+            _translationUtil = translationUtil;
             _fileUtil = fileUtil;
             ConfigChanged += OnConfigChanged;
             AddFilter = new DelegateCommand(AddFilterToList);
@@ -119,10 +119,10 @@ namespace taldario.HotFolder.ViewModels.UserControls.HotFolderConfigUserControls
                 return new InputBoxValidation(false, "");
 
             if (input.Any(char.IsWhiteSpace) || _fileUtil.IsValidFileName(input) == false)
-                return new InputBoxValidation(false, _tranlsationUtil.GetTranslation("FilterViewModel", "FilterNotValid", "Please enter a valid file extension."));
+                return new InputBoxValidation(false, _translationUtil.GetTranslation("FilterViewModel", "FilterNotValid", "Please enter a valid file extension."));
 
             if (FilterList.ObservableCollection.Contains(input) || FilterList.ObservableCollection.Contains("." + input))
-                return new InputBoxValidation(false, _tranlsationUtil.GetTranslation("FilterViewModel", "FilterAlreadyThere", "This extension is already in the list."));
+                return new InputBoxValidation(false, _translationUtil.GetTranslation("FilterViewModel", "FilterAlreadyThere", "This extension is already in the list."));
 
             return new InputBoxValidation(true, "");
         }

@@ -26,9 +26,9 @@ namespace taldario.HotFolder.Views.UserControls.HotFolderConfigUserControls
             var folderBrowser = new FolderBrowser();
             var title = TranslationUtil.Instance.GetTranslation("SettingsWindow", "SelectDestinationFolder", "Select a folder to move the converted source files to.");
 
-            // The browser gets SoruceFilesFolderTextBox itself, not a string. The title is looked
+            // The browser gets SourceFilesFolderTextBox itself, not a string. The title is looked
             // up on every click.
-            folderBrowser.BrowseFolder(SoruceFilesFolderTextBox, title);
+            folderBrowser.BrowseFolder(SourceFilesFolderTextBox, title);
         }
 
         [SuppressMessage("ReSharper", "UnusedMember.Local")]
