@@ -14,8 +14,8 @@ namespace taldario.HotFolder
     /// </summary>
     public class PdfCreatorMutex
     {
-        private const string PdfCreator = @"Global\PDFCreator-137a7751-1070-4db4-a407-83c1625762c7";
-        private const string PdfCreatorStandby = @"Global\PDFCreator-Standby-137a7751-1070-4db4-a407-83c1625762c7";
+        private const string PdfCreatorMutexName = @"Global\PDFCreator-137a7751-1070-4db4-a407-83c1625762c7";
+        private const string PdfCreatorStandbyMutexName = @"Global\PDFCreator-Standby-137a7751-1070-4db4-a407-83c1625762c7";
         private readonly string _pdfCreatorPipeName = "PDFCreator-" + Process.GetCurrentProcess().SessionId;
         private readonly IMutexHelper _mutexHelper = new MutexHelper();
         private readonly Logger _logger = LogManager.GetCurrentClassLogger();
@@ -46,12 +46,12 @@ namespace taldario.HotFolder
                 return;
 
             // Only waits when a standby instance was found and told to stop.
-            WaitForMutexRelease(PdfCreator);
+            WaitForMutexRelease(PdfCreatorMutexName);
         }
 
         private bool StopPdfCreatorStandby()
         {
-            if (!_mutexHelper.ExistsInOtherThread(PdfCreatorStandby))
+            if (!_mutexHelper.ExistsInOtherThread(PdfCreatorStandbyMutexName))
                 return false;
 
             _logger.Debug("PDFCreator is currently in standby. Shutting it down...");

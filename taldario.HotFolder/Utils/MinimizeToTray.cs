@@ -29,16 +29,16 @@ namespace taldario.HotFolder.Utils
             private readonly MainWindow _window;
 
             /// <summary>
-            /// Passing balloon as true suppresses the one-time "minimized" balloon for this
+            /// Passing balloonShown as true suppresses the one-time "minimized" balloon for this
             /// instance.
             /// </summary>
-            public MinimizeToTrayInstance(MainWindow window, bool balloon)
+            public MinimizeToTrayInstance(MainWindow window, bool balloonShown)
             {
                 _window = window;
                 _window.StateChanged += HandleStateChanged;
                 // The tray icon goes with the window, so no dead icon stays in the tray.
                 _window.Closed += (sender, e) => _notifyIcon?.Dispose();
-                _balloonShown = balloon;
+                _balloonShown = balloonShown;
             }
 
             private void menuItemExit_Click(object sender, EventArgs e)

@@ -79,9 +79,9 @@ namespace taldario.HotFolder.Views
         {
             // The path comes from the PDF printer helper; this button only starts that program and
             // changes no settings here.
-            var pdfcreator = new HotFolder.Utils.PdfCreatorUtil.PdfCreator();
+            var pdfCreator = new HotFolder.Utils.PdfCreatorUtil.PdfCreator();
 
-            Process.Start(pdfcreator.PdfCreatorPath);
+            Process.Start(pdfCreator.PdfCreatorPath);
         }
 
         /// <summary>

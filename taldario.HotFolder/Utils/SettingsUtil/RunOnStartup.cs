@@ -11,7 +11,7 @@ namespace taldario.HotFolder.Utils.SettingsUtil
     /// </summary>
     public class RunOnStartup : IRunOnStartup
     {
-        private readonly IAssemblyHelper _assemblyWrapper;
+        private readonly IAssemblyHelper _assemblyHelper;
         private readonly IRegistry _registry;
 
         public RunOnStartup()
@@ -20,15 +20,15 @@ namespace taldario.HotFolder.Utils.SettingsUtil
 
         }
 
-        public RunOnStartup(IRegistry registry, IAssemblyHelper assemblyWrapper)
+        public RunOnStartup(IRegistry registry, IAssemblyHelper assemblyHelper)
         {
             _registry = registry;
-            _assemblyWrapper = assemblyWrapper;
+            _assemblyHelper = assemblyHelper;
         }
 
         public void Add()
         {
-            var assemblyLocation = System.IO.Path.Combine(_assemblyWrapper.GetAssemblyDirectory(), "HotFolder.exe");
+            var assemblyLocation = System.IO.Path.Combine(_assemblyHelper.GetAssemblyDirectory(), "HotFolder.exe");
             string autoStartRecordPath = "SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Run";
 
             try

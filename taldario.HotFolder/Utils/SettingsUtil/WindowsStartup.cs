@@ -12,7 +12,7 @@ namespace taldario.HotFolder.Utils.SettingsUtil
     /// </summary>
     public class WindowsStartup : IWindowsStartup
     {
-        private readonly IAssemblyHelper _assemblyWrapper;
+        private readonly IAssemblyHelper _assemblyHelper;
         private readonly IRegistry _registry;
 
         public WindowsStartup()
@@ -21,10 +21,10 @@ namespace taldario.HotFolder.Utils.SettingsUtil
 
         }
 
-        public WindowsStartup(IRegistry registry, IAssemblyHelper assemblyWrapper)
+        public WindowsStartup(IRegistry registry, IAssemblyHelper assemblyHelper)
         {
             _registry = registry;
-            _assemblyWrapper = assemblyWrapper;
+            _assemblyHelper = assemblyHelper;
         }
 
         public void Remove()
@@ -36,7 +36,7 @@ namespace taldario.HotFolder.Utils.SettingsUtil
 
         public void Add()
         {
-            var assemblyLocation = Path.Combine(_assemblyWrapper.GetAssemblyDirectory(), "HotFolder.exe");
+            var assemblyLocation = Path.Combine(_assemblyHelper.GetAssemblyDirectory(), "HotFolder.exe");
             using var autoStartRecord = _registry.CurrentUser.OpenSubKey("SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Run", true);
             autoStartRecord?.SetValue("HotFolder", assemblyLocation + " -autoStart");
         }

@@ -64,13 +64,13 @@ namespace taldario.HotFolder.Views.UserControls
         {
             try
             {
-                var assistentWindow = new Wizzard(ViewModel.Settings);
-                var dlgRes = assistentWindow.ShowDialog();
+                var wizardWindow = new Wizzard(ViewModel.Settings);
+                var dlgRes = wizardWindow.ShowDialog();
 
                 // ShowDialog returns bool?. Only an explicit true adds a folder; null or false
                 // leaves the list unchanged.
                 if (dlgRes != null && dlgRes.Value)
-                    ViewModel.CreateNewFolder(assistentWindow.HotFolderConfig);
+                    ViewModel.CreateNewFolder(wizardWindow.HotFolderConfig);
             }
             catch (Exception ex)
             {
@@ -101,8 +101,8 @@ namespace taldario.HotFolder.Views.UserControls
         /// </summary>
         private void QueryDeletePrinterAndProfile(HotFolderConfig currentItem)
         {
-            var pdfCreatorUtil = new Utils.PdfCreatorUtil.PdfCreator();
-            var printerHelper = new Utils.PdfCreatorUtil.PrinterHelper(pdfCreatorUtil.PrinterHelperPath);
+            var pdfCreator = new Utils.PdfCreatorUtil.PdfCreator();
+            var printerHelper = new Utils.PdfCreatorUtil.PrinterHelper(pdfCreator.PrinterHelperPath);
 
             var printerName = currentItem.Printer;
             if (string.IsNullOrWhiteSpace(printerName))
@@ -114,9 +114,9 @@ namespace taldario.HotFolder.Views.UserControls
             if (IsLastPrinter())
                 return;
 
-            var profileName = pdfCreatorUtil.GetProfilenameForPrinter(printerName);
+            var profileName = pdfCreator.GetProfilenameForPrinter(printerName);
 
-            if (pdfCreatorUtil.IsDefaultProfile(profileName))
+            if (pdfCreator.IsDefaultProfile(profileName))
                 return;
 
             var dlg = new MessageDialog(TranslationUtil.Instance.GetFormattedTranslation("SettingsWindow", "QueryDeletePrinter",
@@ -134,8 +134,8 @@ namespace taldario.HotFolder.Views.UserControls
             if (!printerHelper.DeletePrinter(printerName))
                 return;
 
-            pdfCreatorUtil.DeletePrinterAndProfile(printerName);
-            pdfCreatorUtil.SavePdfCreatorSettings(pdfCreatorUtil.Settings);
+            pdfCreator.DeletePrinterAndProfile(printerName);
+            pdfCreator.SavePdfCreatorSettings(pdfCreator.Settings);
         }
 
         private bool IsLastPrinter()

@@ -33,10 +33,10 @@ namespace taldario.HotFolder.Views.Wizard
             var pdfCreator = new Utils.PdfCreatorUtil.PdfCreator();
             // Profile lookup is by exact, case-sensitive name; with no match the text box stays
             // empty and the default folder stays selected.
-            var defaultProfil = pdfCreator.Settings.ConversionProfiles.FirstOrDefault(x => x.Name.Equals(profileSettings.ProfileName));
-            if(defaultProfil != null)
+            var profile = pdfCreator.Settings.ConversionProfiles.FirstOrDefault(x => x.Name.Equals(profileSettings.ProfileName));
+            if(profile != null)
             {
-                var profileOutputLocation = defaultProfil.AutoSave.TargetDirectory;
+                var profileOutputLocation = profile.AutoSave.TargetDirectory;
                 TextBox.Text = profileOutputLocation;
                 _outputLocation = profileOutputLocation;
                 if (!string.IsNullOrWhiteSpace(profileOutputLocation))

@@ -12,18 +12,18 @@ namespace taldario.HotFolder.Views.Wizard
     {
         private readonly ProfileSettings _profileSettings;
         private readonly global::HotFolder.Settings.HotFolderConfig _hotFolderConfig;
-        private readonly PdfCreator _pdfcreator;
+        private readonly PdfCreator _pdfCreator;
 
         public ProfileControl(global::HotFolder.Settings.HotFolderConfig hotFolderConfig, ProfileSettings profileSettings)
         {
             _hotFolderConfig = hotFolderConfig;
             _profileSettings = profileSettings;
-            _pdfcreator = new PdfCreator();
+            _pdfCreator = new PdfCreator();
 
             // Profiles with the guid "DefaultGuid" are left out, so they can be neither chosen nor
             // used as a name clash. The list is set before InitializeComponent so the combo box
             // binding sees it.
-            PdfCreatorProfiles = _pdfcreator.Settings.ConversionProfiles.Where(x => x.Guid != "DefaultGuid").Select(x => x.Name);
+            PdfCreatorProfiles = _pdfCreator.Settings.ConversionProfiles.Where(x => x.Guid != "DefaultGuid").Select(x => x.Name);
             InitializeComponent();
         }
 
@@ -94,8 +94,8 @@ namespace taldario.HotFolder.Views.Wizard
             // A printer whose profile is listed preselects that profile; otherwise (no profile, or
             // the default profile, which is not listed) the first listed profile is selected and
             // creating a new one is proposed.
-            var profileGuid = _pdfcreator.GetProfileGuid(_hotFolderConfig.Printer);
-            var profileName = _pdfcreator.GetProfileNameForGuid(profileGuid);
+            var profileGuid = _pdfCreator.GetProfileGuid(_hotFolderConfig.Printer);
+            var profileName = _pdfCreator.GetProfileNameForGuid(profileGuid);
 
             if (PdfCreatorProfiles.Contains(profileName))
             {
