@@ -64,7 +64,7 @@ namespace taldario.HotFolder.Views.Wizard
             {
                 // Default output is the "Output" subfolder of the hot folder, e.g. C:\Hot plus
                 // Output gives C:\Hot\Output.
-                _profileSettings.OutputDirectory = System.IO.Path.Combine(_config.HotFolderPath, "Output");
+                _profileSettings.OutputDirectory = System.IO.Path.Combine(_config.HotFolderPath, DefaultFolderNames.OutputFolderName);
             }
             
             UpdateWizard(WizardEnum.SourceFiles);

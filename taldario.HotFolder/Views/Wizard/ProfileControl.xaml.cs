@@ -20,10 +20,10 @@ namespace taldario.HotFolder.Views.Wizard
             _profileSettings = profileSettings;
             _pdfCreator = new PdfCreator();
 
-            // Profiles with the guid "DefaultGuid" are left out, so they can be neither chosen nor
+            // Profiles with DefaultProfileGuid are left out, so they can be neither chosen nor
             // used as a name clash. The list is set before InitializeComponent so the combo box
             // binding sees it.
-            PdfCreatorProfiles = _pdfCreator.Settings.ConversionProfiles.Where(x => x.Guid != "DefaultGuid").Select(x => x.Name);
+            PdfCreatorProfiles = _pdfCreator.Settings.ConversionProfiles.Where(x => x.Guid != PdfCreator.DefaultProfileGuid).Select(x => x.Name);
             InitializeComponent();
         }
 
