@@ -191,8 +191,7 @@ namespace taldario.HotFolder
             }
             catch (Exception ex)
             {
-                var message = string.Format("An exception occured when processing files: {0}", ex);
-                _logger.Error(message);
+                _logger.Error(string.Format("An exception occured when processing files: {0}", ex));
             }
         }
     }

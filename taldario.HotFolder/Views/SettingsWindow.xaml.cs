@@ -37,8 +37,7 @@ namespace taldario.HotFolder.Views
                 // Any save error is turned into translated text and shown modally, so the user can
                 // correct the input and press OK again.
                 var errorCodeInterpreter = new ErrorCodeInterpreter(TranslationUtil.Instance);
-                var errorInterpreter = errorCodeInterpreter;
-                var errorText = errorInterpreter.InterpretErrorsInException(ex);
+                var errorText = errorCodeInterpreter.InterpretErrorsInException(ex);
                 new MessageDialog(errorText, false, false).ShowDialog();
             }
         }

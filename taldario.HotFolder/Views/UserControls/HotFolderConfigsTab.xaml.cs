@@ -144,8 +144,7 @@ namespace taldario.HotFolder.Views.UserControls
 
             // True for both zero and one printers found, so the last remaining printer is never
             // offered for deletion.
-            var noPdfCreatorPrinterFound = windowsSpooler.GetPdfCreatorPrinters().Count <= 1;
-            return noPdfCreatorPrinterFound;
+            return windowsSpooler.GetPdfCreatorPrinters().Count <= 1;
         }
 
         [SuppressMessage("ReSharper", "UnusedMember.Global")]

@@ -62,9 +62,7 @@ namespace taldario.HotFolder.Views.Wizard
 
         private void TextBoxBase_OnTextChanged(object sender, TextChangedEventArgs e)
         {
-            var foldername = TextBox.Text;
-            var valid = IsInputValid(foldername);
-            OkButton.IsEnabled = valid;
+            OkButton.IsEnabled = IsInputValid(TextBox.Text);
         }
 
         private bool IsInputValid(string input)

@@ -20,8 +20,7 @@ namespace taldario.HotFolder.ViewModels.UserControls.HotFolderConfigUserControls
             get
             {
                 // Without a config this reads as Delete.
-                var hotFolderConfigSourceFileMover = HotFolderConfig?.SourceFileMover ?? FileMover.Delete;
-                return hotFolderConfigSourceFileMover;
+                return HotFolderConfig?.SourceFileMover ?? FileMover.Delete;
             }
             set
             {

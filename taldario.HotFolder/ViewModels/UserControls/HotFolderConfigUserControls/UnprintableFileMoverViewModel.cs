@@ -20,8 +20,7 @@ namespace taldario.HotFolder.ViewModels.UserControls.HotFolderConfigUserControls
             get
             {
                 // Without a config this reads as OutputFolder.
-                var hotFolderConfigUnprintableFileMover = HotFolderConfig?.UnprintableFileMover ?? FileMover.OutputFolder;
-                return hotFolderConfigUnprintableFileMover;
+                return HotFolderConfig?.UnprintableFileMover ?? FileMover.OutputFolder;
             }
 
             set
