@@ -21,13 +21,13 @@ namespace taldario.HotFolder.Views.Wizard
             _config = config;
             _settings = settings;
             InitializeComponent();
-            TextBox.Text = config.Name;
+            NameTextBox.Text = config.Name;
             TextBoxBase_OnTextChanged(this, null);
         }
 
         private void TextBoxBase_OnTextChanged(object sender, TextChangedEventArgs e)
         {
-            var name = TextBox.Text;
+            var name = NameTextBox.Text;
             MessageText.Text = "";
             if (string.IsNullOrWhiteSpace(name))
                 MessageText.Text = TranslationUtil.Instance.GetTranslation("WizardNameHotFolder", "CantBeEmpty", "The name can't be empty.");
@@ -39,7 +39,7 @@ namespace taldario.HotFolder.Views.Wizard
 
         private void NextButton_OnClick(object sender, RoutedEventArgs e)
         {
-            _config.Name = TextBox.Text;
+            _config.Name = NameTextBox.Text;
             UpdateWizard(WizardEnum.SetPath);
         }
 
@@ -51,8 +51,8 @@ namespace taldario.HotFolder.Views.Wizard
         private void NameHotFolder_OnLoaded(object sender, RoutedEventArgs e)
         {
             TranslationUtil.Instance.TranslatorInstance.Translate(this);
-            FocusManager.SetFocusedElement(this, TextBox);
-            Keyboard.Focus(TextBox);
+            FocusManager.SetFocusedElement(this, NameTextBox);
+            Keyboard.Focus(NameTextBox);
         }
     }
 }

@@ -37,7 +37,7 @@ namespace taldario.HotFolder.Views.Wizard
             if(profile != null)
             {
                 var profileOutputLocation = profile.AutoSave.TargetDirectory;
-                TextBox.Text = profileOutputLocation;
+                OutputFolderTextBox.Text = profileOutputLocation;
                 _outputLocation = profileOutputLocation;
                 if (!string.IsNullOrWhiteSpace(profileOutputLocation))
                 {
@@ -58,7 +58,7 @@ namespace taldario.HotFolder.Views.Wizard
             // reports an error for it.
             if (CustomRadioButton.IsChecked == true)
             {
-                _profileSettings.OutputDirectory = TextBox.Text;
+                _profileSettings.OutputDirectory = OutputFolderTextBox.Text;
             }
             else
             {
@@ -85,13 +85,13 @@ namespace taldario.HotFolder.Views.Wizard
             // Revalidates the current text at once, so switching back to a custom path that is
             // invalid disables Next without waiting for a keystroke.
             TextBoxBase_OnTextChanged(this, null);
-            FocusManager.SetFocusedElement(this, TextBox);
-            Keyboard.Focus(TextBox);
+            FocusManager.SetFocusedElement(this, OutputFolderTextBox);
+            Keyboard.Focus(OutputFolderTextBox);
         }
 
         private void TextBoxBase_OnTextChanged(object sender, TextChangedEventArgs e)
         {
-            _outputLocation = TextBox.Text;
+            _outputLocation = OutputFolderTextBox.Text;
             var wizardValidator = new WizardValidator();
             var errorMessage = wizardValidator.GetOutputPathError(_outputLocation, _config.HotFolderPath);
 
@@ -105,7 +105,7 @@ namespace taldario.HotFolder.Views.Wizard
         {
             var browser = new FolderBrowser();
             var description = TranslationUtil.Instance.GetTranslation("HotFolder.Views.Wizard.OutputFilesControl", "TextBlock.Text", "Select a save location for the files created by PDFCreator");
-            browser.BrowseFolder(TextBox, description);
+            browser.BrowseFolder(OutputFolderTextBox, description);
         }
 
         private void OutputFilesControl_OnLoaded(object sender, RoutedEventArgs e)

@@ -29,7 +29,7 @@ namespace taldario.HotFolder.Views.Wizard
             InitializeComponent();
             // First throws when the spooler reports no PDFCreator printers, so this page assumes
             // at least one exists.
-            ComboBox.SelectedValue = PdfCreatorPrinters.First();
+            PrinterComboBox.SelectedValue = PdfCreatorPrinters.First();
             // Runs validation once so Next starts disabled for an empty or already existing
             // printer name.
             TextBoxBase_OnTextChanged(this, null);
@@ -52,16 +52,16 @@ namespace taldario.HotFolder.Views.Wizard
         {
             // A new printer name is stored untrimmed, although validation checks the trimmed name.
             if (NewRadioButton.IsChecked == true)
-                _hotFolderConfig.Printer = TextBox.Text;
+                _hotFolderConfig.Printer = NewPrinterNameTextBox.Text;
             else
-                _hotFolderConfig.Printer = ComboBox.SelectedItem.ToString();
+                _hotFolderConfig.Printer = PrinterComboBox.SelectedItem.ToString();
 
             UpdateWizard(WizardEnum.Profile);
         }
 
         private void TextBoxBase_OnTextChanged(object sender, TextChangedEventArgs e)
         {
-            var printerName = TextBox.Text;
+            var printerName = NewPrinterNameTextBox.Text;
             // Only the new-printer text box decides here; choosing an existing printer enables
             // Next separately.
             if (IsValidPrinterName(printerName) == false)
@@ -104,32 +104,32 @@ namespace taldario.HotFolder.Views.Wizard
 
         private void ExistingRadioButton_OnChecked(object sender, RoutedEventArgs e)
         {
-            TextBox.IsEnabled = false;
-            ComboBox.IsEnabled = true;
+            NewPrinterNameTextBox.IsEnabled = false;
+            PrinterComboBox.IsEnabled = true;
             OkButton.IsEnabled = true;
             // Called with null arguments to refresh the profile message for whatever printer is
             // already selected.
-            ComboBox_OnSelectionChanged(this, null);
+            PrinterComboBox_OnSelectionChanged(this, null);
         }
 
         private void NewRadioButton_OnChecked(object sender, RoutedEventArgs e)
         {
-            TextBox.IsEnabled = true;
-            ComboBox.IsEnabled = false;
+            NewPrinterNameTextBox.IsEnabled = true;
+            PrinterComboBox.IsEnabled = false;
             TextBoxBase_OnTextChanged(this, null);
-            FocusManager.SetFocusedElement(this, TextBox);
-            Keyboard.Focus(TextBox);
+            FocusManager.SetFocusedElement(this, NewPrinterNameTextBox);
+            Keyboard.Focus(NewPrinterNameTextBox);
             // Focus is set in several ways so the text box gets keyboard input even when the page
             // has just become visible.
-            TextBox.Focus();
+            NewPrinterNameTextBox.Focus();
         }
 
-        private void ComboBox_OnSelectionChanged(object sender, SelectionChangedEventArgs e)
+        private void PrinterComboBox_OnSelectionChanged(object sender, SelectionChangedEventArgs e)
         {
-            if (ComboBox.SelectedItem == null)
+            if (PrinterComboBox.SelectedItem == null)
                 return;
 
-            var printerName = ComboBox.SelectedItem.ToString();
+            var printerName = PrinterComboBox.SelectedItem.ToString();
             var guid = _pdfCreator.GetProfileGuid(printerName);
 
             // A printer without a profile is still accepted; the message only informs the user.

@@ -32,7 +32,7 @@ namespace taldario.HotFolder.Views.Wizard
         private void NextButton_OnClick(object sender, RoutedEventArgs e)
         {
             // The new name is taken from the text box untrimmed, although the check trims it.
-            _profileSettings.ProfileName = NewRadioButton.IsChecked == true ? TextBox.Text : ComboBox.Text;
+            _profileSettings.ProfileName = NewRadioButton.IsChecked == true ? NewProfileNameTextBox.Text : ProfileComboBox.Text;
             UpdateWizard(WizardEnum.OutputFiles);
         }
 
@@ -43,26 +43,26 @@ namespace taldario.HotFolder.Views.Wizard
 
         private void ExistingRadioButton_OnChecked(object sender, RoutedEventArgs e)
         {
-            TextBox.IsEnabled = false;
-            ComboBox.IsEnabled = true;
+            NewProfileNameTextBox.IsEnabled = false;
+            ProfileComboBox.IsEnabled = true;
             OkButton.IsEnabled = true;
             MessageText.Text = "";
         }
 
         private void NewRadioButton_OnChecked(object sender, RoutedEventArgs e)
         {
-            TextBox.IsEnabled = true;
+            NewProfileNameTextBox.IsEnabled = true;
             // Validation runs again when switching back, so the Next button and message match the
             // current text.
             TextBoxBase_OnTextChanged(this, null);
-            ComboBox.IsEnabled = false;
-            FocusManager.SetFocusedElement(this, TextBox);
-            Keyboard.Focus(TextBox);
+            ProfileComboBox.IsEnabled = false;
+            FocusManager.SetFocusedElement(this, NewProfileNameTextBox);
+            Keyboard.Focus(NewProfileNameTextBox);
         }
 
         private void TextBoxBase_OnTextChanged(object sender, TextChangedEventArgs e)
         {
-            OkButton.IsEnabled = IsInputValid(TextBox.Text);
+            OkButton.IsEnabled = IsInputValid(NewProfileNameTextBox.Text);
         }
 
         private bool IsInputValid(string input)
@@ -97,14 +97,14 @@ namespace taldario.HotFolder.Views.Wizard
 
             if (PdfCreatorProfiles.Contains(profileName))
             {
-                ComboBox.SelectedValue = profileName;
+                ProfileComboBox.SelectedValue = profileName;
                 // Checking a radio button raises its Checked handler, which enables the matching
                 // input.
                 ExistingRadioButton.IsChecked = true;
             }
             else
             {
-                ComboBox.SelectedValue = PdfCreatorProfiles.FirstOrDefault();
+                ProfileComboBox.SelectedValue = PdfCreatorProfiles.FirstOrDefault();
                 NewRadioButton.IsChecked = true;
             }
         }

@@ -22,13 +22,13 @@ namespace taldario.HotFolder.Views.Wizard
             _config = config;
             _settings = settings;
             InitializeComponent();
-            TextBox.Text = config.HotFolderPath;
+            HotFolderPathTextBox.Text = config.HotFolderPath;
             TextBoxBase_OnTextChanged(this, null);
         }
 
         private void TextBoxBase_OnTextChanged(object sender, TextChangedEventArgs e)
         {
-            var errorMessage = new WizardValidator().GetHotFolderPathError(TextBox.Text, _settings.HotFolderConfigs);
+            var errorMessage = new WizardValidator().GetHotFolderPathError(HotFolderPathTextBox.Text, _settings.HotFolderConfigs);
             OkButton.IsEnabled = errorMessage.Equals("");
             DefaultsButton.IsEnabled = OkButton.IsEnabled;
             ValidationMessageText.Text = errorMessage;
@@ -36,13 +36,13 @@ namespace taldario.HotFolder.Views.Wizard
 
         private void NextButton_OnClick(object sender, RoutedEventArgs e)
         {
-            _config.HotFolderPath = TextBox.Text;
+            _config.HotFolderPath = HotFolderPathTextBox.Text;
             UpdateWizard(WizardEnum.Printer);
         }
 
         private void DefaultsButton_OnClick(object sender, RoutedEventArgs e)
         {
-            _config.HotFolderPath = TextBox.Text;
+            _config.HotFolderPath = HotFolderPathTextBox.Text;
             UpdateWizard(WizardEnum.FinishWithDefaults);
         }
 
@@ -59,14 +59,14 @@ namespace taldario.HotFolder.Views.Wizard
         private void BrowseFolderButton_OnClick(object sender, RoutedEventArgs e)
         {
             var description = TranslationUtil.Instance.GetTranslation("HotFolder.Views.Wizard.SetPath", "TextBlock.Text", "Select the folder that is watched by the HotFolder");
-            new FolderBrowser().BrowseFolder(TextBox, description);
+            new FolderBrowser().BrowseFolder(HotFolderPathTextBox, description);
         }
 
         private void SetPath_OnLoaded(object sender, RoutedEventArgs e)
         {
             TranslationUtil.Instance.TranslatorInstance.Translate(this);
-            FocusManager.SetFocusedElement(this, TextBox);
-            Keyboard.Focus(TextBox);
+            FocusManager.SetFocusedElement(this, HotFolderPathTextBox);
+            Keyboard.Focus(HotFolderPathTextBox);
         }
     }
 }

@@ -57,8 +57,8 @@ namespace taldario.HotFolder.Views.Wizard
             // enabled by a valid path.
             _config.SourceFileMover = FileMover.Move;
             TextBoxBase_OnTextChanged(this, null);
-            FocusManager.SetFocusedElement(this, TextBox);
-            Keyboard.Focus(TextBox);
+            FocusManager.SetFocusedElement(this, SourceFilesFolderTextBox);
+            Keyboard.Focus(SourceFilesFolderTextBox);
         }
 
         private void TrashRadioButton_OnChecked(object sender, RoutedEventArgs e)
@@ -73,7 +73,7 @@ namespace taldario.HotFolder.Views.Wizard
         {
             // Every keystroke overwrites the stored path, including while another option is chosen
             // later; Next clears it again in that case.
-            _config.SourceFilesPath = TextBox.Text;
+            _config.SourceFilesPath = SourceFilesFolderTextBox.Text;
             var wizardValidator = new WizardValidator();
             var errorMessage = wizardValidator.GetFilePathError(_config.SourceFilesPath, _config.HotFolderPath);
 
@@ -85,7 +85,7 @@ namespace taldario.HotFolder.Views.Wizard
         {
             var browser = new FolderBrowser();
             var description = TranslationUtil.Instance.GetTranslation("HotFolder.Views.Wizard.SourceFilesControl", "TextBlock.Text", "Select a location for the converted source files ");
-            browser.BrowseFolder(TextBox, description);
+            browser.BrowseFolder(SourceFilesFolderTextBox, description);
         }
 
         private void SourceFilesControl_OnLoaded(object sender, RoutedEventArgs e)

@@ -43,13 +43,13 @@ namespace taldario.HotFolder.Views.Wizard
             CustomPanel.IsEnabled = true;
             _config.UnprintableFileMover = FileMover.Move;
             TextBoxBase_OnTextChanged(this, null);
-            FocusManager.SetFocusedElement(this, TextBox);
-            Keyboard.Focus(TextBox);
+            FocusManager.SetFocusedElement(this, UnprintableFolderTextBox);
+            Keyboard.Focus(UnprintableFolderTextBox);
         }
 
         private void TextBoxBase_OnTextChanged(object sender, TextChangedEventArgs e)
         {
-            _config.UnprintableFilesPath = TextBox.Text;
+            _config.UnprintableFilesPath = UnprintableFolderTextBox.Text;
             var errorMessage = new WizardValidator().GetFilePathError(_config.UnprintableFilesPath, _config.HotFolderPath);
             OkButton.IsEnabled = errorMessage.Equals("");
             ValidationMessageText.Text = errorMessage;
@@ -77,7 +77,7 @@ namespace taldario.HotFolder.Views.Wizard
         private void BrowseFolderButton_OnClick(object sender, RoutedEventArgs e)
         {
             var description = TranslationUtil.Instance.GetTranslation("HotFolder.Views.Wizard.Unprintable", "TextBlock.Text", "Select a location for the files that can't be printed");
-            new FolderBrowser().BrowseFolder(TextBox, description);
+            new FolderBrowser().BrowseFolder(UnprintableFolderTextBox, description);
         }
 
         private void Unprintable_OnLoaded(object sender, RoutedEventArgs e)
