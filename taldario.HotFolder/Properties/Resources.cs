@@ -3,7 +3,7 @@ using System.Drawing;
 namespace taldario.HotFolder.Properties
 {
     /// <summary>
-    /// The program's icons, embedded from src/Resources: the bright one while watching, the dark
+    /// The program's icons, embedded from Resources/: the bright one while watching, the dark
     /// one when stopped. Both are blank placeholders for the missing art.
     /// </summary>
     internal static class Resources
