@@ -14,11 +14,11 @@ namespace taldario.PDFCreator.Conversion.Settings
     /// </summary>
     public abstract class SettingsBase
     {
-        private const BindingFlags Public = BindingFlags.Public | BindingFlags.Instance;
+        private const BindingFlags PublicInstance = BindingFlags.Public | BindingFlags.Instance;
 
         public virtual void ReadValues(Data data, string path)
         {
-            foreach (var property in GetType().GetProperties(Public))
+            foreach (var property in GetType().GetProperties(PublicInstance))
             {
                 if (property.GetIndexParameters().Length > 0 || IsOtherName(property))
                     continue;
@@ -62,7 +62,7 @@ namespace taldario.PDFCreator.Conversion.Settings
 
         public virtual void StoreValues(Data data, string path)
         {
-            foreach (var property in GetType().GetProperties(Public))
+            foreach (var property in GetType().GetProperties(PublicInstance))
             {
                 if (property.GetIndexParameters().Length > 0 || IsOtherName(property))
                     continue;
