@@ -153,11 +153,11 @@ namespace taldario.PDFCreator.Utilities.UserUtility
             //需要传到远程主机上的数据
             string data = "test data abcabc";
             byte[] buf = Encoding.ASCII.GetBytes(data);
-            int timout = 120;
+            int timeout = 120;
 
             // Waits 120 ms at most. Any status but Success returns "", and exceptions from Dns or
             // Ping are not caught.
-            PingReply ping_status = ping.Send(remoteServer, timout, buf, pingoptions);
+            PingReply ping_status = ping.Send(remoteServer, timeout, buf, pingoptions);
             string mac = "";
 
             if (ping_status.Status == IPStatus.Success)
@@ -184,30 +184,24 @@ namespace taldario.PDFCreator.Utilities.UserUtility
         /// <returns></returns>
         public static  string cpuSeries()
         {
-            string cupid = "";
+            string cpuId = "";
             try
             {
                 ManagementClass mc = new ManagementClass("Win32_Processor");
                 ManagementObjectCollection mo = mc.GetInstances();
-                string strID = "";
                 foreach (ManagementObject mo2 in mo)
                 {
                     // Overwritten on each pass, so the last processor's id is returned. The result
                     // is "" with no processors, and "unknown" on any error, including a null
                     // ProcessorId.
-                    cupid = mo2.Properties["ProcessorId"].Value.ToString();
-                    if (strID == "")
-                    {
-                        strID = cupid.ToString();
-                    }
-
+                    cpuId = mo2.Properties["ProcessorId"].Value.ToString();
                 }
             }
             catch   
             {
                 return "unknown";
             }
-            return cupid.ToString();
+            return cpuId;
         }
         #endregion
 
@@ -266,9 +260,9 @@ namespace taldario.PDFCreator.Utilities.UserUtility
 
                 StringBuilder rs = new StringBuilder();
 
-                int r = 0;//记录长度
+                int width = 0;//记录长度
 
-                bool a = false;//记录是否超过限制
+                bool tooLong = false;//记录是否超过限制
 
                 for (int i = 0; i < cstr.Length; i++)
                 {
@@ -277,25 +271,25 @@ namespace taldario.PDFCreator.Utilities.UserUtility
                     if (regex.IsMatch(cstr[i].ToString()))//如果是中文汉字
                     {
                         rs.Append(cstr[i]);
-                        r += 2;
+                        width += 2;
                     }
                     else
                     {
                         rs.Append(cstr[i]);//其他字符算一个长度
                         if (char.IsUpper(cstr[i]))
-                            r += 2;      //大写的字符算2个长度
+                            width += 2;      //大写的字符算2个长度
                         else
-                            r++;
+                            width++;
                     }
                     // The character that crosses the limit is kept before ".." is added. Example:
                     // "abcd" with 3 gives "abcd..", and "ab" with 3 gives "ab".
-                    if (r > length)
+                    if (width > length)
                     {
-                        a = true;
+                        tooLong = true;
                         break;
                     } 
                 }
-                if (a)
+                if (tooLong)
                     return rs.ToString() + "..";
                 else
                     return rs.ToString();
