@@ -96,9 +96,7 @@ namespace taldario.PDFCreator.Utilities.UserUtility
             {
                 Directory.CreateDirectory(tempPath);
             }
-            bool istrue;
-            istrue = IniWriteValue(section_name, node_name, str, tempConfig);
-            return istrue;
+            return IniWriteValue(section_name, node_name, str, tempConfig);
         }
 
         /// <summary>
@@ -116,7 +114,7 @@ namespace taldario.PDFCreator.Utilities.UserUtility
             }
             else
             {
-                str = IniReadValue(section_name, node_name, get_app_dic() + (string.IsNullOrEmpty(ini_name) ? "config.ini" : ini_name)).ToLower();
+                str = IniReadValue(section_name, node_name, get_app_dir() + (string.IsNullOrEmpty(ini_name) ? "config.ini" : ini_name)).ToLower();
             }
             // "language" is the only key with special handling. It resolves to a supported culture
             // and also sets the current thread's UI culture.
@@ -126,24 +124,24 @@ namespace taldario.PDFCreator.Utilities.UserUtility
                 {
                     // With nothing stored, the current culture is used. If its name is empty (the
                     // invariant culture), the installed UI culture is used instead.
-                    string default_lange = Thread.CurrentThread.CurrentCulture.Name.ToLower();
-                    if (string.IsNullOrEmpty(default_lange) || string.Equals(default_lange, ""))
+                    string default_language = Thread.CurrentThread.CurrentCulture.Name.ToLower();
+                    if (string.IsNullOrEmpty(default_language) || string.Equals(default_language, ""))
                     {
-                        default_lange = CultureInfo.InstalledUICulture.Name.ToLower();
+                        default_language = CultureInfo.InstalledUICulture.Name.ToLower();
                     }
-                    if (string.IsNullOrEmpty(default_lange) || string.Equals(default_lange, ""))
+                    if (string.IsNullOrEmpty(default_language) || string.Equals(default_language, ""))
                     {
                         str = "zh-cn";
                     }
-                    else if (default_lange.Substring(0, 2) == "en")
+                    else if (default_language.Substring(0, 2) == "en")
                     {
                         str = "en";
                     }
-                    else if (default_lange.Substring(0, 2) == "ja" || default_lange.Substring(2) == "jp")
+                    else if (default_language.Substring(0, 2) == "ja" || default_language.Substring(2) == "jp")
                     {
                         str = "ja";
                     }
-                    else if (default_lange.Substring(0, 5) == "zh-tw" || default_lange.Substring(0, 5) == "zh-hk")
+                    else if (default_language.Substring(0, 5) == "zh-tw" || default_language.Substring(0, 5) == "zh-hk")
                     {
                         str = "zh-tw";
                     }
@@ -185,11 +183,11 @@ namespace taldario.PDFCreator.Utilities.UserUtility
             return str;
         }
 
-        private static string get_app_dic()
+        private static string get_app_dir()
         {
-            string dic = Process.GetCurrentProcess().MainModule.FileName;
+            string exePath = Process.GetCurrentProcess().MainModule.FileName;
             // Keeps the trailing backslash, so a file name can be appended directly.
-            return dic.Substring(0, dic.LastIndexOf('\\') + 1);
+            return exePath.Substring(0, exePath.LastIndexOf('\\') + 1);
         }
     }
 }
