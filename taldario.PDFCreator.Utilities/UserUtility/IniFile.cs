@@ -21,11 +21,11 @@ namespace taldario.PDFCreator.Utilities.UserUtility
         public static extern int GetPrivateProfileString(byte[] section, byte[] key, byte[] def, byte[] retVal, int size, string filePath);
 
         //类的构造函数，传递INI文件名
-        public IniFile(string INIPath)
+        public IniFile(string iniPath)
         {
             // A name without a folder is resolved by the Windows API, not against the process
             // working directory.
-            path = INIPath;
+            path = iniPath;
         }
 
         private static byte[] getBytes(string s, string encodingName)
