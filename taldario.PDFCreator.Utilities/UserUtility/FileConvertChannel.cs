@@ -125,7 +125,7 @@ namespace taldario.PDFCreator.Utilities.UserUtility
                 foreach (var s in dirs)
                 {
                     var dirList = GetAllFiles(s);
-                    result.AddRange(dirList.ToArray());
+                    result.AddRange(dirList);
                 }
             }
             return result;
