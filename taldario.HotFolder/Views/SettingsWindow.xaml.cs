@@ -76,8 +76,8 @@ namespace taldario.HotFolder.Views
         /// </summary>
         private void PdfCreatorButton_OnClick(object sender, RoutedEventArgs e)
         {
-            // The path comes from the PDF printer helper; this button only starts that program and
-            // changes no settings here.
+            // The path is PdfCreatorPath, where the printer program is installed; this button only
+            // starts that program and changes no settings here.
             var pdfCreator = new HotFolder.Utils.PdfCreatorUtil.PdfCreator();
 
             Process.Start(pdfCreator.PdfCreatorPath);
