@@ -13,92 +13,92 @@ namespace taldario.PDFCreator.Forms
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(AppSettingsForm));
             this.moveDownButton = new System.Windows.Forms.Button();
             this.moveUpButton = new System.Windows.Forms.Button();
-            this.tab3RightButton = new System.Windows.Forms.Button();
-            this.tab3LeftButton = new System.Windows.Forms.Button();
-            this.tab3HiddenTextBox = new System.Windows.Forms.TextBox();
+            this.removeTitleReplacementButton = new System.Windows.Forms.Button();
+            this.addTitleReplacementButton = new System.Windows.Forms.Button();
+            this.titleReplacementTextBox = new System.Windows.Forms.TextBox();
             this.okButton = new System.Windows.Forms.Button();
             this.cancelButton = new System.Windows.Forms.Button();
             this.headerLabel = new System.Windows.Forms.Label();
             this.headerPanel = new System.Windows.Forms.Panel();
             this.headerPictureBox = new System.Windows.Forms.PictureBox();
             this.settingsTabControl = new taldario.Controls.TabControl.PiTabControl();
-            this.tabPage1 = new taldario.Controls.TabControl.PiTabPage();
-            this.tab1Panel4 = new taldario.Controls.TitlePanel.TitlePanel();
-            this.tab1Panel3 = new taldario.Controls.TitlePanel.TitlePanel();
-            this.tab1Panel3ComboBox = new System.Windows.Forms.ComboBox();
-            this.tab1Panel3Label = new System.Windows.Forms.Label();
-            this.tab1Panel2 = new taldario.Controls.TitlePanel.TitlePanel();
-            this.tab1Panel2LinkLabel = new System.Windows.Forms.LinkLabel();
-            this.tab1Panel2ComboBox = new System.Windows.Forms.ComboBox();
-            this.tab1Panel2Button = new System.Windows.Forms.Button();
-            this.tab1Panel2Label = new System.Windows.Forms.Label();
-            this.tab1Panel2HiddenLabel = new System.Windows.Forms.Label();
-            this.tab1Panel1 = new taldario.Controls.TitlePanel.TitlePanel();
-            this.tab1Panel1Button = new System.Windows.Forms.Button();
-            this.tab1Panel1ComboBox = new System.Windows.Forms.ComboBox();
-            this.tab1Panel1Label = new System.Windows.Forms.Label();
-            this.tabPage2 = new taldario.Controls.TabControl.PiTabPage();
-            this.tab2Panel2 = new taldario.Controls.TitlePanel.TitlePanel();
-            this.tab2Panel2ComboBox = new System.Windows.Forms.ComboBox();
-            this.tab2HiddenComboBox = new System.Windows.Forms.ComboBox();
-            this.tab2Panel1 = new taldario.Controls.TitlePanel.TitlePanel();
-            this.tabPage3 = new taldario.Controls.TabControl.PiTabPage();
-            this.tab3Panel = new taldario.Controls.TitlePanel.TitlePanel();
-            this.tabPage4 = new taldario.Controls.TabControl.PiTabPage();
-            this.tab4Panel = new taldario.Controls.TitlePanel.TitlePanel();
-            this.tab4BottomRightButton = new System.Windows.Forms.Button();
-            this.tab4TopRightButton = new System.Windows.Forms.Button();
-            this.tab4TopLeftButton = new System.Windows.Forms.Button();
-            this.tab4BottomLeftButton = new System.Windows.Forms.Button();
-            this.tab4ListView = new System.Windows.Forms.ListView();
-            this.tab4FirstColumn = new System.Windows.Forms.ColumnHeader();
-            this.tab4SecondColumn = new System.Windows.Forms.ColumnHeader();
-            this.tabPage5 = new taldario.Controls.TabControl.PiTabPage();
-            this.tab5Panel3 = new taldario.Controls.TitlePanel.TitlePanel();
-            this.tab5Panel3RightButton = new System.Windows.Forms.Button();
-            this.tab5Panel3LeftButton = new System.Windows.Forms.Button();
-            this.tab5Panel2 = new taldario.Controls.TitlePanel.TitlePanel();
-            this.tab5Panel2LeftButton = new System.Windows.Forms.Button();
-            this.tab5Panel2RightButton = new System.Windows.Forms.Button();
-            this.tab5Panel1 = new taldario.Controls.TitlePanel.TitlePanel();
-            this.tab5Panel1RightButton = new System.Windows.Forms.Button();
-            this.tab5Panel1LeftButton = new System.Windows.Forms.Button();
-            this.tab5Panel1ComboBox = new System.Windows.Forms.ComboBox();
-            this.tab5Panel1Label = new System.Windows.Forms.Label();
+            this.generalTabPage = new taldario.Controls.TabControl.PiTabPage();
+            this.imageViewerPanel = new taldario.Controls.TitlePanel.TitlePanel();
+            this.defaultPrinterPanel = new taldario.Controls.TitlePanel.TitlePanel();
+            this.askSwitchDefaultPrinterComboBox = new System.Windows.Forms.ComboBox();
+            this.askSwitchDefaultPrinterLabel = new System.Windows.Forms.Label();
+            this.updatePanel = new taldario.Controls.TitlePanel.TitlePanel();
+            this.donationLinkLabel = new System.Windows.Forms.LinkLabel();
+            this.updateIntervalComboBox = new System.Windows.Forms.ComboBox();
+            this.checkUpdateButton = new System.Windows.Forms.Button();
+            this.updateIntervalLabel = new System.Windows.Forms.Label();
+            this.updateInfoLabel = new System.Windows.Forms.Label();
+            this.languagePanel = new taldario.Controls.TitlePanel.TitlePanel();
+            this.applyLanguageButton = new System.Windows.Forms.Button();
+            this.languageComboBox = new System.Windows.Forms.ComboBox();
+            this.languageLabel = new System.Windows.Forms.Label();
+            this.printersTabPage = new taldario.Controls.TabControl.PiTabPage();
+            this.primaryPrinterPanel = new taldario.Controls.TitlePanel.TitlePanel();
+            this.primaryPrinterComboBox = new System.Windows.Forms.ComboBox();
+            this.printerProfileComboBox = new System.Windows.Forms.ComboBox();
+            this.printersPanel = new taldario.Controls.TitlePanel.TitlePanel();
+            this.titleTabPage = new taldario.Controls.TabControl.PiTabPage();
+            this.titleReplacementsPanel = new taldario.Controls.TitlePanel.TitlePanel();
+            this.apiServicesTabPage = new taldario.Controls.TabControl.PiTabPage();
+            this.apiAccessPanel = new taldario.Controls.TitlePanel.TitlePanel();
+            this.cleanApiKeysAndServicesButton = new System.Windows.Forms.Button();
+            this.removeApiKeyButton = new System.Windows.Forms.Button();
+            this.addApiKeyButton = new System.Windows.Forms.Button();
+            this.editApiAccessButton = new System.Windows.Forms.Button();
+            this.apiAccessListView = new System.Windows.Forms.ListView();
+            this.apiAccessActiveColumn = new System.Windows.Forms.ColumnHeader();
+            this.apiAccessNameColumn = new System.Windows.Forms.ColumnHeader();
+            this.debugTabPage = new taldario.Controls.TabControl.PiTabPage();
+            this.settingsFilePanel = new taldario.Controls.TitlePanel.TitlePanel();
+            this.loadSettingsButton = new System.Windows.Forms.Button();
+            this.exportSettingsButton = new System.Windows.Forms.Button();
+            this.testPagePanel = new taldario.Controls.TitlePanel.TitlePanel();
+            this.printTestPageButton = new System.Windows.Forms.Button();
+            this.printPrinterTestPageButton = new System.Windows.Forms.Button();
+            this.loggingPanel = new taldario.Controls.TitlePanel.TitlePanel();
+            this.clearLogButton = new System.Windows.Forms.Button();
+            this.openLogFileButton = new System.Windows.Forms.Button();
+            this.loggingLevelComboBox = new System.Windows.Forms.ComboBox();
+            this.loggingLevelLabel = new System.Windows.Forms.Label();
             this.saveFileDialog = new System.Windows.Forms.SaveFileDialog();
             this.openFileDialog = new System.Windows.Forms.OpenFileDialog();
-            this.bottomLeftButton = new System.Windows.Forms.Button();
-            this.tab1Panel4RightButton = new taldario.PDFCreator.Controls.ShieldButton();
-            this.tab1Panel4LeftButton = new taldario.PDFCreator.Controls.ShieldButton();
-            this.tab2ListView = new taldario.PDFCreator.Controls.ListViewEx();
-            this.tab2FirstColumn = new System.Windows.Forms.ColumnHeader();
-            this.tab2SecondColumn = new System.Windows.Forms.ColumnHeader();
-            this.tab2ThirdColumn = new System.Windows.Forms.ColumnHeader();
-            this.tab2RightButton = new taldario.PDFCreator.Controls.ShieldButton();
-            this.tab2LeftButton = new taldario.PDFCreator.Controls.ShieldButton();
-            this.tab2MiddleButton = new taldario.PDFCreator.Controls.ShieldButton();
-            this.tab3ListView = new taldario.PDFCreator.Controls.ListViewEx();
-            this.tab3FirstColumn = new System.Windows.Forms.ColumnHeader();
-            this.tab3SecondColumn = new System.Windows.Forms.ColumnHeader();
-            this.tab4OverlayLabel = new taldario.PDFCreator.Controls.OrientedTextLabel();
+            this.helpButton = new System.Windows.Forms.Button();
+            this.imageViewerSearchButton = new taldario.PDFCreator.Controls.ShieldButton();
+            this.imageViewerDefaultButton = new taldario.PDFCreator.Controls.ShieldButton();
+            this.printersListView = new taldario.PDFCreator.Controls.ListViewEx();
+            this.printerColumn = new System.Windows.Forms.ColumnHeader();
+            this.primaryPrinterColumn = new System.Windows.Forms.ColumnHeader();
+            this.profileColumn = new System.Windows.Forms.ColumnHeader();
+            this.deletePrinterButton = new taldario.PDFCreator.Controls.ShieldButton();
+            this.addPrinterButton = new taldario.PDFCreator.Controls.ShieldButton();
+            this.renamePrinterButton = new taldario.PDFCreator.Controls.ShieldButton();
+            this.titleReplacementsListView = new taldario.PDFCreator.Controls.ListViewEx();
+            this.searchColumn = new System.Windows.Forms.ColumnHeader();
+            this.replaceColumn = new System.Windows.Forms.ColumnHeader();
+            this.readOnlyOverlayLabel = new taldario.PDFCreator.Controls.OrientedTextLabel();
             this.headerPanel.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.headerPictureBox)).BeginInit();
-            this.tabPage1.SuspendLayout();
-            this.tab1Panel4.Content.SuspendLayout();
-            this.tab1Panel3.Content.SuspendLayout();
-            this.tab1Panel2.Content.SuspendLayout();
-            this.tab1Panel1.Content.SuspendLayout();
-            this.tabPage2.SuspendLayout();
-            this.tab2Panel2.Content.SuspendLayout();
-            this.tab2Panel1.Content.SuspendLayout();
-            this.tabPage3.SuspendLayout();
-            this.tab3Panel.Content.SuspendLayout();
-            this.tabPage4.SuspendLayout();
-            this.tab4Panel.Content.SuspendLayout();
-            this.tabPage5.SuspendLayout();
-            this.tab5Panel3.Content.SuspendLayout();
-            this.tab5Panel2.Content.SuspendLayout();
-            this.tab5Panel1.Content.SuspendLayout();
+            this.generalTabPage.SuspendLayout();
+            this.imageViewerPanel.Content.SuspendLayout();
+            this.defaultPrinterPanel.Content.SuspendLayout();
+            this.updatePanel.Content.SuspendLayout();
+            this.languagePanel.Content.SuspendLayout();
+            this.printersTabPage.SuspendLayout();
+            this.primaryPrinterPanel.Content.SuspendLayout();
+            this.printersPanel.Content.SuspendLayout();
+            this.titleTabPage.SuspendLayout();
+            this.titleReplacementsPanel.Content.SuspendLayout();
+            this.apiServicesTabPage.SuspendLayout();
+            this.apiAccessPanel.Content.SuspendLayout();
+            this.debugTabPage.SuspendLayout();
+            this.settingsFilePanel.Content.SuspendLayout();
+            this.testPagePanel.Content.SuspendLayout();
+            this.loggingPanel.Content.SuspendLayout();
             this.SuspendLayout();
             // 
             // moveDownButton
@@ -121,38 +121,38 @@ namespace taldario.PDFCreator.Forms
             this.moveUpButton.UseVisualStyleBackColor = true;
             this.moveUpButton.Click += new System.EventHandler(this.MoveRuleUp);
             // 
-            // tab3RightButton
+            // removeTitleReplacementButton
             // 
-            this.tab3RightButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
-            this.tab3RightButton.Location = new System.Drawing.Point(166, 9);
-            this.tab3RightButton.Name = "";
-            this.tab3RightButton.Size = new System.Drawing.Size(115, 29);
-            this.tab3RightButton.TabIndex = 7;
-            this.tab3RightButton.Tag = "";
-            this.tab3RightButton.Text = "";
-            this.tab3RightButton.UseVisualStyleBackColor = true;
-            this.tab3RightButton.Click += new System.EventHandler(this.RemoveTitleReplacement);
+            this.removeTitleReplacementButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            this.removeTitleReplacementButton.Location = new System.Drawing.Point(166, 9);
+            this.removeTitleReplacementButton.Name = "";
+            this.removeTitleReplacementButton.Size = new System.Drawing.Size(115, 29);
+            this.removeTitleReplacementButton.TabIndex = 7;
+            this.removeTitleReplacementButton.Tag = "";
+            this.removeTitleReplacementButton.Text = "";
+            this.removeTitleReplacementButton.UseVisualStyleBackColor = true;
+            this.removeTitleReplacementButton.Click += new System.EventHandler(this.RemoveTitleReplacement);
             // 
-            // tab3LeftButton
+            // addTitleReplacementButton
             // 
-            this.tab3LeftButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
-            this.tab3LeftButton.Location = new System.Drawing.Point(45, 9);
-            this.tab3LeftButton.Name = "";
-            this.tab3LeftButton.Size = new System.Drawing.Size(115, 29);
-            this.tab3LeftButton.TabIndex = 6;
-            this.tab3LeftButton.Tag = "";
-            this.tab3LeftButton.Text = "";
-            this.tab3LeftButton.UseVisualStyleBackColor = true;
-            this.tab3LeftButton.Click += new System.EventHandler(this.AddTitleReplacement);
+            this.addTitleReplacementButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            this.addTitleReplacementButton.Location = new System.Drawing.Point(45, 9);
+            this.addTitleReplacementButton.Name = "";
+            this.addTitleReplacementButton.Size = new System.Drawing.Size(115, 29);
+            this.addTitleReplacementButton.TabIndex = 6;
+            this.addTitleReplacementButton.Tag = "";
+            this.addTitleReplacementButton.Text = "";
+            this.addTitleReplacementButton.UseVisualStyleBackColor = true;
+            this.addTitleReplacementButton.Click += new System.EventHandler(this.AddTitleReplacement);
             // 
-            // tab3HiddenTextBox
+            // titleReplacementTextBox
             // 
-            this.tab3HiddenTextBox.BackColor = System.Drawing.SystemColors.Control;
-            this.tab3HiddenTextBox.Location = new System.Drawing.Point(299, 15);
-            this.tab3HiddenTextBox.Name = "";
-            this.tab3HiddenTextBox.Size = new System.Drawing.Size(133, 20);
-            this.tab3HiddenTextBox.TabIndex = 4;
-            this.tab3HiddenTextBox.Visible = false;
+            this.titleReplacementTextBox.BackColor = System.Drawing.SystemColors.Control;
+            this.titleReplacementTextBox.Location = new System.Drawing.Point(299, 15);
+            this.titleReplacementTextBox.Name = "";
+            this.titleReplacementTextBox.Size = new System.Drawing.Size(133, 20);
+            this.titleReplacementTextBox.TabIndex = 4;
+            this.titleReplacementTextBox.Visible = false;
             // 
             // okButton
             // 
@@ -223,576 +223,576 @@ namespace taldario.PDFCreator.Forms
             this.settingsTabControl.Name = "";
             this.settingsTabControl.Size = new System.Drawing.Size(741, 414);
             this.settingsTabControl.TabIndex = 1;
-            this.settingsTabControl.TabPages.Add(this.tabPage1);
-            this.settingsTabControl.TabPages.Add(this.tabPage2);
-            this.settingsTabControl.TabPages.Add(this.tabPage3);
-            this.settingsTabControl.TabPages.Add(this.tabPage4);
-            this.settingsTabControl.TabPages.Add(this.tabPage5);
+            this.settingsTabControl.TabPages.Add(this.generalTabPage);
+            this.settingsTabControl.TabPages.Add(this.printersTabPage);
+            this.settingsTabControl.TabPages.Add(this.titleTabPage);
+            this.settingsTabControl.TabPages.Add(this.apiServicesTabPage);
+            this.settingsTabControl.TabPages.Add(this.debugTabPage);
             // 
-            // tabPage1
+            // generalTabPage
             // 
-            this.tabPage1.AutoScroll = true;
-            this.tabPage1.Controls.Add(this.tab1Panel4);
-            this.tabPage1.Controls.Add(this.tab1Panel3);
-            this.tabPage1.Controls.Add(this.tab1Panel2);
-            this.tabPage1.Controls.Add(this.tab1Panel1);
-            this.tabPage1.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.tabPage1.Image = ((System.Drawing.Image)(resources.GetObject("")));
-            this.tabPage1.Location = new System.Drawing.Point(0, 0);
-            this.tabPage1.Name = "";
-            this.tabPage1.Size = new System.Drawing.Size(569, 392);
-            this.tabPage1.TabIndex = 1;
-            this.tabPage1.Text = "";
+            this.generalTabPage.AutoScroll = true;
+            this.generalTabPage.Controls.Add(this.imageViewerPanel);
+            this.generalTabPage.Controls.Add(this.defaultPrinterPanel);
+            this.generalTabPage.Controls.Add(this.updatePanel);
+            this.generalTabPage.Controls.Add(this.languagePanel);
+            this.generalTabPage.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.generalTabPage.Image = ((System.Drawing.Image)(resources.GetObject("")));
+            this.generalTabPage.Location = new System.Drawing.Point(0, 0);
+            this.generalTabPage.Name = "";
+            this.generalTabPage.Size = new System.Drawing.Size(569, 392);
+            this.generalTabPage.TabIndex = 1;
+            this.generalTabPage.Text = "";
             // 
-            // tab1Panel4
-            // 
-            // 
-            // tab1Panel4.Content
-            // 
-            this.tab1Panel4.Content.Controls.Add(this.tab1Panel4RightButton);
-            this.tab1Panel4.Content.Controls.Add(this.tab1Panel4LeftButton);
-            this.tab1Panel4.Content.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.tab1Panel4.Content.Location = new System.Drawing.Point(0, 0);
-            this.tab1Panel4.Content.Name = "";
-            this.tab1Panel4.Content.Size = new System.Drawing.Size(374, 58);
-            this.tab1Panel4.Content.TabIndex = 0;
-            this.tab1Panel4.Location = new System.Drawing.Point(17, 300);
-            this.tab1Panel4.Name = "";
-            this.tab1Panel4.Size = new System.Drawing.Size(374, 89);
-            this.tab1Panel4.TabIndex = 4;
-            this.tab1Panel4.Text = "";
-            this.tab1Panel4.TitleFont = new System.Drawing.Font("", 13F, System.Drawing.FontStyle.Bold);
-            // 
-            // tab1Panel3
+            // imageViewerPanel
             // 
             // 
-            // tab1Panel3.Content
+            // imageViewerPanel.Content
             // 
-            this.tab1Panel3.Content.Controls.Add(this.tab1Panel3ComboBox);
-            this.tab1Panel3.Content.Controls.Add(this.tab1Panel3Label);
-            this.tab1Panel3.Content.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.tab1Panel3.Content.Location = new System.Drawing.Point(0, 0);
-            this.tab1Panel3.Content.Name = "";
-            this.tab1Panel3.Content.Size = new System.Drawing.Size(374, 61);
-            this.tab1Panel3.Content.TabIndex = 0;
-            this.tab1Panel3.Location = new System.Drawing.Point(17, 212);
-            this.tab1Panel3.Name = "";
-            this.tab1Panel3.Size = new System.Drawing.Size(374, 92);
-            this.tab1Panel3.TabIndex = 3;
-            this.tab1Panel3.Text = "";
-            this.tab1Panel3.TitleFont = new System.Drawing.Font("", 13F, System.Drawing.FontStyle.Bold);
+            this.imageViewerPanel.Content.Controls.Add(this.imageViewerSearchButton);
+            this.imageViewerPanel.Content.Controls.Add(this.imageViewerDefaultButton);
+            this.imageViewerPanel.Content.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.imageViewerPanel.Content.Location = new System.Drawing.Point(0, 0);
+            this.imageViewerPanel.Content.Name = "";
+            this.imageViewerPanel.Content.Size = new System.Drawing.Size(374, 58);
+            this.imageViewerPanel.Content.TabIndex = 0;
+            this.imageViewerPanel.Location = new System.Drawing.Point(17, 300);
+            this.imageViewerPanel.Name = "";
+            this.imageViewerPanel.Size = new System.Drawing.Size(374, 89);
+            this.imageViewerPanel.TabIndex = 4;
+            this.imageViewerPanel.Text = "";
+            this.imageViewerPanel.TitleFont = new System.Drawing.Font("", 13F, System.Drawing.FontStyle.Bold);
             // 
-            // tab1Panel3ComboBox
+            // defaultPrinterPanel
             // 
-            this.tab1Panel3ComboBox.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            this.tab1Panel3ComboBox.FormattingEnabled = true;
-            this.tab1Panel3ComboBox.Items.AddRange(new object[] {
+            // 
+            // defaultPrinterPanel.Content
+            // 
+            this.defaultPrinterPanel.Content.Controls.Add(this.askSwitchDefaultPrinterComboBox);
+            this.defaultPrinterPanel.Content.Controls.Add(this.askSwitchDefaultPrinterLabel);
+            this.defaultPrinterPanel.Content.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.defaultPrinterPanel.Content.Location = new System.Drawing.Point(0, 0);
+            this.defaultPrinterPanel.Content.Name = "";
+            this.defaultPrinterPanel.Content.Size = new System.Drawing.Size(374, 61);
+            this.defaultPrinterPanel.Content.TabIndex = 0;
+            this.defaultPrinterPanel.Location = new System.Drawing.Point(17, 212);
+            this.defaultPrinterPanel.Name = "";
+            this.defaultPrinterPanel.Size = new System.Drawing.Size(374, 92);
+            this.defaultPrinterPanel.TabIndex = 3;
+            this.defaultPrinterPanel.Text = "";
+            this.defaultPrinterPanel.TitleFont = new System.Drawing.Font("", 13F, System.Drawing.FontStyle.Bold);
+            // 
+            // askSwitchDefaultPrinterComboBox
+            // 
+            this.askSwitchDefaultPrinterComboBox.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.askSwitchDefaultPrinterComboBox.FormattingEnabled = true;
+            this.askSwitchDefaultPrinterComboBox.Items.AddRange(new object[] {
             "",
             ""});
-            this.tab1Panel3ComboBox.Location = new System.Drawing.Point(7, 24);
-            this.tab1Panel3ComboBox.Name = "";
-            this.tab1Panel3ComboBox.Size = new System.Drawing.Size(99, 21);
-            this.tab1Panel3ComboBox.TabIndex = 1;
+            this.askSwitchDefaultPrinterComboBox.Location = new System.Drawing.Point(7, 24);
+            this.askSwitchDefaultPrinterComboBox.Name = "";
+            this.askSwitchDefaultPrinterComboBox.Size = new System.Drawing.Size(99, 21);
+            this.askSwitchDefaultPrinterComboBox.TabIndex = 1;
             // 
-            // tab1Panel3Label
+            // askSwitchDefaultPrinterLabel
             // 
-            this.tab1Panel3Label.AutoSize = true;
-            this.tab1Panel3Label.BackColor = System.Drawing.Color.Transparent;
-            this.tab1Panel3Label.Location = new System.Drawing.Point(4, 8);
-            this.tab1Panel3Label.Name = "";
-            this.tab1Panel3Label.Size = new System.Drawing.Size(317, 13);
-            this.tab1Panel3Label.TabIndex = 0;
-            this.tab1Panel3Label.Text = "";
+            this.askSwitchDefaultPrinterLabel.AutoSize = true;
+            this.askSwitchDefaultPrinterLabel.BackColor = System.Drawing.Color.Transparent;
+            this.askSwitchDefaultPrinterLabel.Location = new System.Drawing.Point(4, 8);
+            this.askSwitchDefaultPrinterLabel.Name = "";
+            this.askSwitchDefaultPrinterLabel.Size = new System.Drawing.Size(317, 13);
+            this.askSwitchDefaultPrinterLabel.TabIndex = 0;
+            this.askSwitchDefaultPrinterLabel.Text = "";
             // 
-            // tab1Panel2
+            // updatePanel
             // 
             // 
-            // tab1Panel2.Content
+            // updatePanel.Content
             // 
-            this.tab1Panel2.Content.Controls.Add(this.tab1Panel2LinkLabel);
-            this.tab1Panel2.Content.Controls.Add(this.tab1Panel2ComboBox);
-            this.tab1Panel2.Content.Controls.Add(this.tab1Panel2Button);
-            this.tab1Panel2.Content.Controls.Add(this.tab1Panel2Label);
-            this.tab1Panel2.Content.Controls.Add(this.tab1Panel2HiddenLabel);
-            this.tab1Panel2.Content.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.tab1Panel2.Content.Location = new System.Drawing.Point(0, 0);
-            this.tab1Panel2.Content.Name = "";
-            this.tab1Panel2.Content.Size = new System.Drawing.Size(374, 89);
-            this.tab1Panel2.Content.TabIndex = 0;
-            this.tab1Panel2.Location = new System.Drawing.Point(17, 94);
-            this.tab1Panel2.Name = "";
-            this.tab1Panel2.Size = new System.Drawing.Size(374, 120);
-            this.tab1Panel2.TabIndex = 2;
-            this.tab1Panel2.Text = "";
-            this.tab1Panel2.TitleFont = new System.Drawing.Font("", 13F, System.Drawing.FontStyle.Bold);
+            this.updatePanel.Content.Controls.Add(this.donationLinkLabel);
+            this.updatePanel.Content.Controls.Add(this.updateIntervalComboBox);
+            this.updatePanel.Content.Controls.Add(this.checkUpdateButton);
+            this.updatePanel.Content.Controls.Add(this.updateIntervalLabel);
+            this.updatePanel.Content.Controls.Add(this.updateInfoLabel);
+            this.updatePanel.Content.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.updatePanel.Content.Location = new System.Drawing.Point(0, 0);
+            this.updatePanel.Content.Name = "";
+            this.updatePanel.Content.Size = new System.Drawing.Size(374, 89);
+            this.updatePanel.Content.TabIndex = 0;
+            this.updatePanel.Location = new System.Drawing.Point(17, 94);
+            this.updatePanel.Name = "";
+            this.updatePanel.Size = new System.Drawing.Size(374, 120);
+            this.updatePanel.TabIndex = 2;
+            this.updatePanel.Text = "";
+            this.updatePanel.TitleFont = new System.Drawing.Font("", 13F, System.Drawing.FontStyle.Bold);
             // 
-            // tab1Panel2LinkLabel
+            // donationLinkLabel
             // 
-            this.tab1Panel2LinkLabel.AutoSize = true;
-            this.tab1Panel2LinkLabel.Location = new System.Drawing.Point(3, 63);
-            this.tab1Panel2LinkLabel.Name = "";
-            this.tab1Panel2LinkLabel.Size = new System.Drawing.Size(340, 13);
-            this.tab1Panel2LinkLabel.TabIndex = 3;
-            this.tab1Panel2LinkLabel.TabStop = true;
-            this.tab1Panel2LinkLabel.Text = "";
-            this.tab1Panel2LinkLabel.Visible = false;
-            this.tab1Panel2LinkLabel.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.lblDonationString_LinkClicked);
+            this.donationLinkLabel.AutoSize = true;
+            this.donationLinkLabel.Location = new System.Drawing.Point(3, 63);
+            this.donationLinkLabel.Name = "";
+            this.donationLinkLabel.Size = new System.Drawing.Size(340, 13);
+            this.donationLinkLabel.TabIndex = 3;
+            this.donationLinkLabel.TabStop = true;
+            this.donationLinkLabel.Text = "";
+            this.donationLinkLabel.Visible = false;
+            this.donationLinkLabel.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.lblDonationString_LinkClicked);
             // 
-            // tab1Panel2ComboBox
+            // updateIntervalComboBox
             // 
-            this.tab1Panel2ComboBox.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            this.tab1Panel2ComboBox.FormattingEnabled = true;
-            this.tab1Panel2ComboBox.ItemHeight = 13;
-            this.tab1Panel2ComboBox.Items.AddRange(new object[] {
+            this.updateIntervalComboBox.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.updateIntervalComboBox.FormattingEnabled = true;
+            this.updateIntervalComboBox.ItemHeight = 13;
+            this.updateIntervalComboBox.Items.AddRange(new object[] {
             "",
             "",
             "",
             ""});
-            this.tab1Panel2ComboBox.Location = new System.Drawing.Point(6, 23);
-            this.tab1Panel2ComboBox.Name = "";
-            this.tab1Panel2ComboBox.Size = new System.Drawing.Size(184, 21);
-            this.tab1Panel2ComboBox.TabIndex = 1;
+            this.updateIntervalComboBox.Location = new System.Drawing.Point(6, 23);
+            this.updateIntervalComboBox.Name = "";
+            this.updateIntervalComboBox.Size = new System.Drawing.Size(184, 21);
+            this.updateIntervalComboBox.TabIndex = 1;
             // 
-            // tab1Panel2Button
+            // checkUpdateButton
             // 
-            this.tab1Panel2Button.Location = new System.Drawing.Point(196, 23);
-            this.tab1Panel2Button.Name = "";
-            this.tab1Panel2Button.Size = new System.Drawing.Size(102, 21);
-            this.tab1Panel2Button.TabIndex = 2;
-            this.tab1Panel2Button.Text = "";
-            this.tab1Panel2Button.UseVisualStyleBackColor = true;
-            this.tab1Panel2Button.Click += new System.EventHandler(this.NoOp_EventHandler);
+            this.checkUpdateButton.Location = new System.Drawing.Point(196, 23);
+            this.checkUpdateButton.Name = "";
+            this.checkUpdateButton.Size = new System.Drawing.Size(102, 21);
+            this.checkUpdateButton.TabIndex = 2;
+            this.checkUpdateButton.Text = "";
+            this.checkUpdateButton.UseVisualStyleBackColor = true;
+            this.checkUpdateButton.Click += new System.EventHandler(this.NoOp_EventHandler);
             // 
-            // tab1Panel2Label
+            // updateIntervalLabel
             // 
-            this.tab1Panel2Label.AutoSize = true;
-            this.tab1Panel2Label.BackColor = System.Drawing.Color.Transparent;
-            this.tab1Panel2Label.Location = new System.Drawing.Point(3, 7);
-            this.tab1Panel2Label.Name = "";
-            this.tab1Panel2Label.Size = new System.Drawing.Size(97, 13);
-            this.tab1Panel2Label.TabIndex = 0;
-            this.tab1Panel2Label.Text = "";
+            this.updateIntervalLabel.AutoSize = true;
+            this.updateIntervalLabel.BackColor = System.Drawing.Color.Transparent;
+            this.updateIntervalLabel.Location = new System.Drawing.Point(3, 7);
+            this.updateIntervalLabel.Name = "";
+            this.updateIntervalLabel.Size = new System.Drawing.Size(97, 13);
+            this.updateIntervalLabel.TabIndex = 0;
+            this.updateIntervalLabel.Text = "";
             // 
-            // tab1Panel2HiddenLabel
+            // updateInfoLabel
             // 
-            this.tab1Panel2HiddenLabel.AutoSize = true;
-            this.tab1Panel2HiddenLabel.Location = new System.Drawing.Point(3, 47);
-            this.tab1Panel2HiddenLabel.Name = "";
-            this.tab1Panel2HiddenLabel.Size = new System.Drawing.Size(153, 13);
-            this.tab1Panel2HiddenLabel.TabIndex = 5;
-            this.tab1Panel2HiddenLabel.Text = "";
-            this.tab1Panel2HiddenLabel.Visible = false;
+            this.updateInfoLabel.AutoSize = true;
+            this.updateInfoLabel.Location = new System.Drawing.Point(3, 47);
+            this.updateInfoLabel.Name = "";
+            this.updateInfoLabel.Size = new System.Drawing.Size(153, 13);
+            this.updateInfoLabel.TabIndex = 5;
+            this.updateInfoLabel.Text = "";
+            this.updateInfoLabel.Visible = false;
             // 
-            // tab1Panel1
-            // 
-            // 
-            // tab1Panel1.Content
-            // 
-            this.tab1Panel1.Content.Controls.Add(this.tab1Panel1Button);
-            this.tab1Panel1.Content.Controls.Add(this.tab1Panel1ComboBox);
-            this.tab1Panel1.Content.Controls.Add(this.tab1Panel1Label);
-            this.tab1Panel1.Content.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.tab1Panel1.Content.Location = new System.Drawing.Point(0, 0);
-            this.tab1Panel1.Content.Name = "";
-            this.tab1Panel1.Content.Size = new System.Drawing.Size(374, 55);
-            this.tab1Panel1.Content.TabIndex = 2;
-            this.tab1Panel1.Location = new System.Drawing.Point(17, 9);
-            this.tab1Panel1.Name = "";
-            this.tab1Panel1.Size = new System.Drawing.Size(374, 86);
-            this.tab1Panel1.TabIndex = 1;
-            this.tab1Panel1.Text = "";
-            this.tab1Panel1.TitleFont = new System.Drawing.Font("", 13F, System.Drawing.FontStyle.Bold);
-            // 
-            // tab1Panel1Button
-            // 
-            this.tab1Panel1Button.Location = new System.Drawing.Point(196, 22);
-            this.tab1Panel1Button.Name = "";
-            this.tab1Panel1Button.Size = new System.Drawing.Size(102, 21);
-            this.tab1Panel1Button.TabIndex = 2;
-            this.tab1Panel1Button.Text = "";
-            this.tab1Panel1Button.UseVisualStyleBackColor = true;
-            this.tab1Panel1Button.Click += new System.EventHandler(this.btnLoad_Click);
-            // 
-            // tab1Panel1ComboBox
-            // 
-            this.tab1Panel1ComboBox.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            this.tab1Panel1ComboBox.FormattingEnabled = true;
-            this.tab1Panel1ComboBox.Location = new System.Drawing.Point(6, 23);
-            this.tab1Panel1ComboBox.Name = "";
-            this.tab1Panel1ComboBox.Size = new System.Drawing.Size(184, 21);
-            this.tab1Panel1ComboBox.TabIndex = 1;
-            // 
-            // tab1Panel1Label
-            // 
-            this.tab1Panel1Label.AutoSize = true;
-            this.tab1Panel1Label.BackColor = System.Drawing.Color.Transparent;
-            this.tab1Panel1Label.Location = new System.Drawing.Point(4, 7);
-            this.tab1Panel1Label.Name = "";
-            this.tab1Panel1Label.Size = new System.Drawing.Size(192, 13);
-            this.tab1Panel1Label.TabIndex = 0;
-            this.tab1Panel1Label.Text = "";
-            // 
-            // tabPage2
-            // 
-            this.tabPage2.AutoScroll = true;
-            this.tabPage2.Controls.Add(this.tab2Panel2);
-            this.tabPage2.Controls.Add(this.tab2HiddenComboBox);
-            this.tabPage2.Controls.Add(this.tab2Panel1);
-            this.tabPage2.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.tabPage2.Image = ((System.Drawing.Image)(resources.GetObject("")));
-            this.tabPage2.Location = new System.Drawing.Point(0, 0);
-            this.tabPage2.Name = "";
-            this.tabPage2.Size = new System.Drawing.Size(569, 392);
-            this.tabPage2.TabIndex = 2;
-            this.tabPage2.Text = "";
-            // 
-            // tab2Panel2
-            // 
-            this.tab2Panel2.AutoSize = true;
-            // 
-            // tab2Panel2.Content
-            // 
-            this.tab2Panel2.Content.Controls.Add(this.tab2Panel2ComboBox);
-            this.tab2Panel2.Content.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.tab2Panel2.Content.Location = new System.Drawing.Point(0, 0);
-            this.tab2Panel2.Content.Name = "";
-            this.tab2Panel2.Content.Size = new System.Drawing.Size(446, 93);
-            this.tab2Panel2.Content.TabIndex = 0;
-            this.tab2Panel2.Location = new System.Drawing.Point(17, 238);
-            this.tab2Panel2.Name = "";
-            this.tab2Panel2.Size = new System.Drawing.Size(446, 124);
-            this.tab2Panel2.TabIndex = 2;
-            this.tab2Panel2.Text = "";
-            this.tab2Panel2.TitleFont = new System.Drawing.Font("", 13F, System.Drawing.FontStyle.Bold);
-            // 
-            // tab2Panel2ComboBox
-            // 
-            this.tab2Panel2ComboBox.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            this.tab2Panel2ComboBox.FormattingEnabled = true;
-            this.tab2Panel2ComboBox.ItemHeight = 13;
-            this.tab2Panel2ComboBox.Location = new System.Drawing.Point(3, 8);
-            this.tab2Panel2ComboBox.Name = "";
-            this.tab2Panel2ComboBox.Size = new System.Drawing.Size(193, 21);
-            this.tab2Panel2ComboBox.TabIndex = 0;
-            this.tab2Panel2ComboBox.SelectedIndexChanged += new System.EventHandler(this.lvInstalledTTProfiles_SelectedIndexChanged);
-            // 
-            // tab2HiddenComboBox
-            // 
-            this.tab2HiddenComboBox.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            this.tab2HiddenComboBox.FormattingEnabled = true;
-            this.tab2HiddenComboBox.Location = new System.Drawing.Point(298, 9);
-            this.tab2HiddenComboBox.Name = "";
-            this.tab2HiddenComboBox.Size = new System.Drawing.Size(227, 21);
-            this.tab2HiddenComboBox.TabIndex = 17;
-            this.tab2HiddenComboBox.Visible = false;
-            // 
-            // tab2Panel1
+            // languagePanel
             // 
             // 
-            // tab2Panel1.Content
+            // languagePanel.Content
             // 
-            this.tab2Panel1.Content.Controls.Add(this.tab2ListView);
-            this.tab2Panel1.Content.Controls.Add(this.tab2RightButton);
-            this.tab2Panel1.Content.Controls.Add(this.tab2LeftButton);
-            this.tab2Panel1.Content.Controls.Add(this.tab2MiddleButton);
-            this.tab2Panel1.Content.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.tab2Panel1.Content.Location = new System.Drawing.Point(0, 0);
-            this.tab2Panel1.Content.Name = "";
-            this.tab2Panel1.Content.Size = new System.Drawing.Size(446, 208);
-            this.tab2Panel1.Content.TabIndex = 0;
-            this.tab2Panel1.Location = new System.Drawing.Point(17, 9);
-            this.tab2Panel1.Name = "";
-            this.tab2Panel1.Size = new System.Drawing.Size(446, 239);
-            this.tab2Panel1.TabIndex = 1;
-            this.tab2Panel1.Text = "";
-            this.tab2Panel1.TitleFont = new System.Drawing.Font("", 13F, System.Drawing.FontStyle.Bold);
+            this.languagePanel.Content.Controls.Add(this.applyLanguageButton);
+            this.languagePanel.Content.Controls.Add(this.languageComboBox);
+            this.languagePanel.Content.Controls.Add(this.languageLabel);
+            this.languagePanel.Content.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.languagePanel.Content.Location = new System.Drawing.Point(0, 0);
+            this.languagePanel.Content.Name = "";
+            this.languagePanel.Content.Size = new System.Drawing.Size(374, 55);
+            this.languagePanel.Content.TabIndex = 2;
+            this.languagePanel.Location = new System.Drawing.Point(17, 9);
+            this.languagePanel.Name = "";
+            this.languagePanel.Size = new System.Drawing.Size(374, 86);
+            this.languagePanel.TabIndex = 1;
+            this.languagePanel.Text = "";
+            this.languagePanel.TitleFont = new System.Drawing.Font("", 13F, System.Drawing.FontStyle.Bold);
             // 
-            // tabPage3
+            // applyLanguageButton
             // 
-            this.tabPage3.AutoScroll = true;
-            this.tabPage3.Controls.Add(this.tab3Panel);
-            this.tabPage3.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.tabPage3.Image = ((System.Drawing.Image)(resources.GetObject("")));
-            this.tabPage3.Location = new System.Drawing.Point(0, 0);
-            this.tabPage3.Name = "";
-            this.tabPage3.Size = new System.Drawing.Size(569, 392);
-            this.tabPage3.TabIndex = 3;
-            this.tabPage3.Text = "";
+            this.applyLanguageButton.Location = new System.Drawing.Point(196, 22);
+            this.applyLanguageButton.Name = "";
+            this.applyLanguageButton.Size = new System.Drawing.Size(102, 21);
+            this.applyLanguageButton.TabIndex = 2;
+            this.applyLanguageButton.Text = "";
+            this.applyLanguageButton.UseVisualStyleBackColor = true;
+            this.applyLanguageButton.Click += new System.EventHandler(this.btnLoad_Click);
             // 
-            // tab3Panel
+            // languageComboBox
             // 
-            this.tab3Panel.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) 
+            this.languageComboBox.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.languageComboBox.FormattingEnabled = true;
+            this.languageComboBox.Location = new System.Drawing.Point(6, 23);
+            this.languageComboBox.Name = "";
+            this.languageComboBox.Size = new System.Drawing.Size(184, 21);
+            this.languageComboBox.TabIndex = 1;
+            // 
+            // languageLabel
+            // 
+            this.languageLabel.AutoSize = true;
+            this.languageLabel.BackColor = System.Drawing.Color.Transparent;
+            this.languageLabel.Location = new System.Drawing.Point(4, 7);
+            this.languageLabel.Name = "";
+            this.languageLabel.Size = new System.Drawing.Size(192, 13);
+            this.languageLabel.TabIndex = 0;
+            this.languageLabel.Text = "";
+            // 
+            // printersTabPage
+            // 
+            this.printersTabPage.AutoScroll = true;
+            this.printersTabPage.Controls.Add(this.primaryPrinterPanel);
+            this.printersTabPage.Controls.Add(this.printerProfileComboBox);
+            this.printersTabPage.Controls.Add(this.printersPanel);
+            this.printersTabPage.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.printersTabPage.Image = ((System.Drawing.Image)(resources.GetObject("")));
+            this.printersTabPage.Location = new System.Drawing.Point(0, 0);
+            this.printersTabPage.Name = "";
+            this.printersTabPage.Size = new System.Drawing.Size(569, 392);
+            this.printersTabPage.TabIndex = 2;
+            this.printersTabPage.Text = "";
+            // 
+            // primaryPrinterPanel
+            // 
+            this.primaryPrinterPanel.AutoSize = true;
+            // 
+            // primaryPrinterPanel.Content
+            // 
+            this.primaryPrinterPanel.Content.Controls.Add(this.primaryPrinterComboBox);
+            this.primaryPrinterPanel.Content.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.primaryPrinterPanel.Content.Location = new System.Drawing.Point(0, 0);
+            this.primaryPrinterPanel.Content.Name = "";
+            this.primaryPrinterPanel.Content.Size = new System.Drawing.Size(446, 93);
+            this.primaryPrinterPanel.Content.TabIndex = 0;
+            this.primaryPrinterPanel.Location = new System.Drawing.Point(17, 238);
+            this.primaryPrinterPanel.Name = "";
+            this.primaryPrinterPanel.Size = new System.Drawing.Size(446, 124);
+            this.primaryPrinterPanel.TabIndex = 2;
+            this.primaryPrinterPanel.Text = "";
+            this.primaryPrinterPanel.TitleFont = new System.Drawing.Font("", 13F, System.Drawing.FontStyle.Bold);
+            // 
+            // primaryPrinterComboBox
+            // 
+            this.primaryPrinterComboBox.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.primaryPrinterComboBox.FormattingEnabled = true;
+            this.primaryPrinterComboBox.ItemHeight = 13;
+            this.primaryPrinterComboBox.Location = new System.Drawing.Point(3, 8);
+            this.primaryPrinterComboBox.Name = "";
+            this.primaryPrinterComboBox.Size = new System.Drawing.Size(193, 21);
+            this.primaryPrinterComboBox.TabIndex = 0;
+            this.primaryPrinterComboBox.SelectedIndexChanged += new System.EventHandler(this.lvInstalledTTProfiles_SelectedIndexChanged);
+            // 
+            // printerProfileComboBox
+            // 
+            this.printerProfileComboBox.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.printerProfileComboBox.FormattingEnabled = true;
+            this.printerProfileComboBox.Location = new System.Drawing.Point(298, 9);
+            this.printerProfileComboBox.Name = "";
+            this.printerProfileComboBox.Size = new System.Drawing.Size(227, 21);
+            this.printerProfileComboBox.TabIndex = 17;
+            this.printerProfileComboBox.Visible = false;
+            // 
+            // printersPanel
+            // 
+            // 
+            // printersPanel.Content
+            // 
+            this.printersPanel.Content.Controls.Add(this.printersListView);
+            this.printersPanel.Content.Controls.Add(this.deletePrinterButton);
+            this.printersPanel.Content.Controls.Add(this.addPrinterButton);
+            this.printersPanel.Content.Controls.Add(this.renamePrinterButton);
+            this.printersPanel.Content.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.printersPanel.Content.Location = new System.Drawing.Point(0, 0);
+            this.printersPanel.Content.Name = "";
+            this.printersPanel.Content.Size = new System.Drawing.Size(446, 208);
+            this.printersPanel.Content.TabIndex = 0;
+            this.printersPanel.Location = new System.Drawing.Point(17, 9);
+            this.printersPanel.Name = "";
+            this.printersPanel.Size = new System.Drawing.Size(446, 239);
+            this.printersPanel.TabIndex = 1;
+            this.printersPanel.Text = "";
+            this.printersPanel.TitleFont = new System.Drawing.Font("", 13F, System.Drawing.FontStyle.Bold);
+            // 
+            // titleTabPage
+            // 
+            this.titleTabPage.AutoScroll = true;
+            this.titleTabPage.Controls.Add(this.titleReplacementsPanel);
+            this.titleTabPage.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.titleTabPage.Image = ((System.Drawing.Image)(resources.GetObject("")));
+            this.titleTabPage.Location = new System.Drawing.Point(0, 0);
+            this.titleTabPage.Name = "";
+            this.titleTabPage.Size = new System.Drawing.Size(569, 392);
+            this.titleTabPage.TabIndex = 3;
+            this.titleTabPage.Text = "";
+            // 
+            // titleReplacementsPanel
+            // 
+            this.titleReplacementsPanel.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) 
             | System.Windows.Forms.AnchorStyles.Right)));
             // 
-            // tab3Panel.Content
+            // titleReplacementsPanel.Content
             // 
-            this.tab3Panel.Content.Controls.Add(this.moveDownButton);
-            this.tab3Panel.Content.Controls.Add(this.moveUpButton);
-            this.tab3Panel.Content.Controls.Add(this.tab3ListView);
-            this.tab3Panel.Content.Controls.Add(this.tab3RightButton);
-            this.tab3Panel.Content.Controls.Add(this.tab3LeftButton);
-            this.tab3Panel.Content.Controls.Add(this.tab3HiddenTextBox);
-            this.tab3Panel.Content.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.tab3Panel.Content.Location = new System.Drawing.Point(0, 0);
-            this.tab3Panel.Content.Name = "";
-            this.tab3Panel.Content.Size = new System.Drawing.Size(485, 321);
-            this.tab3Panel.Content.TabIndex = 0;
-            this.tab3Panel.Location = new System.Drawing.Point(13, 9);
-            this.tab3Panel.Name = "";
-            this.tab3Panel.Size = new System.Drawing.Size(485, 352);
-            this.tab3Panel.TabIndex = 1;
-            this.tab3Panel.Text = "";
-            this.tab3Panel.TitleFont = new System.Drawing.Font("", 13F, System.Drawing.FontStyle.Bold);
+            this.titleReplacementsPanel.Content.Controls.Add(this.moveDownButton);
+            this.titleReplacementsPanel.Content.Controls.Add(this.moveUpButton);
+            this.titleReplacementsPanel.Content.Controls.Add(this.titleReplacementsListView);
+            this.titleReplacementsPanel.Content.Controls.Add(this.removeTitleReplacementButton);
+            this.titleReplacementsPanel.Content.Controls.Add(this.addTitleReplacementButton);
+            this.titleReplacementsPanel.Content.Controls.Add(this.titleReplacementTextBox);
+            this.titleReplacementsPanel.Content.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.titleReplacementsPanel.Content.Location = new System.Drawing.Point(0, 0);
+            this.titleReplacementsPanel.Content.Name = "";
+            this.titleReplacementsPanel.Content.Size = new System.Drawing.Size(485, 321);
+            this.titleReplacementsPanel.Content.TabIndex = 0;
+            this.titleReplacementsPanel.Location = new System.Drawing.Point(13, 9);
+            this.titleReplacementsPanel.Name = "";
+            this.titleReplacementsPanel.Size = new System.Drawing.Size(485, 352);
+            this.titleReplacementsPanel.TabIndex = 1;
+            this.titleReplacementsPanel.Text = "";
+            this.titleReplacementsPanel.TitleFont = new System.Drawing.Font("", 13F, System.Drawing.FontStyle.Bold);
             // 
-            // tabPage4
+            // apiServicesTabPage
             // 
-            this.tabPage4.AutoScroll = true;
-            this.tabPage4.Controls.Add(this.tab4Panel);
-            this.tabPage4.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.tabPage4.Image = global::taldario.PDFCreator.Properties.Resources.TabPageIcon;
-            this.tabPage4.Location = new System.Drawing.Point(0, 0);
-            this.tabPage4.Name = "";
-            this.tabPage4.Size = new System.Drawing.Size(569, 392);
-            this.tabPage4.TabIndex = 4;
-            this.tabPage4.Text = "";
+            this.apiServicesTabPage.AutoScroll = true;
+            this.apiServicesTabPage.Controls.Add(this.apiAccessPanel);
+            this.apiServicesTabPage.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.apiServicesTabPage.Image = global::taldario.PDFCreator.Properties.Resources.TabPageIcon;
+            this.apiServicesTabPage.Location = new System.Drawing.Point(0, 0);
+            this.apiServicesTabPage.Name = "";
+            this.apiServicesTabPage.Size = new System.Drawing.Size(569, 392);
+            this.apiServicesTabPage.TabIndex = 4;
+            this.apiServicesTabPage.Text = "";
             // 
-            // tab4Panel
+            // apiAccessPanel
             // 
             // 
-            // tab4Panel.Content
+            // apiAccessPanel.Content
             // 
-            this.tab4Panel.Content.Controls.Add(this.tab4OverlayLabel);
-            this.tab4Panel.Content.Controls.Add(this.tab4BottomRightButton);
-            this.tab4Panel.Content.Controls.Add(this.tab4TopRightButton);
-            this.tab4Panel.Content.Controls.Add(this.tab4TopLeftButton);
-            this.tab4Panel.Content.Controls.Add(this.tab4BottomLeftButton);
-            this.tab4Panel.Content.Controls.Add(this.tab4ListView);
-            this.tab4Panel.Content.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.tab4Panel.Content.Location = new System.Drawing.Point(0, 0);
-            this.tab4Panel.Content.Name = "";
-            this.tab4Panel.Content.Size = new System.Drawing.Size(485, 321);
-            this.tab4Panel.Content.TabIndex = 2;
-            this.tab4Panel.Location = new System.Drawing.Point(13, 9);
-            this.tab4Panel.Name = "";
-            this.tab4Panel.Size = new System.Drawing.Size(485, 352);
-            this.tab4Panel.TabIndex = 0;
-            this.tab4Panel.Text = "";
-            this.tab4Panel.TitleFont = new System.Drawing.Font("", 13F, System.Drawing.FontStyle.Bold);
+            this.apiAccessPanel.Content.Controls.Add(this.readOnlyOverlayLabel);
+            this.apiAccessPanel.Content.Controls.Add(this.cleanApiKeysAndServicesButton);
+            this.apiAccessPanel.Content.Controls.Add(this.removeApiKeyButton);
+            this.apiAccessPanel.Content.Controls.Add(this.addApiKeyButton);
+            this.apiAccessPanel.Content.Controls.Add(this.editApiAccessButton);
+            this.apiAccessPanel.Content.Controls.Add(this.apiAccessListView);
+            this.apiAccessPanel.Content.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.apiAccessPanel.Content.Location = new System.Drawing.Point(0, 0);
+            this.apiAccessPanel.Content.Name = "";
+            this.apiAccessPanel.Content.Size = new System.Drawing.Size(485, 321);
+            this.apiAccessPanel.Content.TabIndex = 2;
+            this.apiAccessPanel.Location = new System.Drawing.Point(13, 9);
+            this.apiAccessPanel.Name = "";
+            this.apiAccessPanel.Size = new System.Drawing.Size(485, 352);
+            this.apiAccessPanel.TabIndex = 0;
+            this.apiAccessPanel.Text = "";
+            this.apiAccessPanel.TitleFont = new System.Drawing.Font("", 13F, System.Drawing.FontStyle.Bold);
             // 
-            // tab4BottomRightButton
+            // cleanApiKeysAndServicesButton
             // 
-            this.tab4BottomRightButton.Enabled = false;
-            this.tab4BottomRightButton.Location = new System.Drawing.Point(215, 216);
-            this.tab4BottomRightButton.Name = "";
-            this.tab4BottomRightButton.Size = new System.Drawing.Size(167, 38);
-            this.tab4BottomRightButton.TabIndex = 5;
-            this.tab4BottomRightButton.Text = "";
-            this.tab4BottomRightButton.UseVisualStyleBackColor = true;
-            this.tab4BottomRightButton.Click += new System.EventHandler(this.cleanApiKeysAndServicesButton_Click);
+            this.cleanApiKeysAndServicesButton.Enabled = false;
+            this.cleanApiKeysAndServicesButton.Location = new System.Drawing.Point(215, 216);
+            this.cleanApiKeysAndServicesButton.Name = "";
+            this.cleanApiKeysAndServicesButton.Size = new System.Drawing.Size(167, 38);
+            this.cleanApiKeysAndServicesButton.TabIndex = 5;
+            this.cleanApiKeysAndServicesButton.Text = "";
+            this.cleanApiKeysAndServicesButton.UseVisualStyleBackColor = true;
+            this.cleanApiKeysAndServicesButton.Click += new System.EventHandler(this.cleanApiKeysAndServicesButton_Click);
             // 
-            // tab4TopRightButton
+            // removeApiKeyButton
             // 
-            this.tab4TopRightButton.Enabled = false;
-            this.tab4TopRightButton.Location = new System.Drawing.Point(215, 172);
-            this.tab4TopRightButton.Name = "";
-            this.tab4TopRightButton.Size = new System.Drawing.Size(167, 38);
-            this.tab4TopRightButton.TabIndex = 4;
-            this.tab4TopRightButton.Text = "";
-            this.tab4TopRightButton.UseVisualStyleBackColor = true;
-            this.tab4TopRightButton.Click += new System.EventHandler(this.RemoveApiKeyButton_Click);
+            this.removeApiKeyButton.Enabled = false;
+            this.removeApiKeyButton.Location = new System.Drawing.Point(215, 172);
+            this.removeApiKeyButton.Name = "";
+            this.removeApiKeyButton.Size = new System.Drawing.Size(167, 38);
+            this.removeApiKeyButton.TabIndex = 4;
+            this.removeApiKeyButton.Text = "";
+            this.removeApiKeyButton.UseVisualStyleBackColor = true;
+            this.removeApiKeyButton.Click += new System.EventHandler(this.RemoveApiKeyButton_Click);
             // 
-            // tab4TopLeftButton
+            // addApiKeyButton
             // 
-            this.tab4TopLeftButton.Enabled = false;
-            this.tab4TopLeftButton.Location = new System.Drawing.Point(3, 172);
-            this.tab4TopLeftButton.Name = "";
-            this.tab4TopLeftButton.Size = new System.Drawing.Size(167, 38);
-            this.tab4TopLeftButton.TabIndex = 3;
-            this.tab4TopLeftButton.Text = "";
-            this.tab4TopLeftButton.UseVisualStyleBackColor = true;
-            this.tab4TopLeftButton.Click += new System.EventHandler(this.AddApiKeyButton_Click);
+            this.addApiKeyButton.Enabled = false;
+            this.addApiKeyButton.Location = new System.Drawing.Point(3, 172);
+            this.addApiKeyButton.Name = "";
+            this.addApiKeyButton.Size = new System.Drawing.Size(167, 38);
+            this.addApiKeyButton.TabIndex = 3;
+            this.addApiKeyButton.Text = "";
+            this.addApiKeyButton.UseVisualStyleBackColor = true;
+            this.addApiKeyButton.Click += new System.EventHandler(this.AddApiKeyButton_Click);
             // 
-            // tab4BottomLeftButton
+            // editApiAccessButton
             // 
-            this.tab4BottomLeftButton.Enabled = false;
-            this.tab4BottomLeftButton.Location = new System.Drawing.Point(3, 216);
-            this.tab4BottomLeftButton.Name = "";
-            this.tab4BottomLeftButton.Size = new System.Drawing.Size(167, 38);
-            this.tab4BottomLeftButton.TabIndex = 2;
-            this.tab4BottomLeftButton.Text = "";
-            this.tab4BottomLeftButton.UseVisualStyleBackColor = true;
-            this.tab4BottomLeftButton.Click += new System.EventHandler(this.ApiAccessesView_DoubleClick);
+            this.editApiAccessButton.Enabled = false;
+            this.editApiAccessButton.Location = new System.Drawing.Point(3, 216);
+            this.editApiAccessButton.Name = "";
+            this.editApiAccessButton.Size = new System.Drawing.Size(167, 38);
+            this.editApiAccessButton.TabIndex = 2;
+            this.editApiAccessButton.Text = "";
+            this.editApiAccessButton.UseVisualStyleBackColor = true;
+            this.editApiAccessButton.Click += new System.EventHandler(this.ApiAccessesView_DoubleClick);
             // 
-            // tab4ListView
+            // apiAccessListView
             // 
-            this.tab4ListView.AllowColumnReorder = true;
-            this.tab4ListView.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
+            this.apiAccessListView.AllowColumnReorder = true;
+            this.apiAccessListView.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
             | System.Windows.Forms.AnchorStyles.Left) 
             | System.Windows.Forms.AnchorStyles.Right)));
-            this.tab4ListView.Columns.AddRange(new System.Windows.Forms.ColumnHeader[] {
-            this.tab4FirstColumn,
-            this.tab4SecondColumn});
-            this.tab4ListView.Enabled = false;
-            this.tab4ListView.FullRowSelect = true;
-            this.tab4ListView.GridLines = true;
-            this.tab4ListView.HideSelection = false;
-            this.tab4ListView.Location = new System.Drawing.Point(3, 2);
-            this.tab4ListView.MultiSelect = false;
-            this.tab4ListView.Name = "";
-            this.tab4ListView.Size = new System.Drawing.Size(379, 145);
-            this.tab4ListView.TabIndex = 1;
-            this.tab4ListView.UseCompatibleStateImageBehavior = false;
-            this.tab4ListView.View = System.Windows.Forms.View.Details;
-            this.tab4ListView.SelectedIndexChanged += new System.EventHandler(this.apiAccessesView_SelectedIndexChanged);
+            this.apiAccessListView.Columns.AddRange(new System.Windows.Forms.ColumnHeader[] {
+            this.apiAccessActiveColumn,
+            this.apiAccessNameColumn});
+            this.apiAccessListView.Enabled = false;
+            this.apiAccessListView.FullRowSelect = true;
+            this.apiAccessListView.GridLines = true;
+            this.apiAccessListView.HideSelection = false;
+            this.apiAccessListView.Location = new System.Drawing.Point(3, 2);
+            this.apiAccessListView.MultiSelect = false;
+            this.apiAccessListView.Name = "";
+            this.apiAccessListView.Size = new System.Drawing.Size(379, 145);
+            this.apiAccessListView.TabIndex = 1;
+            this.apiAccessListView.UseCompatibleStateImageBehavior = false;
+            this.apiAccessListView.View = System.Windows.Forms.View.Details;
+            this.apiAccessListView.SelectedIndexChanged += new System.EventHandler(this.apiAccessesView_SelectedIndexChanged);
             // 
-            // tab4FirstColumn
+            // apiAccessActiveColumn
             // 
-            this.tab4FirstColumn.Text = "";
-            this.tab4FirstColumn.Width = 86;
+            this.apiAccessActiveColumn.Text = "";
+            this.apiAccessActiveColumn.Width = 86;
             // 
-            // tab4SecondColumn
+            // apiAccessNameColumn
             // 
-            this.tab4SecondColumn.Text = "";
-            this.tab4SecondColumn.Width = 286;
+            this.apiAccessNameColumn.Text = "";
+            this.apiAccessNameColumn.Width = 286;
             // 
-            // tabPage5
+            // debugTabPage
             // 
-            this.tabPage5.AutoScroll = true;
-            this.tabPage5.Controls.Add(this.tab5Panel3);
-            this.tabPage5.Controls.Add(this.tab5Panel2);
-            this.tabPage5.Controls.Add(this.tab5Panel1);
-            this.tabPage5.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.tabPage5.Image = ((System.Drawing.Image)(resources.GetObject("")));
-            this.tabPage5.Location = new System.Drawing.Point(0, 0);
-            this.tabPage5.Name = "";
-            this.tabPage5.Size = new System.Drawing.Size(569, 392);
-            this.tabPage5.TabIndex = 5;
-            this.tabPage5.Text = "";
+            this.debugTabPage.AutoScroll = true;
+            this.debugTabPage.Controls.Add(this.settingsFilePanel);
+            this.debugTabPage.Controls.Add(this.testPagePanel);
+            this.debugTabPage.Controls.Add(this.loggingPanel);
+            this.debugTabPage.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.debugTabPage.Image = ((System.Drawing.Image)(resources.GetObject("")));
+            this.debugTabPage.Location = new System.Drawing.Point(0, 0);
+            this.debugTabPage.Name = "";
+            this.debugTabPage.Size = new System.Drawing.Size(569, 392);
+            this.debugTabPage.TabIndex = 5;
+            this.debugTabPage.Text = "";
             // 
-            // tab5Panel3
-            // 
-            // 
-            // tab5Panel3.Content
-            // 
-            this.tab5Panel3.Content.Controls.Add(this.tab5Panel3RightButton);
-            this.tab5Panel3.Content.Controls.Add(this.tab5Panel3LeftButton);
-            this.tab5Panel3.Content.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.tab5Panel3.Content.Location = new System.Drawing.Point(0, 0);
-            this.tab5Panel3.Content.Name = "";
-            this.tab5Panel3.Content.Size = new System.Drawing.Size(423, 80);
-            this.tab5Panel3.Content.TabIndex = 2;
-            this.tab5Panel3.Location = new System.Drawing.Point(17, 242);
-            this.tab5Panel3.Name = "";
-            this.tab5Panel3.Size = new System.Drawing.Size(423, 111);
-            this.tab5Panel3.TabIndex = 19;
-            this.tab5Panel3.Text = "";
-            this.tab5Panel3.TitleFont = new System.Drawing.Font("", 13F, System.Drawing.FontStyle.Bold);
-            // 
-            // tab5Panel3RightButton
-            // 
-            this.tab5Panel3RightButton.Location = new System.Drawing.Point(189, 15);
-            this.tab5Panel3RightButton.Name = "";
-            this.tab5Panel3RightButton.Size = new System.Drawing.Size(164, 46);
-            this.tab5Panel3RightButton.TabIndex = 2;
-            this.tab5Panel3RightButton.Text = "";
-            this.tab5Panel3RightButton.UseVisualStyleBackColor = true;
-            this.tab5Panel3RightButton.Click += new System.EventHandler(this.LoadSettingsButton_Click);
-            // 
-            // tab5Panel3LeftButton
-            // 
-            this.tab5Panel3LeftButton.Location = new System.Drawing.Point(18, 15);
-            this.tab5Panel3LeftButton.Name = "";
-            this.tab5Panel3LeftButton.Size = new System.Drawing.Size(164, 46);
-            this.tab5Panel3LeftButton.TabIndex = 1;
-            this.tab5Panel3LeftButton.Text = "";
-            this.tab5Panel3LeftButton.UseVisualStyleBackColor = true;
-            this.tab5Panel3LeftButton.Click += new System.EventHandler(this.btnExport_Click);
-            // 
-            // tab5Panel2
+            // settingsFilePanel
             // 
             // 
-            // tab5Panel2.Content
+            // settingsFilePanel.Content
             // 
-            this.tab5Panel2.Content.Controls.Add(this.tab5Panel2LeftButton);
-            this.tab5Panel2.Content.Controls.Add(this.tab5Panel2RightButton);
-            this.tab5Panel2.Content.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.tab5Panel2.Content.Location = new System.Drawing.Point(0, 0);
-            this.tab5Panel2.Content.Name = "";
-            this.tab5Panel2.Content.Size = new System.Drawing.Size(423, 73);
-            this.tab5Panel2.Content.TabIndex = 2;
-            this.tab5Panel2.Location = new System.Drawing.Point(17, 132);
-            this.tab5Panel2.Name = "";
-            this.tab5Panel2.Size = new System.Drawing.Size(423, 104);
-            this.tab5Panel2.TabIndex = 18;
-            this.tab5Panel2.Text = "";
-            this.tab5Panel2.TitleFont = new System.Drawing.Font("", 13F, System.Drawing.FontStyle.Bold);
+            this.settingsFilePanel.Content.Controls.Add(this.loadSettingsButton);
+            this.settingsFilePanel.Content.Controls.Add(this.exportSettingsButton);
+            this.settingsFilePanel.Content.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.settingsFilePanel.Content.Location = new System.Drawing.Point(0, 0);
+            this.settingsFilePanel.Content.Name = "";
+            this.settingsFilePanel.Content.Size = new System.Drawing.Size(423, 80);
+            this.settingsFilePanel.Content.TabIndex = 2;
+            this.settingsFilePanel.Location = new System.Drawing.Point(17, 242);
+            this.settingsFilePanel.Name = "";
+            this.settingsFilePanel.Size = new System.Drawing.Size(423, 111);
+            this.settingsFilePanel.TabIndex = 19;
+            this.settingsFilePanel.Text = "";
+            this.settingsFilePanel.TitleFont = new System.Drawing.Font("", 13F, System.Drawing.FontStyle.Bold);
             // 
-            // tab5Panel2LeftButton
+            // loadSettingsButton
             // 
-            this.tab5Panel2LeftButton.Location = new System.Drawing.Point(19, 12);
-            this.tab5Panel2LeftButton.Name = "";
-            this.tab5Panel2LeftButton.Size = new System.Drawing.Size(164, 46);
-            this.tab5Panel2LeftButton.TabIndex = 1;
-            this.tab5Panel2LeftButton.Text = "";
-            this.tab5Panel2LeftButton.UseVisualStyleBackColor = true;
-            this.tab5Panel2LeftButton.Click += new System.EventHandler(this.PrintTestPageButton_Click);
+            this.loadSettingsButton.Location = new System.Drawing.Point(189, 15);
+            this.loadSettingsButton.Name = "";
+            this.loadSettingsButton.Size = new System.Drawing.Size(164, 46);
+            this.loadSettingsButton.TabIndex = 2;
+            this.loadSettingsButton.Text = "";
+            this.loadSettingsButton.UseVisualStyleBackColor = true;
+            this.loadSettingsButton.Click += new System.EventHandler(this.LoadSettingsButton_Click);
             // 
-            // tab5Panel2RightButton
+            // exportSettingsButton
             // 
-            this.tab5Panel2RightButton.Location = new System.Drawing.Point(189, 12);
-            this.tab5Panel2RightButton.Name = "";
-            this.tab5Panel2RightButton.Size = new System.Drawing.Size(164, 46);
-            this.tab5Panel2RightButton.TabIndex = 2;
-            this.tab5Panel2RightButton.Text = "";
-            this.tab5Panel2RightButton.UseVisualStyleBackColor = true;
-            this.tab5Panel2RightButton.Click += new System.EventHandler(this.PrintPrinterTestPageButton_Click);
+            this.exportSettingsButton.Location = new System.Drawing.Point(18, 15);
+            this.exportSettingsButton.Name = "";
+            this.exportSettingsButton.Size = new System.Drawing.Size(164, 46);
+            this.exportSettingsButton.TabIndex = 1;
+            this.exportSettingsButton.Text = "";
+            this.exportSettingsButton.UseVisualStyleBackColor = true;
+            this.exportSettingsButton.Click += new System.EventHandler(this.btnExport_Click);
             // 
-            // tab5Panel1
+            // testPagePanel
             // 
             // 
-            // tab5Panel1.Content
+            // testPagePanel.Content
             // 
-            this.tab5Panel1.Content.Controls.Add(this.tab5Panel1RightButton);
-            this.tab5Panel1.Content.Controls.Add(this.tab5Panel1LeftButton);
-            this.tab5Panel1.Content.Controls.Add(this.tab5Panel1ComboBox);
-            this.tab5Panel1.Content.Controls.Add(this.tab5Panel1Label);
-            this.tab5Panel1.Content.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.tab5Panel1.Content.Location = new System.Drawing.Point(0, 0);
-            this.tab5Panel1.Content.Name = "";
-            this.tab5Panel1.Content.Size = new System.Drawing.Size(423, 86);
-            this.tab5Panel1.Content.TabIndex = 2;
-            this.tab5Panel1.Location = new System.Drawing.Point(17, 9);
-            this.tab5Panel1.Name = "";
-            this.tab5Panel1.Size = new System.Drawing.Size(423, 117);
-            this.tab5Panel1.TabIndex = 17;
-            this.tab5Panel1.Text = "";
-            this.tab5Panel1.TitleFont = new System.Drawing.Font("", 13F, System.Drawing.FontStyle.Bold);
+            this.testPagePanel.Content.Controls.Add(this.printTestPageButton);
+            this.testPagePanel.Content.Controls.Add(this.printPrinterTestPageButton);
+            this.testPagePanel.Content.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.testPagePanel.Content.Location = new System.Drawing.Point(0, 0);
+            this.testPagePanel.Content.Name = "";
+            this.testPagePanel.Content.Size = new System.Drawing.Size(423, 73);
+            this.testPagePanel.Content.TabIndex = 2;
+            this.testPagePanel.Location = new System.Drawing.Point(17, 132);
+            this.testPagePanel.Name = "";
+            this.testPagePanel.Size = new System.Drawing.Size(423, 104);
+            this.testPagePanel.TabIndex = 18;
+            this.testPagePanel.Text = "";
+            this.testPagePanel.TitleFont = new System.Drawing.Font("", 13F, System.Drawing.FontStyle.Bold);
             // 
-            // tab5Panel1RightButton
+            // printTestPageButton
             // 
-            this.tab5Panel1RightButton.Location = new System.Drawing.Point(189, 53);
-            this.tab5Panel1RightButton.Name = "";
-            this.tab5Panel1RightButton.Size = new System.Drawing.Size(164, 21);
-            this.tab5Panel1RightButton.TabIndex = 3;
-            this.tab5Panel1RightButton.Text = "";
-            this.tab5Panel1RightButton.UseVisualStyleBackColor = true;
-            this.tab5Panel1RightButton.Click += new System.EventHandler(this.ClearLogButton_Click);
+            this.printTestPageButton.Location = new System.Drawing.Point(19, 12);
+            this.printTestPageButton.Name = "";
+            this.printTestPageButton.Size = new System.Drawing.Size(164, 46);
+            this.printTestPageButton.TabIndex = 1;
+            this.printTestPageButton.Text = "";
+            this.printTestPageButton.UseVisualStyleBackColor = true;
+            this.printTestPageButton.Click += new System.EventHandler(this.PrintTestPageButton_Click);
             // 
-            // tab5Panel1LeftButton
+            // printPrinterTestPageButton
             // 
-            this.tab5Panel1LeftButton.Location = new System.Drawing.Point(19, 53);
-            this.tab5Panel1LeftButton.Name = "";
-            this.tab5Panel1LeftButton.Size = new System.Drawing.Size(163, 21);
-            this.tab5Panel1LeftButton.TabIndex = 2;
-            this.tab5Panel1LeftButton.Text = "";
-            this.tab5Panel1LeftButton.UseVisualStyleBackColor = true;
-            this.tab5Panel1LeftButton.Click += new System.EventHandler(this.btnOpenLogFile_Click);
+            this.printPrinterTestPageButton.Location = new System.Drawing.Point(189, 12);
+            this.printPrinterTestPageButton.Name = "";
+            this.printPrinterTestPageButton.Size = new System.Drawing.Size(164, 46);
+            this.printPrinterTestPageButton.TabIndex = 2;
+            this.printPrinterTestPageButton.Text = "";
+            this.printPrinterTestPageButton.UseVisualStyleBackColor = true;
+            this.printPrinterTestPageButton.Click += new System.EventHandler(this.PrintPrinterTestPageButton_Click);
             // 
-            // tab5Panel1ComboBox
+            // loggingPanel
             // 
-            this.tab5Panel1ComboBox.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            this.tab5Panel1ComboBox.FormattingEnabled = true;
-            this.tab5Panel1ComboBox.Items.AddRange(new object[] {
+            // 
+            // loggingPanel.Content
+            // 
+            this.loggingPanel.Content.Controls.Add(this.clearLogButton);
+            this.loggingPanel.Content.Controls.Add(this.openLogFileButton);
+            this.loggingPanel.Content.Controls.Add(this.loggingLevelComboBox);
+            this.loggingPanel.Content.Controls.Add(this.loggingLevelLabel);
+            this.loggingPanel.Content.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.loggingPanel.Content.Location = new System.Drawing.Point(0, 0);
+            this.loggingPanel.Content.Name = "";
+            this.loggingPanel.Content.Size = new System.Drawing.Size(423, 86);
+            this.loggingPanel.Content.TabIndex = 2;
+            this.loggingPanel.Location = new System.Drawing.Point(17, 9);
+            this.loggingPanel.Name = "";
+            this.loggingPanel.Size = new System.Drawing.Size(423, 117);
+            this.loggingPanel.TabIndex = 17;
+            this.loggingPanel.Text = "";
+            this.loggingPanel.TitleFont = new System.Drawing.Font("", 13F, System.Drawing.FontStyle.Bold);
+            // 
+            // clearLogButton
+            // 
+            this.clearLogButton.Location = new System.Drawing.Point(189, 53);
+            this.clearLogButton.Name = "";
+            this.clearLogButton.Size = new System.Drawing.Size(164, 21);
+            this.clearLogButton.TabIndex = 3;
+            this.clearLogButton.Text = "";
+            this.clearLogButton.UseVisualStyleBackColor = true;
+            this.clearLogButton.Click += new System.EventHandler(this.ClearLogButton_Click);
+            // 
+            // openLogFileButton
+            // 
+            this.openLogFileButton.Location = new System.Drawing.Point(19, 53);
+            this.openLogFileButton.Name = "";
+            this.openLogFileButton.Size = new System.Drawing.Size(163, 21);
+            this.openLogFileButton.TabIndex = 2;
+            this.openLogFileButton.Text = "";
+            this.openLogFileButton.UseVisualStyleBackColor = true;
+            this.openLogFileButton.Click += new System.EventHandler(this.btnOpenLogFile_Click);
+            // 
+            // loggingLevelComboBox
+            // 
+            this.loggingLevelComboBox.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.loggingLevelComboBox.FormattingEnabled = true;
+            this.loggingLevelComboBox.Items.AddRange(new object[] {
             "",
             "",
             "",
@@ -800,174 +800,174 @@ namespace taldario.PDFCreator.Forms
             "",
             "",
             ""});
-            this.tab5Panel1ComboBox.Location = new System.Drawing.Point(19, 26);
-            this.tab5Panel1ComboBox.Name = "";
-            this.tab5Panel1ComboBox.Size = new System.Drawing.Size(163, 21);
-            this.tab5Panel1ComboBox.TabIndex = 1;
-            this.tab5Panel1ComboBox.SelectedIndexChanged += new System.EventHandler(this.LoggingLevelComboBox_SelectedIndexChanged);
+            this.loggingLevelComboBox.Location = new System.Drawing.Point(19, 26);
+            this.loggingLevelComboBox.Name = "";
+            this.loggingLevelComboBox.Size = new System.Drawing.Size(163, 21);
+            this.loggingLevelComboBox.TabIndex = 1;
+            this.loggingLevelComboBox.SelectedIndexChanged += new System.EventHandler(this.LoggingLevelComboBox_SelectedIndexChanged);
             // 
-            // tab5Panel1Label
+            // loggingLevelLabel
             // 
-            this.tab5Panel1Label.AutoSize = true;
-            this.tab5Panel1Label.BackColor = System.Drawing.Color.Transparent;
-            this.tab5Panel1Label.Location = new System.Drawing.Point(16, 10);
-            this.tab5Panel1Label.Name = "";
-            this.tab5Panel1Label.Size = new System.Drawing.Size(68, 13);
-            this.tab5Panel1Label.TabIndex = 1;
-            this.tab5Panel1Label.Text = "";
+            this.loggingLevelLabel.AutoSize = true;
+            this.loggingLevelLabel.BackColor = System.Drawing.Color.Transparent;
+            this.loggingLevelLabel.Location = new System.Drawing.Point(16, 10);
+            this.loggingLevelLabel.Name = "";
+            this.loggingLevelLabel.Size = new System.Drawing.Size(68, 13);
+            this.loggingLevelLabel.TabIndex = 1;
+            this.loggingLevelLabel.Text = "";
             // 
-            // bottomLeftButton
+            // helpButton
             // 
-            this.bottomLeftButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
-            this.bottomLeftButton.Location = new System.Drawing.Point(9, 495);
-            this.bottomLeftButton.Name = "";
-            this.bottomLeftButton.Size = new System.Drawing.Size(146, 46);
-            this.bottomLeftButton.TabIndex = 4;
-            this.bottomLeftButton.Text = "";
-            this.bottomLeftButton.UseVisualStyleBackColor = true;
-            this.bottomLeftButton.Click += new System.EventHandler(this.HelpButton_Click);
+            this.helpButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
+            this.helpButton.Location = new System.Drawing.Point(9, 495);
+            this.helpButton.Name = "";
+            this.helpButton.Size = new System.Drawing.Size(146, 46);
+            this.helpButton.TabIndex = 4;
+            this.helpButton.Text = "";
+            this.helpButton.UseVisualStyleBackColor = true;
+            this.helpButton.Click += new System.EventHandler(this.HelpButton_Click);
             // 
-            // tab1Panel4RightButton
+            // imageViewerSearchButton
             // 
-            this.tab1Panel4RightButton.FlatStyle = System.Windows.Forms.FlatStyle.System;
-            this.tab1Panel4RightButton.Location = new System.Drawing.Point(155, 8);
-            this.tab1Panel4RightButton.Name = "";
-            this.tab1Panel4RightButton.Size = new System.Drawing.Size(143, 38);
-            this.tab1Panel4RightButton.TabIndex = 2;
-            this.tab1Panel4RightButton.Text = "";
-            this.tab1Panel4RightButton.UseVisualStyleBackColor = true;
-            this.tab1Panel4RightButton.Click += new System.EventHandler(this.btnImageViewerSearch_Click);
+            this.imageViewerSearchButton.FlatStyle = System.Windows.Forms.FlatStyle.System;
+            this.imageViewerSearchButton.Location = new System.Drawing.Point(155, 8);
+            this.imageViewerSearchButton.Name = "";
+            this.imageViewerSearchButton.Size = new System.Drawing.Size(143, 38);
+            this.imageViewerSearchButton.TabIndex = 2;
+            this.imageViewerSearchButton.Text = "";
+            this.imageViewerSearchButton.UseVisualStyleBackColor = true;
+            this.imageViewerSearchButton.Click += new System.EventHandler(this.btnImageViewerSearch_Click);
             // 
-            // tab1Panel4LeftButton
+            // imageViewerDefaultButton
             // 
-            this.tab1Panel4LeftButton.FlatStyle = System.Windows.Forms.FlatStyle.System;
-            this.tab1Panel4LeftButton.Location = new System.Drawing.Point(6, 8);
-            this.tab1Panel4LeftButton.Name = "";
-            this.tab1Panel4LeftButton.Size = new System.Drawing.Size(143, 38);
-            this.tab1Panel4LeftButton.TabIndex = 1;
-            this.tab1Panel4LeftButton.Text = "";
-            this.tab1Panel4LeftButton.UseVisualStyleBackColor = true;
-            this.tab1Panel4LeftButton.Click += new System.EventHandler(this.btnImageViewerDefault_Click);
+            this.imageViewerDefaultButton.FlatStyle = System.Windows.Forms.FlatStyle.System;
+            this.imageViewerDefaultButton.Location = new System.Drawing.Point(6, 8);
+            this.imageViewerDefaultButton.Name = "";
+            this.imageViewerDefaultButton.Size = new System.Drawing.Size(143, 38);
+            this.imageViewerDefaultButton.TabIndex = 1;
+            this.imageViewerDefaultButton.Text = "";
+            this.imageViewerDefaultButton.UseVisualStyleBackColor = true;
+            this.imageViewerDefaultButton.Click += new System.EventHandler(this.btnImageViewerDefault_Click);
             // 
-            // tab2ListView
+            // printersListView
             // 
-            this.tab2ListView.AllowColumnReorder = true;
-            this.tab2ListView.Columns.AddRange(new System.Windows.Forms.ColumnHeader[] {
-            this.tab2FirstColumn,
-            this.tab2SecondColumn,
-            this.tab2ThirdColumn});
-            this.tab2ListView.DoubleClickActivation = false;
-            this.tab2ListView.FullRowSelect = true;
-            this.tab2ListView.GridLines = true;
-            this.tab2ListView.HideSelection = false;
-            this.tab2ListView.Location = new System.Drawing.Point(3, 2);
-            this.tab2ListView.MultiSelect = false;
-            this.tab2ListView.Name = "";
-            this.tab2ListView.Size = new System.Drawing.Size(432, 144);
-            this.tab2ListView.TabIndex = 1;
-            this.tab2ListView.UseCompatibleStateImageBehavior = false;
-            this.tab2ListView.View = System.Windows.Forms.View.Details;
-            this.tab2ListView.SubItemClicked += new System.EventHandler<taldario.PDFCreator.Controls.SubItemEventArgs>(this.ListView2SubItemLabelEdited);
-            this.tab2ListView.SubItemEndEditing += new System.EventHandler<taldario.PDFCreator.Controls.SubItemEndEditingEventArgs>(this.ListView2SubItemEndEditing);
-            this.tab2ListView.SelectedIndexChanged += new System.EventHandler(this.ListViewCustomTitleSelectedIndexChanged);
+            this.printersListView.AllowColumnReorder = true;
+            this.printersListView.Columns.AddRange(new System.Windows.Forms.ColumnHeader[] {
+            this.printerColumn,
+            this.primaryPrinterColumn,
+            this.profileColumn});
+            this.printersListView.DoubleClickActivation = false;
+            this.printersListView.FullRowSelect = true;
+            this.printersListView.GridLines = true;
+            this.printersListView.HideSelection = false;
+            this.printersListView.Location = new System.Drawing.Point(3, 2);
+            this.printersListView.MultiSelect = false;
+            this.printersListView.Name = "";
+            this.printersListView.Size = new System.Drawing.Size(432, 144);
+            this.printersListView.TabIndex = 1;
+            this.printersListView.UseCompatibleStateImageBehavior = false;
+            this.printersListView.View = System.Windows.Forms.View.Details;
+            this.printersListView.SubItemClicked += new System.EventHandler<taldario.PDFCreator.Controls.SubItemEventArgs>(this.ListView2SubItemLabelEdited);
+            this.printersListView.SubItemEndEditing += new System.EventHandler<taldario.PDFCreator.Controls.SubItemEndEditingEventArgs>(this.ListView2SubItemEndEditing);
+            this.printersListView.SelectedIndexChanged += new System.EventHandler(this.ListViewCustomTitleSelectedIndexChanged);
             // 
-            // tab2FirstColumn
+            // printerColumn
             // 
-            this.tab2FirstColumn.Text = "";
-            this.tab2FirstColumn.Width = 114;
+            this.printerColumn.Text = "";
+            this.printerColumn.Width = 114;
             // 
-            // tab2SecondColumn
+            // primaryPrinterColumn
             // 
-            this.tab2SecondColumn.Text = "";
-            this.tab2SecondColumn.Width = 100;
+            this.primaryPrinterColumn.Text = "";
+            this.primaryPrinterColumn.Width = 100;
             // 
-            // tab2ThirdColumn
+            // profileColumn
             // 
-            this.tab2ThirdColumn.Text = "";
-            this.tab2ThirdColumn.Width = 263;
+            this.profileColumn.Text = "";
+            this.profileColumn.Width = 263;
             // 
-            // tab2RightButton
+            // deletePrinterButton
             // 
-            this.tab2RightButton.FlatStyle = System.Windows.Forms.FlatStyle.System;
-            this.tab2RightButton.Location = new System.Drawing.Point(295, 152);
-            this.tab2RightButton.Name = "";
-            this.tab2RightButton.Size = new System.Drawing.Size(140, 34);
-            this.tab2RightButton.TabIndex = 4;
-            this.tab2RightButton.Text = "";
-            this.tab2RightButton.UseVisualStyleBackColor = true;
-            this.tab2RightButton.Click += new System.EventHandler(this.DeletePrinterButton_Click);
+            this.deletePrinterButton.FlatStyle = System.Windows.Forms.FlatStyle.System;
+            this.deletePrinterButton.Location = new System.Drawing.Point(295, 152);
+            this.deletePrinterButton.Name = "";
+            this.deletePrinterButton.Size = new System.Drawing.Size(140, 34);
+            this.deletePrinterButton.TabIndex = 4;
+            this.deletePrinterButton.Text = "";
+            this.deletePrinterButton.UseVisualStyleBackColor = true;
+            this.deletePrinterButton.Click += new System.EventHandler(this.DeletePrinterButton_Click);
             // 
-            // tab2LeftButton
+            // addPrinterButton
             // 
-            this.tab2LeftButton.FlatStyle = System.Windows.Forms.FlatStyle.System;
-            this.tab2LeftButton.Location = new System.Drawing.Point(3, 152);
-            this.tab2LeftButton.Name = "";
-            this.tab2LeftButton.Size = new System.Drawing.Size(140, 34);
-            this.tab2LeftButton.TabIndex = 2;
-            this.tab2LeftButton.Text = "";
-            this.tab2LeftButton.UseVisualStyleBackColor = true;
-            this.tab2LeftButton.Click += new System.EventHandler(this.AddPrinter);
+            this.addPrinterButton.FlatStyle = System.Windows.Forms.FlatStyle.System;
+            this.addPrinterButton.Location = new System.Drawing.Point(3, 152);
+            this.addPrinterButton.Name = "";
+            this.addPrinterButton.Size = new System.Drawing.Size(140, 34);
+            this.addPrinterButton.TabIndex = 2;
+            this.addPrinterButton.Text = "";
+            this.addPrinterButton.UseVisualStyleBackColor = true;
+            this.addPrinterButton.Click += new System.EventHandler(this.AddPrinter);
             // 
-            // tab2MiddleButton
+            // renamePrinterButton
             // 
-            this.tab2MiddleButton.FlatStyle = System.Windows.Forms.FlatStyle.System;
-            this.tab2MiddleButton.Location = new System.Drawing.Point(149, 152);
-            this.tab2MiddleButton.Name = "";
-            this.tab2MiddleButton.Size = new System.Drawing.Size(140, 34);
-            this.tab2MiddleButton.TabIndex = 3;
-            this.tab2MiddleButton.Text = "";
-            this.tab2MiddleButton.UseVisualStyleBackColor = true;
-            this.tab2MiddleButton.Click += new System.EventHandler(this.RenamePrinterButton_Click);
+            this.renamePrinterButton.FlatStyle = System.Windows.Forms.FlatStyle.System;
+            this.renamePrinterButton.Location = new System.Drawing.Point(149, 152);
+            this.renamePrinterButton.Name = "";
+            this.renamePrinterButton.Size = new System.Drawing.Size(140, 34);
+            this.renamePrinterButton.TabIndex = 3;
+            this.renamePrinterButton.Text = "";
+            this.renamePrinterButton.UseVisualStyleBackColor = true;
+            this.renamePrinterButton.Click += new System.EventHandler(this.RenamePrinterButton_Click);
             // 
-            // tab3ListView
+            // titleReplacementsListView
             // 
-            this.tab3ListView.AllowColumnReorder = true;
-            this.tab3ListView.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
+            this.titleReplacementsListView.AllowColumnReorder = true;
+            this.titleReplacementsListView.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
             | System.Windows.Forms.AnchorStyles.Left) 
             | System.Windows.Forms.AnchorStyles.Right)));
-            this.tab3ListView.Columns.AddRange(new System.Windows.Forms.ColumnHeader[] {
-            this.tab3FirstColumn,
-            this.tab3SecondColumn});
-            this.tab3ListView.DoubleClickActivation = false;
-            this.tab3ListView.FullRowSelect = true;
-            this.tab3ListView.GridLines = true;
-            this.tab3ListView.HideSelection = false;
-            this.tab3ListView.Location = new System.Drawing.Point(45, 44);
-            this.tab3ListView.MultiSelect = false;
-            this.tab3ListView.Name = "";
-            this.tab3ListView.Size = new System.Drawing.Size(316, 260);
-            this.tab3ListView.TabIndex = 5;
-            this.tab3ListView.UseCompatibleStateImageBehavior = false;
-            this.tab3ListView.View = System.Windows.Forms.View.Details;
-            this.tab3ListView.SubItemClicked += new System.EventHandler<taldario.PDFCreator.Controls.SubItemEventArgs>(this.LVSubItemList_SubItemClicked);
-            this.tab3ListView.SubItemEndEditing += new System.EventHandler<taldario.PDFCreator.Controls.SubItemEndEditingEventArgs>(this.ListView1_SubItemEditEnd);
-            this.tab3ListView.SelectedIndexChanged += new System.EventHandler(this.TitleReplacementsListView_SelectedIndexChanged);
-            this.tab3ListView.Leave += new System.EventHandler(this.NoOp_EventHandler);
-            this.tab3ListView.MouseDown += new System.Windows.Forms.MouseEventHandler(this.ListView_MouseDown);
+            this.titleReplacementsListView.Columns.AddRange(new System.Windows.Forms.ColumnHeader[] {
+            this.searchColumn,
+            this.replaceColumn});
+            this.titleReplacementsListView.DoubleClickActivation = false;
+            this.titleReplacementsListView.FullRowSelect = true;
+            this.titleReplacementsListView.GridLines = true;
+            this.titleReplacementsListView.HideSelection = false;
+            this.titleReplacementsListView.Location = new System.Drawing.Point(45, 44);
+            this.titleReplacementsListView.MultiSelect = false;
+            this.titleReplacementsListView.Name = "";
+            this.titleReplacementsListView.Size = new System.Drawing.Size(316, 260);
+            this.titleReplacementsListView.TabIndex = 5;
+            this.titleReplacementsListView.UseCompatibleStateImageBehavior = false;
+            this.titleReplacementsListView.View = System.Windows.Forms.View.Details;
+            this.titleReplacementsListView.SubItemClicked += new System.EventHandler<taldario.PDFCreator.Controls.SubItemEventArgs>(this.LVSubItemList_SubItemClicked);
+            this.titleReplacementsListView.SubItemEndEditing += new System.EventHandler<taldario.PDFCreator.Controls.SubItemEndEditingEventArgs>(this.ListView1_SubItemEditEnd);
+            this.titleReplacementsListView.SelectedIndexChanged += new System.EventHandler(this.TitleReplacementsListView_SelectedIndexChanged);
+            this.titleReplacementsListView.Leave += new System.EventHandler(this.NoOp_EventHandler);
+            this.titleReplacementsListView.MouseDown += new System.Windows.Forms.MouseEventHandler(this.ListView_MouseDown);
             // 
-            // tab3FirstColumn
+            // searchColumn
             // 
-            this.tab3FirstColumn.Text = "";
-            this.tab3FirstColumn.Width = 153;
+            this.searchColumn.Text = "";
+            this.searchColumn.Width = 153;
             // 
-            // tab3SecondColumn
+            // replaceColumn
             // 
-            this.tab3SecondColumn.Text = "";
-            this.tab3SecondColumn.Width = 157;
+            this.replaceColumn.Text = "";
+            this.replaceColumn.Width = 157;
             // 
-            // tab4OverlayLabel
+            // readOnlyOverlayLabel
             // 
-            this.tab4OverlayLabel.BackColor = System.Drawing.Color.Transparent;
-            this.tab4OverlayLabel.Font = new System.Drawing.Font("", 36F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.tab4OverlayLabel.ForeColor = System.Drawing.Color.Gray;
-            this.tab4OverlayLabel.Location = new System.Drawing.Point(40, -28);
-            this.tab4OverlayLabel.Name = "";
-            this.tab4OverlayLabel.RotationAngle = -45D;
-            this.tab4OverlayLabel.Size = new System.Drawing.Size(300, 300);
-            this.tab4OverlayLabel.TabIndex = 6;
-            this.tab4OverlayLabel.Text = "";
-            this.tab4OverlayLabel.TextDirection = taldario.PDFCreator.Controls.Direction.Clockwise;
-            this.tab4OverlayLabel.TextOrientation = taldario.PDFCreator.Controls.Orientation.Rotate;
+            this.readOnlyOverlayLabel.BackColor = System.Drawing.Color.Transparent;
+            this.readOnlyOverlayLabel.Font = new System.Drawing.Font("", 36F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.readOnlyOverlayLabel.ForeColor = System.Drawing.Color.Gray;
+            this.readOnlyOverlayLabel.Location = new System.Drawing.Point(40, -28);
+            this.readOnlyOverlayLabel.Name = "";
+            this.readOnlyOverlayLabel.RotationAngle = -45D;
+            this.readOnlyOverlayLabel.Size = new System.Drawing.Size(300, 300);
+            this.readOnlyOverlayLabel.TabIndex = 6;
+            this.readOnlyOverlayLabel.Text = "";
+            this.readOnlyOverlayLabel.TextDirection = taldario.PDFCreator.Controls.Direction.Clockwise;
+            this.readOnlyOverlayLabel.TextOrientation = taldario.PDFCreator.Controls.Orientation.Rotate;
             // 
             // AppSettingsForm
             // 
@@ -975,7 +975,7 @@ namespace taldario.PDFCreator.Forms
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.BackColor = System.Drawing.Color.White;
             this.ClientSize = new System.Drawing.Size(741, 553);
-            this.Controls.Add(this.bottomLeftButton);
+            this.Controls.Add(this.helpButton);
             this.Controls.Add(this.settingsTabControl);
             this.Controls.Add(this.headerPanel);
             this.Controls.Add(this.okButton);
@@ -992,28 +992,28 @@ namespace taldario.PDFCreator.Forms
             this.headerPanel.ResumeLayout(false);
             this.headerPanel.PerformLayout();
             ((System.ComponentModel.ISupportInitialize)(this.headerPictureBox)).EndInit();
-            this.tabPage1.ResumeLayout(false);
-            this.tab1Panel4.Content.ResumeLayout(false);
-            this.tab1Panel3.Content.ResumeLayout(false);
-            this.tab1Panel3.Content.PerformLayout();
-            this.tab1Panel2.Content.ResumeLayout(false);
-            this.tab1Panel2.Content.PerformLayout();
-            this.tab1Panel1.Content.ResumeLayout(false);
-            this.tab1Panel1.Content.PerformLayout();
-            this.tabPage2.ResumeLayout(false);
-            this.tabPage2.PerformLayout();
-            this.tab2Panel2.Content.ResumeLayout(false);
-            this.tab2Panel1.Content.ResumeLayout(false);
-            this.tabPage3.ResumeLayout(false);
-            this.tab3Panel.Content.ResumeLayout(false);
-            this.tab3Panel.Content.PerformLayout();
-            this.tabPage4.ResumeLayout(false);
-            this.tab4Panel.Content.ResumeLayout(false);
-            this.tabPage5.ResumeLayout(false);
-            this.tab5Panel3.Content.ResumeLayout(false);
-            this.tab5Panel2.Content.ResumeLayout(false);
-            this.tab5Panel1.Content.ResumeLayout(false);
-            this.tab5Panel1.Content.PerformLayout();
+            this.generalTabPage.ResumeLayout(false);
+            this.imageViewerPanel.Content.ResumeLayout(false);
+            this.defaultPrinterPanel.Content.ResumeLayout(false);
+            this.defaultPrinterPanel.Content.PerformLayout();
+            this.updatePanel.Content.ResumeLayout(false);
+            this.updatePanel.Content.PerformLayout();
+            this.languagePanel.Content.ResumeLayout(false);
+            this.languagePanel.Content.PerformLayout();
+            this.printersTabPage.ResumeLayout(false);
+            this.printersTabPage.PerformLayout();
+            this.primaryPrinterPanel.Content.ResumeLayout(false);
+            this.printersPanel.Content.ResumeLayout(false);
+            this.titleTabPage.ResumeLayout(false);
+            this.titleReplacementsPanel.Content.ResumeLayout(false);
+            this.titleReplacementsPanel.Content.PerformLayout();
+            this.apiServicesTabPage.ResumeLayout(false);
+            this.apiAccessPanel.Content.ResumeLayout(false);
+            this.debugTabPage.ResumeLayout(false);
+            this.settingsFilePanel.Content.ResumeLayout(false);
+            this.testPagePanel.Content.ResumeLayout(false);
+            this.loggingPanel.Content.ResumeLayout(false);
+            this.loggingPanel.Content.PerformLayout();
             this.ResumeLayout(false);
         }
 
@@ -1021,73 +1021,73 @@ namespace taldario.PDFCreator.Forms
 
         private System.Windows.Forms.Button moveDownButton;
         private System.Windows.Forms.Button moveUpButton;
-        private System.Windows.Forms.Button tab3RightButton;
-        private System.Windows.Forms.Button tab3LeftButton;
-        private System.Windows.Forms.TextBox tab3HiddenTextBox;
+        private System.Windows.Forms.Button removeTitleReplacementButton;
+        private System.Windows.Forms.Button addTitleReplacementButton;
+        private System.Windows.Forms.TextBox titleReplacementTextBox;
         private System.Windows.Forms.Button okButton;
         private System.Windows.Forms.Button cancelButton;
         private System.Windows.Forms.Label headerLabel;
         private System.Windows.Forms.Panel headerPanel;
         private System.Windows.Forms.PictureBox headerPictureBox;
         private taldario.Controls.TabControl.PiTabControl settingsTabControl;
-        private taldario.Controls.TabControl.PiTabPage tabPage1;
-        private taldario.Controls.TitlePanel.TitlePanel tab1Panel4;
-        private taldario.Controls.TitlePanel.TitlePanel tab1Panel3;
-        private System.Windows.Forms.ComboBox tab1Panel3ComboBox;
-        private System.Windows.Forms.Label tab1Panel3Label;
-        private taldario.Controls.TitlePanel.TitlePanel tab1Panel2;
-        private System.Windows.Forms.LinkLabel tab1Panel2LinkLabel;
-        private System.Windows.Forms.ComboBox tab1Panel2ComboBox;
-        private System.Windows.Forms.Button tab1Panel2Button;
-        private System.Windows.Forms.Label tab1Panel2Label;
-        private System.Windows.Forms.Label tab1Panel2HiddenLabel;
-        private taldario.Controls.TitlePanel.TitlePanel tab1Panel1;
-        private System.Windows.Forms.Button tab1Panel1Button;
-        private System.Windows.Forms.ComboBox tab1Panel1ComboBox;
-        private System.Windows.Forms.Label tab1Panel1Label;
-        private taldario.Controls.TabControl.PiTabPage tabPage2;
-        private taldario.Controls.TitlePanel.TitlePanel tab2Panel2;
-        private System.Windows.Forms.ComboBox tab2Panel2ComboBox;
-        private System.Windows.Forms.ComboBox tab2HiddenComboBox;
-        private taldario.Controls.TitlePanel.TitlePanel tab2Panel1;
-        private taldario.Controls.TabControl.PiTabPage tabPage3;
-        private taldario.Controls.TitlePanel.TitlePanel tab3Panel;
-        private taldario.Controls.TabControl.PiTabPage tabPage4;
-        private taldario.Controls.TitlePanel.TitlePanel tab4Panel;
-        private System.Windows.Forms.Button tab4BottomRightButton;
-        private System.Windows.Forms.Button tab4TopRightButton;
-        private System.Windows.Forms.Button tab4TopLeftButton;
-        private System.Windows.Forms.Button tab4BottomLeftButton;
-        private System.Windows.Forms.ListView tab4ListView;
-        private System.Windows.Forms.ColumnHeader tab4FirstColumn;
-        private System.Windows.Forms.ColumnHeader tab4SecondColumn;
-        private taldario.Controls.TabControl.PiTabPage tabPage5;
-        private taldario.Controls.TitlePanel.TitlePanel tab5Panel3;
-        private System.Windows.Forms.Button tab5Panel3RightButton;
-        private System.Windows.Forms.Button tab5Panel3LeftButton;
-        private taldario.Controls.TitlePanel.TitlePanel tab5Panel2;
-        private System.Windows.Forms.Button tab5Panel2LeftButton;
-        private System.Windows.Forms.Button tab5Panel2RightButton;
-        private taldario.Controls.TitlePanel.TitlePanel tab5Panel1;
-        private System.Windows.Forms.Button tab5Panel1RightButton;
-        private System.Windows.Forms.Button tab5Panel1LeftButton;
-        private System.Windows.Forms.ComboBox tab5Panel1ComboBox;
-        private System.Windows.Forms.Label tab5Panel1Label;
+        private taldario.Controls.TabControl.PiTabPage generalTabPage;
+        private taldario.Controls.TitlePanel.TitlePanel imageViewerPanel;
+        private taldario.Controls.TitlePanel.TitlePanel defaultPrinterPanel;
+        private System.Windows.Forms.ComboBox askSwitchDefaultPrinterComboBox;
+        private System.Windows.Forms.Label askSwitchDefaultPrinterLabel;
+        private taldario.Controls.TitlePanel.TitlePanel updatePanel;
+        private System.Windows.Forms.LinkLabel donationLinkLabel;
+        private System.Windows.Forms.ComboBox updateIntervalComboBox;
+        private System.Windows.Forms.Button checkUpdateButton;
+        private System.Windows.Forms.Label updateIntervalLabel;
+        private System.Windows.Forms.Label updateInfoLabel;
+        private taldario.Controls.TitlePanel.TitlePanel languagePanel;
+        private System.Windows.Forms.Button applyLanguageButton;
+        private System.Windows.Forms.ComboBox languageComboBox;
+        private System.Windows.Forms.Label languageLabel;
+        private taldario.Controls.TabControl.PiTabPage printersTabPage;
+        private taldario.Controls.TitlePanel.TitlePanel primaryPrinterPanel;
+        private System.Windows.Forms.ComboBox primaryPrinterComboBox;
+        private System.Windows.Forms.ComboBox printerProfileComboBox;
+        private taldario.Controls.TitlePanel.TitlePanel printersPanel;
+        private taldario.Controls.TabControl.PiTabPage titleTabPage;
+        private taldario.Controls.TitlePanel.TitlePanel titleReplacementsPanel;
+        private taldario.Controls.TabControl.PiTabPage apiServicesTabPage;
+        private taldario.Controls.TitlePanel.TitlePanel apiAccessPanel;
+        private System.Windows.Forms.Button cleanApiKeysAndServicesButton;
+        private System.Windows.Forms.Button removeApiKeyButton;
+        private System.Windows.Forms.Button addApiKeyButton;
+        private System.Windows.Forms.Button editApiAccessButton;
+        private System.Windows.Forms.ListView apiAccessListView;
+        private System.Windows.Forms.ColumnHeader apiAccessActiveColumn;
+        private System.Windows.Forms.ColumnHeader apiAccessNameColumn;
+        private taldario.Controls.TabControl.PiTabPage debugTabPage;
+        private taldario.Controls.TitlePanel.TitlePanel settingsFilePanel;
+        private System.Windows.Forms.Button loadSettingsButton;
+        private System.Windows.Forms.Button exportSettingsButton;
+        private taldario.Controls.TitlePanel.TitlePanel testPagePanel;
+        private System.Windows.Forms.Button printTestPageButton;
+        private System.Windows.Forms.Button printPrinterTestPageButton;
+        private taldario.Controls.TitlePanel.TitlePanel loggingPanel;
+        private System.Windows.Forms.Button clearLogButton;
+        private System.Windows.Forms.Button openLogFileButton;
+        private System.Windows.Forms.ComboBox loggingLevelComboBox;
+        private System.Windows.Forms.Label loggingLevelLabel;
         private System.Windows.Forms.SaveFileDialog saveFileDialog;
         private System.Windows.Forms.OpenFileDialog openFileDialog;
-        private System.Windows.Forms.Button bottomLeftButton;
-        private taldario.PDFCreator.Controls.ShieldButton tab1Panel4RightButton;
-        private taldario.PDFCreator.Controls.ShieldButton tab1Panel4LeftButton;
-        private taldario.PDFCreator.Controls.ListViewEx tab2ListView;
-        private System.Windows.Forms.ColumnHeader tab2FirstColumn;
-        private System.Windows.Forms.ColumnHeader tab2SecondColumn;
-        private System.Windows.Forms.ColumnHeader tab2ThirdColumn;
-        private taldario.PDFCreator.Controls.ShieldButton tab2RightButton;
-        private taldario.PDFCreator.Controls.ShieldButton tab2LeftButton;
-        private taldario.PDFCreator.Controls.ShieldButton tab2MiddleButton;
-        private taldario.PDFCreator.Controls.ListViewEx tab3ListView;
-        private System.Windows.Forms.ColumnHeader tab3FirstColumn;
-        private System.Windows.Forms.ColumnHeader tab3SecondColumn;
-        private taldario.PDFCreator.Controls.OrientedTextLabel tab4OverlayLabel;
+        private System.Windows.Forms.Button helpButton;
+        private taldario.PDFCreator.Controls.ShieldButton imageViewerSearchButton;
+        private taldario.PDFCreator.Controls.ShieldButton imageViewerDefaultButton;
+        private taldario.PDFCreator.Controls.ListViewEx printersListView;
+        private System.Windows.Forms.ColumnHeader printerColumn;
+        private System.Windows.Forms.ColumnHeader primaryPrinterColumn;
+        private System.Windows.Forms.ColumnHeader profileColumn;
+        private taldario.PDFCreator.Controls.ShieldButton deletePrinterButton;
+        private taldario.PDFCreator.Controls.ShieldButton addPrinterButton;
+        private taldario.PDFCreator.Controls.ShieldButton renamePrinterButton;
+        private taldario.PDFCreator.Controls.ListViewEx titleReplacementsListView;
+        private System.Windows.Forms.ColumnHeader searchColumn;
+        private System.Windows.Forms.ColumnHeader replaceColumn;
+        private taldario.PDFCreator.Controls.OrientedTextLabel readOnlyOverlayLabel;
     }
 }

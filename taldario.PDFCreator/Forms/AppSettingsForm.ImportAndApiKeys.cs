@@ -73,15 +73,15 @@ namespace taldario.PDFCreator.Forms
 
             // Each tab maps to its own help topic, and any tab not listed falls back to the
             // general topic.
-            if (piTabPage == tabPage1)
+            if (piTabPage == generalTabPage)
                 UserGuideHelper.ShowHelp(this, HelpTopic.AppGeneral);
-            else if (piTabPage == tabPage2)
+            else if (piTabPage == printersTabPage)
                 UserGuideHelper.ShowHelp(this, HelpTopic.AppPrinters);
-            else if (piTabPage == tabPage3)
+            else if (piTabPage == titleTabPage)
                 UserGuideHelper.ShowHelp(this, HelpTopic.AppTitle);
-            else if (piTabPage == tabPage4)
+            else if (piTabPage == apiServicesTabPage)
                 UserGuideHelper.ShowHelp(this, HelpTopic.AppApiServices);
-            else if (piTabPage == tabPage5)
+            else if (piTabPage == debugTabPage)
                 UserGuideHelper.ShowHelp(this, HelpTopic.AppDebug);
             else
                 UserGuideHelper.ShowHelp(this, HelpTopic.AppGeneral);
@@ -138,13 +138,13 @@ namespace taldario.PDFCreator.Forms
         private void RemoveApiKeyButton_Click(object sender, EventArgs e)
         {
             // With no selection there is nothing to remove, and SelectedItems[0] would throw.
-            if (tab4ListView.SelectedItems.Count == 0)
+            if (apiAccessListView.SelectedItems.Count == 0)
                 return;
 
             // The settings entry is removed before the list item, because removing the item first
             // would change what SelectedItems[0] refers to.
-            AppSettings.ApiAccess.RemoveAt(tab4ListView.SelectedIndices[0]);
-            tab4ListView.Items.Remove(tab4ListView.SelectedItems[0]);
+            AppSettings.ApiAccess.RemoveAt(apiAccessListView.SelectedIndices[0]);
+            apiAccessListView.Items.Remove(apiAccessListView.SelectedItems[0]);
             judgeAddButton();
         }
 
@@ -163,9 +163,9 @@ namespace taldario.PDFCreator.Forms
         {
             // Both buttons depend on a selected entry, so they are disabled whenever the selection
             // is empty.
-            bool enabled = tab4ListView.SelectedItems.Count > 0;
-            tab4TopRightButton.Enabled = enabled;
-            tab4BottomLeftButton.Enabled = enabled;
+            bool enabled = apiAccessListView.SelectedItems.Count > 0;
+            removeApiKeyButton.Enabled = enabled;
+            editApiAccessButton.Enabled = enabled;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

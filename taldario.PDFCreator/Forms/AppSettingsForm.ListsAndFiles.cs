@@ -67,14 +67,14 @@ namespace taldario.PDFCreator.Forms
         {
             // Both buttons act on the selected printer (rename, delete), so they are enabled only while at least
             // one row is selected.
-            tab2MiddleButton.Enabled = tab2ListView.SelectedItems.Count > 0;
-            tab2RightButton.Enabled = tab2ListView.SelectedItems.Count > 0;
+            renamePrinterButton.Enabled = printersListView.SelectedItems.Count > 0;
+            deletePrinterButton.Enabled = printersListView.SelectedItems.Count > 0;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void LVSubItemList_SubItemClicked(object o, SubItemEventArgs e)
         {
-            tab3ListView.StartEditing(tab3HiddenTextBox, e.Item, e.SubItem);
+            titleReplacementsListView.StartEditing(titleReplacementTextBox, e.Item, e.SubItem);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -82,7 +82,7 @@ namespace taldario.PDFCreator.Forms
         {
             // The row position in the list is used as the index into TitleReplacement. Both must
             // stay in the same order, or edits land on the wrong rule.
-            var currentTitleIndex = tab3ListView.Items.IndexOf(e.Item);
+            var currentTitleIndex = titleReplacementsListView.Items.IndexOf(e.Item);
             // The edited item may already be gone from the list. If so, nothing is written.
             if (currentTitleIndex < 0)
                 return;
@@ -91,14 +91,14 @@ namespace taldario.PDFCreator.Forms
             if (e.SubItem == 0)
             {
                 // A blank search text runs the delete handler for the selected rule.
-                if (String.IsNullOrWhiteSpace(tab3HiddenTextBox.Text))
+                if (String.IsNullOrWhiteSpace(titleReplacementTextBox.Text))
                     RemoveTitleReplacement(this, null);
 
-                tReplacement.Search = tab3HiddenTextBox.Text;
+                tReplacement.Search = titleReplacementTextBox.Text;
             }
             else if (e.SubItem == 1)
             {
-                tReplacement.Replace = tab3HiddenTextBox.Text;
+                tReplacement.Replace = titleReplacementTextBox.Text;
             }
 
             // Any edit, even an unchanged value, shows the rules again, keeping the selection.
@@ -138,7 +138,7 @@ namespace taldario.PDFCreator.Forms
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void LVDefaultTitleLinks_SelectedIndexChanged(object sender, EventArgs e)
         {
-            if (tab3ListView.SelectedItems.Count == 0)
+            if (titleReplacementsListView.SelectedItems.Count == 0)
                 TitleReplacementsListView_SelectedIndexChanged(this, null);
         }
 
@@ -153,7 +153,7 @@ namespace taldario.PDFCreator.Forms
         {
             // The selected combo index also indexes the language array, so both must list
             // languages in the same order.
-            TranslationHelper.SetLanguage(_translations[tab1Panel1ComboBox.SelectedIndex]);
+            TranslationHelper.SetLanguage(_translations[languageComboBox.SelectedIndex]);
             var translator = TranslationHelper.Instance.TranslatorInstance;
             Translate(translator);
 
@@ -251,12 +251,12 @@ namespace taldario.PDFCreator.Forms
         {
             // SelectedIndex is -1 when nothing is selected. Returning here leaves the current
             // default unchanged.
-            if (tab2Panel2ComboBox.SelectedIndex < 0)
+            if (primaryPrinterComboBox.SelectedIndex < 0)
                 return;
 
-            AppSettings.PrimaryPrinter = tab2Panel2ComboBox.SelectedItem.ToString();
+            AppSettings.PrimaryPrinter = primaryPrinterComboBox.SelectedItem.ToString();
 
-            foreach (ListViewItem item in tab2ListView.Items)
+            foreach (ListViewItem item in printersListView.Items)
             {
                 // Every mark is cleared first, so at most the items whose text equals the default
                 // format show the marker.

@@ -19,10 +19,10 @@ namespace taldario.PDFCreator.Forms
     {
         private void RenamePrinterButton_Click(object sender, EventArgs e)
         {
-            if (tab2ListView.SelectedItems.Count == 0)
+            if (printersListView.SelectedItems.Count == 0)
                 return;
 
-            string oldPrinterName = tab2ListView.SelectedItems[0].Text.Trim();
+            string oldPrinterName = printersListView.SelectedItems[0].Text.Trim();
             if (oldPrinterName.Length == 0)
                 return;
 
@@ -71,17 +71,17 @@ namespace taldario.PDFCreator.Forms
 
         private void DeletePrinterButton_Click(object sender, EventArgs e)
         {
-            if (tab2ListView.SelectedItems.Count == 0)
+            if (printersListView.SelectedItems.Count == 0)
                 return;
 
             // The last remaining printer cannot be deleted.
-            if (tab2ListView.Items.Count < 2)
+            if (printersListView.Items.Count < 2)
             {
                 MessageWindow.ShowTopMost(TranslationUtil.GetTranslation("", "", ""), "", MessageWindowButtons.OK, MessageWindowIcon.Error);
                 return;
             }
 
-            string printerName = tab2ListView.SelectedItems[0].Text;
+            string printerName = printersListView.SelectedItems[0].Text;
 
             string message = TranslationUtil.GetFormattedTranslation("", "", "", new object[] { printerName });
             string caption = TranslationUtil.GetTranslation("", "", "");
@@ -163,9 +163,9 @@ namespace taldario.PDFCreator.Forms
 
         private void TitleReplacementsListView_SelectedIndexChanged(object sender, EventArgs e)
         {
-            tab3RightButton.Enabled = tab3ListView.SelectedItems.Count > 0;
-            moveUpButton.Enabled = tab3ListView.SelectedItems.Count > 0;
-            moveDownButton.Enabled = tab3ListView.SelectedItems.Count > 0;
+            removeTitleReplacementButton.Enabled = titleReplacementsListView.SelectedItems.Count > 0;
+            moveUpButton.Enabled = titleReplacementsListView.SelectedItems.Count > 0;
+            moveDownButton.Enabled = titleReplacementsListView.SelectedItems.Count > 0;
         }
 
         private void NoOp_EventHandler(object sender, EventArgs e)
@@ -183,7 +183,7 @@ namespace taldario.PDFCreator.Forms
             }
 
             AppSettings.LastUpdateCheck = DateTime.Now;
-            tab1Panel2Button.Enabled = true;
+            checkUpdateButton.Enabled = true;
         }
 
         private void LanguageChanged(object sender, EventArgs e)
@@ -198,10 +198,10 @@ namespace taldario.PDFCreator.Forms
             translator.Translate(this);
 
             // Assumes the combo box already holds at least two items; otherwise the index throws.
-            tab1Panel3ComboBox.Items[0] = TranslationUtil.GetTranslation("", "", "");
-            tab1Panel3ComboBox.Items[1] = TranslationUtil.GetTranslation("", "", "");
+            askSwitchDefaultPrinterComboBox.Items[0] = TranslationUtil.GetTranslation("", "", "");
+            askSwitchDefaultPrinterComboBox.Items[1] = TranslationUtil.GetTranslation("", "", "");
 
-            TranslationUtil.TranslateComboBox<UpdateInterval>(tab1Panel2ComboBox);
+            TranslationUtil.TranslateComboBox<UpdateInterval>(updateIntervalComboBox);
             TranslationUtil.TranslateProfileList(_pdfCreatorSettings.ConversionProfiles);
 
             RefreshPrinterList();
@@ -234,10 +234,10 @@ namespace taldario.PDFCreator.Forms
                 return;
 
             // An empty selection falls back to the primary printer.
-            if (string.IsNullOrEmpty(tab2Panel2ComboBox.Text))
+            if (string.IsNullOrEmpty(primaryPrinterComboBox.Text))
                 TestPageHelper.CreateAndPrintTestPage(AppSettings.PrimaryPrinter);
             else
-                TestPageHelper.CreateAndPrintTestPage(tab2Panel2ComboBox.Text);
+                TestPageHelper.CreateAndPrintTestPage(primaryPrinterComboBox.Text);
         }
 
         /// <summary>
@@ -277,7 +277,7 @@ namespace taldario.PDFCreator.Forms
         {
             // The selected index is cast directly, so the combo box order must match the
             // LoggingLevel values.
-            LoggingHelper.ChangeLogLevel((LoggingLevel)tab5Panel1ComboBox.SelectedIndex);
+            LoggingHelper.ChangeLogLevel((LoggingLevel)loggingLevelComboBox.SelectedIndex);
         }
     }
 }

@@ -22,9 +22,9 @@ namespace taldario.PDFCreator.Forms
         {
             // Relies on the logging-level combo items being listed in the same order as the
             // LoggingLevel enum values.
-            AppSettings.LoggingLevel = (LoggingLevel) tab5Panel1ComboBox.SelectedIndex;
+            AppSettings.LoggingLevel = (LoggingLevel) loggingLevelComboBox.SelectedIndex;
 
-            AppSettings.AskSwitchDefaultPrinter = (tab1Panel3ComboBox.SelectedIndex == 0);
+            AppSettings.AskSwitchDefaultPrinter = (askSwitchDefaultPrinterComboBox.SelectedIndex == 0);
             
             // Mappings are rebuilt from the dictionary, so a printer with no profile is stored
             // with an empty string rather than left out.
@@ -35,17 +35,17 @@ namespace taldario.PDFCreator.Forms
             }
             // The language combo index must line up with the _translations list; an empty selection
             // gives index -1 and throws.
-            AppSettings.UserLanguage = _translations[tab1Panel1ComboBox.SelectedIndex].CommonName;
+            AppSettings.UserLanguage = _translations[languageComboBox.SelectedIndex].CommonName;
 
-            AppSettings.UpdateInterval = (UpdateInterval)tab1Panel2ComboBox.SelectedIndex;
+            AppSettings.UpdateInterval = (UpdateInterval)updateIntervalComboBox.SelectedIndex;
 
             return AppSettings;
         }
 
         private void MoveRuleUp(object sender, EventArgs e)
         {
-            if (tab3ListView.SelectedItems.Count == 0) return;
-            int index = tab3ListView.SelectedIndices[0];
+            if (titleReplacementsListView.SelectedItems.Count == 0) return;
+            int index = titleReplacementsListView.SelectedIndices[0];
             if (index == 0) return;
             MoveRule(index, index - 1);
         }
@@ -62,7 +62,7 @@ namespace taldario.PDFCreator.Forms
             // The list is rebuilt without keeping the old selection, so the moved rule is selected
             // again afterwards.
             UpdateTitleReplacementList(AppSettings, false);
-            tab3ListView.Items[destinationIndex].Selected = true;
+            titleReplacementsListView.Items[destinationIndex].Selected = true;
         }
 
         private void UpdateTitleReplacementList(ApplicationSettings settings, bool keepSelection)
@@ -70,20 +70,20 @@ namespace taldario.PDFCreator.Forms
             int counter = 0, iteratorCounter;
             if (keepSelection)
             {
-                if (tab3ListView.SelectedIndices.Count > 0)
+                if (titleReplacementsListView.SelectedIndices.Count > 0)
                 {
                     // Clamped to the last item, because after a removal the old index can point
                     // one past the end; the clamp uses the count before the clear.
-                    counter = Math.Min(tab3ListView.SelectedIndices[0], tab3ListView.Items.Count - 1);
+                    counter = Math.Min(titleReplacementsListView.SelectedIndices[0], titleReplacementsListView.Items.Count - 1);
                 }
             }
 
-            tab3ListView.Items.Clear();
+            titleReplacementsListView.Items.Clear();
 
             iteratorCounter = 0;
             foreach (TitleReplacement tr in settings.TitleReplacement)
             {
-                ListViewItem newItem = tab3ListView.Items.Add(tr.Search);
+                ListViewItem newItem = titleReplacementsListView.Items.Add(tr.Search);
                 newItem.SubItems.Add(tr.Replace);
                 // Only one item is ever selected; with an empty list nothing is selected.
                 if (iteratorCounter == counter)
@@ -94,24 +94,24 @@ namespace taldario.PDFCreator.Forms
 
         private void MoveRuleDown(object sender, EventArgs e)
         {
-            if (tab3ListView.SelectedItems.Count == 0) return;
-            int index = tab3ListView.SelectedIndices[0];
-            if (index == tab3ListView.Items.Count - 1) return;
+            if (titleReplacementsListView.SelectedItems.Count == 0) return;
+            int index = titleReplacementsListView.SelectedIndices[0];
+            if (index == titleReplacementsListView.Items.Count - 1) return;
             MoveRule(index, index + 1);
         }
 
         private void RemoveTitleReplacement(object sender, EventArgs e)
         {
-            if (tab3ListView.SelectedItems.Count == 0) return;
-            int selected = tab3ListView.SelectedIndices[0];
+            if (titleReplacementsListView.SelectedItems.Count == 0) return;
+            int selected = titleReplacementsListView.SelectedIndices[0];
             AppSettings.TitleReplacement.RemoveAt(selected);
             UpdateTitleReplacementList(AppSettings, true);
-            tab3LeftButton.Enabled = true;
+            addTitleReplacementButton.Enabled = true;
             // After a removal the rule just above is selected; the clamped reselection in
             // UpdateTitleReplacementList is overridden only when an item remains above.
             selected--;
             if (selected < 0) return;
-            tab3ListView.Items[selected].Selected = true;
+            titleReplacementsListView.Items[selected].Selected = true;
         }
 
         private void AddTitleReplacement(object sender, EventArgs e)
@@ -123,7 +123,7 @@ namespace taldario.PDFCreator.Forms
             AppSettings.TitleReplacement.Add(tr);
             UpdateTitleReplacementList(AppSettings, false);
             // The new rule was appended, so it is the last item.
-            tab3ListView.Items[tab3ListView.Items.Count - 1].Selected = true;
+            titleReplacementsListView.Items[titleReplacementsListView.Items.Count - 1].Selected = true;
         }
 
         private void UpdateTranslation()
@@ -146,19 +146,19 @@ namespace taldario.PDFCreator.Forms
 
         private void ListView2SubItemLabelEdited(object sender, SubItemEventArgs e)
         {
-            if (e.SubItem == 2) tab2ListView.StartEditing(tab2HiddenComboBox, e.Item, e.SubItem);
+            if (e.SubItem == 2) printersListView.StartEditing(printerProfileComboBox, e.Item, e.SubItem);
         }
 
         private void ListView2SubItemEndEditing(object sender, SubItemEndEditingEventArgs e)
         {
             // Entry 0 of the profile combo means no profile and is stored as an empty string.
-            if (tab2HiddenComboBox.SelectedIndex != 0)
+            if (printerProfileComboBox.SelectedIndex != 0)
             {
-                var profile = _pdfCreatorSettings.GetProfileByName(tab2HiddenComboBox.Text);
-                _printerMapping[tab2ListView.SelectedItems[0].Text] = profile.Guid;
+                var profile = _pdfCreatorSettings.GetProfileByName(printerProfileComboBox.Text);
+                _printerMapping[printersListView.SelectedItems[0].Text] = profile.Guid;
             }
             else
-                _printerMapping[tab2ListView.SelectedItems[0].Text] = "";
+                _printerMapping[printersListView.SelectedItems[0].Text] = "";
         }
 
         private void AddPrinter(object sender, EventArgs e)

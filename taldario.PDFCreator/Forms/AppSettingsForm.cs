@@ -51,23 +51,23 @@ namespace taldario.PDFCreator.Forms
 
             // This casts the enum to a combo index. It relies on the update interval combo's designer items
             // being listed in the same order as the UpdateInterval values.
-            tab1Panel2ComboBox.SelectedIndex = (int) AppSettings.UpdateInterval;
+            updateIntervalComboBox.SelectedIndex = (int) AppSettings.UpdateInterval;
             // Index 0 means "ask" and index 1 means "don't ask". The designer item order must
             // match.
-            tab1Panel3ComboBox.SelectedIndex = AppSettings.AskSwitchDefaultPrinter ? 0 : 1;
+            askSwitchDefaultPrinterComboBox.SelectedIndex = AppSettings.AskSwitchDefaultPrinter ? 0 : 1;
 
-            tab5Panel1ComboBox.Items.Clear();
+            loggingLevelComboBox.Items.Clear();
             foreach (
                 var name in
                     Enum.GetNames(typeof (LoggingLevel)))
-                tab5Panel1ComboBox.Items.Add(name);
+                loggingLevelComboBox.Items.Add(name);
 
             // This works because the items above were filled from Enum.GetNames in declaration
             // order. That matches the numeric value only while the LoggingLevel values are 0, 1, 2
             // and so on with no gaps.
-            tab5Panel1ComboBox.SelectedIndex = (int) AppSettings.LoggingLevel;
+            loggingLevelComboBox.SelectedIndex = (int) AppSettings.LoggingLevel;
 
-            tab1Panel1ComboBox.Items.Clear();
+            languageComboBox.Items.Clear();
             _translations = TranslationHelper.FindTranslations();
 
             // This sorts by native name with an ordinal comparison, so the order is by character
@@ -77,12 +77,12 @@ namespace taldario.PDFCreator.Forms
 
             foreach (var translation in _translations)
             {
-                tab1Panel1ComboBox.Items.Add(translation.NativeName);
+                languageComboBox.Items.Add(translation.NativeName);
                 // This is a prefix match. For example, a LanguageCode of "en-US" selects the
                 // translation whose CommonName is "en". If several prefixes match, the last one in
                 // sorted order wins. If none match, nothing is selected.
                 if (AppSettings.UserLanguage.StartsWith(translation.CommonName, StringComparison.InvariantCultureIgnoreCase))
-                    tab1Panel1ComboBox.SelectedItem = translation.NativeName;
+                    languageComboBox.SelectedItem = translation.NativeName;
             }
 
             var printers = PrinterUtil.GetPDFCreatorPrinters();
@@ -113,11 +113,11 @@ namespace taldario.PDFCreator.Forms
 
         private void RefreshApiAccessList()
         {
-            tab4ListView.Items.Clear();
+            apiAccessListView.Items.Clear();
 
             foreach (var apiAccess in AppSettings.ApiAccess)
             {
-                var listItem = tab4ListView.Items.Add(apiAccess.Active.ToString());
+                var listItem = apiAccessListView.Items.Add(apiAccess.Active.ToString());
                 listItem.SubItems.Add(apiAccess.Name);
 
                 // Only the first entry gets selected. An empty ApiAccess list leaves nothing
@@ -131,9 +131,9 @@ namespace taldario.PDFCreator.Forms
 
         private void RefreshDefaultProfileList()
         {
-            tab2HiddenComboBox.Items.Clear();
+            printerProfileComboBox.Items.Clear();
             // Index 0 is always the default entry, so the profile names start at index 1.
-            tab2HiddenComboBox.Items.Add("* " + TranslationUtil.GetTranslation("AppSettingsForm", "DefaultProfileEntry", "Default profile"));
+            printerProfileComboBox.Items.Add("* " + TranslationUtil.GetTranslation("AppSettingsForm", "DefaultProfileEntry", "Default profile"));
 
             foreach (var profile in _pdfCreatorSettings.ConversionProfiles)
             {
@@ -141,19 +141,19 @@ namespace taldario.PDFCreator.Forms
                 if (profile.Properties.Temporary)
                     continue;
 
-                tab2HiddenComboBox.Items.Add(profile.Name);
+                printerProfileComboBox.Items.Add(profile.Name);
             }
         }
 
         private void RefreshPrinterList()
         {
-            tab2ListView.Items.Clear();
-            tab2Panel2ComboBox.Items.Clear();
+            printersListView.Items.Clear();
+            primaryPrinterComboBox.Items.Clear();
 
             foreach (var printer in PrinterUtil.GetPDFCreatorPrinters())
             {
-                var listItem = tab2ListView.Items.Add(printer);
-                tab2Panel2ComboBox.Items.Add(printer);
+                var listItem = printersListView.Items.Add(printer);
+                primaryPrinterComboBox.Items.Add(printer);
                 // This is looked up once per printer, but the result is the same for every
                 // printer. It is dereferenced only in the fallback branches, which assume a
                 // profile with the GUID "DefaultGuid" exists.
@@ -207,16 +207,16 @@ namespace taldario.PDFCreator.Forms
 
             // With no PDFCreator printers, nothing is selected and the selection-changed handler
             // is not run.
-            if (tab2Panel2ComboBox.Items.Count == 0)
+            if (primaryPrinterComboBox.Items.Count == 0)
                 return;
 
             // If the stored primary printer is not installed anymore, the first printer in the
             // list is selected instead.
-            var index = tab2Panel2ComboBox.Items.IndexOf(AppSettings.PrimaryPrinter);
+            var index = primaryPrinterComboBox.Items.IndexOf(AppSettings.PrimaryPrinter);
             if (index < 0)
-                tab2Panel2ComboBox.SelectedIndex = 0;
+                primaryPrinterComboBox.SelectedIndex = 0;
             else
-                tab2Panel2ComboBox.SelectedIndex = index;
+                primaryPrinterComboBox.SelectedIndex = index;
 
             // This runs the handler explicitly, because setting SelectedIndex to the value it
             // already has does not raise the event.
@@ -229,8 +229,8 @@ namespace taldario.PDFCreator.Forms
         /// </summary>
         private void UpdateApiAccessControls(ApplicationSettings settings, bool readOnly)
         {
-            tab4ListView.Enabled = !readOnly;
-            tab4OverlayLabel.Visible = readOnly;
+            apiAccessListView.Enabled = !readOnly;
+            readOnlyOverlayLabel.Visible = readOnly;
             judgeAddButton();
         }
 
@@ -238,7 +238,7 @@ namespace taldario.PDFCreator.Forms
         private void judgeAddButton()
         {
             RefreshApiAccessList();
-            tab4TopLeftButton.Enabled = tab4ListView.Enabled;
+            addApiKeyButton.Enabled = apiAccessListView.Enabled;
             apiAccessesView_SelectedIndexChanged(this, null);
         }
 

@@ -91,7 +91,7 @@ namespace Enterprise.Tests.Forms
 
         private ListViewItem PrinterRow(string printer)
         {
-            return Field<ListViewEx>("tab2ListView").Items.Cast<ListViewItem>().Single(i => i.Text == printer);
+            return Field<ListViewEx>("printersListView").Items.Cast<ListViewItem>().Single(i => i.Text == printer);
         }
 
         private List<string> Searches()
@@ -112,33 +112,33 @@ namespace Enterprise.Tests.Forms
             app.PrinterMappings.Add(new PrinterMapping(_a, "office"));
             app.TitleReplacement.Add(new TitleReplacement { Search = "Draft - ", Replace = "" });
             app.ApiAccess.Add(new ApiAccess { Name = "apiuser01", ApiKey = "12345678" });
-            Open(settings, "tabPage2");
+            Open(settings, "printersTabPage");
 
-            Assert.Equal(1, Field<ComboBox>("tab1Panel2ComboBox").SelectedIndex);
-            Assert.Equal(1, Field<ComboBox>("tab1Panel3ComboBox").SelectedIndex);
-            Assert.Equal((int) LoggingLevel.Info, Field<ComboBox>("tab5Panel1ComboBox").SelectedIndex);
-            Assert.Equal("Deutsch", Field<ComboBox>("tab1Panel1ComboBox").SelectedItem);
-            Assert.Equal(_b, Field<ComboBox>("tab2Panel2ComboBox").SelectedItem);
+            Assert.Equal(1, Field<ComboBox>("updateIntervalComboBox").SelectedIndex);
+            Assert.Equal(1, Field<ComboBox>("askSwitchDefaultPrinterComboBox").SelectedIndex);
+            Assert.Equal((int) LoggingLevel.Info, Field<ComboBox>("loggingLevelComboBox").SelectedIndex);
+            Assert.Equal("Deutsch", Field<ComboBox>("languageComboBox").SelectedItem);
+            Assert.Equal(_b, Field<ComboBox>("primaryPrinterComboBox").SelectedItem);
             Assert.Equal("Office", PrinterRow(_a).SubItems[2].Text);
             Assert.NotEqual("", PrinterRow(_b).SubItems[1].Text);
-            Assert.Equal("Draft - ", Field<ListViewEx>("tab3ListView").Items[0].Text);
-            Assert.Equal("apiuser01", Field<ListView>("tab4ListView").Items[0].SubItems[1].Text);
+            Assert.Equal("Draft - ", Field<ListViewEx>("titleReplacementsListView").Items[0].Text);
+            Assert.Equal("apiuser01", Field<ListView>("apiAccessListView").Items[0].SubItems[1].Text);
 
-            Field<ComboBox>("tab1Panel2ComboBox").SelectedIndex = (int) UpdateInterval.Monthly;
-            Field<ComboBox>("tab1Panel3ComboBox").SelectedIndex = 0;
-            Field<ComboBox>("tab5Panel1ComboBox").SelectedIndex = (int) LoggingLevel.Debug;
-            Field<ComboBox>("tab1Panel1ComboBox").SelectedItem = "English";
-            Field<ComboBox>("tab2Panel2ComboBox").SelectedItem = _a;
-            var list = Field<ListViewEx>("tab2ListView");
-            var combo = Field<ComboBox>("tab2HiddenComboBox");
+            Field<ComboBox>("updateIntervalComboBox").SelectedIndex = (int) UpdateInterval.Monthly;
+            Field<ComboBox>("askSwitchDefaultPrinterComboBox").SelectedIndex = 0;
+            Field<ComboBox>("loggingLevelComboBox").SelectedIndex = (int) LoggingLevel.Debug;
+            Field<ComboBox>("languageComboBox").SelectedItem = "English";
+            Field<ComboBox>("primaryPrinterComboBox").SelectedItem = _a;
+            var list = Field<ListViewEx>("printersListView");
+            var combo = Field<ComboBox>("printerProfileComboBox");
             PrinterRow(_b).Selected = true;
             list.StartEditing(combo, PrinterRow(_b), 2);
             combo.SelectedItem = "Office";
             list.EndEditing(true);
 
-            Field<TabControl>("settingsTabControl").SelectedTab = Field<TabPage>("tabPage4");
+            Field<TabControl>("settingsTabControl").SelectedTab = Field<TabPage>("apiServicesTabPage");
             Application.DoEvents();
-            Field<ListView>("tab4ListView").Items[0].Selected = true;
+            Field<ListView>("apiAccessListView").Items[0].Selected = true;
             Call("RemoveApiKeyButton_Click");
 
             var stored = _form.StoreAppSettings();
@@ -163,7 +163,7 @@ namespace Enterprise.Tests.Forms
             app.PrinterMappings.Add(new PrinterMapping(_b, ""));
             app.PrinterMappings.Add(new PrinterMapping("NotInstalled" + _c, "office"));
             app.PrimaryPrinter = "NotInstalled" + _c;
-            Open(settings, "tabPage2");
+            Open(settings, "printersTabPage");
 
             // A missing profile and a printer without a mapping show the default profile; an
             // empty GUID shows the default entry; a printer that is not installed is dropped.
@@ -171,7 +171,7 @@ namespace Enterprise.Tests.Forms
             Assert.Equal(defaultName, PrinterRow(_a).SubItems[2].Text);
             Assert.StartsWith("* ", PrinterRow(_b).SubItems[2].Text);
             Assert.Equal(defaultName, PrinterRow(_c).SubItems[2].Text);
-            Assert.Equal(0, Field<ComboBox>("tab2Panel2ComboBox").SelectedIndex);
+            Assert.Equal(0, Field<ComboBox>("primaryPrinterComboBox").SelectedIndex);
 
             var mappings = _form.StoreAppSettings().PrinterMappings.ToDictionary(m => m.PrinterName, m => m.ProfileGuid);
             Assert.Equal("DefaultGuid", mappings[_a]);
@@ -185,7 +185,7 @@ namespace Enterprise.Tests.Forms
         {
             var settings = NewSettings();
             settings.ApplicationSettings.TitleReplacement.Add(new TitleReplacement { Search = "Search Text" });
-            Open(settings, "tabPage3");
+            Open(settings, "titleTabPage");
 
             Call("AddTitleReplacement");
             Call("AddTitleReplacement");
@@ -193,7 +193,7 @@ namespace Enterprise.Tests.Forms
 
             // Case counts, and the number goes on the first text, not on the last attempt.
             Assert.Equal(new[] { "Search Text", "search text", "search text2", "search text3" }, Searches());
-            Assert.Equal(3, Field<ListViewEx>("tab3ListView").SelectedIndices[0]);
+            Assert.Equal(3, Field<ListViewEx>("titleReplacementsListView").SelectedIndices[0]);
         }
 
         [Fact]
@@ -202,8 +202,8 @@ namespace Enterprise.Tests.Forms
             var settings = NewSettings();
             foreach (var search in new[] { "a", "b", "c" })
                 settings.ApplicationSettings.TitleReplacement.Add(new TitleReplacement { Search = search });
-            Open(settings, "tabPage3");
-            var list = Field<ListViewEx>("tab3ListView");
+            Open(settings, "titleTabPage");
+            var list = Field<ListViewEx>("titleReplacementsListView");
 
             list.Items[2].Selected = true;
             Call("MoveRuleUp");
@@ -219,7 +219,7 @@ namespace Enterprise.Tests.Forms
             Assert.Equal(new[] { "a", "b" }, Searches());
             Assert.Equal(0, list.SelectedIndices[0]);
 
-            var editor = Field<TextBox>("tab3HiddenTextBox");
+            var editor = Field<TextBox>("titleReplacementTextBox");
             list.StartEditing(editor, list.Items[1], 1);
             editor.Text = "B";
             list.EndEditing(true);
@@ -239,10 +239,10 @@ namespace Enterprise.Tests.Forms
         {
             // Saved as the dialog shows them (each printer gets its mapping), then opened again.
             var settings = NewSettings();
-            Open(settings, "tabPage1");
+            Open(settings, "generalTabPage");
             settings.ApplicationSettings = _form.StoreAppSettings();
             _form.Dispose();
-            Open(settings, "tabPage1");
+            Open(settings, "generalTabPage");
 
             Field<Button>("cancelButton").PerformClick();
             Assert.Equal(DialogResult.Cancel, _form.DialogResult);
@@ -256,10 +256,10 @@ namespace Enterprise.Tests.Forms
             File.WriteAllText(LoggingHelper.LogFile, "log");
             try
             {
-                Open(NewSettings(), "tabPage5");
+                Open(NewSettings(), "debugTabPage");
                 // Mono 6.8 does not hand a file that is no program to xdg-open: Process.Start
                 // refuses it. Reaching Process.Start is what this checks.
-                var e = Record.Exception(() => Field<Button>("tab5Panel1LeftButton").PerformClick());
+                var e = Record.Exception(() => Field<Button>("openLogFileButton").PerformClick());
                 Assert.IsType<Win32Exception>(e);
                 Assert.Contains("Process.Start", e.StackTrace);
             }
@@ -275,12 +275,12 @@ namespace Enterprise.Tests.Forms
             var settings = NewSettings();
             settings.ApplicationSettings.ApiAccess.Add(new ApiAccess { Name = "first", ApiKey = "11111111" });
             settings.ApplicationSettings.ApiAccess.Add(new ApiAccess { Name = "second", ApiKey = "22222222" });
-            Open(settings, "tabPage4");
-            var list = Field<ListView>("tab4ListView");
+            Open(settings, "apiServicesTabPage");
+            var list = Field<ListView>("apiAccessListView");
             Assert.Equal(new[] { 0 }, list.SelectedIndices.Cast<int>());
 
             list.Items[1].Selected = true;
-            Field<Button>("tab4TopRightButton").PerformClick();
+            Field<Button>("removeApiKeyButton").PerformClick();
 
             Assert.Equal(new[] { "first" }, _form.StoreAppSettings().ApiAccess.Select(a => a.Name));
         }
