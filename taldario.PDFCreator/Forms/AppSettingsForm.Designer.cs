@@ -336,7 +336,7 @@ namespace taldario.PDFCreator.Forms
             this.donationLinkLabel.TabStop = true;
             this.donationLinkLabel.Text = "";
             this.donationLinkLabel.Visible = false;
-            this.donationLinkLabel.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.lblDonationString_LinkClicked);
+            this.donationLinkLabel.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.DonationLinkLabel_LinkClicked);
             // 
             // updateIntervalComboBox
             // 
@@ -411,7 +411,7 @@ namespace taldario.PDFCreator.Forms
             this.applyLanguageButton.TabIndex = 2;
             this.applyLanguageButton.Text = "";
             this.applyLanguageButton.UseVisualStyleBackColor = true;
-            this.applyLanguageButton.Click += new System.EventHandler(this.btnLoad_Click);
+            this.applyLanguageButton.Click += new System.EventHandler(this.ApplyLanguageButton_Click);
             // 
             // languageComboBox
             // 
@@ -474,7 +474,7 @@ namespace taldario.PDFCreator.Forms
             this.primaryPrinterComboBox.Name = "";
             this.primaryPrinterComboBox.Size = new System.Drawing.Size(193, 21);
             this.primaryPrinterComboBox.TabIndex = 0;
-            this.primaryPrinterComboBox.SelectedIndexChanged += new System.EventHandler(this.lvInstalledTTProfiles_SelectedIndexChanged);
+            this.primaryPrinterComboBox.SelectedIndexChanged += new System.EventHandler(this.PrimaryPrinterComboBox_SelectedIndexChanged);
             // 
             // printerProfileComboBox
             // 
@@ -588,7 +588,7 @@ namespace taldario.PDFCreator.Forms
             this.cleanApiKeysAndServicesButton.TabIndex = 5;
             this.cleanApiKeysAndServicesButton.Text = "";
             this.cleanApiKeysAndServicesButton.UseVisualStyleBackColor = true;
-            this.cleanApiKeysAndServicesButton.Click += new System.EventHandler(this.cleanApiKeysAndServicesButton_Click);
+            this.cleanApiKeysAndServicesButton.Click += new System.EventHandler(this.CleanApiKeysAndServicesButton_Click);
             // 
             // removeApiKeyButton
             // 
@@ -621,7 +621,7 @@ namespace taldario.PDFCreator.Forms
             this.editApiAccessButton.TabIndex = 2;
             this.editApiAccessButton.Text = "";
             this.editApiAccessButton.UseVisualStyleBackColor = true;
-            this.editApiAccessButton.Click += new System.EventHandler(this.ApiAccessesView_DoubleClick);
+            this.editApiAccessButton.Click += new System.EventHandler(this.EditApiAccessButton_Click);
             // 
             // apiAccessListView
             // 
@@ -643,7 +643,7 @@ namespace taldario.PDFCreator.Forms
             this.apiAccessListView.TabIndex = 1;
             this.apiAccessListView.UseCompatibleStateImageBehavior = false;
             this.apiAccessListView.View = System.Windows.Forms.View.Details;
-            this.apiAccessListView.SelectedIndexChanged += new System.EventHandler(this.apiAccessesView_SelectedIndexChanged);
+            this.apiAccessListView.SelectedIndexChanged += new System.EventHandler(this.ApiAccessListView_SelectedIndexChanged);
             // 
             // apiAccessActiveColumn
             // 
@@ -706,7 +706,7 @@ namespace taldario.PDFCreator.Forms
             this.exportSettingsButton.TabIndex = 1;
             this.exportSettingsButton.Text = "";
             this.exportSettingsButton.UseVisualStyleBackColor = true;
-            this.exportSettingsButton.Click += new System.EventHandler(this.btnExport_Click);
+            this.exportSettingsButton.Click += new System.EventHandler(this.ExportSettingsButton_Click);
             // 
             // testPagePanel
             // 
@@ -786,7 +786,7 @@ namespace taldario.PDFCreator.Forms
             this.openLogFileButton.TabIndex = 2;
             this.openLogFileButton.Text = "";
             this.openLogFileButton.UseVisualStyleBackColor = true;
-            this.openLogFileButton.Click += new System.EventHandler(this.btnOpenLogFile_Click);
+            this.openLogFileButton.Click += new System.EventHandler(this.OpenLogFileButton_Click);
             // 
             // loggingLevelComboBox
             // 
@@ -836,7 +836,7 @@ namespace taldario.PDFCreator.Forms
             this.imageViewerSearchButton.TabIndex = 2;
             this.imageViewerSearchButton.Text = "";
             this.imageViewerSearchButton.UseVisualStyleBackColor = true;
-            this.imageViewerSearchButton.Click += new System.EventHandler(this.btnImageViewerSearch_Click);
+            this.imageViewerSearchButton.Click += new System.EventHandler(this.ImageViewerSearchButton_Click);
             // 
             // imageViewerDefaultButton
             // 
@@ -847,7 +847,7 @@ namespace taldario.PDFCreator.Forms
             this.imageViewerDefaultButton.TabIndex = 1;
             this.imageViewerDefaultButton.Text = "";
             this.imageViewerDefaultButton.UseVisualStyleBackColor = true;
-            this.imageViewerDefaultButton.Click += new System.EventHandler(this.btnImageViewerDefault_Click);
+            this.imageViewerDefaultButton.Click += new System.EventHandler(this.ImageViewerDefaultButton_Click);
             // 
             // printersListView
             // 
@@ -867,9 +867,9 @@ namespace taldario.PDFCreator.Forms
             this.printersListView.TabIndex = 1;
             this.printersListView.UseCompatibleStateImageBehavior = false;
             this.printersListView.View = System.Windows.Forms.View.Details;
-            this.printersListView.SubItemClicked += new System.EventHandler<taldario.PDFCreator.Controls.SubItemEventArgs>(this.ListView2SubItemLabelEdited);
-            this.printersListView.SubItemEndEditing += new System.EventHandler<taldario.PDFCreator.Controls.SubItemEndEditingEventArgs>(this.ListView2SubItemEndEditing);
-            this.printersListView.SelectedIndexChanged += new System.EventHandler(this.ListViewCustomTitleSelectedIndexChanged);
+            this.printersListView.SubItemClicked += new System.EventHandler<taldario.PDFCreator.Controls.SubItemEventArgs>(this.PrintersListView_SubItemClicked);
+            this.printersListView.SubItemEndEditing += new System.EventHandler<taldario.PDFCreator.Controls.SubItemEndEditingEventArgs>(this.PrintersListView_SubItemEndEditing);
+            this.printersListView.SelectedIndexChanged += new System.EventHandler(this.PrintersListView_SelectedIndexChanged);
             // 
             // printerColumn
             // 
@@ -939,11 +939,11 @@ namespace taldario.PDFCreator.Forms
             this.titleReplacementsListView.TabIndex = 5;
             this.titleReplacementsListView.UseCompatibleStateImageBehavior = false;
             this.titleReplacementsListView.View = System.Windows.Forms.View.Details;
-            this.titleReplacementsListView.SubItemClicked += new System.EventHandler<taldario.PDFCreator.Controls.SubItemEventArgs>(this.LVSubItemList_SubItemClicked);
-            this.titleReplacementsListView.SubItemEndEditing += new System.EventHandler<taldario.PDFCreator.Controls.SubItemEndEditingEventArgs>(this.ListView1_SubItemEditEnd);
+            this.titleReplacementsListView.SubItemClicked += new System.EventHandler<taldario.PDFCreator.Controls.SubItemEventArgs>(this.TitleReplacementsListView_SubItemClicked);
+            this.titleReplacementsListView.SubItemEndEditing += new System.EventHandler<taldario.PDFCreator.Controls.SubItemEndEditingEventArgs>(this.TitleReplacementsListView_SubItemEndEditing);
             this.titleReplacementsListView.SelectedIndexChanged += new System.EventHandler(this.TitleReplacementsListView_SelectedIndexChanged);
             this.titleReplacementsListView.Leave += new System.EventHandler(this.NoOp_EventHandler);
-            this.titleReplacementsListView.MouseDown += new System.Windows.Forms.MouseEventHandler(this.ListView_MouseDown);
+            this.titleReplacementsListView.MouseDown += new System.Windows.Forms.MouseEventHandler(this.TitleReplacementsListView_MouseDown);
             // 
             // searchColumn
             // 

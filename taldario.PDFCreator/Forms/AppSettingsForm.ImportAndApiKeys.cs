@@ -131,7 +131,7 @@ namespace taldario.PDFCreator.Forms
             // The key is added only after both prompts were confirmed and passed the length
             // checks; cancelling either one adds nothing.
             AppSettings.ApiAccess.Add(apiAccess);
-            judgeAddButton();
+            UpdateAddApiKeyButton();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -145,21 +145,21 @@ namespace taldario.PDFCreator.Forms
             // would change what SelectedItems[0] refers to.
             AppSettings.ApiAccess.RemoveAt(apiAccessListView.SelectedIndices[0]);
             apiAccessListView.Items.Remove(apiAccessListView.SelectedItems[0]);
-            judgeAddButton();
+            UpdateAddApiKeyButton();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void cleanApiKeysAndServicesButton_Click(object sender, EventArgs e)
+        private void CleanApiKeysAndServicesButton_Click(object sender, EventArgs e)
         {
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void ApiAccessesView_DoubleClick(object sender, EventArgs e)
+        private void EditApiAccessButton_Click(object sender, EventArgs e)
         {
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void apiAccessesView_SelectedIndexChanged(object sender, EventArgs e)
+        private void ApiAccessListView_SelectedIndexChanged(object sender, EventArgs e)
         {
             // Both buttons depend on a selected entry, so they are disabled whenever the selection
             // is empty.

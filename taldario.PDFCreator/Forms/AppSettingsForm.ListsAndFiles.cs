@@ -18,7 +18,7 @@ namespace taldario.PDFCreator.Forms
     public partial class AppSettingsForm : Form
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void btnExport_Click(object sender, EventArgs e)
+        private void ExportSettingsButton_Click(object sender, EventArgs e)
         {
             saveFileDialog.Filter = TranslationHelper.GetTranslation("AppSettingsForm", "ExportFilter",
                 "INI files (*.ini)|*.ini");
@@ -35,7 +35,7 @@ namespace taldario.PDFCreator.Forms
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void btnOpenLogFile_Click(object sender, EventArgs e)
+        private void OpenLogFileButton_Click(object sender, EventArgs e)
         {
             // Check that the file exists first, so the user gets a translated warning instead of
             // an exception from Process.Start.
@@ -63,7 +63,7 @@ namespace taldario.PDFCreator.Forms
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void ListViewCustomTitleSelectedIndexChanged(object sender, EventArgs e)
+        private void PrintersListView_SelectedIndexChanged(object sender, EventArgs e)
         {
             // Both buttons act on the selected printer (rename, delete), so they are enabled only while at least
             // one row is selected.
@@ -72,13 +72,13 @@ namespace taldario.PDFCreator.Forms
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void LVSubItemList_SubItemClicked(object o, SubItemEventArgs e)
+        private void TitleReplacementsListView_SubItemClicked(object sender, SubItemEventArgs e)
         {
             titleReplacementsListView.StartEditing(titleReplacementTextBox, e.Item, e.SubItem);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void ListView1_SubItemEditEnd(object sender, SubItemEndEditingEventArgs e)
+        private void TitleReplacementsListView_SubItemEndEditing(object sender, SubItemEndEditingEventArgs e)
         {
             // The row position in the list is used as the index into TitleReplacement. Both must
             // stay in the same order, or edits land on the wrong rule.
@@ -136,16 +136,16 @@ namespace taldario.PDFCreator.Forms
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void LVDefaultTitleLinks_SelectedIndexChanged(object sender, EventArgs e)
+        private void UpdateTitleReplacementButtons(object sender, EventArgs e)
         {
             if (titleReplacementsListView.SelectedItems.Count == 0)
                 TitleReplacementsListView_SelectedIndexChanged(this, null);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void ListView_MouseDown(object sender, MouseEventArgs e)
+        private void TitleReplacementsListView_MouseDown(object sender, MouseEventArgs e)
         {
-            LVDefaultTitleLinks_SelectedIndexChanged(this, null);
+            UpdateTitleReplacementButtons(this, null);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -234,20 +234,20 @@ namespace taldario.PDFCreator.Forms
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void btnImageViewerDefault_Click(object sender, EventArgs e)
+        private void ImageViewerDefaultButton_Click(object sender, EventArgs e)
         {
             CheckImageViewer(" .." + TranslationHelper.GetTranslation("Program", "PrinterName", "PDF printer") +
                              "\\preview.png");
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void btnImageViewerSearch_Click(object sender, EventArgs e)
+        private void ImageViewerSearchButton_Click(object sender, EventArgs e)
         {
             CheckImageViewer("Program Files");
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void lvInstalledTTProfiles_SelectedIndexChanged(object sender, EventArgs e)
+        private void PrimaryPrinterComboBox_SelectedIndexChanged(object sender, EventArgs e)
         {
             // SelectedIndex is -1 when nothing is selected. Returning here leaves the current
             // default unchanged.

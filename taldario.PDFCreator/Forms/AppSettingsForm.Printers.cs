@@ -206,8 +206,8 @@ namespace taldario.PDFCreator.Forms
 
             RefreshPrinterList();
             RefreshDefaultProfileList();
-            lvInstalledTTProfiles_SelectedIndexChanged(this, null);
-            ListViewCustomTitleSelectedIndexChanged(this, null);
+            PrimaryPrinterComboBox_SelectedIndexChanged(this, null);
+            PrintersListView_SelectedIndexChanged(this, null);
         }
 
         /// <summary>

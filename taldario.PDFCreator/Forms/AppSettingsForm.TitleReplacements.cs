@@ -135,21 +135,21 @@ namespace taldario.PDFCreator.Forms
             TranslationHelper.Instance.TranslateForms();
         }
 
-        private void btnLoad_Click(object sender, EventArgs e)
+        private void ApplyLanguageButton_Click(object sender, EventArgs e)
         {
             UpdateTranslation();
         }
 
-        private void lblDonationString_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
+        private void DonationLinkLabel_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
         }
 
-        private void ListView2SubItemLabelEdited(object sender, SubItemEventArgs e)
+        private void PrintersListView_SubItemClicked(object sender, SubItemEventArgs e)
         {
             if (e.SubItem == 2) printersListView.StartEditing(printerProfileComboBox, e.Item, e.SubItem);
         }
 
-        private void ListView2SubItemEndEditing(object sender, SubItemEndEditingEventArgs e)
+        private void PrintersListView_SubItemEndEditing(object sender, SubItemEndEditingEventArgs e)
         {
             // Entry 0 of the profile combo means no profile and is stored as an empty string.
             if (printerProfileComboBox.SelectedIndex != 0)

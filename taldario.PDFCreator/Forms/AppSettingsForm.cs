@@ -105,7 +105,7 @@ namespace taldario.PDFCreator.Forms
             RefreshPrinterList();
             // This is called with null event args to bring the dependent controls up to date with
             // the initial printer selection.
-            ListViewCustomTitleSelectedIndexChanged(this, null);
+            PrintersListView_SelectedIndexChanged(this, null);
             UpdateTitleReplacementList(AppSettings, false);
             UpdateApiAccessControls(AppSettings, false);
             RefreshApiAccessList();
@@ -220,7 +220,7 @@ namespace taldario.PDFCreator.Forms
 
             // This runs the handler explicitly, because setting SelectedIndex to the value it
             // already has does not raise the event.
-            lvInstalledTTProfiles_SelectedIndexChanged(this, null);
+            PrimaryPrinterComboBox_SelectedIndexChanged(this, null);
         }
 
         /// <summary>
@@ -231,15 +231,15 @@ namespace taldario.PDFCreator.Forms
         {
             apiAccessListView.Enabled = !readOnly;
             readOnlyOverlayLabel.Visible = readOnly;
-            judgeAddButton();
+            UpdateAddApiKeyButton();
         }
 
         /// <summary>Shows the API access list again and enables Add while the list is editable.</summary>
-        private void judgeAddButton()
+        private void UpdateAddApiKeyButton()
         {
             RefreshApiAccessList();
             addApiKeyButton.Enabled = apiAccessListView.Enabled;
-            apiAccessesView_SelectedIndexChanged(this, null);
+            ApiAccessListView_SelectedIndexChanged(this, null);
         }
 
         /// <summary>Makes the edited application settings the stored ones and saves them.</summary>
