@@ -16,41 +16,41 @@ namespace taldario.PDFCreator.Forms
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void LoadSettingsButton_Click(object sender, EventArgs e)
         {
-            openFileDialog.Filter = (string)TranslationHelper.GetTranslation("", "", "");
-            openFileDialog.Title = (string)TranslationHelper.GetTranslation("", "", "");
+            openFileDialog.Filter = TranslationHelper.GetTranslation("", "", "");
+            openFileDialog.Title = TranslationHelper.GetTranslation("", "", "");
             if (openFileDialog.ShowDialog() != DialogResult.OK)
                 return;
 
-            string caption = (string)TranslationHelper.GetTranslation("", "", "");
-            string message = (string)TranslationHelper.GetTranslation("", "", "");
+            string caption = TranslationHelper.GetTranslation("", "", "");
+            string message = TranslationHelper.GetTranslation("", "", "");
             // Importing overwrites every shown setting, so anything but an explicit Yes cancels
             // it.
             if (MessageWindow.ShowTopMost(caption, message, MessageWindowButtons.YesNo, MessageWindowIcon.Warning) != MessageWindowResponse.Yes)
                 return;
 
-            IniStorage ms = new IniStorage(PdfCreatorEncodingHelper.GetPdfCreatorEncoding());
-            PdfCreatorSettings x = SettingsHelper.GetSettingsCopy();
+            IniStorage iniStorage = new IniStorage(PdfCreatorEncodingHelper.GetPdfCreatorEncoding());
+            PdfCreatorSettings settings = SettingsHelper.GetSettingsCopy();
             // The import is loaded into a copy of the current settings, so a cancelled or invalid
             // import never touches the live settings.
-            x.LoadData(ms, openFileDialog.FileName);
+            settings.LoadData(iniStorage, openFileDialog.FileName);
 
             // An invalid file is rejected before any repair or assignment, leaving the dialog
             // showing its previous values.
-            if (!SettingsHelper.CheckValidSettings(x))
+            if (!SettingsHelper.CheckValidSettings(settings))
             {
-                string errorCaption = (string)TranslationHelper.GetTranslation("", "", "");
-                string errorMessage = (string)TranslationHelper.GetTranslation("", "", "");
+                string errorCaption = TranslationHelper.GetTranslation("", "", "");
+                string errorMessage = TranslationHelper.GetTranslation("", "", "");
                 MessageWindow.ShowTopMost(errorCaption, errorMessage, MessageWindowButtons.OK, MessageWindowIcon.Error);
                 return;
             }
 
             // Repair runs only after the validity check, and before the settings are stored and
             // shown.
-            SettingsHelper.RepairSettings(x);
+            SettingsHelper.RepairSettings(settings);
             // The field is replaced before ApplyAppSettings, so later reads of it see the imported
             // copy.
-            _pdfCreatorSettings = x;
-            ApplyAppSettings(x);
+            _pdfCreatorSettings = settings;
+            ApplyAppSettings(settings);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -92,30 +92,30 @@ namespace taldario.PDFCreator.Forms
         {
             InputBoxWindow window = new InputBoxWindow();
             window.Title = "";
-            string value = "";
+            string apiKey = "";
             string name = "";
 
-            window.QuestionText = ("TaldaRio API-Key");
-            bool? retroIupfk2JOX4lswy6lUk = window.ShowDialog();
-            if (retroIupfk2JOX4lswy6lUk != true)
+            window.QuestionText = "TaldaRio API-Key";
+            bool? dialogResult = window.ShowDialog();
+            if (dialogResult != true)
                 return;
-            value = ((string)window.InputText);
+            apiKey = window.InputText;
             // A closed window cannot be shown again, so the name prompt gets a new one.
             window.InputText = "";
             // Keys shorter than 8 characters are refused, and so are null and empty ones; for
             // example "abc1234" with 7 characters fails.
-            if (string.IsNullOrEmpty(value) || value.Length < 8)
+            if (string.IsNullOrEmpty(apiKey) || apiKey.Length < 8)
             {
                 MessageWindow.ShowTopMost("", "", MessageWindowButtons.OK, MessageWindowIcon.Error);
                 return;
             }
 
             window = new InputBoxWindow();
-            window.QuestionText = ("Name");
-            retroIupfk2JOX4lswy6lUk = window.ShowDialog();
-            if (retroIupfk2JOX4lswy6lUk != true)
+            window.QuestionText = "Name";
+            dialogResult = window.ShowDialog();
+            if (dialogResult != true)
                 return;
-            name = (string)window.InputText;
+            name = window.InputText;
             window.InputText = "";
             // A name must not be empty; unlike the key, it has no minimum length.
             if (string.IsNullOrEmpty(name))
@@ -126,7 +126,7 @@ namespace taldario.PDFCreator.Forms
 
             ApiAccess apiAccess = new ApiAccess();
             apiAccess.ApiProvider = ApiProvider.TaldaRio;
-            apiAccess.ApiKey = (value);
+            apiAccess.ApiKey = apiKey;
             apiAccess.Name = name;
             // The key is added only after both prompts were confirmed and passed the length
             // checks; cancelling either one adds nothing.
