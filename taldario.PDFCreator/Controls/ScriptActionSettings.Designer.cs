@@ -4,13 +4,13 @@ namespace taldario.PDFCreator.Controls
     public sealed class ScriptActionSettings : ActionControl
     {
         private System.ComponentModel.IContainer components;
-        private System.Windows.Forms.TextBox tbParameterString;
-        private System.Windows.Forms.Label label4;
-        private System.Windows.Forms.Label label2;
         private System.Windows.Forms.TextBox tbScriptFile;
+        private System.Windows.Forms.Label lblScriptFile;
+        private System.Windows.Forms.Label lblParameterString;
+        private System.Windows.Forms.TextBox tbParameterString;
         private System.Windows.Forms.Button buttonScript;
-        private System.Windows.Forms.Label label3;
-        private System.Windows.Forms.TextBox tbTest;
+        private System.Windows.Forms.Label lblCommandLine;
+        private System.Windows.Forms.TextBox tbCommandLine;
         private System.Windows.Forms.OpenFileDialog openScriptFileDialog;
 
         public ScriptActionSettings()
@@ -23,24 +23,24 @@ namespace taldario.PDFCreator.Controls
         public override void ApplySettings(Conversion.Settings.ConversionProfile profile)
         {
             IsEnabled = profile.Scripting.Enabled;
-            tbParameterString.Text = profile.Scripting.ScriptFile;
-            tbParameterString.SelectionStart = tbParameterString.Text.Length;
-            tbScriptFile.Text = profile.Scripting.ParameterString;
+            tbScriptFile.Text = profile.Scripting.ScriptFile;
+            tbScriptFile.SelectionStart = tbScriptFile.Text.Length;
+            tbParameterString.Text = profile.Scripting.ParameterString;
         }
 
         public override void StoreSettings(Conversion.Settings.ConversionProfile profile)
         {
             profile.Scripting.Enabled = IsEnabled;
-            profile.Scripting.ScriptFile = tbParameterString.Text;
-            profile.Scripting.ParameterString = tbScriptFile.Text;
+            profile.Scripting.ScriptFile = tbScriptFile.Text;
+            profile.Scripting.ParameterString = tbParameterString.Text;
         }
 
-        private void tbScriptFile_TextChanged(object sender, System.EventArgs e)
+        private void tbParameterString_TextChanged(object sender, System.EventArgs e)
         {
-            tbTest.Text = getCommandLineString(tbParameterString.Text, tbScriptFile.Text);
+            tbCommandLine.Text = GetCommandLineString(tbScriptFile.Text, tbParameterString.Text);
         }
 
-        private string getCommandLineString(string scriptFile, string parameter)
+        private string GetCommandLineString(string scriptFile, string parameter)
         {
             if (string.IsNullOrEmpty(scriptFile))
                 return "";
@@ -52,17 +52,17 @@ namespace taldario.PDFCreator.Controls
             return result;
         }
 
-        private void OnTextChange(object sender, System.EventArgs e)
+        private void tbScriptFile_TextChanged(object sender, System.EventArgs e)
         {
-            tbTest.Text = getCommandLineString(tbParameterString.Text, tbScriptFile.Text);
+            tbCommandLine.Text = GetCommandLineString(tbScriptFile.Text, tbParameterString.Text);
         }
 
         private void ScriptButtonClick(object sender, System.EventArgs e)
         {
             if (openScriptFileDialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
             {
-                tbParameterString.Text = openScriptFileDialog.FileName;
-                tbParameterString.SelectionStart = tbParameterString.Text.Length;
+                tbScriptFile.Text = openScriptFileDialog.FileName;
+                tbScriptFile.SelectionStart = tbScriptFile.Text.Length;
             }
         }
 
@@ -85,51 +85,51 @@ namespace taldario.PDFCreator.Controls
 
         private void InitializeComponent()
         {
-            tbParameterString = new System.Windows.Forms.TextBox();
-            label4 = new System.Windows.Forms.Label();
-            label2 = new System.Windows.Forms.Label();
             tbScriptFile = new System.Windows.Forms.TextBox();
+            lblScriptFile = new System.Windows.Forms.Label();
+            lblParameterString = new System.Windows.Forms.Label();
+            tbParameterString = new System.Windows.Forms.TextBox();
             buttonScript = new System.Windows.Forms.Button();
-            label3 = new System.Windows.Forms.Label();
-            tbTest = new System.Windows.Forms.TextBox();
+            lblCommandLine = new System.Windows.Forms.Label();
+            tbCommandLine = new System.Windows.Forms.TextBox();
             openScriptFileDialog = new System.Windows.Forms.OpenFileDialog();
             SuspendLayout();
-            // 
-            // tbParameterString
-            // 
-            tbParameterString.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
-            tbParameterString.Location = new System.Drawing.Point(10, 29);
-            tbParameterString.Name = "tbParameterString";
-            tbParameterString.Size = new System.Drawing.Size(251, 20);
-            tbParameterString.TabIndex = 1;
-            tbParameterString.TextChanged += new System.EventHandler(OnTextChange);
-            // 
-            // label4
-            // 
-            label4.AutoSize = true;
-            label4.Location = new System.Drawing.Point(7, 13);
-            label4.Name = "label4";
-            label4.Size = new System.Drawing.Size(53, 13);
-            label4.TabIndex = 1;
-            label4.Text = "Parameter";
-            // 
-            // label2
-            // 
-            label2.AutoSize = true;
-            label2.Location = new System.Drawing.Point(7, 52);
-            label2.Name = "label2";
-            label2.Size = new System.Drawing.Size(139, 13);
-            label2.TabIndex = 3;
-            label2.Text = "ParameterString";
             // 
             // tbScriptFile
             // 
             tbScriptFile.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
-            tbScriptFile.Location = new System.Drawing.Point(10, 68);
+            tbScriptFile.Location = new System.Drawing.Point(10, 29);
             tbScriptFile.Name = "tbScriptFile";
-            tbScriptFile.Size = new System.Drawing.Size(281, 20);
-            tbScriptFile.TabIndex = 3;
+            tbScriptFile.Size = new System.Drawing.Size(251, 20);
+            tbScriptFile.TabIndex = 1;
             tbScriptFile.TextChanged += new System.EventHandler(tbScriptFile_TextChanged);
+            // 
+            // lblScriptFile
+            // 
+            lblScriptFile.AutoSize = true;
+            lblScriptFile.Location = new System.Drawing.Point(7, 13);
+            lblScriptFile.Name = "label4";
+            lblScriptFile.Size = new System.Drawing.Size(53, 13);
+            lblScriptFile.TabIndex = 1;
+            lblScriptFile.Text = "Parameter";
+            // 
+            // lblParameterString
+            // 
+            lblParameterString.AutoSize = true;
+            lblParameterString.Location = new System.Drawing.Point(7, 52);
+            lblParameterString.Name = "label2";
+            lblParameterString.Size = new System.Drawing.Size(139, 13);
+            lblParameterString.TabIndex = 3;
+            lblParameterString.Text = "ParameterString";
+            // 
+            // tbParameterString
+            // 
+            tbParameterString.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
+            tbParameterString.Location = new System.Drawing.Point(10, 68);
+            tbParameterString.Name = "tbParameterString";
+            tbParameterString.Size = new System.Drawing.Size(281, 20);
+            tbParameterString.TabIndex = 3;
+            tbParameterString.TextChanged += new System.EventHandler(tbParameterString_TextChanged);
             // 
             // buttonScript
             // 
@@ -142,23 +142,23 @@ namespace taldario.PDFCreator.Controls
             buttonScript.UseVisualStyleBackColor = true;
             buttonScript.Click += new System.EventHandler(ScriptButtonClick);
             // 
-            // label3
+            // lblCommandLine
             // 
-            label3.AutoSize = true;
-            label3.Location = new System.Drawing.Point(7, 91);
-            label3.Name = "label3";
-            label3.Size = new System.Drawing.Size(92, 13);
-            label3.TabIndex = 5;
-            label3.Text = "ScriptFile";
+            lblCommandLine.AutoSize = true;
+            lblCommandLine.Location = new System.Drawing.Point(7, 91);
+            lblCommandLine.Name = "label3";
+            lblCommandLine.Size = new System.Drawing.Size(92, 13);
+            lblCommandLine.TabIndex = 5;
+            lblCommandLine.Text = "ScriptFile";
             // 
-            // tbTest
+            // tbCommandLine
             // 
-            tbTest.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
-            tbTest.Location = new System.Drawing.Point(10, 107);
-            tbTest.Name = "tbTest";
-            tbTest.ReadOnly = true;
-            tbTest.Size = new System.Drawing.Size(281, 20);
-            tbTest.TabIndex = 6;
+            tbCommandLine.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
+            tbCommandLine.Location = new System.Drawing.Point(10, 107);
+            tbCommandLine.Name = "tbCommandLine";
+            tbCommandLine.ReadOnly = true;
+            tbCommandLine.Size = new System.Drawing.Size(281, 20);
+            tbCommandLine.TabIndex = 6;
             // 
             // openScriptFileDialog
             // 
@@ -169,13 +169,13 @@ namespace taldario.PDFCreator.Controls
             // 
             AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            Controls.Add(tbTest);
-            Controls.Add(tbParameterString);
+            Controls.Add(tbCommandLine);
             Controls.Add(tbScriptFile);
-            Controls.Add(label3);
+            Controls.Add(tbParameterString);
+            Controls.Add(lblCommandLine);
             Controls.Add(buttonScript);
-            Controls.Add(label2);
-            Controls.Add(label4);
+            Controls.Add(lblParameterString);
+            Controls.Add(lblScriptFile);
             Name = "ScriptSettings";
             Size = new System.Drawing.Size(306, 377);
             this.Load += new System.EventHandler(ScriptSettings_Load);

@@ -145,9 +145,9 @@ namespace Enterprise.Tests.Forms
             var panel = new ScriptActionSettings();
 
             panel.ApplySettings(profile);
-            Assert.Equal("archive.sh -v", Find<TextBox>(panel, "tbTest").Text);
+            Assert.Equal("archive.sh -v", Find<TextBox>(panel, "tbCommandLine").Text);
 
-            Find<TextBox>(panel, "tbScriptFile").Text = "-q";
+            Find<TextBox>(panel, "tbParameterString").Text = "-q";
             panel.StoreSettings(profile);
 
             Assert.Equal("/opt/scripts/archive.sh", profile.Scripting.ScriptFile);

@@ -87,9 +87,9 @@ namespace Enterprise.Tests.Forms
         public void ScriptCommandLine_IsTheFileNameWithTheParametersAsWritten()
         {
             var panel = new ScriptActionSettings();
-            var script = Find<TextBox>(panel, "tbParameterString");
-            var parameters = Find<TextBox>(panel, "tbScriptFile");
-            var preview = Find<TextBox>(panel, "tbTest");
+            var script = Find<TextBox>(panel, "tbScriptFile");
+            var parameters = Find<TextBox>(panel, "tbParameterString");
+            var preview = Find<TextBox>(panel, "tbCommandLine");
 
             script.Text = "/opt/my scripts/send.sh";
             parameters.Text = "\"<Title>.pdf\" -to 'x y'";
