@@ -24,7 +24,7 @@ namespace taldario.PDFCreator.Controls
 {
     public sealed class SmtpEmailActionSettings : ActionControl
     {
-        private string _oldSubject;
+        private string _originalSubject;
         private string _originalContent;
         private string _originalSignature;
         private string _passwordFromDialog;
@@ -56,11 +56,11 @@ namespace taldario.PDFCreator.Controls
 
             txtRecipients.Text = email.Recipients;
 
-            _oldSubject = email.Subject;
+            _originalSubject = email.Subject;
             _originalContent = email.Content;
             _originalSignature = email.Signature;
 
-            chTestMail.Checked = email.SameTextAsClientMail;
+            chSameTextAsClientMail.Checked = email.SameTextAsClientMail;
         }
 
         public override void StoreSettings(ConversionProfile profile)
@@ -77,7 +77,7 @@ namespace taldario.PDFCreator.Controls
             email.Password = _passwordFromDialog;
             email.Ssl = chSSL.Checked;
             email.Recipients = txtRecipients.Text;
-            email.SameTextAsClientMail = chTestMail.Checked;
+            email.SameTextAsClientMail = chSameTextAsClientMail.Checked;
 
             // While the test-mail box is checked, the subject, content and signature in the
             // profile keep their previous values; edits made in the text dialog are dropped on
@@ -85,12 +85,12 @@ namespace taldario.PDFCreator.Controls
             if (email.SameTextAsClientMail)
                 return;
 
-            email.Subject = _oldSubject;
+            email.Subject = _originalSubject;
             email.Content = _originalContent;
             email.Signature = _originalSignature;
         }
 
-        private void EditSmtpView_Load(object sender, EventArgs e)
+        private void SmtpEmailActionSettings_Load(object sender, EventArgs e)
         {
             TranslationUtil.TranslatorInstance.Translate(this);
         }
@@ -121,7 +121,7 @@ namespace taldario.PDFCreator.Controls
         private void btnEditEmailText_Click(object sender, EventArgs e)
         {
             var editWin = new EditEmailTextWindow();
-            editWin.Subject = _oldSubject;
+            editWin.Subject = _originalSubject;
             editWin.Body = _originalContent;
             editWin.Signature = _originalSignature;
 
@@ -132,14 +132,14 @@ namespace taldario.PDFCreator.Controls
             if (res != true)
                 return;
 
-            _oldSubject = editWin.Subject;
+            _originalSubject = editWin.Subject;
             _originalContent = editWin.Body;
             _originalSignature = editWin.Signature;
         }
 
-        private void chTestMail_CheckedChanged(object sender, EventArgs e)
+        private void chSameTextAsClientMail_CheckedChanged(object sender, EventArgs e)
         {
-            btnEditEmailText.Enabled = !chTestMail.Checked;
+            btnEditEmailText.Enabled = !chSameTextAsClientMail.Checked;
         }
 
         private void btnPassword_Click(object sender, EventArgs e)
@@ -176,7 +176,7 @@ namespace taldario.PDFCreator.Controls
             conversionProfile.EmailSmtp.Ssl = chSSL.Checked;
             conversionProfile.EmailSmtp.Password = _passwordFromDialog;
             conversionProfile.EmailSmtp.Recipients = txtRecipients.Text;
-            conversionProfile.EmailSmtp.SameTextAsClientMail = chTestMail.Checked;
+            conversionProfile.EmailSmtp.SameTextAsClientMail = chSameTextAsClientMail.Checked;
 
             // Check runs before any temp file is written, so a failed check leaves nothing on
             // disk.
@@ -313,7 +313,7 @@ namespace taldario.PDFCreator.Controls
 
         private TextBox txtUserName;
 
-        private Label lbSmptUserName;
+        private Label lbSmtpUserName;
 
         private Button btnEditEmailText;
 
@@ -321,13 +321,13 @@ namespace taldario.PDFCreator.Controls
 
         private TextBox txtRecipients;
 
-        private CheckBox chTestMail;
+        private CheckBox chSameTextAsClientMail;
 
         private Button btnPassword;
 
         private Button btnDoTest;
 
-        private Label label4;
+        private Label lbRecipientsHint;
 
         private CheckBox chSSL;
 
@@ -340,14 +340,14 @@ namespace taldario.PDFCreator.Controls
             txtPort = new TextBox();
             lbSmtpPort = new Label();
             txtUserName = new TextBox();
-            lbSmptUserName = new Label();
+            lbSmtpUserName = new Label();
             btnEditEmailText = new Button();
             lbEmail = new Label();
             txtRecipients = new TextBox();
-            chTestMail = new CheckBox();
+            chSameTextAsClientMail = new CheckBox();
             btnPassword = new Button();
             btnDoTest = new Button();
-            label4 = new Label();
+            lbRecipientsHint = new Label();
             chSSL = new CheckBox();
             SuspendLayout();
             //
@@ -415,15 +415,15 @@ namespace taldario.PDFCreator.Controls
             txtUserName.Size = new Size(281, 20);
             txtUserName.TabIndex = 2;
             //
-            //lbSmptUserName
+            //lbSmtpUserName
             //
-            lbSmptUserName.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
-            lbSmptUserName.AutoSize = true;
-            lbSmptUserName.Location = new Point(10, 51);
-            lbSmptUserName.Name = "lbSmptUserName";
-            lbSmptUserName.Size = new Size(63, 13);
-            lbSmptUserName.TabIndex = 9;
-            lbSmptUserName.Text = "User";
+            lbSmtpUserName.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
+            lbSmtpUserName.AutoSize = true;
+            lbSmtpUserName.Location = new Point(10, 51);
+            lbSmtpUserName.Name = "lbSmptUserName";
+            lbSmtpUserName.Size = new Size(63, 13);
+            lbSmtpUserName.TabIndex = 9;
+            lbSmtpUserName.Text = "User";
             //
             //btnEditEmailText
             //
@@ -453,16 +453,16 @@ namespace taldario.PDFCreator.Controls
             txtRecipients.Size = new Size(281, 20);
             txtRecipients.TabIndex = 7;
             //
-            //chTestMail
+            //chSameTextAsClientMail
             //
-            chTestMail.AutoSize = true;
-            chTestMail.Location = new Point(10, 267);
-            chTestMail.Name = "chTestMail";
-            chTestMail.Size = new Size(199, 17);
-            chTestMail.TabIndex = 9;
-            chTestMail.Text = "Recipient equals Sender (Test only)";
-            chTestMail.UseVisualStyleBackColor = true;
-            chTestMail.CheckedChanged += chTestMail_CheckedChanged;
+            chSameTextAsClientMail.AutoSize = true;
+            chSameTextAsClientMail.Location = new Point(10, 267);
+            chSameTextAsClientMail.Name = "chTestMail";
+            chSameTextAsClientMail.Size = new Size(199, 17);
+            chSameTextAsClientMail.TabIndex = 9;
+            chSameTextAsClientMail.Text = "Recipient equals Sender (Test only)";
+            chSameTextAsClientMail.UseVisualStyleBackColor = true;
+            chSameTextAsClientMail.CheckedChanged += chSameTextAsClientMail_CheckedChanged;
             //
             //btnPassword
             //
@@ -487,16 +487,16 @@ namespace taldario.PDFCreator.Controls
             btnDoTest.UseVisualStyleBackColor = true;
             btnDoTest.Click += DoTest_Click;
             //
-            //label4
+            //lbRecipientsHint
             //
-            label4.AutoSize = true;
-            label4.Font = new Font("Microsoft Sans Serif", 7.5f, FontStyle.Regular, GraphicsUnit.Point, 0);
-            label4.Location = new Point(7, 206);
-            label4.MaximumSize = new Size(283, 0);
-            label4.Name = "label4";
-            label4.Size = new Size(213, 13);
-            label4.TabIndex = 16;
-            label4.Text = "";
+            lbRecipientsHint.AutoSize = true;
+            lbRecipientsHint.Font = new Font("Microsoft Sans Serif", 7.5f, FontStyle.Regular, GraphicsUnit.Point, 0);
+            lbRecipientsHint.Location = new Point(7, 206);
+            lbRecipientsHint.MaximumSize = new Size(283, 0);
+            lbRecipientsHint.Name = "label4";
+            lbRecipientsHint.Size = new Size(213, 13);
+            lbRecipientsHint.TabIndex = 16;
+            lbRecipientsHint.Text = "";
             //
             //chSSL
             //
@@ -518,19 +518,19 @@ namespace taldario.PDFCreator.Controls
             Controls.Add(txtSMTPServer);
             Controls.Add(txtUserName);
             Controls.Add(txtFrom);
-            Controls.Add(label4);
+            Controls.Add(lbRecipientsHint);
             Controls.Add(btnDoTest);
             Controls.Add(btnPassword);
-            Controls.Add(chTestMail);
+            Controls.Add(chSameTextAsClientMail);
             Controls.Add(lbEmail);
             Controls.Add(btnEditEmailText);
-            Controls.Add(lbSmptUserName);
+            Controls.Add(lbSmtpUserName);
             Controls.Add(lbSmtpPort);
             Controls.Add(lbSmtpServer);
             Controls.Add(lbFrom);
             Name = "SmtpEmailActionSettings";
             Size = new Size(306, 377);
-            Load += EditSmtpView_Load;
+            Load += SmtpEmailActionSettings_Load;
 
             ResumeLayout(false);
             PerformLayout();
