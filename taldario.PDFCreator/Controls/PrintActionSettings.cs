@@ -110,7 +110,7 @@ namespace taldario.PDFCreator.Controls
         private void OnPrinterSelectionChanged(object sender, System.EventArgs e)
         {
             // The printer list is only editable when index 2 is chosen in the selection combo.
-            _comboBoxPrinters.Enabled = 2 == _comboBoxPrinterSelection.SelectedIndex;
+            _comboBoxPrinters.Enabled = (int) SelectPrinter.SelectedPrinter == _comboBoxPrinterSelection.SelectedIndex;
         }
     }
 }
