@@ -2,7 +2,7 @@ using System.Drawing;
 
 namespace taldario.PDFCreator.Properties
 {
-    /// <summary>The dialogs' art; the original images are missing, so each is a blank placeholder.</summary>
+    /// <summary>The dialogs' art; the images are missing, so each is a blank placeholder.</summary>
     internal static class Resources
     {
         internal static Image AppLogo
