@@ -29,9 +29,9 @@ namespace Enterprise.Tests.Forms
         public AppSettingsFormTests()
         {
             var id = Guid.NewGuid().ToString("N").Substring(0, 6);
-            _a = AddPrinter("P8A" + id);
-            _b = AddPrinter("P8B" + id);
-            _c = AddPrinter("P8C" + id);
+            _a = AddPrinter("AppA" + id);
+            _b = AddPrinter("AppB" + id);
+            _c = AddPrinter("AppC" + id);
 
             Directory.CreateDirectory(Path.Combine(_dir, "Languages"));
             File.WriteAllText(Path.Combine(_dir, "Languages", "english.ini"), "[Language]\nCommonName=en\nNativeName=English\n");
