@@ -216,8 +216,8 @@ namespace taldario.PDFCreator.Forms
         /// </summary>
         private bool AppSettingsChanged()
         {
-            var copyOfAppSettings = StoreAppSettings();
-            return !_pdfCreatorSettings.ApplicationSettings.HasSameValues(copyOfAppSettings);
+            var editedSettings = StoreAppSettings();
+            return !_pdfCreatorSettings.ApplicationSettings.HasSameValues(editedSettings);
         }
 
         private void PrintTestPageButton_Click(object sender, EventArgs e)

@@ -67,28 +67,28 @@ namespace taldario.PDFCreator.Forms
 
         private void UpdateTitleReplacementList(ApplicationSettings settings, bool keepSelection)
         {
-            int counter = 0, iteratorCounter;
+            int selectedIndex = 0, index;
             if (keepSelection)
             {
                 if (titleReplacementsListView.SelectedIndices.Count > 0)
                 {
                     // Clamped to the last item, because after a removal the old index can point
                     // one past the end; the clamp uses the count before the clear.
-                    counter = Math.Min(titleReplacementsListView.SelectedIndices[0], titleReplacementsListView.Items.Count - 1);
+                    selectedIndex = Math.Min(titleReplacementsListView.SelectedIndices[0], titleReplacementsListView.Items.Count - 1);
                 }
             }
 
             titleReplacementsListView.Items.Clear();
 
-            iteratorCounter = 0;
+            index = 0;
             foreach (TitleReplacement tr in settings.TitleReplacement)
             {
                 ListViewItem newItem = titleReplacementsListView.Items.Add(tr.Search);
                 newItem.SubItems.Add(tr.Replace);
                 // Only one item is ever selected; with an empty list nothing is selected.
-                if (iteratorCounter == counter)
+                if (index == selectedIndex)
                     newItem.Selected = true;
-                iteratorCounter++;
+                index++;
             }
         }
 
