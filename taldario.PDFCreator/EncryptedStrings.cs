@@ -9,14 +9,3 @@ namespace taldario.PDFCreator
         }
     }
 }
-
-namespace suaN91PI4W1UKHy2MUW
-{
-    internal static class EqfUHnzQJ3J5rmuhJ5
-    {
-        public static string rOulmfEVGD(int id)
-        {
-            return taldario.PDFCreator.EncryptedStrings.Get(id);
-        }
-    }
-}

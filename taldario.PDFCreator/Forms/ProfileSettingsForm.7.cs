@@ -98,8 +98,8 @@ namespace taldario.PDFCreator.Forms
 
             if (passwordsWindow.Response == EncryptionPasswordResponse.Remove)
             {
-                userPassword = suaN91PI4W1UKHy2MUW.EqfUHnzQJ3J5rmuhJ5.rOulmfEVGD(43758);
-                ownerPassword = suaN91PI4W1UKHy2MUW.EqfUHnzQJ3J5rmuhJ5.rOulmfEVGD(43758);
+                userPassword = EncryptedStrings.Get(43758);
+                ownerPassword = EncryptedStrings.Get(43758);
             }
         }
 
@@ -110,15 +110,15 @@ namespace taldario.PDFCreator.Forms
             // with an error message.
             if (!File.Exists(certificateFileTextBox.Text))
             {
-                string message = TranslationHelper.GetTranslation(suaN91PI4W1UKHy2MUW.EqfUHnzQJ3J5rmuhJ5.rOulmfEVGD(40622), suaN91PI4W1UKHy2MUW.EqfUHnzQJ3J5rmuhJ5.rOulmfEVGD(43662), suaN91PI4W1UKHy2MUW.EqfUHnzQJ3J5rmuhJ5.rOulmfEVGD(43712));
-                string caption = TranslationHelper.GetTranslation(suaN91PI4W1UKHy2MUW.EqfUHnzQJ3J5rmuhJ5.rOulmfEVGD(40622), suaN91PI4W1UKHy2MUW.EqfUHnzQJ3J5rmuhJ5.rOulmfEVGD(43788), suaN91PI4W1UKHy2MUW.EqfUHnzQJ3J5rmuhJ5.rOulmfEVGD(43816));
+                string message = TranslationHelper.GetTranslation(EncryptedStrings.Get(40622), EncryptedStrings.Get(43662), EncryptedStrings.Get(43712));
+                string caption = TranslationHelper.GetTranslation(EncryptedStrings.Get(40622), EncryptedStrings.Get(43788), EncryptedStrings.Get(43816));
                 MessageWindow.ShowTopMost(message, caption, MessageWindowButtons.OK, MessageWindowIcon.Error);
                 return;
             }
 
             var passwordWindow = new SignaturePasswordWindow(PasswordMiddleButton.Remove, certificateFileTextBox.Text);
             passwordWindow.SignaturePassword = signaturePassword;
-            passwordWindow.Title = TranslationHelper.GetTranslation(suaN91PI4W1UKHy2MUW.EqfUHnzQJ3J5rmuhJ5.rOulmfEVGD(43846), suaN91PI4W1UKHy2MUW.EqfUHnzQJ3J5rmuhJ5.rOulmfEVGD(43876), suaN91PI4W1UKHy2MUW.EqfUHnzQJ3J5rmuhJ5.rOulmfEVGD(43902));
+            passwordWindow.Title = TranslationHelper.GetTranslation(EncryptedStrings.Get(43846), EncryptedStrings.Get(43876), EncryptedStrings.Get(43902));
             passwordWindow.ShowDialog();
 
             // As with encryption, a result other than store or remove leaves signaturePassword
@@ -130,7 +130,7 @@ namespace taldario.PDFCreator.Forms
             }
 
             if (passwordWindow.ViewModel.Result == SignaturePasswordResult.RemovePassword)
-                signaturePassword = suaN91PI4W1UKHy2MUW.EqfUHnzQJ3J5rmuhJ5.rOulmfEVGD(43758);
+                signaturePassword = EncryptedStrings.Get(43758);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -171,7 +171,7 @@ namespace taldario.PDFCreator.Forms
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void ResetTemplateButton_Click(object sender, EventArgs e)
         {
-            templateTextBox.Text = suaN91PI4W1UKHy2MUW.EqfUHnzQJ3J5rmuhJ5.rOulmfEVGD(44114);
+            templateTextBox.Text = EncryptedStrings.Get(44114);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
