@@ -15,24 +15,24 @@ namespace taldario.PDFCreator.Forms {
         private void InitializeComponent()
         {
             components = new System.ComponentModel.Container();
-            button1 = new Button();
+            okButton = new Button();
             cancelButton = new Button();
             colorDialog = new ColorDialog();
             fontDialog = new FontDialog();
-            label1 = new Label();
+            profileLabel = new Label();
             profileComboBox = new ComboBox();
-            button2 = new Button();
+            addProfileButton = new Button();
             openFileDialog = new OpenFileDialog();
             folderBrowserDialog = new FolderBrowserDialog();
             label2 = new Label();
-            panel1 = new Panel();
-            button3 = new Button();
-            piTabControl = new PiTabControl();
-            piTabPage1 = new PiTabPage();
-            piTabPage2 = new PiTabPage();
-            piTabPage3 = new PiTabPage();
-            piTabPage4 = new PiTabPage();
-            piTabPage5 = new PiTabPage();
+            buttonPanel = new Panel();
+            renameProfileButton = new Button();
+            profileTabControl = new PiTabControl();
+            documentTab = new PiTabPage();
+            savingTab = new PiTabPage();
+            actionsTab = new PiTabPage();
+            imageFormatsTab = new PiTabPage();
+            pdfTab = new PiTabPage();
             label3 = new Label();
             textBox1 = new TextBox();
             label4 = new Label();
@@ -86,8 +86,8 @@ namespace taldario.PDFCreator.Forms {
             comboBox4 = new ComboBox();
             label23 = new Label();
             label24 = new Label();
-            tabControl1 = new System.Windows.Forms.TabControl();
-            tabPage1 = new TabPage();
+            pdfTabControl = new System.Windows.Forms.TabControl();
+            pdfGeneralTab = new TabPage();
             groupBox2 = new GroupBox();
             numericUpDown6 = new NumericUpDown();
             label25 = new Label();
@@ -102,7 +102,7 @@ namespace taldario.PDFCreator.Forms {
             groupBox4 = new GroupBox();
             comboBox8 = new ComboBox();
             label29 = new Label();
-            tabPage2 = new TabPage();
+            pdfCompressionTab = new TabPage();
             groupBox5 = new GroupBox();
             label30 = new Label();
             numericUpDown7 = new NumericUpDown();
@@ -117,7 +117,7 @@ namespace taldario.PDFCreator.Forms {
             label32 = new Label();
             comboBox10 = new ComboBox();
             checkBox9 = new CheckBox();
-            tabPage3 = new TabPage();
+            pdfSecurityTab = new TabPage();
             groupBox7 = new GroupBox();
             checkBox10 = new CheckBox();
             checkBox11 = new CheckBox();
@@ -133,7 +133,7 @@ namespace taldario.PDFCreator.Forms {
             radioButton2 = new RadioButton();
             radioButton3 = new RadioButton();
             checkBox19 = new CheckBox();
-            tabPage4 = new TabPage();
+            pdfSignatureTab = new TabPage();
             groupBox9 = new GroupBox();
             label33 = new Label();
             label34 = new Label();
@@ -161,23 +161,23 @@ namespace taldario.PDFCreator.Forms {
             checkBox21 = new CheckBox();
             button9 = new Button();
             button10 = new Button();
-            titlePanel1 = new taldario.Controls.TitlePanel.TitlePanel();
-            titlePanel2 = new taldario.Controls.TitlePanel.TitlePanel();
-            titlePanel3 = new taldario.Controls.TitlePanel.TitlePanel();
+            documentTitlePanel = new taldario.Controls.TitlePanel.TitlePanel();
+            savingTitlePanel = new taldario.Controls.TitlePanel.TitlePanel();
+            actionsTitlePanel = new taldario.Controls.TitlePanel.TitlePanel();
             checkBox22 = new CheckBox();
             checkBox23 = new CheckBox();
-            titlePanel4 = new taldario.Controls.TitlePanel.TitlePanel();
-            titlePanel5 = new taldario.Controls.TitlePanel.TitlePanel();
-            titlePanel6 = new taldario.Controls.TitlePanel.TitlePanel();
-            titlePanel7 = new taldario.Controls.TitlePanel.TitlePanel();
-            titlePanel8 = new taldario.Controls.TitlePanel.TitlePanel();
-            titlePanel9 = new taldario.Controls.TitlePanel.TitlePanel();
-            titlePanel10 = new taldario.Controls.TitlePanel.TitlePanel();
+            imageFormatsTitlePanel = new taldario.Controls.TitlePanel.TitlePanel();
+            pdfTitlePanel = new taldario.Controls.TitlePanel.TitlePanel();
+            pdfGeneralTitlePanel = new taldario.Controls.TitlePanel.TitlePanel();
+            pdfCompressionTitlePanel = new taldario.Controls.TitlePanel.TitlePanel();
+            pdfSecurityTitlePanel = new taldario.Controls.TitlePanel.TitlePanel();
+            pdfSignatureTitlePanel = new taldario.Controls.TitlePanel.TitlePanel();
+            actionTitlePanel = new taldario.Controls.TitlePanel.TitlePanel();
             button11 = new Button();
             checkBox24 = new CheckBox();
-            button12 = new Button();
-            button13 = new Button();
-            button14 = new Button();
+            deleteProfileButton = new Button();
+            saveAsDefaultButton = new Button();
+            helpButton = new Button();
             panel2 = new Panel();
             label43 = new Label();
             label44 = new Label();
@@ -203,32 +203,32 @@ namespace taldario.PDFCreator.Forms {
             SuspendLayout();
             ClientSize = new Size(780, 600);
             StartPosition = FormStartPosition.CenterScreen;
-            Put(this, label1, 10, 14);
+            Put(this, profileLabel, 10, 14);
             Put(this, profileComboBox, 80, 10, 260).DropDownStyle = ComboBoxStyle.DropDownList;
-            Put(this, button2, 350, 9);
-            Put(this, button3, 430, 9);
-            Put(this, button12, 510, 9);
-            Put(this, button13, 590, 9, 100);
-            panel1.Dock = DockStyle.Bottom;
-            panel1.Height = 45;
-            Put(panel1, label2, 110, 15);
-            Put(panel1, button14, 10, 10);
-            Put(panel1, button1, 590, 10);
-            Put(panel1, cancelButton, 680, 10);
-            Controls.Add(panel1);
-            Put(this, piTabControl, 10, 40, 760).Height = 510;
-            piTabControl.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
-            var pages = new TabPage[] { piTabPage1, piTabPage2, piTabPage3, piTabPage4, piTabPage5, tabPage1, tabPage2, tabPage3, tabPage4 };
-            var panels = new[] { titlePanel1, titlePanel2, titlePanel3, titlePanel4, titlePanel5, titlePanel6, titlePanel7, titlePanel8, titlePanel9 };
+            Put(this, addProfileButton, 350, 9);
+            Put(this, renameProfileButton, 430, 9);
+            Put(this, deleteProfileButton, 510, 9);
+            Put(this, saveAsDefaultButton, 590, 9, 100);
+            buttonPanel.Dock = DockStyle.Bottom;
+            buttonPanel.Height = 45;
+            Put(buttonPanel, label2, 110, 15);
+            Put(buttonPanel, helpButton, 10, 10);
+            Put(buttonPanel, okButton, 590, 10);
+            Put(buttonPanel, cancelButton, 680, 10);
+            Controls.Add(buttonPanel);
+            Put(this, profileTabControl, 10, 40, 760).Height = 510;
+            profileTabControl.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
+            var pages = new TabPage[] { documentTab, savingTab, actionsTab, imageFormatsTab, pdfTab, pdfGeneralTab, pdfCompressionTab, pdfSecurityTab, pdfSignatureTab };
+            var panels = new[] { documentTitlePanel, savingTitlePanel, actionsTitlePanel, imageFormatsTitlePanel, pdfTitlePanel, pdfGeneralTitlePanel, pdfCompressionTitlePanel, pdfSecurityTitlePanel, pdfSignatureTitlePanel };
             for (int i = 0; i < pages.Length; i++)
             {
                 panels[i].Dock = DockStyle.Fill;
                 pages[i].Controls.Add(panels[i]);
-                (i < 5 ? (Control)piTabControl : tabControl1).Controls.Add(pages[i]);
+                (i < 5 ? (Control)profileTabControl : pdfTabControl).Controls.Add(pages[i]);
             }
 
             // Document: title, author, subject and profile name; stamping; background page.
-            var c = titlePanel1.Content;
+            var c = documentTitlePanel.Content;
             Put(c, label3, 10, 13);
             Put(c, textBox1, 120, 10, 400);
             Put(c, label4, 530, 13, 200);
@@ -254,7 +254,7 @@ namespace taldario.PDFCreator.Forms {
             Put(c, comboBox12, 220, 280, 200).DropDownStyle = ComboBoxStyle.DropDownList;
 
             // Saving: file name, output format, automatic saving, what happens after saving.
-            c = titlePanel2.Content;
+            c = savingTitlePanel.Content;
             Put(c, label16, 10, 13);
             Put(c, textBox7, 120, 10, 400);
             Put(c, label15, 530, 13);
@@ -280,7 +280,7 @@ namespace taldario.PDFCreator.Forms {
             Put(c, showAllNotificationsCheckBox, 580, 303);
 
             // Actions: the list of actions with a check box each, and the selected action's panel.
-            c = titlePanel3.Content;
+            c = actionsTitlePanel.Content;
             Put(c, listView1, 10, 10, 200).Height = 420;
             listView1.View = View.Details;
             listView1.CheckBoxes = true;
@@ -290,14 +290,14 @@ namespace taldario.PDFCreator.Forms {
             listView1.HeaderStyle = ColumnHeaderStyle.None;
             columnHeader1.Width = 180;
             listView1.Columns.Add(columnHeader1);
-            Put(c, titlePanel10, 220, 10, 520).Height = 420;
-            Put(titlePanel10.Content, pictureBox1, 0, 0, 40).Height = 40;
-            Put(titlePanel10.Content, label43, 50, 0, 460);
-            Put(titlePanel10.Content, label44, 50, 20, 460);
-            Put(titlePanel10.Content, panel2, 0, 50, 520).Height = 340;
+            Put(c, actionTitlePanel, 220, 10, 520).Height = 420;
+            Put(actionTitlePanel.Content, pictureBox1, 0, 0, 40).Height = 40;
+            Put(actionTitlePanel.Content, label43, 50, 0, 460);
+            Put(actionTitlePanel.Content, label44, 50, 20, 460);
+            Put(actionTitlePanel.Content, panel2, 0, 50, 520).Height = 340;
 
             // Image formats: colour, resolution and quality of JPEG, PNG and TIFF.
-            c = titlePanel4.Content;
+            c = imageFormatsTitlePanel.Content;
             Put(c, groupBox1, 10, 10, 720).Height = 200;
             Put(groupBox1, label18, 10, 23);
             Put(groupBox1, comboBox2, 120, 20, 200).DropDownStyle = ComboBoxStyle.DropDownList;
@@ -315,9 +315,9 @@ namespace taldario.PDFCreator.Forms {
             Dpi(Put(groupBox1, numericUpDown5, 420, 120, 70));
 
             // PDF: the inner tabs general, compression, security and signature.
-            tabControl1.Dock = DockStyle.Fill;
-            titlePanel5.Content.Controls.Add(tabControl1);
-            c = titlePanel6.Content;
+            pdfTabControl.Dock = DockStyle.Fill;
+            pdfTitlePanel.Content.Controls.Add(pdfTabControl);
+            c = pdfGeneralTitlePanel.Content;
             Put(c, groupBox2, 10, 10, 340).Height = 150;
             Put(groupBox2, label25, 10, 23);
             Put(groupBox2, comboBox5, 120, 20, 200).DropDownStyle = ComboBoxStyle.DropDownList;
@@ -335,7 +335,7 @@ namespace taldario.PDFCreator.Forms {
             Put(groupBox4, comboBox8, 120, 20, 200).DropDownStyle = ComboBoxStyle.DropDownList;
             Put(groupBox4, pageOrientationComboBox, 120, 50, 200).DropDownStyle = ComboBoxStyle.DropDownList;
 
-            c = titlePanel7.Content;
+            c = pdfCompressionTitlePanel.Content;
             Put(c, groupBox6, 10, 10, 700).Height = 130;
             Put(groupBox6, checkBox9, 10, 23);
             Put(groupBox6, comboBox10, 120, 20, 200).DropDownStyle = ComboBoxStyle.DropDownList;
@@ -351,7 +351,7 @@ namespace taldario.PDFCreator.Forms {
             Put(groupBox5, label30, 340, 63);
             Dpi(Put(groupBox5, numericUpDown7, 420, 60, 70));
 
-            c = titlePanel8.Content;
+            c = pdfSecurityTitlePanel.Content;
             Put(c, checkBox19, 10, 13);
             Put(c, requireUserPasswordCheckBox, 200, 13);
             Put(c, button10, 400, 9, 120);
@@ -364,7 +364,7 @@ namespace taldario.PDFCreator.Forms {
             for (int i = 0; i < permissions.Length; i++)
                 Put(groupBox7, permissions[i], 10 + 230 * (i / 5), 25 + 30 * (i % 5));
 
-            c = titlePanel9.Content;
+            c = pdfSignatureTitlePanel.Content;
             Put(c, checkBox21, 10, 13);
             var signatureLabels = new[] { label38, label39, label40, label41, label42 };
             var signatureTexts = new[] { textBox10, textBox11, textBox12, textBox13, textBox14, timeServerLoginTextBox };
@@ -411,13 +411,13 @@ namespace taldario.PDFCreator.Forms {
             FormClosing += ProfileSettingsForm_FormClosing;
             KeyDown += ProfileSettingsForm_KeyDown;
             profileComboBox.SelectedIndexChanged += CmbProfiles_SelectedIndexChanged;
-            button2.Click += BtnAddProfile_Click;
-            button3.Click += renameProfileButton_Click;
-            button12.Click += deleteProfileButton_Click;
-            button13.Click += BtnSaveDefault_Click;
-            button1.Click += BtnOk_Click;
+            addProfileButton.Click += BtnAddProfile_Click;
+            renameProfileButton.Click += renameProfileButton_Click;
+            deleteProfileButton.Click += deleteProfileButton_Click;
+            saveAsDefaultButton.Click += BtnSaveDefault_Click;
+            okButton.Click += BtnOk_Click;
             cancelButton.Click += BtnCancel_Click;
-            button14.Click += (sender, e) => ShowHelpForCurrentTab();
+            helpButton.Click += (sender, e) => ShowHelpForCurrentTab();
             textBox1.TextChanged += titleTemplateTextBox_TextChanged;
             authorTokensComboBox.SelectedIndexChanged += (sender, e) => InsertToken(textBox2, authorTokensComboBox);
             checkBox1.CheckedChanged += stampingCheckBox_CheckedChanged;

@@ -33,18 +33,6 @@ namespace taldario.PDFCreator.Forms
         private TextBox timeServerLoginTextBox;
         private CheckBox viewerOpenBookmarksCheckBox;
 
-        private ComboBox BLvrHNUe7B => profileComboBox;
-        private PiTabControl profileTabControl => piTabControl;
-        private PiTabPage documentTab => piTabPage1;
-        private PiTabPage savingTab => piTabPage2;
-        private PiTabPage actionsTab => piTabPage3;
-        private PiTabPage imageFormatsTab => piTabPage4;
-        private PiTabPage pdfTab => piTabPage5;
-        private System.Windows.Forms.TabControl pdfTabControl => tabControl1;
-        private TabPage pdfGeneralTab => tabPage1;
-        private TabPage pdfCompressionTab => tabPage2;
-        private TabPage pdfSecurityTab => tabPage3;
-        private TabPage pdfSignatureTab => tabPage4;
         private ColorDialog stampColorDialog => colorDialog;
         private FontDialog stampFontDialog => fontDialog;
         private OpenFileDialog attachmentFileDialog => openFileDialog;

@@ -221,14 +221,14 @@ namespace taldario.PDFCreator.Forms
         {
             // A SelectedIndex of -1 means nothing is selected, so there is no profile to switch
             // to.
-            if (BLvrHNUe7B.SelectedIndex < 0)
+            if (profileComboBox.SelectedIndex < 0)
                 return;
 
             // The outgoing profile keeps its edits before the form loads the newly selected one.
             if (Ixnrr9NZVa != null)
                 uZ13DbKWOA(Ixnrr9NZVa);
 
-            kPX3kBBWSX(Settings.ConversionProfiles[BLvrHNUe7B.SelectedIndex]);
+            kPX3kBBWSX(Settings.ConversionProfiles[profileComboBox.SelectedIndex]);
         }
 
         private void BtnAddProfile_Click(object sender, EventArgs e)

@@ -42,7 +42,7 @@ namespace taldario.PDFCreator.Forms
 
         private IContainer components;
 
-        private Button button1;
+        private Button okButton;
 
         private Button cancelButton;
 
@@ -50,11 +50,11 @@ namespace taldario.PDFCreator.Forms
 
         private FontDialog fontDialog;
 
-        private Label label1;
+        private Label profileLabel;
 
         private ComboBox profileComboBox;
 
-        private Button button2;
+        private Button addProfileButton;
 
         private OpenFileDialog openFileDialog;
 
@@ -62,21 +62,21 @@ namespace taldario.PDFCreator.Forms
 
         private Label label2;
 
-        private Panel panel1;
+        private Panel buttonPanel;
 
-        private Button button3;
+        private Button renameProfileButton;
 
-        private PiTabControl piTabControl;
+        private PiTabControl profileTabControl;
 
-        private PiTabPage piTabPage1;
+        private PiTabPage documentTab;
 
-        private PiTabPage piTabPage2;
+        private PiTabPage savingTab;
 
-        private PiTabPage piTabPage3;
+        private PiTabPage actionsTab;
 
-        private PiTabPage piTabPage4;
+        private PiTabPage imageFormatsTab;
 
-        private PiTabPage piTabPage5;
+        private PiTabPage pdfTab;
 
         private Label label3;
 
@@ -184,9 +184,9 @@ namespace taldario.PDFCreator.Forms
 
         private Label label24;
 
-        private System.Windows.Forms.TabControl tabControl1;
+        private System.Windows.Forms.TabControl pdfTabControl;
 
-        private TabPage tabPage1;
+        private TabPage pdfGeneralTab;
 
         private GroupBox groupBox2;
 
@@ -216,7 +216,7 @@ namespace taldario.PDFCreator.Forms
 
         private Label label29;
 
-        private TabPage tabPage2;
+        private TabPage pdfCompressionTab;
 
         private GroupBox groupBox5;
 
@@ -246,7 +246,7 @@ namespace taldario.PDFCreator.Forms
 
         private CheckBox checkBox9;
 
-        private TabPage tabPage3;
+        private TabPage pdfSecurityTab;
 
         private GroupBox groupBox7;
 
@@ -278,7 +278,7 @@ namespace taldario.PDFCreator.Forms
 
         private CheckBox checkBox19;
 
-        private TabPage tabPage4;
+        private TabPage pdfSignatureTab;
 
         private GroupBox groupBox9;
 
@@ -334,39 +334,39 @@ namespace taldario.PDFCreator.Forms
 
         private Button button10;
 
-        private taldario.Controls.TitlePanel.TitlePanel titlePanel1;
+        private taldario.Controls.TitlePanel.TitlePanel documentTitlePanel;
 
-        private taldario.Controls.TitlePanel.TitlePanel titlePanel2;
+        private taldario.Controls.TitlePanel.TitlePanel savingTitlePanel;
 
-        private taldario.Controls.TitlePanel.TitlePanel titlePanel3;
+        private taldario.Controls.TitlePanel.TitlePanel actionsTitlePanel;
 
         private CheckBox checkBox22;
 
         private CheckBox checkBox23;
 
-        private taldario.Controls.TitlePanel.TitlePanel titlePanel4;
+        private taldario.Controls.TitlePanel.TitlePanel imageFormatsTitlePanel;
 
-        private taldario.Controls.TitlePanel.TitlePanel titlePanel5;
+        private taldario.Controls.TitlePanel.TitlePanel pdfTitlePanel;
 
-        private taldario.Controls.TitlePanel.TitlePanel titlePanel6;
+        private taldario.Controls.TitlePanel.TitlePanel pdfGeneralTitlePanel;
 
-        private taldario.Controls.TitlePanel.TitlePanel titlePanel7;
+        private taldario.Controls.TitlePanel.TitlePanel pdfCompressionTitlePanel;
 
-        private taldario.Controls.TitlePanel.TitlePanel titlePanel8;
+        private taldario.Controls.TitlePanel.TitlePanel pdfSecurityTitlePanel;
 
-        private taldario.Controls.TitlePanel.TitlePanel titlePanel9;
+        private taldario.Controls.TitlePanel.TitlePanel pdfSignatureTitlePanel;
 
-        private taldario.Controls.TitlePanel.TitlePanel titlePanel10;
+        private taldario.Controls.TitlePanel.TitlePanel actionTitlePanel;
 
         private Button button11;
 
         private CheckBox checkBox24;
 
-        private Button button12;
+        private Button deleteProfileButton;
 
-        private Button button13;
+        private Button saveAsDefaultButton;
 
-        private Button button14;
+        private Button helpButton;
 
         private Panel panel2;
 

@@ -117,7 +117,7 @@ namespace Enterprise.Tests.Forms
                 profiles.SelectedIndex = 1;
                 Assert.Equal("Report", Get<TextBox>(form, "textBox1").Text);
 
-                Get<Button>(form, "button1").PerformClick();
+                Get<Button>(form, "okButton").PerformClick();
 
                 var office = form.Settings.GetProfileByName("Office");
                 Assert.Equal("Report", office.TitleTemplate);
