@@ -33,29 +33,29 @@ namespace taldario.PDFCreator.Forms {
             actionsTab = new PiTabPage();
             imageFormatsTab = new PiTabPage();
             pdfTab = new PiTabPage();
-            label3 = new Label();
-            textBox1 = new TextBox();
-            label4 = new Label();
-            label5 = new Label();
+            titleLabel = new Label();
+            titleTemplateTextBox = new TextBox();
+            titlePreviewLabel = new Label();
+            authorLabel = new Label();
             authorTokensComboBox = new ComboBox();
-            textBox2 = new TextBox();
-            button4 = new Button();
-            label6 = new Label();
-            textBox3 = new TextBox();
-            checkBox1 = new CheckBox();
-            button5 = new Button();
-            label7 = new Label();
-            label8 = new Label();
-            numericUpDown1 = new NumericUpDown();
-            checkBox2 = new CheckBox();
-            label9 = new Label();
-            button6 = new Button();
-            textBox4 = new TextBox();
-            label10 = new Label();
-            checkBox3 = new CheckBox();
+            authorTemplateTextBox = new TextBox();
+            stampFontButton = new Button();
+            stampTextLabel = new Label();
+            stampTextBox = new TextBox();
+            stampingCheckBox = new CheckBox();
+            stampColorButton = new Button();
+            stampFontLabel = new Label();
+            stampOutlineWidthLabel = new Label();
+            stampOutlineWidthUpDown = new NumericUpDown();
+            stampOutlineCheckBox = new CheckBox();
+            stampColorLabel = new Label();
+            browseBackgroundFileButton = new Button();
+            backgroundFileTextBox = new TextBox();
+            backgroundFileLabel = new Label();
+            backgroundPageCheckBox = new CheckBox();
             button7 = new Button();
-            label11 = new Label();
-            textBox5 = new TextBox();
+            backgroundRepeatLabel = new Label();
+            subjectTextBox = new TextBox();
             label12 = new Label();
             directoryTokensComboBox = new ComboBox();
             textBox6 = new TextBox();
@@ -183,7 +183,7 @@ namespace taldario.PDFCreator.Forms {
             label44 = new Label();
             pictureBox1 = new PictureBox();
             label45 = new Label();
-            comboBox12 = new ComboBox();
+            backgroundRepeatComboBox = new ComboBox();
             checkBox25 = new CheckBox();
             autoSaveDelay = new NumericUpDown();
             coverPageCheckBox = new CheckBox();
@@ -229,29 +229,29 @@ namespace taldario.PDFCreator.Forms {
 
             // Document: title, author, subject and profile name; stamping; background page.
             var c = documentTitlePanel.Content;
-            Put(c, label3, 10, 13);
-            Put(c, textBox1, 120, 10, 400);
-            Put(c, label4, 530, 13, 200);
-            Put(c, label5, 10, 43);
-            Put(c, textBox2, 120, 40, 400);
+            Put(c, titleLabel, 10, 13);
+            Put(c, titleTemplateTextBox, 120, 10, 400);
+            Put(c, titlePreviewLabel, 530, 13, 200);
+            Put(c, authorLabel, 10, 43);
+            Put(c, authorTemplateTextBox, 120, 40, 400);
             Put(c, authorTokensComboBox, 530, 40, 180).DropDownStyle = ComboBoxStyle.DropDownList;
-            Put(c, textBox5, 120, 70, 400);
-            Put(c, checkBox1, 10, 143);
-            Put(c, label6, 30, 143);
-            Put(c, textBox3, 120, 140, 400);
-            Put(c, label7, 120, 173);
-            Put(c, button4, 220, 170, 200);
-            Put(c, label9, 440, 173);
-            Put(c, button5, 520, 170, 40);
-            Put(c, checkBox2, 120, 203);
-            Put(c, label8, 300, 203);
-            Put(c, numericUpDown1, 400, 200, 60);
-            Put(c, checkBox3, 10, 253);
-            Put(c, label10, 30, 253);
-            Put(c, textBox4, 120, 250, 400);
-            Put(c, button6, 530, 249);
-            Put(c, label11, 120, 283);
-            Put(c, comboBox12, 220, 280, 200).DropDownStyle = ComboBoxStyle.DropDownList;
+            Put(c, subjectTextBox, 120, 70, 400);
+            Put(c, stampingCheckBox, 10, 143);
+            Put(c, stampTextLabel, 30, 143);
+            Put(c, stampTextBox, 120, 140, 400);
+            Put(c, stampFontLabel, 120, 173);
+            Put(c, stampFontButton, 220, 170, 200);
+            Put(c, stampColorLabel, 440, 173);
+            Put(c, stampColorButton, 520, 170, 40);
+            Put(c, stampOutlineCheckBox, 120, 203);
+            Put(c, stampOutlineWidthLabel, 300, 203);
+            Put(c, stampOutlineWidthUpDown, 400, 200, 60);
+            Put(c, backgroundPageCheckBox, 10, 253);
+            Put(c, backgroundFileLabel, 30, 253);
+            Put(c, backgroundFileTextBox, 120, 250, 400);
+            Put(c, browseBackgroundFileButton, 530, 249);
+            Put(c, backgroundRepeatLabel, 120, 283);
+            Put(c, backgroundRepeatComboBox, 220, 280, 200).DropDownStyle = ComboBoxStyle.DropDownList;
 
             // Saving: file name, output format, automatic saving, what happens after saving.
             c = savingTitlePanel.Content;
@@ -388,7 +388,7 @@ namespace taldario.PDFCreator.Forms {
                 Put(groupBox9, cornerLabels[i], 10 + 170 * i, 63);
                 Range(Put(groupBox9, corners[i], 90 + 170 * i, 60, 70), 0, 10000, 0);
             }
-            Range(numericUpDown1, 0, 100, 0);
+            Range(stampOutlineWidthUpDown, 0, 100, 0);
 
             // The enum choices, in the order of their values: the form casts SelectedIndex to them.
             Items<OutputFormat>(comboBox1);
@@ -402,7 +402,7 @@ namespace taldario.PDFCreator.Forms {
             Items<CompressionMonochrome>(comboBox9);
             Items<CompressionColorAndGray>(comboBox10);
             Items<SignaturePosition>(comboBox11);
-            Items<BackgroundRepeat>(comboBox12);
+            Items<BackgroundRepeat>(backgroundRepeatComboBox);
             Items<PageOrientation>(pageOrientationComboBox);
             Items<SelectPrinter>(selectPrinterComboBox);
 
@@ -418,14 +418,14 @@ namespace taldario.PDFCreator.Forms {
             okButton.Click += BtnOk_Click;
             cancelButton.Click += BtnCancel_Click;
             helpButton.Click += (sender, e) => ShowHelpForCurrentTab();
-            textBox1.TextChanged += titleTemplateTextBox_TextChanged;
-            authorTokensComboBox.SelectedIndexChanged += (sender, e) => InsertToken(textBox2, authorTokensComboBox);
-            checkBox1.CheckedChanged += stampingCheckBox_CheckedChanged;
-            checkBox2.CheckedChanged += stampOutlineCheckBox_CheckedChanged;
-            button4.Click += stampFontButton_Click;
-            button5.Click += stampColorButton_Click;
-            checkBox3.CheckedChanged += attachmentCheckBox_CheckedChanged;
-            button6.Click += browseAttachmentButton_Click;
+            titleTemplateTextBox.TextChanged += titleTemplateTextBox_TextChanged;
+            authorTokensComboBox.SelectedIndexChanged += (sender, e) => InsertToken(authorTemplateTextBox, authorTokensComboBox);
+            stampingCheckBox.CheckedChanged += stampingCheckBox_CheckedChanged;
+            stampOutlineCheckBox.CheckedChanged += stampOutlineCheckBox_CheckedChanged;
+            stampFontButton.Click += stampFontButton_Click;
+            stampColorButton.Click += stampColorButton_Click;
+            backgroundPageCheckBox.CheckedChanged += backgroundPageCheckBox_CheckedChanged;
+            browseBackgroundFileButton.Click += browseBackgroundFileButton_Click;
             textBox7.TextChanged += filenameTemplateTextBox_TextChanged;
             filenameTokensComboBox.SelectedIndexChanged += filenameTokensComboBox_SelectedIndexChanged;
             button7.Click += ResetTemplateButton_Click;
@@ -489,19 +489,19 @@ namespace taldario.PDFCreator.Forms {
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void SetControlsEnabled(bool enabled) {
-            RmurqaAc5M.Enabled = enabled;
-            tCxrsGlqc8.Enabled = enabled;
-            clvrzyynVu.Enabled = enabled;
-            zPbrmQk7HP.Enabled = enabled;
-            K1MrBRqxSR.Enabled = enabled;
-            WgRrukpX8u.Enabled = enabled;
-            k5or41HHjA.Enabled = enabled;
-            alPr1jUCdV.Enabled = enabled;
-            H5srRqXvsN.Enabled = enabled;
-            FncrgWT9cL.Enabled = enabled;
-            g6AXGrVyAW.Enabled = enabled;
-            E9nXKsyqyf.Enabled = enabled;
-            Ul5MMv7dbV.Enabled = enabled;
+            titleTemplateTextBox.Enabled = enabled;
+            authorTemplateTextBox.Enabled = enabled;
+            authorTokensComboBox.Enabled = enabled;
+            stampingCheckBox.Enabled = enabled;
+            stampTextBox.Enabled = enabled;
+            stampFontButton.Enabled = enabled;
+            stampColorButton.Enabled = enabled;
+            stampOutlineCheckBox.Enabled = enabled;
+            stampOutlineWidthUpDown.Enabled = enabled;
+            backgroundPageCheckBox.Enabled = enabled;
+            backgroundFileTextBox.Enabled = enabled;
+            browseBackgroundFileButton.Enabled = enabled;
+            backgroundRepeatComboBox.Enabled = enabled;
             HGbMDwtT8c.Enabled = enabled;
             RaCYgR246Z.Enabled = enabled;
             ALHYSd5c6w.Enabled = enabled;

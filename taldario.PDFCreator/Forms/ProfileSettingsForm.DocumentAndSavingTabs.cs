@@ -110,20 +110,20 @@ namespace taldario.PDFCreator.Forms {
         private void stampFontButton_Click(object sender, System.EventArgs e) {
             string fontFile = default(string);
             // The dialog opens with the profile's current font and size.
-            this.stampFontDialog.Font = new System.Drawing.Font(this.CurrentProfile.Stamping.FontName, this.CurrentProfile.Stamping.FontSize);
+            this.fontDialog.Font = new System.Drawing.Font(this.CurrentProfile.Stamping.FontName, this.CurrentProfile.Stamping.FontSize);
             try {
-                if (this.stampFontDialog.ShowDialog() == System.Windows.Forms.DialogResult.OK) {
+                if (this.fontDialog.ShowDialog() == System.Windows.Forms.DialogResult.OK) {
                     // A font is accepted only when a font file can be found for it; without one
                     // the profile keeps its previous font and the user is warned.
-                    fontFile = this.FindFontFile(this.stampFontDialog.Font.Name);
+                    fontFile = this.FindFontFile(this.fontDialog.Font.Name);
                     if (fontFile == null) {
                         throw new System.InvalidOperationException(taldario.PDFCreator.Helper.TranslationUtil.GetTranslation(EncryptedStrings.Get(40622), EncryptedStrings.Get(42794), EncryptedStrings.Get(42838)));
                     }
                     // All three font values are written only after the file lookup succeeds, so
                     // the profile never holds a name without a matching file.
-                    this.CurrentProfile.Stamping.FontName = this.stampFontDialog.Font.Name;
+                    this.CurrentProfile.Stamping.FontName = this.fontDialog.Font.Name;
                     this.CurrentProfile.Stamping.FontFile = fontFile;
-                    this.CurrentProfile.Stamping.FontSize = this.stampFontDialog.Font.Size;
+                    this.CurrentProfile.Stamping.FontSize = this.fontDialog.Font.Size;
                     this.UpdateStampFontButtonText(this.CurrentProfile.Stamping);
                 }
             } catch (System.Exception ex) {
@@ -156,44 +156,44 @@ namespace taldario.PDFCreator.Forms {
         private void stampColorButton_Click(object sender, System.EventArgs e) {
             // The dialog starts at the stored colour; a cancelled dialog leaves the colour and the
             // button unchanged.
-            this.stampColorDialog.Color = this.CurrentProfile.Stamping.Color;
-            if (this.stampColorDialog.ShowDialog() == System.Windows.Forms.DialogResult.OK) {
-                this.CurrentProfile.Stamping.Color = this.stampColorDialog.Color;
+            this.colorDialog.Color = this.CurrentProfile.Stamping.Color;
+            if (this.colorDialog.ShowDialog() == System.Windows.Forms.DialogResult.OK) {
+                this.CurrentProfile.Stamping.Color = this.colorDialog.Color;
                 this.stampColorButton.BackColor = this.CurrentProfile.Stamping.Color;
             }
         }
         
-        private void attachmentCheckBox_CheckedChanged(object sender, System.EventArgs e) {
-            bool state = this.attachmentCheckBox.Checked;
-            this.attachmentFileLabel.Enabled = state;
-            this.attachmentFileTextBox.Enabled = state;
-            this.browseAttachmentButton.Enabled = state;
-            this.attachmentPositionLabel.Enabled = state;
-            this.attachmentPositionComboBox.Enabled = state;
+        private void backgroundPageCheckBox_CheckedChanged(object sender, System.EventArgs e) {
+            bool state = this.backgroundPageCheckBox.Checked;
+            this.backgroundFileLabel.Enabled = state;
+            this.backgroundFileTextBox.Enabled = state;
+            this.browseBackgroundFileButton.Enabled = state;
+            this.backgroundRepeatLabel.Enabled = state;
+            this.backgroundRepeatComboBox.Enabled = state;
         }
         
         private void dependentOptionCheckBox_CheckedChanged(object sender, System.EventArgs e) {
             this.dependentOptionControl.Enabled = this.dependentOptionCheckBox.Checked;
         }
         
-        private void browseAttachmentButton_Click(object sender, System.EventArgs e) {
-            this.attachmentFileDialog.Filter = taldario.PDFCreator.Helper.TranslationUtil.GetTranslation(EncryptedStrings.Get(40622), EncryptedStrings.Get(43050), EncryptedStrings.Get(43070)) 
+        private void browseBackgroundFileButton_Click(object sender, System.EventArgs e) {
+            this.openFileDialog.Filter = taldario.PDFCreator.Helper.TranslationUtil.GetTranslation(EncryptedStrings.Get(40622), EncryptedStrings.Get(43050), EncryptedStrings.Get(43070)) 
                         + EncryptedStrings.Get(43092) 
                         + taldario.PDFCreator.Helper.TranslationUtil.GetTranslation(EncryptedStrings.Get(40622), EncryptedStrings.Get(43126), EncryptedStrings.Get(43146)) 
                         + EncryptedStrings.Get(43168);
-            this.attachmentFileDialog.Title = taldario.PDFCreator.Helper.TranslationUtil.GetTranslation(EncryptedStrings.Get(40622), EncryptedStrings.Get(43192), EncryptedStrings.Get(43236));
+            this.openFileDialog.Title = taldario.PDFCreator.Helper.TranslationUtil.GetTranslation(EncryptedStrings.Get(40622), EncryptedStrings.Get(43192), EncryptedStrings.Get(43236));
             // An empty text box leaves the dialog's file name and folder as they were; otherwise
-            // the dialog opens at the current attachment.
-            if (this.attachmentFileTextBox.Text.Length > 0) {
-                this.attachmentFileDialog.FileName = this.attachmentFileTextBox.Text;
-                this.attachmentFileDialog.InitialDirectory = System.IO.Path.GetDirectoryName(this.attachmentFileTextBox.Text);
+            // the dialog opens at the current background file.
+            if (this.backgroundFileTextBox.Text.Length > 0) {
+                this.openFileDialog.FileName = this.backgroundFileTextBox.Text;
+                this.openFileDialog.InitialDirectory = System.IO.Path.GetDirectoryName(this.backgroundFileTextBox.Text);
             }
-            if (this.attachmentFileDialog.ShowDialog() != System.Windows.Forms.DialogResult.OK) {
+            if (this.openFileDialog.ShowDialog() != System.Windows.Forms.DialogResult.OK) {
                 return;
             }
-            this.attachmentFileTextBox.Text = this.attachmentFileDialog.FileName;
+            this.backgroundFileTextBox.Text = this.openFileDialog.FileName;
             // Placing the caret at the end keeps the end of a long path visible.
-            this.attachmentFileTextBox.SelectionStart = this.attachmentFileTextBox.Text.Length;
+            this.backgroundFileTextBox.SelectionStart = this.backgroundFileTextBox.Text.Length;
         }
         
         private void filenameTokensComboBox_SelectedIndexChanged(object sender, System.EventArgs e) {

@@ -31,11 +31,11 @@ namespace taldario.PDFCreator.Forms
             autoSaveEnsureUniqueNaming.Checked = profile.AutoSave.EnsureUniqueFilenames;
             autoSaveDelay.Value = profile.AutoSave.DelaySeconds;
             showSaveDialogCheckBox.Checked = profile.ShowSaveDialog;
-            if (checkBoxBackgroundFile.Checked == profile.BackgroundPage.Enabled)
-                attachmentCheckBox_CheckedChanged(this, null);
-            checkBoxBackgroundFile.Checked = profile.BackgroundPage.Enabled;
-            textboxBackgroundFile.Text = profile.BackgroundPage.File;
-            backgroundRepeat.SelectedIndex = (int)profile.BackgroundPage.Repetition;
+            if (backgroundPageCheckBox.Checked == profile.BackgroundPage.Enabled)
+                backgroundPageCheckBox_CheckedChanged(this, null);
+            backgroundPageCheckBox.Checked = profile.BackgroundPage.Enabled;
+            backgroundFileTextBox.Text = profile.BackgroundPage.File;
+            backgroundRepeatComboBox.SelectedIndex = (int)profile.BackgroundPage.Repetition;
             autoRotate.SelectedIndex = (int)profile.PdfSettings.AutoRotate;
             fastWebViewCheckBox.Checked = profile.PdfSettings.FastWebView;
             checkBoxExtraction.Checked = profile.PdfSettings.Security.AllowContentExtraction;
@@ -45,16 +45,16 @@ namespace taldario.PDFCreator.Forms
             // case the handler is called directly, so the controls that depend on this checkbox
             // are refreshed either way. The same pattern is used for each checkbox and combo box
             // below that has a change handler.
-            if (cbStamping.Checked == profile.Stamping.Enabled)
+            if (stampingCheckBox.Checked == profile.Stamping.Enabled)
             {
                 cbStamping_CheckedChanged(this, null);
             }
-            cbStamping.Checked = profile.Stamping.Enabled;
-            txtStampText.Text = profile.Stamping.StampText;
-            cbStampFontAsOutline.Checked = profile.Stamping.FontAsOutline;
-            nudStampOutlineWidth.Value = profile.Stamping.FontOutlineWidth;
+            stampingCheckBox.Checked = profile.Stamping.Enabled;
+            stampTextBox.Text = profile.Stamping.StampText;
+            stampOutlineCheckBox.Checked = profile.Stamping.FontAsOutline;
+            stampOutlineWidthUpDown.Value = profile.Stamping.FontOutlineWidth;
             UpdateStampFontLabel(profile.Stamping);
-            btnStampColor.BackColor = profile.Stamping.Color;
+            stampColorButton.BackColor = profile.Stamping.Color;
 
             if (cbPrinting.Checked == profile.Printing.Enabled)
             {
@@ -69,7 +69,7 @@ namespace taldario.PDFCreator.Forms
             // applies to every enum-to-SelectedIndex cast in this method.
             comboBox_selectPrinter.SelectedIndex = (int)profile.Printing.SelectPrinter;
 
-            txtAuthorTemplate.Text = profile.AuthorTemplate;
+            authorTemplateTextBox.Text = profile.AuthorTemplate;
             comboBox_outputformat.SelectedIndex = (int)profile.OutputFormat;
             cbShowProgress.Checked = profile.ShowProgress;
 

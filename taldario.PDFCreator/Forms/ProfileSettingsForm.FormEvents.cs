@@ -34,8 +34,8 @@ namespace taldario.PDFCreator.Forms
 
             // Placing the caret at the end of each text with no selection stops the initial text
             // from showing as highlighted.
-            titleTextBox.Select(titleTextBox.Text.Length, 0);
-            authorTextBox.Select(authorTextBox.Text.Length, 0);
+            titleTemplateTextBox.Select(titleTemplateTextBox.Text.Length, 0);
+            authorTemplateTextBox.Select(authorTemplateTextBox.Text.Length, 0);
             subjectTextBox.Select(subjectTextBox.Text.Length, 0);
 
             ResumeLayout();

@@ -156,23 +156,23 @@ namespace taldario.PDFCreator.Forms
 
         private void buttonCertificateFileBrowse_Click(object sender, EventArgs e)
         {
-            wvsrxL2yDa.Filter = TranslationHelper.GetTranslation("ProfileSettingsForm", "FileFilter", "Files")
+            openFileDialog.Filter = TranslationHelper.GetTranslation("ProfileSettingsForm", "FileFilter", "Files")
                 + "|*.*|"
                 + TranslationHelper.GetTranslation("ProfileSettingsForm", "AllFilesFilter", "All files")
                 + "|*.*";
-            wvsrxL2yDa.Title = TranslationHelper.GetTranslation("ProfileSettingsForm", "SelectFileTitle", "Select file");
+            openFileDialog.Title = TranslationHelper.GetTranslation("ProfileSettingsForm", "SelectFileTitle", "Select file");
 
             // The dialog is pre-filled only when a path has already been entered, opening it in
             // that file's folder.
             if (YlUYaD2x8F.Text.Length > 0)
             {
-                wvsrxL2yDa.FileName = YlUYaD2x8F.Text;
-                wvsrxL2yDa.InitialDirectory = Path.GetDirectoryName(YlUYaD2x8F.Text);
+                openFileDialog.FileName = YlUYaD2x8F.Text;
+                openFileDialog.InitialDirectory = Path.GetDirectoryName(YlUYaD2x8F.Text);
             }
 
-            if (wvsrxL2yDa.ShowDialog() == DialogResult.OK)
+            if (openFileDialog.ShowDialog() == DialogResult.OK)
             {
-                YlUYaD2x8F.Text = wvsrxL2yDa.FileName;
+                YlUYaD2x8F.Text = openFileDialog.FileName;
                 // Moves the caret to the end so the file name part of a long path is visible.
                 YlUYaD2x8F.SelectionStart = YlUYaD2x8F.Text.Length;
             }

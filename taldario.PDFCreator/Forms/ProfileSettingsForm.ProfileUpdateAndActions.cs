@@ -18,7 +18,7 @@ namespace taldario.PDFCreator.Forms
         {
             // The name changes only through add, rename and save-as-default, which check it.
             profile.TitleTemplate = titleTemplateTextBox.Text;
-            profile.AuthorTemplate = txtAuthorTemplate.Text;
+            profile.AuthorTemplate = authorTemplateTextBox.Text;
             profile.ShowAllNotifications = cbShowAllNotifications.Checked;
             profile.Stamping.Enabled = stampingCheckBox.Checked;
             profile.Stamping.StampText = stampTextBox.Text;
@@ -40,9 +40,9 @@ namespace taldario.PDFCreator.Forms
             profile.AutoSave.DelaySeconds = (int)autoSaveDelay.Value;
 
             //Background
-            profile.BackgroundPage.Enabled = checkBoxBackgroundFile.Checked;
-            profile.BackgroundPage.File = textboxBackgroundFile.Text;
-            profile.BackgroundPage.Repetition = (BackgroundRepeat)backgroundRepeat.SelectedIndex;
+            profile.BackgroundPage.Enabled = backgroundPageCheckBox.Checked;
+            profile.BackgroundPage.File = backgroundFileTextBox.Text;
+            profile.BackgroundPage.Repetition = (BackgroundRepeat)backgroundRepeatComboBox.SelectedIndex;
 
             profile.FileNameTemplate = textboxFilenameTemplate.Text;
             profile.OutputFormat = (OutputFormat)outputFormat.SelectedIndex;

@@ -78,51 +78,51 @@ namespace taldario.PDFCreator.Forms
 
         private PiTabPage pdfTab;
 
-        private Label label3;
+        private Label titleLabel;
 
-        private TextBox textBox1;
+        private TextBox titleTemplateTextBox;
 
-        private Label label4;
+        private Label titlePreviewLabel;
 
-        private Label label5;
+        private Label authorLabel;
 
         private ComboBox authorTokensComboBox;
 
-        private TextBox textBox2;
+        private TextBox authorTemplateTextBox;
 
-        private Button button4;
+        private Button stampFontButton;
 
-        private Label label6;
+        private Label stampTextLabel;
 
-        private TextBox textBox3;
+        private TextBox stampTextBox;
 
-        private CheckBox checkBox1;
+        private CheckBox stampingCheckBox;
 
-        private Button button5;
+        private Button stampColorButton;
 
-        private Label label7;
+        private Label stampFontLabel;
 
-        private Label label8;
+        private Label stampOutlineWidthLabel;
 
-        private NumericUpDown numericUpDown1;
+        private NumericUpDown stampOutlineWidthUpDown;
 
-        private CheckBox checkBox2;
+        private CheckBox stampOutlineCheckBox;
 
-        private Label label9;
+        private Label stampColorLabel;
 
-        private Button button6;
+        private Button browseBackgroundFileButton;
 
-        private TextBox textBox4;
+        private TextBox backgroundFileTextBox;
 
-        private Label label10;
+        private Label backgroundFileLabel;
 
-        private CheckBox checkBox3;
+        private CheckBox backgroundPageCheckBox;
 
         private Button button7;
 
-        private Label label11;
+        private Label backgroundRepeatLabel;
 
-        private TextBox textBox5;
+        private TextBox subjectTextBox;
 
         private Label label12;
 
@@ -378,7 +378,7 @@ namespace taldario.PDFCreator.Forms
 
         private Label label45;
 
-        private ComboBox comboBox12;
+        private ComboBox backgroundRepeatComboBox;
 
         private CheckBox checkBox25;
 

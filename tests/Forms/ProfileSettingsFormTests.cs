@@ -85,11 +85,11 @@ namespace Enterprise.Tests.Forms
                 Assert.Equal(0, profiles.SelectedIndex);
 
                 profiles.SelectedIndex = 1;
-                Assert.Equal("<PrintJobName> office", Get<TextBox>(form, "textBox1").Text);
+                Assert.Equal("<PrintJobName> office", Get<TextBox>(form, "titleTemplateTextBox").Text);
                 Assert.Equal(300, Get<NumericUpDown>(form, "numericUpDown3").Value);
 
-                Get<TextBox>(form, "textBox1").Text = "Report";
-                Get<TextBox>(form, "textBox2").Text = "<Username>";
+                Get<TextBox>(form, "titleTemplateTextBox").Text = "Report";
+                Get<TextBox>(form, "authorTemplateTextBox").Text = "<Username>";
                 Get<CheckBox>(form, "checkBox4").Checked = true;
                 Get<TextBox>(form, "textBox6").Text = "/tmp/out";
                 Get<TextBox>(form, "textBox7").Text = "<Title>-<DateTime>";
@@ -102,20 +102,20 @@ namespace Enterprise.Tests.Forms
                 Get<CheckBox>(form, "checkBox21").Checked = true;
                 Get<TextBox>(form, "textBox10").Text = file;
                 Get<TextBox>(form, "textBox11").Text = "Approved";
-                Get<CheckBox>(form, "checkBox1").Checked = true;
-                Get<TextBox>(form, "textBox3").Text = "DRAFT";
-                Get<CheckBox>(form, "checkBox3").Checked = true;
-                Get<TextBox>(form, "textBox4").Text = file;
-                Get<ComboBox>(form, "comboBox12").SelectedIndex = (int)BackgroundRepeat.RepeatAllPages;
+                Get<CheckBox>(form, "stampingCheckBox").Checked = true;
+                Get<TextBox>(form, "stampTextBox").Text = "DRAFT";
+                Get<CheckBox>(form, "backgroundPageCheckBox").Checked = true;
+                Get<TextBox>(form, "backgroundFileTextBox").Text = file;
+                Get<ComboBox>(form, "backgroundRepeatComboBox").SelectedIndex = (int)BackgroundRepeat.RepeatAllPages;
                 var actions = Get<ListView>(form, "listView1");
                 Assert.Equal(7, actions.Items.Count);
                 actions.Items[4].Checked = true;
 
                 // Switching away and back keeps the edits and shows the other profile's own values.
                 profiles.SelectedIndex = 0;
-                Assert.Equal("<PrintJobName>", Get<TextBox>(form, "textBox1").Text);
+                Assert.Equal("<PrintJobName>", Get<TextBox>(form, "titleTemplateTextBox").Text);
                 profiles.SelectedIndex = 1;
-                Assert.Equal("Report", Get<TextBox>(form, "textBox1").Text);
+                Assert.Equal("Report", Get<TextBox>(form, "titleTemplateTextBox").Text);
 
                 Get<Button>(form, "okButton").PerformClick();
 
@@ -190,7 +190,7 @@ namespace Enterprise.Tests.Forms
             using (var form = Open(MakeSettings()))
             {
                 Get<ComboBox>(form, "profileComboBox").SelectedIndex = 1;
-                Get<TextBox>(form, "textBox1").Text = "Changed";
+                Get<TextBox>(form, "titleTemplateTextBox").Text = "Changed";
                 Call(form, "BtnSaveDefault_Click", form, EventArgs.Empty);
 
                 Assert.Equal("Changed", form.Settings.GetProfileByGuid("DefaultGuid").TitleTemplate);
@@ -211,7 +211,7 @@ namespace Enterprise.Tests.Forms
             {
                 Assert.False((bool)Call(form, "IsDeletableProfile", "DefaultGuid"));
                 Get<ComboBox>(form, "profileComboBox").SelectedIndex = 1;
-                Get<TextBox>(form, "textBox1").Text = "Changed";
+                Get<TextBox>(form, "titleTemplateTextBox").Text = "Changed";
                 Call(form, "BtnSaveDefault_Click", form, EventArgs.Empty);
                 Assert.Equal("Changed", form.Settings.ConversionProfiles.Single(p => p.Guid == "DefaultGuid").TitleTemplate);
             }
