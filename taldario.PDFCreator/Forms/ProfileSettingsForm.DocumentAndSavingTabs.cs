@@ -172,8 +172,8 @@ namespace taldario.PDFCreator.Forms {
             this.backgroundRepeatComboBox.Enabled = state;
         }
         
-        private void dependentOptionCheckBox_CheckedChanged(object sender, System.EventArgs e) {
-            this.dependentOptionControl.Enabled = this.dependentOptionCheckBox.Checked;
+        private void openViewerCheckBox_CheckedChanged(object sender, System.EventArgs e) {
+            this.openWithPdfArchitectCheckBox.Enabled = this.openViewerCheckBox.Checked;
         }
         
         private void browseBackgroundFileButton_Click(object sender, System.EventArgs e) {
@@ -212,17 +212,17 @@ namespace taldario.PDFCreator.Forms {
             this.targetDirectoryTextBox.Enabled = state;
             this.browseTargetDirectoryButton.Enabled = state;
             this.targetDirectoryTokensLabel.Enabled = state;
-            this.targetDirectoryTokensComboBox.Enabled = state;
+            this.directoryTokensComboBox.Enabled = state;
             this.ensureUniqueFilenamesCheckBox.Enabled = state;
         }
         
         private void browseTargetDirectoryButton_Click(object sender, System.EventArgs e) {
-            this.targetDirectoryBrowserDialog.Description = taldario.PDFCreator.Helper.TranslationUtil.GetTranslation(EncryptedStrings.Get(40622), EncryptedStrings.Get(43282), EncryptedStrings.Get(43326));
-            this.targetDirectoryBrowserDialog.ShowNewFolderButton = true;
-            if (this.targetDirectoryBrowserDialog.ShowDialog() != System.Windows.Forms.DialogResult.OK) {
+            this.folderBrowserDialog.Description = taldario.PDFCreator.Helper.TranslationUtil.GetTranslation(EncryptedStrings.Get(40622), EncryptedStrings.Get(43282), EncryptedStrings.Get(43326));
+            this.folderBrowserDialog.ShowNewFolderButton = true;
+            if (this.folderBrowserDialog.ShowDialog() != System.Windows.Forms.DialogResult.OK) {
                 return;
             }
-            this.targetDirectoryTextBox.Text = this.targetDirectoryBrowserDialog.SelectedPath;
+            this.targetDirectoryTextBox.Text = this.folderBrowserDialog.SelectedPath;
             this.targetDirectoryTextBox.SelectionStart = this.targetDirectoryTextBox.Text.Length;
         }
         
@@ -236,7 +236,7 @@ namespace taldario.PDFCreator.Forms {
         private void targetDirectoryTokensComboBox_SelectedIndexChanged(object sender, System.EventArgs e) {
             // This passes the field directly, whereas the title and file name handlers cast
             // sender; both refer to the combo box that raised the event.
-            this.InsertToken(this.targetDirectoryTextBox, this.targetDirectoryTokensComboBox);
+            this.InsertToken(this.targetDirectoryTextBox, this.directoryTokensComboBox);
         }
     }
 }

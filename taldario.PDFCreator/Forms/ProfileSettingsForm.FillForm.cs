@@ -22,13 +22,13 @@ namespace taldario.PDFCreator.Forms
                 SetAutoSaveControls(true);
             }
 
-            comboBox_autoSaveTargetDirectory.Text = profile.AutoSave.TargetDirectory;
-            comboBox_autoSaveFilenameTemplate.Text = profile.AutoSave.FilenameTemplate;
-            txtFilenameTemplate.Text = profile.FileNameTemplate;
-            cbOpenViewer.Checked = profile.OpenViewer;
+            targetDirectoryTextBox.Text = profile.AutoSave.TargetDirectory;
+            filenameTemplateTextBox.Text = profile.AutoSave.FilenameTemplate;
+            filenameTemplateTextBox.Text = profile.FileNameTemplate;
+            openViewerCheckBox.Checked = profile.OpenViewer;
             openWithPdfArchitectCheckBox.Checked = profile.OpenWithPdfArchitect;
             titleTemplateTextBox.Text = profile.TitleTemplate;
-            autoSaveEnsureUniqueNaming.Checked = profile.AutoSave.EnsureUniqueFilenames;
+            ensureUniqueFilenamesCheckBox.Checked = profile.AutoSave.EnsureUniqueFilenames;
             autoSaveDelay.Value = profile.AutoSave.DelaySeconds;
             showSaveDialogCheckBox.Checked = profile.ShowSaveDialog;
             if (backgroundPageCheckBox.Checked == profile.BackgroundPage.Enabled)
@@ -70,15 +70,15 @@ namespace taldario.PDFCreator.Forms
             comboBox_selectPrinter.SelectedIndex = (int)profile.Printing.SelectPrinter;
 
             authorTemplateTextBox.Text = profile.AuthorTemplate;
-            comboBox_outputformat.SelectedIndex = (int)profile.OutputFormat;
-            cbShowProgress.Checked = profile.ShowProgress;
+            outputFormatComboBox.SelectedIndex = (int)profile.OutputFormat;
+            showProgressCheckBox.Checked = profile.ShowProgress;
 
-            if (cbSkipPrintDialog.Checked == profile.SkipPrintDialog)
+            if (skipPrintDialogCheckBox.Checked == profile.SkipPrintDialog)
             {
                 cbSkipPrintDialog_CheckedChanged(this, null);
             }
-            cbSkipPrintDialog.Checked = profile.SkipPrintDialog;
-            cbShowAllNotifications.Checked = profile.ShowAllNotifications;
+            skipPrintDialogCheckBox.Checked = profile.SkipPrintDialog;
+            showAllNotificationsCheckBox.Checked = profile.ShowAllNotifications;
 
             if (cbCoverPage.Checked == profile.CoverPage.Enabled)
             {

@@ -171,7 +171,7 @@ namespace taldario.PDFCreator.Forms
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void ResetTemplateButton_Click(object sender, EventArgs e)
         {
-            templateTextBox.Text = EncryptedStrings.Get(44114);
+            filenameTemplateTextBox.Text = EncryptedStrings.Get(44114);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -33,42 +33,6 @@ namespace taldario.PDFCreator.Forms
         private TextBox timeServerLoginTextBox;
         private CheckBox viewerOpenBookmarksCheckBox;
 
-        private FolderBrowserDialog targetDirectoryBrowserDialog => folderBrowserDialog;
-        private CheckBox autoSaveCheckBox => checkBox4;
-        private CheckBox HGbMDwtT8c => checkBox4;
-        private Label targetDirectoryLabel => label13;
-        private TextBox targetDirectoryTextBox => textBox6;
-        private TextBox textboxAutoSaveFolder => textBox6;
-        private TextBox comboBox_autoSaveTargetDirectory => textBox6;
-        private TextBox RaCYgR246Z => textBox6;
-        private Label targetDirectoryTokensLabel => label12;
-        private ComboBox targetDirectoryTokensComboBox => directoryTokensComboBox;
-        private ComboBox ALHYSd5c6w => directoryTokensComboBox;
-        private Button browseTargetDirectoryButton => button11;
-        private Button tjkMQL4aaq => button11;
-        private TextBox targetDirectoryPreviewTextBox => textBox8;
-        private CheckBox ensureUniqueFilenamesCheckBox => checkBox24;
-        private CheckBox autoSaveEnsureUniqueNaming => checkBox24;
-        private CheckBox IdGMk825jc => checkBox24;
-        private TextBox filenameTemplateTextBox => textBox7;
-        private TextBox textboxFilenameTemplate => textBox7;
-        private TextBox txtFilenameTemplate => textBox7;
-        private TextBox templateTextBox => textBox7;
-        private TextBox comboBox_autoSaveFilenameTemplate => textBox7;
-        private TextBox ymvMGiVIJM => textBox7;
-        private ComboBox YbvMbObKKe => filenameTokensComboBox;
-        private Label filenamePreviewLabel => label17;
-        private ComboBox comboBox_outputformat => comboBox1;
-        private ComboBox outputFormat => comboBox1;
-        private ComboBox QcmMXgqlq4 => comboBox1;
-        private CheckBox cbOpenViewer => checkBox22;
-        private CheckBox openViewerCheckBox => checkBox22;
-        private CheckBox dependentOptionCheckBox => checkBox22;
-        private CheckBox openWithPdfArchitectCheckBox => checkBox23;
-        private CheckBox dependentOptionControl => checkBox23;
-        private CheckBox cbShowProgress => checkBox25;
-        private CheckBox showProgressCheckBox => checkBox25;
-        private CheckBox cbSkipPrintDialog => skipPrintDialogCheckBox;
         private ListView lvActions => listView1;
         private ListView actionsListView => listView1;
         private Panel tabPagePlugins => panel2;
@@ -248,7 +212,6 @@ namespace taldario.PDFCreator.Forms
         private TextBox txtCoverPageFile => coverPageFileTextBox;
         private ComboBox comboBox_pageOrientation => pageOrientationComboBox;
         private CheckBox cbViewerOpenBookmarks => viewerOpenBookmarksCheckBox;
-        private CheckBox cbShowAllNotifications => showAllNotificationsCheckBox;
         private ConversionProfile CurrentProfile { get => currentProfile; set => currentProfile = value; }
         private ConversionProfile _profile { get => currentProfile; set => currentProfile = value; }
         private ConversionProfile Ixnrr9NZVa { get => currentProfile; set => currentProfile = value; }

@@ -19,7 +19,7 @@ namespace taldario.PDFCreator.Forms
             // The name changes only through add, rename and save-as-default, which check it.
             profile.TitleTemplate = titleTemplateTextBox.Text;
             profile.AuthorTemplate = authorTemplateTextBox.Text;
-            profile.ShowAllNotifications = cbShowAllNotifications.Checked;
+            profile.ShowAllNotifications = showAllNotificationsCheckBox.Checked;
             profile.Stamping.Enabled = stampingCheckBox.Checked;
             profile.Stamping.StampText = stampTextBox.Text;
             profile.Stamping.FontAsOutline = stampOutlineCheckBox.Checked;
@@ -35,8 +35,8 @@ namespace taldario.PDFCreator.Forms
 
             //Autosave
             profile.AutoSave.Enabled = autoSaveCheckBox.Checked;
-            profile.AutoSave.TargetDirectory = textboxAutoSaveFolder.Text;
-            profile.AutoSave.EnsureUniqueFilenames = autoSaveEnsureUniqueNaming.Checked;
+            profile.AutoSave.TargetDirectory = targetDirectoryTextBox.Text;
+            profile.AutoSave.EnsureUniqueFilenames = ensureUniqueFilenamesCheckBox.Checked;
             profile.AutoSave.DelaySeconds = (int)autoSaveDelay.Value;
 
             //Background
@@ -44,8 +44,8 @@ namespace taldario.PDFCreator.Forms
             profile.BackgroundPage.File = backgroundFileTextBox.Text;
             profile.BackgroundPage.Repetition = (BackgroundRepeat)backgroundRepeatComboBox.SelectedIndex;
 
-            profile.FileNameTemplate = textboxFilenameTemplate.Text;
-            profile.OutputFormat = (OutputFormat)outputFormat.SelectedIndex;
+            profile.FileNameTemplate = filenameTemplateTextBox.Text;
+            profile.OutputFormat = (OutputFormat)outputFormatComboBox.SelectedIndex;
             profile.ShowSaveDialog = showSaveDialogCheckBox.Checked;
 
             //Printing

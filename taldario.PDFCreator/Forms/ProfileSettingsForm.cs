@@ -118,37 +118,37 @@ namespace taldario.PDFCreator.Forms
 
         private CheckBox backgroundPageCheckBox;
 
-        private Button button7;
+        private Button resetFilenameTemplateButton;
 
         private Label backgroundRepeatLabel;
 
         private TextBox subjectTextBox;
 
-        private Label label12;
+        private Label targetDirectoryTokensLabel;
 
         private ComboBox directoryTokensComboBox;
 
-        private TextBox textBox6;
+        private TextBox targetDirectoryTextBox;
 
-        private Label label13;
+        private Label targetDirectoryLabel;
 
-        private CheckBox checkBox4;
+        private CheckBox autoSaveCheckBox;
 
-        private ComboBox comboBox1;
+        private ComboBox outputFormatComboBox;
 
-        private Label label14;
+        private Label outputFormatLabel;
 
-        private Label label15;
+        private Label filenameTokensLabel;
 
         private ComboBox filenameTokensComboBox;
 
-        private Label label16;
+        private Label filenameTemplateLabel;
 
-        private TextBox textBox7;
+        private TextBox filenameTemplateTextBox;
 
-        private TextBox textBox8;
+        private TextBox targetDirectoryPreviewTextBox;
 
-        private Label label17;
+        private Label filenamePreviewLabel;
 
         private ListView listView1;
 
@@ -340,9 +340,9 @@ namespace taldario.PDFCreator.Forms
 
         private taldario.Controls.TitlePanel.TitlePanel actionsTitlePanel;
 
-        private CheckBox checkBox22;
+        private CheckBox openViewerCheckBox;
 
-        private CheckBox checkBox23;
+        private CheckBox openWithPdfArchitectCheckBox;
 
         private taldario.Controls.TitlePanel.TitlePanel imageFormatsTitlePanel;
 
@@ -358,9 +358,9 @@ namespace taldario.PDFCreator.Forms
 
         private taldario.Controls.TitlePanel.TitlePanel actionTitlePanel;
 
-        private Button button11;
+        private Button browseTargetDirectoryButton;
 
-        private CheckBox checkBox24;
+        private CheckBox ensureUniqueFilenamesCheckBox;
 
         private Button deleteProfileButton;
 
@@ -380,7 +380,7 @@ namespace taldario.PDFCreator.Forms
 
         private ComboBox backgroundRepeatComboBox;
 
-        private CheckBox checkBox25;
+        private CheckBox showProgressCheckBox;
 
         /// <summary>
         /// Settings can only be replaced from inside the form. Callers read the edited copy, not

@@ -90,10 +90,10 @@ namespace Enterprise.Tests.Forms
 
                 Get<TextBox>(form, "titleTemplateTextBox").Text = "Report";
                 Get<TextBox>(form, "authorTemplateTextBox").Text = "<Username>";
-                Get<CheckBox>(form, "checkBox4").Checked = true;
-                Get<TextBox>(form, "textBox6").Text = "/tmp/out";
-                Get<TextBox>(form, "textBox7").Text = "<Title>-<DateTime>";
-                Get<ComboBox>(form, "comboBox1").SelectedIndex = (int)OutputFormat.Png;
+                Get<CheckBox>(form, "autoSaveCheckBox").Checked = true;
+                Get<TextBox>(form, "targetDirectoryTextBox").Text = "/tmp/out";
+                Get<TextBox>(form, "filenameTemplateTextBox").Text = "<Title>-<DateTime>";
+                Get<ComboBox>(form, "outputFormatComboBox").SelectedIndex = (int)OutputFormat.Png;
                 Get<NumericUpDown>(form, "numericUpDown3").Value = 600;
                 Get<ComboBox>(form, "comboBox10").SelectedIndex = (int)CompressionColorAndGray.JpegHigh;
                 Get<ComboBox>(form, "comboBox7").SelectedIndex = (int)ColorModel.Gray;
