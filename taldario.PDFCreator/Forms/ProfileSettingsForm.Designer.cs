@@ -69,23 +69,23 @@ namespace taldario.PDFCreator.Forms {
             filenameTemplateTextBox = new TextBox();
             targetDirectoryPreviewTextBox = new TextBox();
             filenamePreviewLabel = new Label();
-            listView1 = new ListView();
-            columnHeader1 = new ColumnHeader();
-            groupBox1 = new GroupBox();
-            numericUpDown2 = new NumericUpDown();
-            label18 = new Label();
-            numericUpDown3 = new NumericUpDown();
-            comboBox2 = new ComboBox();
-            label19 = new Label();
-            label20 = new Label();
-            numericUpDown4 = new NumericUpDown();
-            comboBox3 = new ComboBox();
-            label21 = new Label();
-            label22 = new Label();
-            numericUpDown5 = new NumericUpDown();
-            comboBox4 = new ComboBox();
-            label23 = new Label();
-            label24 = new Label();
+            actionsListView = new ListView();
+            actionColumnHeader = new ColumnHeader();
+            imageFormatsGroupBox = new GroupBox();
+            jpegQualityUpDown = new NumericUpDown();
+            jpegColorLabel = new Label();
+            jpegDpiUpDown = new NumericUpDown();
+            jpegColorComboBox = new ComboBox();
+            jpegDpiLabel = new Label();
+            jpegQualityLabel = new Label();
+            pngDpiUpDown = new NumericUpDown();
+            pngColorComboBox = new ComboBox();
+            pngColorLabel = new Label();
+            pngDpiLabel = new Label();
+            tiffDpiUpDown = new NumericUpDown();
+            tiffColorComboBox = new ComboBox();
+            tiffColorLabel = new Label();
+            tiffDpiLabel = new Label();
             pdfTabControl = new System.Windows.Forms.TabControl();
             pdfGeneralTab = new TabPage();
             groupBox2 = new GroupBox();
@@ -178,10 +178,10 @@ namespace taldario.PDFCreator.Forms {
             deleteProfileButton = new Button();
             saveAsDefaultButton = new Button();
             helpButton = new Button();
-            panel2 = new Panel();
-            label43 = new Label();
-            label44 = new Label();
-            pictureBox1 = new PictureBox();
+            actionSettingsPanel = new Panel();
+            actionNameLabel = new Label();
+            actionDescriptionLabel = new Label();
+            actionPictureBox = new PictureBox();
             label45 = new Label();
             backgroundRepeatComboBox = new ComboBox();
             showProgressCheckBox = new CheckBox();
@@ -281,38 +281,38 @@ namespace taldario.PDFCreator.Forms {
 
             // Actions: the list of actions with a check box each, and the selected action's panel.
             c = actionsTitlePanel.Content;
-            Put(c, listView1, 10, 10, 200).Height = 420;
-            listView1.View = View.Details;
-            listView1.CheckBoxes = true;
-            listView1.FullRowSelect = true;
-            listView1.MultiSelect = false;
-            listView1.HideSelection = false;
-            listView1.HeaderStyle = ColumnHeaderStyle.None;
-            columnHeader1.Width = 180;
-            listView1.Columns.Add(columnHeader1);
+            Put(c, actionsListView, 10, 10, 200).Height = 420;
+            actionsListView.View = View.Details;
+            actionsListView.CheckBoxes = true;
+            actionsListView.FullRowSelect = true;
+            actionsListView.MultiSelect = false;
+            actionsListView.HideSelection = false;
+            actionsListView.HeaderStyle = ColumnHeaderStyle.None;
+            actionColumnHeader.Width = 180;
+            actionsListView.Columns.Add(actionColumnHeader);
             Put(c, actionTitlePanel, 220, 10, 520).Height = 420;
-            Put(actionTitlePanel.Content, pictureBox1, 0, 0, 40).Height = 40;
-            Put(actionTitlePanel.Content, label43, 50, 0, 460);
-            Put(actionTitlePanel.Content, label44, 50, 20, 460);
-            Put(actionTitlePanel.Content, panel2, 0, 50, 520).Height = 340;
+            Put(actionTitlePanel.Content, actionPictureBox, 0, 0, 40).Height = 40;
+            Put(actionTitlePanel.Content, actionNameLabel, 50, 0, 460);
+            Put(actionTitlePanel.Content, actionDescriptionLabel, 50, 20, 460);
+            Put(actionTitlePanel.Content, actionSettingsPanel, 0, 50, 520).Height = 340;
 
             // Image formats: colour, resolution and quality of JPEG, PNG and TIFF.
             c = imageFormatsTitlePanel.Content;
-            Put(c, groupBox1, 10, 10, 720).Height = 200;
-            Put(groupBox1, label18, 10, 23);
-            Put(groupBox1, comboBox2, 120, 20, 200).DropDownStyle = ComboBoxStyle.DropDownList;
-            Put(groupBox1, label19, 340, 23);
-            Dpi(Put(groupBox1, numericUpDown3, 420, 20, 70));
-            Put(groupBox1, label20, 510, 23);
-            Range(Put(groupBox1, numericUpDown2, 590, 20, 70), 1, 100, 75);
-            Put(groupBox1, label21, 10, 73);
-            Put(groupBox1, comboBox3, 120, 70, 200).DropDownStyle = ComboBoxStyle.DropDownList;
-            Put(groupBox1, label22, 340, 73);
-            Dpi(Put(groupBox1, numericUpDown4, 420, 70, 70));
-            Put(groupBox1, label23, 10, 123);
-            Put(groupBox1, comboBox4, 120, 120, 200).DropDownStyle = ComboBoxStyle.DropDownList;
-            Put(groupBox1, label24, 340, 123);
-            Dpi(Put(groupBox1, numericUpDown5, 420, 120, 70));
+            Put(c, imageFormatsGroupBox, 10, 10, 720).Height = 200;
+            Put(imageFormatsGroupBox, jpegColorLabel, 10, 23);
+            Put(imageFormatsGroupBox, jpegColorComboBox, 120, 20, 200).DropDownStyle = ComboBoxStyle.DropDownList;
+            Put(imageFormatsGroupBox, jpegDpiLabel, 340, 23);
+            Dpi(Put(imageFormatsGroupBox, jpegDpiUpDown, 420, 20, 70));
+            Put(imageFormatsGroupBox, jpegQualityLabel, 510, 23);
+            Range(Put(imageFormatsGroupBox, jpegQualityUpDown, 590, 20, 70), 1, 100, 75);
+            Put(imageFormatsGroupBox, pngColorLabel, 10, 73);
+            Put(imageFormatsGroupBox, pngColorComboBox, 120, 70, 200).DropDownStyle = ComboBoxStyle.DropDownList;
+            Put(imageFormatsGroupBox, pngDpiLabel, 340, 73);
+            Dpi(Put(imageFormatsGroupBox, pngDpiUpDown, 420, 70, 70));
+            Put(imageFormatsGroupBox, tiffColorLabel, 10, 123);
+            Put(imageFormatsGroupBox, tiffColorComboBox, 120, 120, 200).DropDownStyle = ComboBoxStyle.DropDownList;
+            Put(imageFormatsGroupBox, tiffDpiLabel, 340, 123);
+            Dpi(Put(imageFormatsGroupBox, tiffDpiUpDown, 420, 120, 70));
 
             // PDF: the inner tabs general, compression, security and signature.
             pdfTabControl.Dock = DockStyle.Fill;
@@ -392,9 +392,9 @@ namespace taldario.PDFCreator.Forms {
 
             // The enum choices, in the order of their values: the form casts SelectedIndex to them.
             Items<OutputFormat>(outputFormatComboBox);
-            Items<JpegColor>(comboBox2);
-            Items<PngColor>(comboBox3);
-            Items<TiffColor>(comboBox4);
+            Items<JpegColor>(jpegColorComboBox);
+            Items<PngColor>(pngColorComboBox);
+            Items<TiffColor>(tiffColorComboBox);
             Items<PageView>(comboBox5);
             Items<DocumentView>(comboBox6);
             Items<ColorModel>(comboBox7);
@@ -435,8 +435,8 @@ namespace taldario.PDFCreator.Forms {
             directoryTokensComboBox.SelectedIndexChanged += targetDirectoryTokensComboBox_SelectedIndexChanged;
             openViewerCheckBox.CheckedChanged += openViewerCheckBox_CheckedChanged;
             openWithPdfArchitectCheckBox.CheckedChanged += OpenWithPdfArchitectCheckBox_CheckedChanged;
-            listView1.ItemChecked += OnActionItemChecked;
-            listView1.SelectedIndexChanged += TooltipTimerOnTick;
+            actionsListView.ItemChecked += OnActionItemChecked;
+            actionsListView.SelectedIndexChanged += TooltipTimerOnTick;
             comboBox7.SelectedIndexChanged += comboBoxMode_SelectedIndexChanged;
             checkBox9.CheckedChanged += checkBoxUseCompression_CheckedChanged;
             comboBox10.SelectedIndexChanged += comboBoxImageCompressionMode_SelectedIndexChanged;
@@ -513,13 +513,13 @@ namespace taldario.PDFCreator.Forms {
             foreach (Controls.ActionControl actionControl in FmFrXKhlT6) {
                 actionControl.Enabled = enabled;
             }
-            Y8oMycc6un.Enabled = enabled;
-            EBUM8NMDSG.Enabled = enabled;
-            Qr8MlBCgkU.Enabled = enabled;
-            iFsMhosCCQ.Enabled = enabled;
-            orPMHvlXF4.Enabled = enabled;
-            NveMAioT8v.Enabled = enabled;
-            zwEMecmnTF.Enabled = enabled;
+            jpegColorComboBox.Enabled = enabled;
+            jpegQualityUpDown.Enabled = enabled;
+            jpegDpiUpDown.Enabled = enabled;
+            pngColorComboBox.Enabled = enabled;
+            pngDpiUpDown.Enabled = enabled;
+            tiffColorComboBox.Enabled = enabled;
+            tiffDpiUpDown.Enabled = enabled;
             r30Mqrox8W.Enabled = enabled;
             YccMZ2P3ki.Enabled = enabled;
             ttFMC66wKl.Enabled = enabled;

@@ -56,18 +56,18 @@ namespace taldario.PDFCreator.Forms
             UpdateStampFontLabel(profile.Stamping);
             stampColorButton.BackColor = profile.Stamping.Color;
 
-            if (cbPrinting.Checked == profile.Printing.Enabled)
+            if (printingCheckBox.Checked == profile.Printing.Enabled)
             {
                 cbPrinting_CheckedChanged(this, null);
             }
-            cbPrinting.Checked = profile.Printing.Enabled;
-            txtPrinterName.Text = profile.Printing.PrinterName;
+            printingCheckBox.Checked = profile.Printing.Enabled;
+            printerNameTextBox.Text = profile.Printing.PrinterName;
             // Places the caret at the end so the end of a long name is visible in the box.
-            txtPrinterName.SelectionStart = txtPrinterName.Text.Length;
+            printerNameTextBox.SelectionStart = printerNameTextBox.Text.Length;
             // The combo box items must be in the same order as the enum values. A value outside
             // the item range makes SelectedIndex throw ArgumentOutOfRangeException. The same
             // applies to every enum-to-SelectedIndex cast in this method.
-            comboBox_selectPrinter.SelectedIndex = (int)profile.Printing.SelectPrinter;
+            selectPrinterComboBox.SelectedIndex = (int)profile.Printing.SelectPrinter;
 
             authorTemplateTextBox.Text = profile.AuthorTemplate;
             outputFormatComboBox.SelectedIndex = (int)profile.OutputFormat;
@@ -80,41 +80,41 @@ namespace taldario.PDFCreator.Forms
             skipPrintDialogCheckBox.Checked = profile.SkipPrintDialog;
             showAllNotificationsCheckBox.Checked = profile.ShowAllNotifications;
 
-            if (cbCoverPage.Checked == profile.CoverPage.Enabled)
+            if (coverPageCheckBox.Checked == profile.CoverPage.Enabled)
             {
                 cbCoverPage_CheckedChanged(this, null);
             }
-            cbCoverPage.Checked = profile.CoverPage.Enabled;
-            txtCoverPageFile.Text = profile.CoverPage.File;
-            txtCoverPageFile.SelectionStart = txtCoverPageFile.Text.Length;
+            coverPageCheckBox.Checked = profile.CoverPage.Enabled;
+            coverPageFileTextBox.Text = profile.CoverPage.File;
+            coverPageFileTextBox.SelectionStart = coverPageFileTextBox.Text.Length;
 
             // The current action selection is remembered, because loading the profile rechecks the
             // items. If nothing is selected, the first action is used.
             int selectedAction = 0;
-            if (lvActions.SelectedIndices.Count > 0)
+            if (actionsListView.SelectedIndices.Count > 0)
             {
-                selectedAction = lvActions.SelectedIndices[0];
+                selectedAction = actionsListView.SelectedIndices[0];
             }
 
-            // Items in lvActions must match _actionControls one to one and in the same order. The
+            // Items in actionsListView must match _actionControls one to one and in the same order. The
             // list must have at least one item, or restoring the selection below throws.
             for (int i = 0; i < _actionControls.Count; i++)
             {
                 ActionControl control = _actionControls[i];
                 control.LoadProfile(profile);
-                lvActions.Items[i].Checked = control.IsActionEnabled;
+                actionsListView.Items[i].Checked = control.IsActionEnabled;
             }
-            lvActions.Items[selectedAction].Selected = true;
+            actionsListView.Items[selectedAction].Selected = true;
 
-            comboBox_jpegcolor.SelectedIndex = (int)profile.JpegSettings.Color;
+            jpegColorComboBox.SelectedIndex = (int)profile.JpegSettings.Color;
             // NumericUpDown.Value throws ArgumentOutOfRangeException when the profile value lies
             // outside the control's Minimum and Maximum. This holds for every nud assignment here.
-            nudJpegDpi.Value = profile.JpegSettings.Dpi;
-            nudJpegQuality.Value = profile.JpegSettings.Quality;
-            comboBox_pngcolor.SelectedIndex = (int)profile.PngSettings.Color;
-            nudPngDpi.Value = profile.PngSettings.Dpi;
-            comboBox_tiffcolor.SelectedIndex = (int)profile.TiffSettings.Color;
-            nudTiffDpi.Value = profile.TiffSettings.Dpi;
+            jpegDpiUpDown.Value = profile.JpegSettings.Dpi;
+            jpegQualityUpDown.Value = profile.JpegSettings.Quality;
+            pngColorComboBox.SelectedIndex = (int)profile.PngSettings.Color;
+            pngDpiUpDown.Value = profile.PngSettings.Dpi;
+            tiffColorComboBox.SelectedIndex = (int)profile.TiffSettings.Color;
+            tiffDpiUpDown.Value = profile.TiffSettings.Dpi;
 
             comboBox_pageOrientation.SelectedIndex = (int)profile.PdfSettings.PageOrientation;
             // The combo box equivalent of the checkbox pattern: reselecting the same index raises

@@ -33,35 +33,6 @@ namespace taldario.PDFCreator.Forms
         private TextBox timeServerLoginTextBox;
         private CheckBox viewerOpenBookmarksCheckBox;
 
-        private ListView lvActions => listView1;
-        private ListView actionsListView => listView1;
-        private Panel tabPagePlugins => panel2;
-        private Label actionNameLabel => label43;
-        private Label actionDescriptionLabel => label44;
-        private ComboBox comboBox_jpegcolor => comboBox2;
-        private ComboBox jpegColor => comboBox2;
-        private ComboBox jpegColorComboBox => comboBox2;
-        private ComboBox Y8oMycc6un => comboBox2;
-        private NumericUpDown nudJpegQuality => numericUpDown2;
-        private NumericUpDown jpegQuality => numericUpDown2;
-        private NumericUpDown EBUM8NMDSG => numericUpDown2;
-        private NumericUpDown nudJpegDpi => numericUpDown3;
-        private NumericUpDown jpegResolution => numericUpDown3;
-        private NumericUpDown Qr8MlBCgkU => numericUpDown3;
-        private ComboBox comboBox_pngcolor => comboBox3;
-        private ComboBox pngColor => comboBox3;
-        private ComboBox pngColorComboBox => comboBox3;
-        private ComboBox iFsMhosCCQ => comboBox3;
-        private NumericUpDown nudPngDpi => numericUpDown4;
-        private NumericUpDown pngResolution => numericUpDown4;
-        private NumericUpDown orPMHvlXF4 => numericUpDown4;
-        private ComboBox comboBox_tiffcolor => comboBox4;
-        private ComboBox tiffColor => comboBox4;
-        private ComboBox tiffColorComboBox => comboBox4;
-        private ComboBox NveMAioT8v => comboBox4;
-        private NumericUpDown nudTiffDpi => numericUpDown5;
-        private NumericUpDown tiffResolution => numericUpDown5;
-        private NumericUpDown zwEMecmnTF => numericUpDown5;
         private ComboBox comboBox_pageView => comboBox5;
         private ComboBox pageView => comboBox5;
         private ComboBox pageViewComboBox => comboBox5;
@@ -204,12 +175,6 @@ namespace taldario.PDFCreator.Forms
         private NumericUpDown nudSignatureRightY => numericUpDown12;
         private NumericUpDown signatureRightY => numericUpDown12;
         private NumericUpDown aalYEAmUcM => numericUpDown12;
-        private CheckBox cbPrinting => printingCheckBox;
-        private TextBox txtPrinterName => printerNameTextBox;
-        private TextBox printerName => printerNameTextBox;
-        private ComboBox comboBox_selectPrinter => selectPrinterComboBox;
-        private CheckBox cbCoverPage => coverPageCheckBox;
-        private TextBox txtCoverPageFile => coverPageFileTextBox;
         private ComboBox comboBox_pageOrientation => pageOrientationComboBox;
         private CheckBox cbViewerOpenBookmarks => viewerOpenBookmarksCheckBox;
         private ConversionProfile CurrentProfile { get => currentProfile; set => currentProfile = value; }

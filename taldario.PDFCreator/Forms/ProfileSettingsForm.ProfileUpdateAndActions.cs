@@ -53,7 +53,7 @@ namespace taldario.PDFCreator.Forms
             // PrintAfterSaving always mirrors the printing checkbox; there is no separate control
             // for it.
             profile.PrintAfterSaving = profile.Printing.Enabled;
-            profile.Printing.PrinterName = printerName.Text;
+            profile.Printing.PrinterName = printerNameTextBox.Text;
 
             // Each action control writes its own settings into the same profile, so its list order
             // decides which write wins if two touch the same field.
@@ -63,17 +63,17 @@ namespace taldario.PDFCreator.Forms
             }
 
             //Png
-            profile.PngSettings.Color = (PngColor)pngColor.SelectedIndex;
-            profile.PngSettings.Dpi = (int)pngResolution.Value;
+            profile.PngSettings.Color = (PngColor)pngColorComboBox.SelectedIndex;
+            profile.PngSettings.Dpi = (int)pngDpiUpDown.Value;
 
             //Tiff
-            profile.TiffSettings.Color = (TiffColor)tiffColor.SelectedIndex;
-            profile.TiffSettings.Dpi = (int)tiffResolution.Value;
+            profile.TiffSettings.Color = (TiffColor)tiffColorComboBox.SelectedIndex;
+            profile.TiffSettings.Dpi = (int)tiffDpiUpDown.Value;
 
             //Jpeg
-            profile.JpegSettings.Color = (JpegColor)jpegColor.SelectedIndex;
-            profile.JpegSettings.Dpi = (int)jpegResolution.Value;
-            profile.JpegSettings.Quality = (int)jpegQuality.Value;
+            profile.JpegSettings.Color = (JpegColor)jpegColorComboBox.SelectedIndex;
+            profile.JpegSettings.Dpi = (int)jpegDpiUpDown.Value;
+            profile.JpegSettings.Quality = (int)jpegQualityUpDown.Value;
 
             //Pdf
             profile.PdfSettings.AutoRotate = (AutoRotate)autoRotate.SelectedIndex;
@@ -147,7 +147,7 @@ namespace taldario.PDFCreator.Forms
             // New tabs start unselected; SelectTabs picks which one is shown.
             newActionControl.IsSelected = false;
 
-            tabPagePlugins.Controls.Add(newActionControl);
+            actionSettingsPanel.Controls.Add(newActionControl);
 
             newActionControl.Dock = DockStyle.Fill;
 

@@ -150,39 +150,39 @@ namespace taldario.PDFCreator.Forms
 
         private Label filenamePreviewLabel;
 
-        private ListView listView1;
+        private ListView actionsListView;
 
-        private ColumnHeader columnHeader1;
+        private ColumnHeader actionColumnHeader;
 
-        private GroupBox groupBox1;
+        private GroupBox imageFormatsGroupBox;
 
-        private NumericUpDown numericUpDown2;
+        private NumericUpDown jpegQualityUpDown;
 
-        private Label label18;
+        private Label jpegColorLabel;
 
-        private NumericUpDown numericUpDown3;
+        private NumericUpDown jpegDpiUpDown;
 
-        private ComboBox comboBox2;
+        private ComboBox jpegColorComboBox;
 
-        private Label label19;
+        private Label jpegDpiLabel;
 
-        private Label label20;
+        private Label jpegQualityLabel;
 
-        private NumericUpDown numericUpDown4;
+        private NumericUpDown pngDpiUpDown;
 
-        private ComboBox comboBox3;
+        private ComboBox pngColorComboBox;
 
-        private Label label21;
+        private Label pngColorLabel;
 
-        private Label label22;
+        private Label pngDpiLabel;
 
-        private NumericUpDown numericUpDown5;
+        private NumericUpDown tiffDpiUpDown;
 
-        private ComboBox comboBox4;
+        private ComboBox tiffColorComboBox;
 
-        private Label label23;
+        private Label tiffColorLabel;
 
-        private Label label24;
+        private Label tiffDpiLabel;
 
         private System.Windows.Forms.TabControl pdfTabControl;
 
@@ -368,13 +368,13 @@ namespace taldario.PDFCreator.Forms
 
         private Button helpButton;
 
-        private Panel panel2;
+        private Panel actionSettingsPanel;
 
-        private Label label43;
+        private Label actionNameLabel;
 
-        private Label label44;
+        private Label actionDescriptionLabel;
 
-        private PictureBox pictureBox1;
+        private PictureBox actionPictureBox;
 
         private Label label45;
 

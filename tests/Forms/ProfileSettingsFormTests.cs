@@ -86,7 +86,7 @@ namespace Enterprise.Tests.Forms
 
                 profiles.SelectedIndex = 1;
                 Assert.Equal("<PrintJobName> office", Get<TextBox>(form, "titleTemplateTextBox").Text);
-                Assert.Equal(300, Get<NumericUpDown>(form, "numericUpDown3").Value);
+                Assert.Equal(300, Get<NumericUpDown>(form, "jpegDpiUpDown").Value);
 
                 Get<TextBox>(form, "titleTemplateTextBox").Text = "Report";
                 Get<TextBox>(form, "authorTemplateTextBox").Text = "<Username>";
@@ -94,7 +94,7 @@ namespace Enterprise.Tests.Forms
                 Get<TextBox>(form, "targetDirectoryTextBox").Text = "/tmp/out";
                 Get<TextBox>(form, "filenameTemplateTextBox").Text = "<Title>-<DateTime>";
                 Get<ComboBox>(form, "outputFormatComboBox").SelectedIndex = (int)OutputFormat.Png;
-                Get<NumericUpDown>(form, "numericUpDown3").Value = 600;
+                Get<NumericUpDown>(form, "jpegDpiUpDown").Value = 600;
                 Get<ComboBox>(form, "comboBox10").SelectedIndex = (int)CompressionColorAndGray.JpegHigh;
                 Get<ComboBox>(form, "comboBox7").SelectedIndex = (int)ColorModel.Gray;
                 Get<CheckBox>(form, "checkBox19").Checked = true;
@@ -107,7 +107,7 @@ namespace Enterprise.Tests.Forms
                 Get<CheckBox>(form, "backgroundPageCheckBox").Checked = true;
                 Get<TextBox>(form, "backgroundFileTextBox").Text = file;
                 Get<ComboBox>(form, "backgroundRepeatComboBox").SelectedIndex = (int)BackgroundRepeat.RepeatAllPages;
-                var actions = Get<ListView>(form, "listView1");
+                var actions = Get<ListView>(form, "actionsListView");
                 Assert.Equal(7, actions.Items.Count);
                 actions.Items[4].Checked = true;
 
@@ -223,7 +223,7 @@ namespace Enterprise.Tests.Forms
             using (var form = Open(MakeSettings()))
             {
                 Assert.True((bool)Call(form, "QueryDiscardChanges"));
-                Get<NumericUpDown>(form, "numericUpDown4").Value = 96;
+                Get<NumericUpDown>(form, "pngDpiUpDown").Value = 96;
                 // Changed: the question goes to the WPF message window, which does not load under Mono.
                 AsksThroughWpf(() => Call(form, "QueryDiscardChanges"));
             }
