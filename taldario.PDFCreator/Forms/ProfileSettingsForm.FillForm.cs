@@ -36,7 +36,7 @@ namespace taldario.PDFCreator.Forms
             backgroundPageCheckBox.Checked = profile.BackgroundPage.Enabled;
             backgroundFileTextBox.Text = profile.BackgroundPage.File;
             backgroundRepeatComboBox.SelectedIndex = (int)profile.BackgroundPage.Repetition;
-            autoRotate.SelectedIndex = (int)profile.PdfSettings.AutoRotate;
+            autoRotateComboBox.SelectedIndex = (int)profile.PdfSettings.AutoRotate;
             fastWebViewCheckBox.Checked = profile.PdfSettings.FastWebView;
             checkBoxExtraction.Checked = profile.PdfSettings.Security.AllowContentExtraction;
             textboxTimeServerLogin.Text = profile.PdfSettings.Signature.TimeServerLoginName;
@@ -116,42 +116,42 @@ namespace taldario.PDFCreator.Forms
             tiffColorComboBox.SelectedIndex = (int)profile.TiffSettings.Color;
             tiffDpiUpDown.Value = profile.TiffSettings.Dpi;
 
-            comboBox_pageOrientation.SelectedIndex = (int)profile.PdfSettings.PageOrientation;
+            pageOrientationComboBox.SelectedIndex = (int)profile.PdfSettings.PageOrientation;
             // The combo box equivalent of the checkbox pattern: reselecting the same index raises
             // no SelectedIndexChanged event.
-            if (comboBox_colorModel.SelectedIndex == (int)profile.PdfSettings.ColorModel)
+            if (colorModelComboBox.SelectedIndex == (int)profile.PdfSettings.ColorModel)
             {
-                comboBox_colorModel_SelectedIndexChanged(this, null);
+                colorModelComboBox_SelectedIndexChanged(this, null);
             }
-            comboBox_colorModel.SelectedIndex = (int)profile.PdfSettings.ColorModel;
+            colorModelComboBox.SelectedIndex = (int)profile.PdfSettings.ColorModel;
 
-            if (cbViewerOpenBookmarks.Checked == profile.PdfSettings.ViewerOpenBookmarks)
+            if (viewerOpenBookmarksCheckBox.Checked == profile.PdfSettings.ViewerOpenBookmarks)
             {
                 cbViewerOpenBookmarks_CheckedChanged(this, null);
             }
-            cbViewerOpenBookmarks.Checked = profile.PdfSettings.ViewerOpenBookmarks;
-            comboBox_pageView.SelectedIndex = (int)profile.PdfSettings.PageView;
-            comboBox_documentView.SelectedIndex = (int)profile.PdfSettings.DocumentView;
-            nudViewerStartsOnPage.Value = profile.PdfSettings.ViewerStartsOnPage;
+            viewerOpenBookmarksCheckBox.Checked = profile.PdfSettings.ViewerOpenBookmarks;
+            pageViewComboBox.SelectedIndex = (int)profile.PdfSettings.PageView;
+            documentViewComboBox.SelectedIndex = (int)profile.PdfSettings.DocumentView;
+            startPageUpDown.Value = profile.PdfSettings.ViewerStartsOnPage;
 
-            if (cbCompressColorAndGray.Checked == profile.PdfSettings.CompressColorAndGray.Enabled)
+            if (compressColorAndGrayCheckBox.Checked == profile.PdfSettings.CompressColorAndGray.Enabled)
             {
                 // Both compression checkboxes share this handler, so it runs once for each group.
                 cbCompression_CheckedChanged(this, null);
             }
-            cbCompressColorAndGray.Checked = profile.PdfSettings.CompressColorAndGray.Enabled;
-            comboBox_colorAndGrayCompression.SelectedIndex = (int)profile.PdfSettings.CompressColorAndGray.Compression;
-            cbColorAndGrayResampling.Checked = profile.PdfSettings.CompressColorAndGray.Resampling;
-            nudColorAndGrayDpi.Value = profile.PdfSettings.CompressColorAndGray.Dpi;
+            compressColorAndGrayCheckBox.Checked = profile.PdfSettings.CompressColorAndGray.Enabled;
+            colorAndGrayCompressionComboBox.SelectedIndex = (int)profile.PdfSettings.CompressColorAndGray.Compression;
+            colorAndGrayResamplingCheckBox.Checked = profile.PdfSettings.CompressColorAndGray.Resampling;
+            colorAndGrayDpiUpDown.Value = profile.PdfSettings.CompressColorAndGray.Dpi;
 
-            if (cbCompressMonochrome.Checked == profile.PdfSettings.CompressMonochrome.Enabled)
+            if (compressMonochromeCheckBox.Checked == profile.PdfSettings.CompressMonochrome.Enabled)
             {
                 cbCompression_CheckedChanged(this, null);
             }
-            cbCompressMonochrome.Checked = profile.PdfSettings.CompressMonochrome.Enabled;
-            comboBox_monochromeCompression.SelectedIndex = (int)profile.PdfSettings.CompressMonochrome.Compression;
-            cbMonochromeResampling.Checked = profile.PdfSettings.CompressMonochrome.Resampling;
-            nudMonochromeDpi.Value = profile.PdfSettings.CompressMonochrome.Dpi;
+            compressMonochromeCheckBox.Checked = profile.PdfSettings.CompressMonochrome.Enabled;
+            monochromeCompressionComboBox.SelectedIndex = (int)profile.PdfSettings.CompressMonochrome.Compression;
+            monochromeResamplingCheckBox.Checked = profile.PdfSettings.CompressMonochrome.Resampling;
+            monochromeDpiUpDown.Value = profile.PdfSettings.CompressMonochrome.Dpi;
 
             if (cbSecurity.Checked == profile.PdfSettings.Security.Enabled)
             {

@@ -33,55 +33,6 @@ namespace taldario.PDFCreator.Forms
         private TextBox timeServerLoginTextBox;
         private CheckBox viewerOpenBookmarksCheckBox;
 
-        private ComboBox comboBox_pageView => comboBox5;
-        private ComboBox pageView => comboBox5;
-        private ComboBox pageViewComboBox => comboBox5;
-        private ComboBox fSXMfR81Dn => comboBox5;
-        private ComboBox comboBox_documentView => comboBox6;
-        private ComboBox documentView => comboBox6;
-        private ComboBox documentViewComboBox => comboBox6;
-        private ComboBox x5rMFAMxnS => comboBox6;
-        private NumericUpDown nudViewerStartsOnPage => numericUpDown6;
-        private NumericUpDown startPage => numericUpDown6;
-        private NumericUpDown H2KMVYPXh5 => numericUpDown6;
-        private ComboBox comboBox_colorModel => comboBox7;
-        private ComboBox pdfColorModel => comboBox7;
-        private ComboBox colorModelComboBox => comboBox7;
-        private ComboBox YccMZ2P3ki => comboBox7;
-        private CheckBox fastWebViewCheckBox => checkBox5;
-        private CheckBox ttFMC66wKl => checkBox5;
-        private ComboBox autoRotate => comboBox8;
-        private ComboBox autoRotateComboBox => comboBox8;
-        private ComboBox r30Mqrox8W => comboBox8;
-        private CheckBox cbCompressColorAndGray => checkBox9;
-        private CheckBox compressColorsAndGrayscale => checkBox9;
-        private CheckBox xlqYcKryCi => checkBox9;
-        private ComboBox comboBox_colorAndGrayCompression => comboBox10;
-        private ComboBox compressionColorAndGrayscale => comboBox10;
-        private ComboBox colorAndGrayCompressionComboBox => comboBox10;
-        private ComboBox fjPYichqke => comboBox10;
-        private CheckBox cbColorAndGrayResampling => checkBox8;
-        private CheckBox resampleColorAndGrayscale => checkBox8;
-        private CheckBox aIuMmWCfuH => checkBox8;
-        private NumericUpDown nudColorAndGrayDpi => numericUpDown8;
-        private NumericUpDown compressionResolutionColorAndGrayscale => numericUpDown8;
-        private NumericUpDown lV6MLpSKwx => numericUpDown8;
-        private Label SvpM4Jnpv1 => label31;
-        private TextBox VFJM5nuIGB => textBox9;
-        private CheckBox cbCompressMonochrome => checkBox7;
-        private CheckBox compressMonochrome => checkBox7;
-        private CheckBox SAqMu1AZ3E => checkBox7;
-        private ComboBox comboBox_monochromeCompression => comboBox9;
-        private ComboBox compressionMonochrome => comboBox9;
-        private ComboBox monochromeCompressionComboBox => comboBox9;
-        private ComboBox STtM7v9NSv => comboBox9;
-        private CheckBox cbMonochromeResampling => checkBox6;
-        private CheckBox resampleMonochrome => checkBox6;
-        private CheckBox dJQMph6iJb => checkBox6;
-        private NumericUpDown nudMonochromeDpi => numericUpDown7;
-        private NumericUpDown compressionResolutionMonochrome => numericUpDown7;
-        private NumericUpDown QyvM1RWocW => numericUpDown7;
-        private Label Jq4MRocM3D => label30;
         private CheckBox cbSecurity => checkBox19;
         private CheckBox checkBoxEnableEncryption => checkBox19;
         private CheckBox fbiYtjoNMr => checkBox19;
@@ -175,8 +126,6 @@ namespace taldario.PDFCreator.Forms
         private NumericUpDown nudSignatureRightY => numericUpDown12;
         private NumericUpDown signatureRightY => numericUpDown12;
         private NumericUpDown aalYEAmUcM => numericUpDown12;
-        private ComboBox comboBox_pageOrientation => pageOrientationComboBox;
-        private CheckBox cbViewerOpenBookmarks => viewerOpenBookmarksCheckBox;
         private ConversionProfile CurrentProfile { get => currentProfile; set => currentProfile = value; }
         private ConversionProfile _profile { get => currentProfile; set => currentProfile = value; }
         private ConversionProfile Ixnrr9NZVa { get => currentProfile; set => currentProfile = value; }
@@ -216,7 +165,6 @@ namespace taldario.PDFCreator.Forms
         private void cbStamping_CheckedChanged(object sender, EventArgs e) { stampingCheckBox_CheckedChanged(sender, e); }
         private void cbSecurity_CheckedChanged(object sender, EventArgs e) { checkBoxEncryptPDF_CheckedChanged(sender, e); }
         private void cbSignature_CheckedChanged(object sender, EventArgs e) { checkBoxSignPdf_CheckedChanged(sender, e); }
-        private void comboBox_colorModel_SelectedIndexChanged(object sender, EventArgs e) { comboBoxMode_SelectedIndexChanged(sender, e); }
         private void cbPrinting_CheckedChanged(object sender, EventArgs e) { Control_Changed(sender, e); }
         private void cbSkipPrintDialog_CheckedChanged(object sender, EventArgs e) { Control_Changed(sender, e); }
         private void cbCoverPage_CheckedChanged(object sender, EventArgs e) { Control_Changed(sender, e); }
@@ -225,8 +173,8 @@ namespace taldario.PDFCreator.Forms
         /// <summary>The shared handler of both compression checkboxes.</summary>
         private void cbCompression_CheckedChanged(object sender, EventArgs e)
         {
-            checkBoxUseCompression_CheckedChanged(sender, e);
-            resolutionMode_CheckedChanged(sender, e);
+            compressColorAndGrayCheckBox_CheckedChanged(sender, e);
+            compressMonochromeCheckBox_CheckedChanged(sender, e);
         }
 
         private void ShowHelp(HelpTopic topic)

@@ -14,121 +14,121 @@ namespace taldario.PDFCreator.Forms
     {
         #region PDFCompression
 
-        private void checkBoxUseCompression_CheckedChanged(object sender, EventArgs e)
+        private void compressColorAndGrayCheckBox_CheckedChanged(object sender, EventArgs e)
         {
-            var enabled = xlqYcKryCi.Checked;
-            fjPYichqke.Enabled = enabled;
+            var enabled = compressColorAndGrayCheckBox.Checked;
+            colorAndGrayCompressionComboBox.Enabled = enabled;
             // Refreshes the grayscale sub-controls, which depend on both the checkbox and the
             // selected index.
-            checkBoxCompressImagesToGrayscale_CheckedChanged(aIuMmWCfuH, null);
+            colorAndGrayResamplingCheckBox_CheckedChanged(colorAndGrayResamplingCheckBox, null);
 
-            var compression = (JpegCompressionSetting)fjPYichqke.SelectedIndex;
+            var compression = (JpegCompressionSetting)colorAndGrayCompressionComboBox.SelectedIndex;
             if (compression == JpegCompressionSetting.Automatic)
-                aIuMmWCfuH.Enabled = false;
+                colorAndGrayResamplingCheckBox.Enabled = false;
             else
-                aIuMmWCfuH.Enabled = enabled;
+                colorAndGrayResamplingCheckBox.Enabled = enabled;
         }
 
-        private void comboBoxImageCompressionMode_SelectedIndexChanged(object sender, EventArgs e)
+        private void colorAndGrayCompressionComboBox_SelectedIndexChanged(object sender, EventArgs e)
         {
             // The factor text box is editable only for index 6.
-            VFJM5nuIGB.Enabled = fjPYichqke.SelectedIndex == 6;
+            compressionFactorTextBox.Enabled = colorAndGrayCompressionComboBox.SelectedIndex == 6;
 
-            var b = fjPYichqke.SelectedIndex != 0;
-            aIuMmWCfuH.Enabled = b;
-            checkBoxCompressImagesToGrayscale_CheckedChanged(aIuMmWCfuH, null);
+            var b = colorAndGrayCompressionComboBox.SelectedIndex != 0;
+            colorAndGrayResamplingCheckBox.Enabled = b;
+            colorAndGrayResamplingCheckBox_CheckedChanged(colorAndGrayResamplingCheckBox, null);
 
-            var compression = (JpegCompressionSetting)fjPYichqke.SelectedIndex;
+            var compression = (JpegCompressionSetting)colorAndGrayCompressionComboBox.SelectedIndex;
             switch (compression)
             {
                 case JpegCompressionSetting.JpegMaximum:
-                    VFJM5nuIGB.Text = "Retains all features of the original image, converts it to grayscale and uses JBIG2 compression";
+                    compressionFactorTextBox.Text = "Retains all features of the original image, converts it to grayscale and uses JBIG2 compression";
                     break;
 
                 case JpegCompressionSetting.JpegHigh:
-                    VFJM5nuIGB.Text = "Uses black and white conversion and JBIG2 compression. Font information will be lost!";
+                    compressionFactorTextBox.Text = "Uses black and white conversion and JBIG2 compression. Font information will be lost!";
                     break;
 
                 case JpegCompressionSetting.JpegMedium:
-                    VFJM5nuIGB.Text = "Only removes duplicate information, losing no quality whatsoever";
+                    compressionFactorTextBox.Text = "Only removes duplicate information, losing no quality whatsoever";
                     break;
 
                 case JpegCompressionSetting.JpegLow:
-                    VFJM5nuIGB.Text = "Lossless image compression (Flate) and remove duplicate and unused images";
+                    compressionFactorTextBox.Text = "Lossless image compression (Flate) and remove duplicate and unused images";
                     break;
 
                 case JpegCompressionSetting.JpegMinimum:
-                    VFJM5nuIGB.Text = "Compresses images with Jpeg, reduces the color space and removes duplicate and unused images";
+                    compressionFactorTextBox.Text = "Compresses images with Jpeg, reduces the color space and removes duplicate and unused images";
                     break;
 
                 case JpegCompressionSetting.JpegManual:
                     // Shows the stored factor in the same culture used for parsing, so the text
                     // round-trips.
-                    VFJM5nuIGB.Text = Ixnrr9NZVa.PdfSettings.CompressColorAndGray.JpegCompressionFactor.ToString(fsLrYAKYd6);
+                    compressionFactorTextBox.Text = Ixnrr9NZVa.PdfSettings.CompressColorAndGray.JpegCompressionFactor.ToString(fsLrYAKYd6);
                     break;
 
                 default:
-                    VFJM5nuIGB.Text = "";
+                    compressionFactorTextBox.Text = "";
                     break;
             }
         }
 
-        private void checkBoxCompressImagesToGrayscale_CheckedChanged(object sender, EventArgs e)
+        private void colorAndGrayResamplingCheckBox_CheckedChanged(object sender, EventArgs e)
         {
             // Without compression the grayscale controls are off as well.
-            var enabled = aIuMmWCfuH.Checked && xlqYcKryCi.Checked;
+            var enabled = colorAndGrayResamplingCheckBox.Checked && compressColorAndGrayCheckBox.Checked;
             // Index 0 always disables the grayscale controls, whatever the checkbox says.
-            if (fjPYichqke.SelectedIndex == 0)
+            if (colorAndGrayCompressionComboBox.SelectedIndex == 0)
                 enabled = false;
 
-            lV6MLpSKwx.Enabled = enabled;
-            SvpM4Jnpv1.Enabled = enabled;
+            colorAndGrayDpiUpDown.Enabled = enabled;
+            colorAndGrayDpiLabel.Enabled = enabled;
         }
 
-        private void resolutionMode_CheckedChanged(object sender, EventArgs e)
+        private void compressMonochromeCheckBox_CheckedChanged(object sender, EventArgs e)
         {
-            var enabled = SAqMu1AZ3E.Checked;
-            dJQMph6iJb.Enabled = enabled;
-            STtM7v9NSv.Enabled = enabled;
+            var enabled = compressMonochromeCheckBox.Checked;
+            monochromeResamplingCheckBox.Enabled = enabled;
+            monochromeCompressionComboBox.Enabled = enabled;
             // Re-evaluates the downsample controls after their parent's Enabled state has changed.
-            checkBoxDownSample_CheckedChanged(dJQMph6iJb, null);
+            monochromeResamplingCheckBox_CheckedChanged(monochromeResamplingCheckBox, null);
         }
 
-        private void checkBoxDownSample_CheckedChanged(object sender, EventArgs e)
+        private void monochromeResamplingCheckBox_CheckedChanged(object sender, EventArgs e)
         {
             // Checks Enabled as well as Checked, so turning off the parent resolution mode also
             // disables these controls even if downsampling stays checked.
-            var enabled = dJQMph6iJb.Checked && dJQMph6iJb.Enabled;
-            QyvM1RWocW.Enabled = enabled;
-            Jq4MRocM3D.Enabled = enabled;
+            var enabled = monochromeResamplingCheckBox.Checked && monochromeResamplingCheckBox.Enabled;
+            monochromeDpiUpDown.Enabled = enabled;
+            monochromeDpiLabel.Enabled = enabled;
         }
 
         private void IgnoredEventHandler(object sender, EventArgs e)
         {
         }
 
-        private void textBoxTargetDpi_Leave(object sender, EventArgs e)
+        private void compressionFactorTextBox_Leave(object sender, EventArgs e)
         {
-            if (VFJM5nuIGB.Text.Length == 0)
-                VFJM5nuIGB.Text = Ixnrr9NZVa.PdfSettings.CompressColorAndGray.JpegCompressionFactor.ToString(fsLrYAKYd6);
+            if (compressionFactorTextBox.Text.Length == 0)
+                compressionFactorTextBox.Text = Ixnrr9NZVa.PdfSettings.CompressColorAndGray.JpegCompressionFactor.ToString(fsLrYAKYd6);
         }
 
-        private void textBoxTargetDpi_TextChanged(object sender, EventArgs e)
+        private void compressionFactorTextBox_TextChanged(object sender, EventArgs e)
         {
             // Programmatic text changes while the box is disabled must not write into the profile.
-            if (!VFJM5nuIGB.Enabled)
+            if (!compressionFactorTextBox.Enabled)
                 return;
 
             // An empty box is tolerated while typing. Leave puts the stored factor back when focus
             // moves away.
-            if (VFJM5nuIGB.Text.Length == 0)
+            if (compressionFactorTextBox.Text.Length == 0)
                 return;
 
             double result;
             // Only surrounding whitespace and a decimal point are accepted, parsed with the form's
             // culture fsLrYAKYd6. A sign or thousands separator makes the parse fail, so "-1" is
             // rejected.
-            var success = double.TryParse(VFJM5nuIGB.Text, NumberStyles.AllowLeadingWhite | NumberStyles.AllowTrailingWhite | NumberStyles.AllowDecimalPoint, fsLrYAKYd6, out result);
+            var success = double.TryParse(compressionFactorTextBox.Text, NumberStyles.AllowLeadingWhite | NumberStyles.AllowTrailingWhite | NumberStyles.AllowDecimalPoint, fsLrYAKYd6, out result);
 
             if ((success))
             {
@@ -139,15 +139,15 @@ namespace taldario.PDFCreator.Forms
                 // Setting Text moves the caret, so the old position is kept and clamped to the
                 // restored text. For example, caret 5 with restored text "0.66" (length 4) lands
                 // at 4.
-                var selectionStart = VFJM5nuIGB.SelectionStart;
-                VFJM5nuIGB.Text = Ixnrr9NZVa.PdfSettings.CompressColorAndGray.JpegCompressionFactor.ToString(fsLrYAKYd6);
-                VFJM5nuIGB.SelectionStart = Math.Min(VFJM5nuIGB.Text.Length, selectionStart);
+                var selectionStart = compressionFactorTextBox.SelectionStart;
+                compressionFactorTextBox.Text = Ixnrr9NZVa.PdfSettings.CompressColorAndGray.JpegCompressionFactor.ToString(fsLrYAKYd6);
+                compressionFactorTextBox.SelectionStart = Math.Min(compressionFactorTextBox.Text.Length, selectionStart);
             }
         }
 
-        private void comboBoxMode_SelectedIndexChanged(object sender, EventArgs e)
+        private void colorModelComboBox_SelectedIndexChanged(object sender, EventArgs e)
         {
-            ttFMC66wKl.Enabled = YccMZ2P3ki.SelectedIndex == 1;
+            fastWebViewCheckBox.Enabled = colorModelComboBox.SelectedIndex == 1;
         }
 
         #endregion PDFCompression

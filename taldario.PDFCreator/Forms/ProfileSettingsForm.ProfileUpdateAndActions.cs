@@ -24,8 +24,8 @@ namespace taldario.PDFCreator.Forms
             profile.Stamping.StampText = stampTextBox.Text;
             profile.Stamping.FontAsOutline = stampOutlineCheckBox.Checked;
             profile.Stamping.FontOutlineWidth = (int)stampOutlineWidthUpDown.Value;
-            profile.PdfSettings.PageOrientation = (PageOrientation)comboBox_pageOrientation.SelectedIndex;
-            profile.PdfSettings.ViewerOpenBookmarks = cbViewerOpenBookmarks.Checked;
+            profile.PdfSettings.PageOrientation = (PageOrientation)pageOrientationComboBox.SelectedIndex;
+            profile.PdfSettings.ViewerOpenBookmarks = viewerOpenBookmarksCheckBox.Checked;
             profile.PdfSettings.Security.RequireUserPassword = cbRequireUserPassword.Checked;
             profile.PdfSettings.Signature.SignaturePassword = signaturePassword;
             profile.OpenViewer = openViewerCheckBox.Checked;
@@ -76,24 +76,24 @@ namespace taldario.PDFCreator.Forms
             profile.JpegSettings.Quality = (int)jpegQualityUpDown.Value;
 
             //Pdf
-            profile.PdfSettings.AutoRotate = (AutoRotate)autoRotate.SelectedIndex;
-            profile.PdfSettings.ColorModel = (ColorModel)pdfColorModel.SelectedIndex;
+            profile.PdfSettings.AutoRotate = (AutoRotate)autoRotateComboBox.SelectedIndex;
+            profile.PdfSettings.ColorModel = (ColorModel)colorModelComboBox.SelectedIndex;
             profile.PdfSettings.FastWebView = fastWebViewCheckBox.Checked;
-            profile.PdfSettings.PageView = (PageView)pageView.SelectedIndex;
-            profile.PdfSettings.DocumentView = (DocumentView)documentView.SelectedIndex;
-            profile.PdfSettings.ViewerStartsOnPage = (int)startPage.Value;
+            profile.PdfSettings.PageView = (PageView)pageViewComboBox.SelectedIndex;
+            profile.PdfSettings.DocumentView = (DocumentView)documentViewComboBox.SelectedIndex;
+            profile.PdfSettings.ViewerStartsOnPage = (int)startPageUpDown.Value;
 
             //PDF Compression
-            profile.PdfSettings.CompressColorAndGray.Enabled = compressColorsAndGrayscale.Checked;
-            profile.PdfSettings.CompressColorAndGray.Compression = (CompressionColorAndGray)compressionColorAndGrayscale.SelectedIndex;
-            profile.PdfSettings.CompressColorAndGray.Resampling = resampleColorAndGrayscale.Checked;
-            profile.PdfSettings.CompressColorAndGray.Dpi = (int)compressionResolutionColorAndGrayscale.Value;
+            profile.PdfSettings.CompressColorAndGray.Enabled = compressColorAndGrayCheckBox.Checked;
+            profile.PdfSettings.CompressColorAndGray.Compression = (CompressionColorAndGray)colorAndGrayCompressionComboBox.SelectedIndex;
+            profile.PdfSettings.CompressColorAndGray.Resampling = colorAndGrayResamplingCheckBox.Checked;
+            profile.PdfSettings.CompressColorAndGray.Dpi = (int)colorAndGrayDpiUpDown.Value;
 
             //Mono
-            profile.PdfSettings.CompressMonochrome.Enabled = compressMonochrome.Checked;
-            profile.PdfSettings.CompressMonochrome.Compression = (CompressionMonochrome)compressionMonochrome.SelectedIndex;
-            profile.PdfSettings.CompressMonochrome.Resampling = resampleMonochrome.Checked;
-            profile.PdfSettings.CompressMonochrome.Dpi = (int)compressionResolutionMonochrome.Value;
+            profile.PdfSettings.CompressMonochrome.Enabled = compressMonochromeCheckBox.Checked;
+            profile.PdfSettings.CompressMonochrome.Compression = (CompressionMonochrome)monochromeCompressionComboBox.SelectedIndex;
+            profile.PdfSettings.CompressMonochrome.Resampling = monochromeResamplingCheckBox.Checked;
+            profile.PdfSettings.CompressMonochrome.Dpi = (int)monochromeDpiUpDown.Value;
 
             //Encryption
             profile.PdfSettings.Security.Enabled = checkBoxEnableEncryption.Checked;

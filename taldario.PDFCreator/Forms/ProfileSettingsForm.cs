@@ -188,63 +188,63 @@ namespace taldario.PDFCreator.Forms
 
         private TabPage pdfGeneralTab;
 
-        private GroupBox groupBox2;
+        private GroupBox viewGroupBox;
 
-        private NumericUpDown numericUpDown6;
+        private NumericUpDown startPageUpDown;
 
-        private Label label25;
+        private Label pageViewLabel;
 
-        private ComboBox comboBox5;
+        private ComboBox pageViewComboBox;
 
-        private Label label26;
+        private Label documentViewLabel;
 
-        private ComboBox comboBox6;
+        private ComboBox documentViewComboBox;
 
-        private Label label27;
+        private Label startPageLabel;
 
-        private GroupBox groupBox3;
+        private GroupBox colorModelGroupBox;
 
-        private CheckBox checkBox5;
+        private CheckBox fastWebViewCheckBox;
 
-        private ComboBox comboBox7;
+        private ComboBox colorModelComboBox;
 
-        private Label label28;
+        private Label colorModelLabel;
 
-        private GroupBox groupBox4;
+        private GroupBox pageGroupBox;
 
-        private ComboBox comboBox8;
+        private ComboBox autoRotateComboBox;
 
-        private Label label29;
+        private Label autoRotateLabel;
 
         private TabPage pdfCompressionTab;
 
-        private GroupBox groupBox5;
+        private GroupBox monochromeGroupBox;
 
-        private Label label30;
+        private Label monochromeDpiLabel;
 
-        private NumericUpDown numericUpDown7;
+        private NumericUpDown monochromeDpiUpDown;
 
-        private CheckBox checkBox6;
+        private CheckBox monochromeResamplingCheckBox;
 
-        private ComboBox comboBox9;
+        private ComboBox monochromeCompressionComboBox;
 
-        private CheckBox checkBox7;
+        private CheckBox compressMonochromeCheckBox;
 
-        private GroupBox groupBox6;
+        private GroupBox colorAndGrayGroupBox;
 
-        private Label label31;
+        private Label colorAndGrayDpiLabel;
 
-        private NumericUpDown numericUpDown8;
+        private NumericUpDown colorAndGrayDpiUpDown;
 
-        private CheckBox checkBox8;
+        private CheckBox colorAndGrayResamplingCheckBox;
 
-        private TextBox textBox9;
+        private TextBox compressionFactorTextBox;
 
-        private Label label32;
+        private Label compressionFactorLabel;
 
-        private ComboBox comboBox10;
+        private ComboBox colorAndGrayCompressionComboBox;
 
-        private CheckBox checkBox9;
+        private CheckBox compressColorAndGrayCheckBox;
 
         private TabPage pdfSecurityTab;
 

@@ -95,8 +95,8 @@ namespace Enterprise.Tests.Forms
                 Get<TextBox>(form, "filenameTemplateTextBox").Text = "<Title>-<DateTime>";
                 Get<ComboBox>(form, "outputFormatComboBox").SelectedIndex = (int)OutputFormat.Png;
                 Get<NumericUpDown>(form, "jpegDpiUpDown").Value = 600;
-                Get<ComboBox>(form, "comboBox10").SelectedIndex = (int)CompressionColorAndGray.JpegHigh;
-                Get<ComboBox>(form, "comboBox7").SelectedIndex = (int)ColorModel.Gray;
+                Get<ComboBox>(form, "colorAndGrayCompressionComboBox").SelectedIndex = (int)CompressionColorAndGray.JpegHigh;
+                Get<ComboBox>(form, "colorModelComboBox").SelectedIndex = (int)ColorModel.Gray;
                 Get<CheckBox>(form, "checkBox19").Checked = true;
                 Get<RadioButton>(form, "radioButton3").Checked = true;
                 Get<CheckBox>(form, "checkBox21").Checked = true;
@@ -239,10 +239,10 @@ namespace Enterprise.Tests.Forms
         {
             using (var form = Open(MakeSettings()))
             {
-                CheckBox compress = Get<CheckBox>(form, "checkBox9"), resample = Get<CheckBox>(form, "checkBox8");
-                ComboBox mode = Get<ComboBox>(form, "comboBox10");
-                NumericUpDown dpi = Get<NumericUpDown>(form, "numericUpDown8");
-                TextBox factor = Get<TextBox>(form, "textBox9");
+                CheckBox compress = Get<CheckBox>(form, "compressColorAndGrayCheckBox"), resample = Get<CheckBox>(form, "colorAndGrayResamplingCheckBox");
+                ComboBox mode = Get<ComboBox>(form, "colorAndGrayCompressionComboBox");
+                NumericUpDown dpi = Get<NumericUpDown>(form, "colorAndGrayDpiUpDown");
+                TextBox factor = Get<TextBox>(form, "compressionFactorTextBox");
 
                 compress.Checked = true;
                 mode.SelectedIndex = (int)CompressionColorAndGray.Automatic;
@@ -258,13 +258,13 @@ namespace Enterprise.Tests.Forms
                 Assert.False(mode.Enabled);
                 Assert.False(resample.Enabled);
 
-                CheckBox mono = Get<CheckBox>(form, "checkBox7"), monoResample = Get<CheckBox>(form, "checkBox6");
+                CheckBox mono = Get<CheckBox>(form, "compressMonochromeCheckBox"), monoResample = Get<CheckBox>(form, "monochromeResamplingCheckBox");
                 mono.Checked = true;
                 monoResample.Checked = true;
-                Assert.True(Get<NumericUpDown>(form, "numericUpDown7").Enabled);
+                Assert.True(Get<NumericUpDown>(form, "monochromeDpiUpDown").Enabled);
                 mono.Checked = false;
-                Assert.False(Get<ComboBox>(form, "comboBox9").Enabled);
-                Assert.False(Get<NumericUpDown>(form, "numericUpDown7").Enabled);
+                Assert.False(Get<ComboBox>(form, "monochromeCompressionComboBox").Enabled);
+                Assert.False(Get<NumericUpDown>(form, "monochromeDpiUpDown").Enabled);
             }
         }
 
@@ -303,9 +303,9 @@ namespace Enterprise.Tests.Forms
             using (var form = Open(MakeSettings()))
             {
                 var separator = CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator;
-                Get<CheckBox>(form, "checkBox9").Checked = true;
-                Get<ComboBox>(form, "comboBox10").SelectedIndex = (int)CompressionColorAndGray.JpegManual;
-                var factor = Get<TextBox>(form, "textBox9");
+                Get<CheckBox>(form, "compressColorAndGrayCheckBox").Checked = true;
+                Get<ComboBox>(form, "colorAndGrayCompressionComboBox").SelectedIndex = (int)CompressionColorAndGray.JpegManual;
+                var factor = Get<TextBox>(form, "compressionFactorTextBox");
                 var profile = Get<ConversionProfile>(form, "currentProfile");
 
                 factor.Text = "0" + separator + "5";
@@ -316,7 +316,7 @@ namespace Enterprise.Tests.Forms
                 Assert.Equal(0.5, profile.PdfSettings.CompressColorAndGray.JpegCompressionFactor);
                 factor.Text = "";
                 Assert.Equal("", factor.Text);
-                Call(form, "textBoxTargetDpi_Leave", factor, EventArgs.Empty);
+                Call(form, "compressionFactorTextBox_Leave", factor, EventArgs.Empty);
                 Assert.Equal("0" + separator + "5", factor.Text);
             }
         }
