@@ -38,8 +38,8 @@ namespace taldario.PDFCreator.Forms
             backgroundRepeatComboBox.SelectedIndex = (int)profile.BackgroundPage.Repetition;
             autoRotateComboBox.SelectedIndex = (int)profile.PdfSettings.AutoRotate;
             fastWebViewCheckBox.Checked = profile.PdfSettings.FastWebView;
-            checkBoxExtraction.Checked = profile.PdfSettings.Security.AllowContentExtraction;
-            textboxTimeServerLogin.Text = profile.PdfSettings.Signature.TimeServerLoginName;
+            allowContentExtractionCheckBox.Checked = profile.PdfSettings.Security.AllowContentExtraction;
+            timeServerLoginTextBox.Text = profile.PdfSettings.Signature.TimeServerLoginName;
 
             // Setting Checked to the value it already has raises no CheckedChanged event. In that
             // case the handler is called directly, so the controls that depend on this checkbox
@@ -153,12 +153,12 @@ namespace taldario.PDFCreator.Forms
             monochromeResamplingCheckBox.Checked = profile.PdfSettings.CompressMonochrome.Resampling;
             monochromeDpiUpDown.Value = profile.PdfSettings.CompressMonochrome.Dpi;
 
-            if (cbSecurity.Checked == profile.PdfSettings.Security.Enabled)
+            if (encryptionCheckBox.Checked == profile.PdfSettings.Security.Enabled)
             {
                 cbSecurity_CheckedChanged(this, new EventArgs());
             }
-            cbSecurity.Checked = profile.PdfSettings.Security.Enabled;
-            cbRequireUserPassword.Checked = profile.PdfSettings.Security.RequireUserPassword;
+            encryptionCheckBox.Checked = profile.PdfSettings.Security.Enabled;
+            requireUserPasswordCheckBox.Checked = profile.PdfSettings.Security.RequireUserPassword;
             // Passwords are kept in fields rather than shown in controls.
             _ownerPassword = profile.PdfSettings.Security.OwnerPassword;
             _userPassword = profile.PdfSettings.Security.UserPassword;
@@ -167,48 +167,48 @@ namespace taldario.PDFCreator.Forms
             {
                 // Any encryption level other than the two listed shows as no encryption.
                 default:
-                    rbNoEncryption.Checked = true;
+                    lowEncryptionRadioButton.Checked = true;
                     break;
 
                 case EncryptionLevel.Encrypted128Bit:
-                    rbEncrypted128Bit.Checked = true;
+                    mediumEncryptionRadioButton.Checked = true;
                     break;
 
                 case EncryptionLevel.Encrypted256Bit:
-                    rbEncrypted256Bit.Checked = true;
+                    highEncryptionRadioButton.Checked = true;
                     break;
             }
 
-            checkBoxPermissionPrinting.Checked = profile.PdfSettings.Security.Printing;
-            checkBoxPermissionCopy.Checked = profile.PdfSettings.Security.Copy;
-            checkBoxPermissionModifyContents.Checked = profile.PdfSettings.Security.ModifyContents;
-            checkBoxPermissionModifyDocument.Checked = profile.PdfSettings.Security.ModifyDocument;
-            checkBoxPermissionScreenReaders.Checked = profile.PdfSettings.Security.ScreenReaders;
-            checkBoxPermissionFillIn.Checked = profile.PdfSettings.Security.FillIn;
-            checkBoxPermissionAssembly.Checked = profile.PdfSettings.Security.Assembly;
-            checkBoxPermissionDegradedPrinting.Checked = profile.PdfSettings.Security.DegradedPrinting;
+            allowPrintingCheckBox.Checked = profile.PdfSettings.Security.Printing;
+            allowCopyCheckBox.Checked = profile.PdfSettings.Security.Copy;
+            allowModifyContentsCheckBox.Checked = profile.PdfSettings.Security.ModifyContents;
+            allowModifyAnnotationsCheckBox.Checked = profile.PdfSettings.Security.ModifyDocument;
+            allowScreenReadersCheckBox.Checked = profile.PdfSettings.Security.ScreenReaders;
+            allowFillInCheckBox.Checked = profile.PdfSettings.Security.FillIn;
+            allowAssemblyCheckBox.Checked = profile.PdfSettings.Security.Assembly;
+            degradedPrintingCheckBox.Checked = profile.PdfSettings.Security.DegradedPrinting;
 
             // The signature password is stored before the signature checkbox changes, so the
             // signature handler can already read it.
             _signaturePassword = profile.PdfSettings.Signature.SignaturePassword;
-            if (cbSignature.Checked == profile.PdfSettings.Signature.Enabled)
+            if (signPdfCheckBox.Checked == profile.PdfSettings.Signature.Enabled)
             {
                 cbSignature_CheckedChanged(this, null);
             }
-            cbSignature.Checked = profile.PdfSettings.Signature.Enabled;
-            txtCertificateFile.Text = profile.PdfSettings.Signature.CertificateFile;
-            txtCertificateFile.SelectionStart = txtCertificateFile.Text.Length;
-            txtSignReason.Text = profile.PdfSettings.Signature.SignReason;
-            txtSignContact.Text = profile.PdfSettings.Signature.SignContact;
-            txtSignLocation.Text = profile.PdfSettings.Signature.SignLocation;
-            txtTimeServerUrl.Text = profile.PdfSettings.Signature.TimeServerUrl;
-            cbDisplaySignature.Checked = profile.PdfSettings.Signature.DisplaySignatureInDocument;
-            comboBox_signaturePage.SelectedIndex = (int)profile.PdfSettings.Signature.SignaturePage;
-            nudSignatureLeftX.Value = profile.PdfSettings.Signature.LeftX;
-            nudSignatureLeftY.Value = profile.PdfSettings.Signature.LeftY;
-            nudSignatureRightX.Value = profile.PdfSettings.Signature.RightX;
-            nudSignatureRightY.Value = profile.PdfSettings.Signature.RightY;
-            nudSignatureCustomPage.Value = profile.PdfSettings.Signature.SignatureCustomPage;
+            signPdfCheckBox.Checked = profile.PdfSettings.Signature.Enabled;
+            certificateFileTextBox.Text = profile.PdfSettings.Signature.CertificateFile;
+            certificateFileTextBox.SelectionStart = certificateFileTextBox.Text.Length;
+            signReasonTextBox.Text = profile.PdfSettings.Signature.SignReason;
+            signContactTextBox.Text = profile.PdfSettings.Signature.SignContact;
+            signLocationTextBox.Text = profile.PdfSettings.Signature.SignLocation;
+            timeServerUrlTextBox.Text = profile.PdfSettings.Signature.TimeServerUrl;
+            displaySignatureCheckBox.Checked = profile.PdfSettings.Signature.DisplaySignatureInDocument;
+            signaturePositionComboBox.SelectedIndex = (int)profile.PdfSettings.Signature.SignaturePage;
+            signatureLeftXUpDown.Value = profile.PdfSettings.Signature.LeftX;
+            signatureLeftYUpDown.Value = profile.PdfSettings.Signature.LeftY;
+            signatureRightXUpDown.Value = profile.PdfSettings.Signature.RightX;
+            signatureRightYUpDown.Value = profile.PdfSettings.Signature.RightY;
+            signatureCustomPageUpDown.Value = profile.PdfSettings.Signature.SignatureCustomPage;
 
             if (!profile.AutoSave.Enabled)
             {

@@ -33,99 +33,6 @@ namespace taldario.PDFCreator.Forms
         private TextBox timeServerLoginTextBox;
         private CheckBox viewerOpenBookmarksCheckBox;
 
-        private CheckBox cbSecurity => checkBox19;
-        private CheckBox checkBoxEnableEncryption => checkBox19;
-        private CheckBox fbiYtjoNMr => checkBox19;
-        private GroupBox eM0Y3bBwMB => groupBox8;
-        private GroupBox lHcY58tFpQ => groupBox7;
-        private Button HCbYr6QcTK => button10;
-        private CheckBox cbRequireUserPassword => requireUserPasswordCheckBox;
-        private CheckBox MDUY2HQ1KP => requireUserPasswordCheckBox;
-        private RadioButton rbNoEncryption => radioButton1;
-        private RadioButton qG6YX5YnGH => radioButton1;
-        private RadioButton rbEncrypted128Bit => radioButton2;
-        private RadioButton radioButtonMediumEncryption => radioButton2;
-        private RadioButton HNFYMavuCP => radioButton2;
-        private RadioButton rbEncrypted256Bit => radioButton3;
-        private RadioButton radioButtonHighEncryption => radioButton3;
-        private RadioButton LZ1YYaWBa1 => radioButton3;
-        private CheckBox checkBoxPermissionPrinting => checkBox10;
-        private CheckBox checkBoxPrinting => checkBox10;
-        private CheckBox P2QYQU5EPK => checkBox10;
-        private CheckBox checkBoxPermissionCopy => checkBox11;
-        private CheckBox checkBoxCopyAndPasteFiles => checkBox11;
-        private CheckBox V7SYPOIDbR => checkBox11;
-        private CheckBox checkBoxPermissionModifyContents => checkBox12;
-        private CheckBox checkBoxChangingDocument => checkBox12;
-        private CheckBox pJlYWupJGb => checkBox12;
-        private CheckBox checkBoxPermissionModifyDocument => checkBox13;
-        private CheckBox checkBoxModifyAnnotations => checkBox13;
-        private CheckBox M3NYDVWbhG => checkBox13;
-        private CheckBox checkBoxPermissionDegradedPrinting => checkBox14;
-        private CheckBox checkBoxDegradedPrinting => checkBox14;
-        private CheckBox SwmYkESlcw => checkBox14;
-        private CheckBox checkBoxPermissionFillIn => checkBox15;
-        private CheckBox checkBoxFillIn => checkBox15;
-        private CheckBox GJoYKxwFH5 => checkBox15;
-        private CheckBox checkBoxPermissionScreenReaders => checkBox16;
-        private CheckBox checkBoxAccesibilityExtraction => checkBox16;
-        private CheckBox XViYGOmjK7 => checkBox16;
-        private CheckBox checkBoxPermissionAssembly => checkBox17;
-        private CheckBox checkBoxAssembly => checkBox17;
-        private CheckBox f9mYb8J2Oo => checkBox17;
-        private CheckBox checkBoxExtraction => checkBox18;
-        private CheckBox cbSignature => checkBox21;
-        private CheckBox signPdfCheckBox => checkBox21;
-        private CheckBox checkBoxUseSignature => checkBox21;
-        private CheckBox I0fYCw1qWu => checkBox21;
-        private Label D6cYUjXguA => label38;
-        private TextBox txtCertificateFile => textBox10;
-        private TextBox certificateFileTextBox => textBox10;
-        private TextBox YlUYaD2x8F => textBox10;
-        private Button z2mYfVDJ28 => button8;
-        private Label xP4Yd0Uppx => label39;
-        private TextBox txtSignReason => textBox11;
-        private TextBox textboxSignatureReason => textBox11;
-        private TextBox YpAYVxMv4B => textBox11;
-        private Label ioCYFIksk9 => label40;
-        private TextBox txtSignContact => textBox12;
-        private TextBox textboxSignatureContact => textBox12;
-        private TextBox IoHYI7qpHt => textBox12;
-        private Label ygfYvexyZp => label41;
-        private TextBox txtSignLocation => textBox13;
-        private TextBox textboxSignatureLocation => textBox13;
-        private TextBox QdTY9MD9Fs => textBox13;
-        private Label fKaYn2BkfA => label42;
-        private TextBox txtTimeServerUrl => textBox14;
-        private TextBox textboxTimeServerUrl => textBox14;
-        private TextBox BOyYOrAnyv => textBox14;
-        private TextBox textboxTimeServerLogin => timeServerLoginTextBox;
-        private TextBox BUMXiKrarP => timeServerLoginTextBox;
-        private Button signaturePasswordButton => button9;
-        private CheckBox cbDisplaySignature => checkBox20;
-        private CheckBox checkBoxVisibleSignature => checkBox20;
-        private CheckBox XifYxOJ4OF => checkBox20;
-        private GroupBox HP2YhXtN6C => groupBox9;
-        private ComboBox comboBox_signaturePage => comboBox11;
-        private ComboBox comboBoxPosition => comboBox11;
-        private ComboBox signaturePositionComboBox => comboBox11;
-        private ComboBox naKYHvldvb => comboBox11;
-        private NumericUpDown nudSignatureCustomPage => numericUpDown13;
-        private NumericUpDown signatureOnPage => numericUpDown13;
-        private NumericUpDown a5lYNbrIvH => numericUpDown13;
-        private Label cYDYlBVMU0 => label37;
-        private NumericUpDown nudSignatureLeftX => numericUpDown9;
-        private NumericUpDown signatureLeftX => numericUpDown9;
-        private NumericUpDown tYcY00GFWI => numericUpDown9;
-        private NumericUpDown nudSignatureLeftY => numericUpDown10;
-        private NumericUpDown signatureLeftY => numericUpDown10;
-        private NumericUpDown Vy3YAoogmw => numericUpDown10;
-        private NumericUpDown nudSignatureRightX => numericUpDown11;
-        private NumericUpDown signatureRightX => numericUpDown11;
-        private NumericUpDown ljaYeKIVX3 => numericUpDown11;
-        private NumericUpDown nudSignatureRightY => numericUpDown12;
-        private NumericUpDown signatureRightY => numericUpDown12;
-        private NumericUpDown aalYEAmUcM => numericUpDown12;
         private ConversionProfile CurrentProfile { get => currentProfile; set => currentProfile = value; }
         private ConversionProfile _profile { get => currentProfile; set => currentProfile = value; }
         private ConversionProfile Ixnrr9NZVa { get => currentProfile; set => currentProfile = value; }
@@ -145,7 +52,7 @@ namespace taldario.PDFCreator.Forms
         private string userPassword { get => storedValue2; set => storedValue2 = value; }
         private string _signaturePassword { get => storedValue3; set => storedValue3 = value; }
         private string signaturePassword { get => storedValue3; set => storedValue3 = value; }
-        private string certificateFile => textBox10.Text;
+        private string certificateFile => certificateFileTextBox.Text;
         private ProfileSettingsForm userGuideHelper => this;
 
         /// <summary>Matches the stored profile with the Guid of the profile being edited.</summary>

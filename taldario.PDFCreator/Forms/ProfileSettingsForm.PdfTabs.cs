@@ -164,36 +164,36 @@ namespace taldario.PDFCreator.Forms
 
             // The dialog is pre-filled only when a path has already been entered, opening it in
             // that file's folder.
-            if (YlUYaD2x8F.Text.Length > 0)
+            if (certificateFileTextBox.Text.Length > 0)
             {
-                openFileDialog.FileName = YlUYaD2x8F.Text;
-                openFileDialog.InitialDirectory = Path.GetDirectoryName(YlUYaD2x8F.Text);
+                openFileDialog.FileName = certificateFileTextBox.Text;
+                openFileDialog.InitialDirectory = Path.GetDirectoryName(certificateFileTextBox.Text);
             }
 
             if (openFileDialog.ShowDialog() == DialogResult.OK)
             {
-                YlUYaD2x8F.Text = openFileDialog.FileName;
+                certificateFileTextBox.Text = openFileDialog.FileName;
                 // Moves the caret to the end so the file name part of a long path is visible.
-                YlUYaD2x8F.SelectionStart = YlUYaD2x8F.Text.Length;
+                certificateFileTextBox.SelectionStart = certificateFileTextBox.Text.Length;
             }
         }
 
         private void checkBoxSignPdf_CheckedChanged(object sender, EventArgs e)
         {
-            var b = I0fYCw1qWu.Checked;
-            D6cYUjXguA.Enabled = b;
-            YlUYaD2x8F.Enabled = b;
-            z2mYfVDJ28.Enabled = b;
-            xP4Yd0Uppx.Enabled = b;
-            YpAYVxMv4B.Enabled = b;
-            ioCYFIksk9.Enabled = b;
-            IoHYI7qpHt.Enabled = b;
-            ygfYvexyZp.Enabled = b;
-            QdTY9MD9Fs.Enabled = b;
-            fKaYn2BkfA.Enabled = b;
-            BOyYOrAnyv.Enabled = b;
-            BUMXiKrarP.Enabled = b;
-            XifYxOJ4OF.Enabled = b;
+            var b = signPdfCheckBox.Checked;
+            certificateFileLabel.Enabled = b;
+            certificateFileTextBox.Enabled = b;
+            browseCertificateFileButton.Enabled = b;
+            signReasonLabel.Enabled = b;
+            signReasonTextBox.Enabled = b;
+            signContactLabel.Enabled = b;
+            signContactTextBox.Enabled = b;
+            signLocationLabel.Enabled = b;
+            signLocationTextBox.Enabled = b;
+            timeServerUrlLabel.Enabled = b;
+            timeServerUrlTextBox.Enabled = b;
+            timeServerLoginTextBox.Enabled = b;
+            displaySignatureCheckBox.Enabled = b;
             // Dependent visible-signature controls are refreshed after the master checkbox
             // changes, so they follow it.
             checkBoxDisplaySignature_CheckedChanged(this, new EventArgs());
@@ -203,11 +203,11 @@ namespace taldario.PDFCreator.Forms
         private void checkBoxDisplaySignature_CheckedChanged(object sender, EventArgs e)
         {
             // Visible-signature settings need both signing and display turned on.
-            var b = I0fYCw1qWu.Checked && XifYxOJ4OF.Checked;
-            HP2YhXtN6C.Enabled = b;
-            naKYHvldvb.Enabled = b;
-            a5lYNbrIvH.Enabled = b;
-            cYDYlBVMU0.Enabled = b;
+            var b = signPdfCheckBox.Checked && displaySignatureCheckBox.Checked;
+            visibleSignatureGroupBox.Enabled = b;
+            signaturePositionComboBox.Enabled = b;
+            signatureCustomPageUpDown.Enabled = b;
+            signaturePositionLabel.Enabled = b;
             comboBoxSignaturePage_SelectedIndexChanged(this, new EventArgs());
         }
 
@@ -215,7 +215,7 @@ namespace taldario.PDFCreator.Forms
         {
             // Enabled only for page index 2 while signing and display are both on. This handler is
             // also called from the display handler, so it must repeat those checks.
-            a5lYNbrIvH.Enabled = naKYHvldvb.SelectedIndex == 2 && I0fYCw1qWu.Checked && XifYxOJ4OF.Checked;
+            signatureCustomPageUpDown.Enabled = signaturePositionComboBox.SelectedIndex == 2 && signPdfCheckBox.Checked && displaySignatureCheckBox.Checked;
         }
 
         #endregion pdfSignature
@@ -224,14 +224,14 @@ namespace taldario.PDFCreator.Forms
 
         private void checkBoxEncryptPDF_CheckedChanged(object sender, EventArgs e)
         {
-            var b = fbiYtjoNMr.Checked;
-            eM0Y3bBwMB.Enabled = b;
-            lHcY58tFpQ.Enabled = b;
-            HCbYr6QcTK.Enabled = b;
-            MDUY2HQ1KP.Enabled = b;
+            var b = encryptionCheckBox.Checked;
+            encryptionLevelGroupBox.Enabled = b;
+            permissionsGroupBox.Enabled = b;
+            encryptionPasswordButton.Enabled = b;
+            requireUserPasswordCheckBox.Enabled = b;
             // Always passes the first radio button as sender, because the handler below reads
             // Checked from its sender.
-            firstRadioButtonEncryption_CheckedChanged(qG6YX5YnGH, e);
+            firstRadioButtonEncryption_CheckedChanged(lowEncryptionRadioButton, e);
         }
 
         private void firstRadioButtonEncryption_CheckedChanged(object sender, EventArgs e)
@@ -239,10 +239,10 @@ namespace taldario.PDFCreator.Forms
             // The sender must be a RadioButton or the cast throws. When the first option is
             // checked, the permission controls are disabled.
             var flag = ((RadioButton)sender).Checked;
-            XViYGOmjK7.Enabled = !flag;
-            SwmYkESlcw.Enabled = !flag;
-            GJoYKxwFH5.Enabled = !flag;
-            f9mYb8J2Oo.Enabled = !flag;
+            allowScreenReadersCheckBox.Enabled = !flag;
+            degradedPrintingCheckBox.Enabled = !flag;
+            allowFillInCheckBox.Enabled = !flag;
+            allowAssemblyCheckBox.Enabled = !flag;
             // Printing permission depends on two controls, so it is recomputed after the radio
             // change.
             checkBoxAllowPrinting_CheckedChanged(null, null);
@@ -252,7 +252,7 @@ namespace taldario.PDFCreator.Forms
         {
             // Enabled only when printing is allowed and the first encryption option is not
             // selected.
-            SwmYkESlcw.Enabled = P2QYQU5EPK.Checked && !qG6YX5YnGH.Checked;
+            degradedPrintingCheckBox.Enabled = allowPrintingCheckBox.Checked && !lowEncryptionRadioButton.Checked;
         }
 
         #endregion pdfencryptioncheck

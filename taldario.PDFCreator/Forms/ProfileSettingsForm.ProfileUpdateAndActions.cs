@@ -26,7 +26,7 @@ namespace taldario.PDFCreator.Forms
             profile.Stamping.FontOutlineWidth = (int)stampOutlineWidthUpDown.Value;
             profile.PdfSettings.PageOrientation = (PageOrientation)pageOrientationComboBox.SelectedIndex;
             profile.PdfSettings.ViewerOpenBookmarks = viewerOpenBookmarksCheckBox.Checked;
-            profile.PdfSettings.Security.RequireUserPassword = cbRequireUserPassword.Checked;
+            profile.PdfSettings.Security.RequireUserPassword = requireUserPasswordCheckBox.Checked;
             profile.PdfSettings.Signature.SignaturePassword = signaturePassword;
             profile.OpenViewer = openViewerCheckBox.Checked;
             profile.OpenWithPdfArchitect = openWithPdfArchitectCheckBox.Checked;
@@ -96,46 +96,46 @@ namespace taldario.PDFCreator.Forms
             profile.PdfSettings.CompressMonochrome.Dpi = (int)monochromeDpiUpDown.Value;
 
             //Encryption
-            profile.PdfSettings.Security.Enabled = checkBoxEnableEncryption.Checked;
+            profile.PdfSettings.Security.Enabled = encryptionCheckBox.Checked;
             // The passwords come from fields kept on the form, not from text boxes, so whatever
             // last set those fields is what gets saved.
             profile.PdfSettings.Security.OwnerPassword = ownerPassword;
             profile.PdfSettings.Security.UserPassword = userPassword;
             // High is checked first, then Medium; if neither radio button is checked the level
             // falls back to Low40Bit.
-            if (radioButtonHighEncryption.Checked)
+            if (highEncryptionRadioButton.Checked)
                 profile.PdfSettings.Security.EncryptionLevel = EncryptionLevel.High128BitAes;
-            else if (radioButtonMediumEncryption.Checked)
+            else if (mediumEncryptionRadioButton.Checked)
                 profile.PdfSettings.Security.EncryptionLevel = EncryptionLevel.Medium128Bit;
             else
                 profile.PdfSettings.Security.EncryptionLevel = EncryptionLevel.Low40Bit;
 
             //Permission
-            profile.PdfSettings.Security.AllowPrinting = checkBoxPrinting.Checked;
-            profile.PdfSettings.Security.RestrictPrintingToLowQuality = checkBoxDegradedPrinting.Checked;
-            profile.PdfSettings.Security.AllowToEditTheDocument = checkBoxChangingDocument.Checked;
-            profile.PdfSettings.Security.AllowToEditAssembly = checkBoxAssembly.Checked;
-            profile.PdfSettings.Security.AllowToFillForms = checkBoxFillIn.Checked;
-            profile.PdfSettings.Security.AllowContentExtraction = checkBoxExtraction.Checked;
-            profile.PdfSettings.Security.AllowScreenReader = checkBoxAccesibilityExtraction.Checked;
-            profile.PdfSettings.Security.AllowToEditComments = checkBoxModifyAnnotations.Checked;
-            profile.PdfSettings.Security.AllowToCopyContent = checkBoxCopyAndPasteFiles.Checked;
+            profile.PdfSettings.Security.AllowPrinting = allowPrintingCheckBox.Checked;
+            profile.PdfSettings.Security.RestrictPrintingToLowQuality = degradedPrintingCheckBox.Checked;
+            profile.PdfSettings.Security.AllowToEditTheDocument = allowModifyContentsCheckBox.Checked;
+            profile.PdfSettings.Security.AllowToEditAssembly = allowAssemblyCheckBox.Checked;
+            profile.PdfSettings.Security.AllowToFillForms = allowFillInCheckBox.Checked;
+            profile.PdfSettings.Security.AllowContentExtraction = allowContentExtractionCheckBox.Checked;
+            profile.PdfSettings.Security.AllowScreenReader = allowScreenReadersCheckBox.Checked;
+            profile.PdfSettings.Security.AllowToEditComments = allowModifyAnnotationsCheckBox.Checked;
+            profile.PdfSettings.Security.AllowToCopyContent = allowCopyCheckBox.Checked;
 
             //Signature
             profile.PdfSettings.Signature.CertificateFile = certificateFile;
-            profile.PdfSettings.Signature.Enabled = checkBoxUseSignature.Checked;
-            profile.PdfSettings.Signature.SignReason = textboxSignatureReason.Text;
-            profile.PdfSettings.Signature.SignLocation = textboxSignatureLocation.Text;
-            profile.PdfSettings.Signature.SignContact = textboxSignatureContact.Text;
-            profile.PdfSettings.Signature.TimeServerUrl = textboxTimeServerUrl.Text;
-            profile.PdfSettings.Signature.TimeServerLoginName = textboxTimeServerLogin.Text;
-            profile.PdfSettings.Signature.DisplaySignatureInDocument = checkBoxVisibleSignature.Checked;
-            profile.PdfSettings.Signature.Position = (SignaturePosition)comboBoxPosition.SelectedIndex;
-            profile.PdfSettings.Signature.LeftX = (int)signatureLeftX.Value;
-            profile.PdfSettings.Signature.LeftY = (int)signatureLeftY.Value;
-            profile.PdfSettings.Signature.RightX = (int)signatureRightX.Value;
-            profile.PdfSettings.Signature.RightY = (int)signatureRightY.Value;
-            profile.PdfSettings.Signature.SignatureOnPage = (int)signatureOnPage.Value;
+            profile.PdfSettings.Signature.Enabled = signPdfCheckBox.Checked;
+            profile.PdfSettings.Signature.SignReason = signReasonTextBox.Text;
+            profile.PdfSettings.Signature.SignLocation = signLocationTextBox.Text;
+            profile.PdfSettings.Signature.SignContact = signContactTextBox.Text;
+            profile.PdfSettings.Signature.TimeServerUrl = timeServerUrlTextBox.Text;
+            profile.PdfSettings.Signature.TimeServerLoginName = timeServerLoginTextBox.Text;
+            profile.PdfSettings.Signature.DisplaySignatureInDocument = displaySignatureCheckBox.Checked;
+            profile.PdfSettings.Signature.Position = (SignaturePosition)signaturePositionComboBox.SelectedIndex;
+            profile.PdfSettings.Signature.LeftX = (int)signatureLeftXUpDown.Value;
+            profile.PdfSettings.Signature.LeftY = (int)signatureLeftYUpDown.Value;
+            profile.PdfSettings.Signature.RightX = (int)signatureRightXUpDown.Value;
+            profile.PdfSettings.Signature.RightY = (int)signatureRightYUpDown.Value;
+            profile.PdfSettings.Signature.SignatureOnPage = (int)signatureCustomPageUpDown.Value;
         }
 
         /// <summary>

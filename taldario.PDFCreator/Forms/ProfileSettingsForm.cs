@@ -248,91 +248,91 @@ namespace taldario.PDFCreator.Forms
 
         private TabPage pdfSecurityTab;
 
-        private GroupBox groupBox7;
+        private GroupBox permissionsGroupBox;
 
-        private CheckBox checkBox10;
+        private CheckBox allowPrintingCheckBox;
 
-        private CheckBox checkBox11;
+        private CheckBox allowCopyCheckBox;
 
-        private CheckBox checkBox12;
+        private CheckBox allowModifyContentsCheckBox;
 
-        private CheckBox checkBox13;
+        private CheckBox allowModifyAnnotationsCheckBox;
 
-        private CheckBox checkBox14;
+        private CheckBox degradedPrintingCheckBox;
 
-        private CheckBox checkBox15;
+        private CheckBox allowFillInCheckBox;
 
-        private CheckBox checkBox16;
+        private CheckBox allowScreenReadersCheckBox;
 
-        private CheckBox checkBox17;
+        private CheckBox allowAssemblyCheckBox;
 
-        private CheckBox checkBox18;
+        private CheckBox allowContentExtractionCheckBox;
 
-        private GroupBox groupBox8;
+        private GroupBox encryptionLevelGroupBox;
 
-        private RadioButton radioButton1;
+        private RadioButton lowEncryptionRadioButton;
 
-        private RadioButton radioButton2;
+        private RadioButton mediumEncryptionRadioButton;
 
-        private RadioButton radioButton3;
+        private RadioButton highEncryptionRadioButton;
 
-        private CheckBox checkBox19;
+        private CheckBox encryptionCheckBox;
 
         private TabPage pdfSignatureTab;
 
-        private GroupBox groupBox9;
+        private GroupBox visibleSignatureGroupBox;
 
-        private Label label33;
+        private Label signatureLeftXLabel;
 
-        private Label label34;
+        private Label signatureLeftYLabel;
 
-        private Label label35;
+        private Label signatureRightXLabel;
 
-        private Label label36;
+        private Label signatureRightYLabel;
 
-        private NumericUpDown numericUpDown9;
+        private NumericUpDown signatureLeftXUpDown;
 
-        private NumericUpDown numericUpDown10;
+        private NumericUpDown signatureLeftYUpDown;
 
-        private NumericUpDown numericUpDown11;
+        private NumericUpDown signatureRightXUpDown;
 
-        private NumericUpDown numericUpDown12;
+        private NumericUpDown signatureRightYUpDown;
 
-        private NumericUpDown numericUpDown13;
+        private NumericUpDown signatureCustomPageUpDown;
 
-        private ComboBox comboBox11;
+        private ComboBox signaturePositionComboBox;
 
-        private Label label37;
+        private Label signaturePositionLabel;
 
-        private CheckBox checkBox20;
+        private CheckBox displaySignatureCheckBox;
 
-        private TextBox textBox10;
+        private TextBox certificateFileTextBox;
 
-        private Label label38;
+        private Label certificateFileLabel;
 
-        private TextBox textBox11;
+        private TextBox signReasonTextBox;
 
-        private TextBox textBox12;
+        private TextBox signContactTextBox;
 
-        private TextBox textBox13;
+        private TextBox signLocationTextBox;
 
-        private Label label39;
+        private Label signReasonLabel;
 
-        private Label label40;
+        private Label signContactLabel;
 
-        private Label label41;
+        private Label signLocationLabel;
 
-        private Button button8;
+        private Button browseCertificateFileButton;
 
-        private Label label42;
+        private Label timeServerUrlLabel;
 
-        private TextBox textBox14;
+        private TextBox timeServerUrlTextBox;
 
-        private CheckBox checkBox21;
+        private CheckBox signPdfCheckBox;
 
-        private Button button9;
+        private Button signaturePasswordButton;
 
-        private Button button10;
+        private Button encryptionPasswordButton;
 
         private taldario.Controls.TitlePanel.TitlePanel documentTitlePanel;
 

@@ -97,11 +97,11 @@ namespace Enterprise.Tests.Forms
                 Get<NumericUpDown>(form, "jpegDpiUpDown").Value = 600;
                 Get<ComboBox>(form, "colorAndGrayCompressionComboBox").SelectedIndex = (int)CompressionColorAndGray.JpegHigh;
                 Get<ComboBox>(form, "colorModelComboBox").SelectedIndex = (int)ColorModel.Gray;
-                Get<CheckBox>(form, "checkBox19").Checked = true;
-                Get<RadioButton>(form, "radioButton3").Checked = true;
-                Get<CheckBox>(form, "checkBox21").Checked = true;
-                Get<TextBox>(form, "textBox10").Text = file;
-                Get<TextBox>(form, "textBox11").Text = "Approved";
+                Get<CheckBox>(form, "encryptionCheckBox").Checked = true;
+                Get<RadioButton>(form, "highEncryptionRadioButton").Checked = true;
+                Get<CheckBox>(form, "signPdfCheckBox").Checked = true;
+                Get<TextBox>(form, "certificateFileTextBox").Text = file;
+                Get<TextBox>(form, "signReasonTextBox").Text = "Approved";
                 Get<CheckBox>(form, "stampingCheckBox").Checked = true;
                 Get<TextBox>(form, "stampTextBox").Text = "DRAFT";
                 Get<CheckBox>(form, "backgroundPageCheckBox").Checked = true;
@@ -273,23 +273,23 @@ namespace Enterprise.Tests.Forms
         {
             using (var form = Open(MakeSettings()))
             {
-                CheckBox encrypt = Get<CheckBox>(form, "checkBox19"), printing = Get<CheckBox>(form, "checkBox10"), degraded = Get<CheckBox>(form, "checkBox14");
+                CheckBox encrypt = Get<CheckBox>(form, "encryptionCheckBox"), printing = Get<CheckBox>(form, "allowPrintingCheckBox"), degraded = Get<CheckBox>(form, "degradedPrintingCheckBox");
                 encrypt.Checked = true;
                 encrypt.Checked = false;
-                Assert.False(Get<GroupBox>(form, "groupBox8").Enabled);
-                Assert.False(Get<GroupBox>(form, "groupBox7").Enabled);
+                Assert.False(Get<GroupBox>(form, "encryptionLevelGroupBox").Enabled);
+                Assert.False(Get<GroupBox>(form, "permissionsGroupBox").Enabled);
                 encrypt.Checked = true;
-                Assert.True(Get<GroupBox>(form, "groupBox7").Enabled);
+                Assert.True(Get<GroupBox>(form, "permissionsGroupBox").Enabled);
 
                 // 40-bit encryption (the first level) has no extended permissions.
-                RadioButton low = Get<RadioButton>(form, "radioButton1"), high = Get<RadioButton>(form, "radioButton3");
-                Get<RadioButton>(form, "radioButton2").Checked = false;
+                RadioButton low = Get<RadioButton>(form, "lowEncryptionRadioButton"), high = Get<RadioButton>(form, "highEncryptionRadioButton");
+                Get<RadioButton>(form, "mediumEncryptionRadioButton").Checked = false;
                 low.Checked = true;
                 Assert.False(degraded.Enabled);
-                Assert.False(Get<CheckBox>(form, "checkBox15").Enabled);
+                Assert.False(Get<CheckBox>(form, "allowFillInCheckBox").Enabled);
                 low.Checked = false;
                 high.Checked = true;
-                Assert.True(Get<CheckBox>(form, "checkBox15").Enabled);
+                Assert.True(Get<CheckBox>(form, "allowFillInCheckBox").Enabled);
                 printing.Checked = true;
                 Assert.True(degraded.Enabled);
                 printing.Checked = false;
