@@ -510,7 +510,7 @@ namespace taldario.PDFCreator.Forms {
             filenameTemplateTextBox.Enabled = enabled;
             filenameTokensComboBox.Enabled = enabled;
             outputFormatComboBox.Enabled = enabled;
-            foreach (Controls.ActionControl actionControl in FmFrXKhlT6) {
+            foreach (Controls.ActionControl actionControl in actionControls) {
                 actionControl.Enabled = enabled;
             }
             jpegColorComboBox.Enabled = enabled;

@@ -6,7 +6,7 @@ namespace taldario.PDFCreator.Forms {
         private void deleteProfileButton_Click(object sender, System.EventArgs e) {
             // Deletion is refused for a protected profile and whenever only one profile is left,
             // so the list never becomes empty.
-            if (!IsDeletableProfile(this.CurrentProfile.Guid) || this.profileComboBox.Items.Count < 2) {
+            if (!IsDeletableProfile(this.currentProfile.Guid) || this.profileComboBox.Items.Count < 2) {
                 string warningText = taldario.PDFCreator.Helper.TranslationUtil.GetTranslation(EncryptedStrings.Get(40622), EncryptedStrings.Get(41890), EncryptedStrings.Get(41932));
                 string warningCaption = taldario.PDFCreator.Helper.TranslationUtil.GetTranslation(EncryptedStrings.Get(40622), EncryptedStrings.Get(41996), EncryptedStrings.Get(42048));
                 taldario.PDFCreator.Views.MessageWindow.ShowTopMost(warningText, warningCaption, taldario.PDFCreator.Views.MessageWindowButtons.OK, taldario.PDFCreator.Views.MessageWindowIcon.Exclamation);
@@ -17,9 +17,9 @@ namespace taldario.PDFCreator.Forms {
             string deleteDialogTitle;
             // The confirmation text differs depending on whether a printer uses this profile; only
             // the unassigned case puts the profile name into the message.
-            if (this.Settings.GetPrinterForProfile(this.CurrentProfile) == null) {
+            if (this.Settings.GetPrinterForProfile(this.currentProfile) == null) {
                 deleteDialogMessage = taldario.PDFCreator.Helper.TranslationUtil.GetFormattedTranslation(EncryptedStrings.Get(40622), EncryptedStrings.Get(42544), EncryptedStrings.Get(42586), new object[] {
-                            this.CurrentProfile.Name});
+                            this.currentProfile.Name});
                 deleteDialogTitle = taldario.PDFCreator.Helper.TranslationUtil.GetTranslation(EncryptedStrings.Get(40622), EncryptedStrings.Get(42668), EncryptedStrings.Get(42698));
             } else {
                 deleteDialogMessage = taldario.PDFCreator.Helper.TranslationUtil.GetTranslation(EncryptedStrings.Get(40622), EncryptedStrings.Get(42092), EncryptedStrings.Get(42130));
@@ -53,11 +53,11 @@ namespace taldario.PDFCreator.Forms {
             if (this.profileComboBox.Items.Count == 0) {
                 return;
             }
-            if (!IsRenamableProfile(this.CurrentProfile.Guid)) {
+            if (!IsRenamableProfile(this.currentProfile.Guid)) {
                 return;
             }
             
-            string profileName = this.RequestProfileName(EncryptedStrings.Get(42730), this.CurrentProfile.Name);
+            string profileName = this.RequestProfileName(EncryptedStrings.Get(42730), this.currentProfile.Name);
             // A null name means the request was cancelled, and nothing is changed.
             if (profileName == null) {
                 return;
@@ -110,7 +110,7 @@ namespace taldario.PDFCreator.Forms {
         private void stampFontButton_Click(object sender, System.EventArgs e) {
             string fontFile = default(string);
             // The dialog opens with the profile's current font and size.
-            this.fontDialog.Font = new System.Drawing.Font(this.CurrentProfile.Stamping.FontName, this.CurrentProfile.Stamping.FontSize);
+            this.fontDialog.Font = new System.Drawing.Font(this.currentProfile.Stamping.FontName, this.currentProfile.Stamping.FontSize);
             try {
                 if (this.fontDialog.ShowDialog() == System.Windows.Forms.DialogResult.OK) {
                     // A font is accepted only when a font file can be found for it; without one
@@ -121,10 +121,10 @@ namespace taldario.PDFCreator.Forms {
                     }
                     // All three font values are written only after the file lookup succeeds, so
                     // the profile never holds a name without a matching file.
-                    this.CurrentProfile.Stamping.FontName = this.fontDialog.Font.Name;
-                    this.CurrentProfile.Stamping.FontFile = fontFile;
-                    this.CurrentProfile.Stamping.FontSize = this.fontDialog.Font.Size;
-                    this.UpdateStampFontButtonText(this.CurrentProfile.Stamping);
+                    this.currentProfile.Stamping.FontName = this.fontDialog.Font.Name;
+                    this.currentProfile.Stamping.FontFile = fontFile;
+                    this.currentProfile.Stamping.FontSize = this.fontDialog.Font.Size;
+                    this.UpdateStampFontButtonText(this.currentProfile.Stamping);
                 }
             } catch (System.Exception ex) {
                 // Only argument and invalid-operation errors become a warning, which covers the
@@ -156,10 +156,10 @@ namespace taldario.PDFCreator.Forms {
         private void stampColorButton_Click(object sender, System.EventArgs e) {
             // The dialog starts at the stored colour; a cancelled dialog leaves the colour and the
             // button unchanged.
-            this.colorDialog.Color = this.CurrentProfile.Stamping.Color;
+            this.colorDialog.Color = this.currentProfile.Stamping.Color;
             if (this.colorDialog.ShowDialog() == System.Windows.Forms.DialogResult.OK) {
-                this.CurrentProfile.Stamping.Color = this.colorDialog.Color;
-                this.stampColorButton.BackColor = this.CurrentProfile.Stamping.Color;
+                this.currentProfile.Stamping.Color = this.colorDialog.Color;
+                this.stampColorButton.BackColor = this.currentProfile.Stamping.Color;
             }
         }
         

@@ -13,7 +13,7 @@ namespace taldario.PDFCreator.Forms
         {
             // The profile is stored before any control is touched, so change handlers raised by
             // the assignments below see this profile.
-            _profile = profile;
+            currentProfile = profile;
             if (profile.AutoSave.Enabled)
             {
                 // Enabling happens first and disabling happens last (see the end of this method),
@@ -96,11 +96,11 @@ namespace taldario.PDFCreator.Forms
                 selectedAction = actionsListView.SelectedIndices[0];
             }
 
-            // Items in actionsListView must match _actionControls one to one and in the same order. The
+            // Items in actionsListView must match actionControls one to one and in the same order. The
             // list must have at least one item, or restoring the selection below throws.
-            for (int i = 0; i < _actionControls.Count; i++)
+            for (int i = 0; i < actionControls.Count; i++)
             {
-                ActionControl control = _actionControls[i];
+                ActionControl control = actionControls[i];
                 control.LoadProfile(profile);
                 actionsListView.Items[i].Checked = control.IsActionEnabled;
             }
@@ -160,8 +160,8 @@ namespace taldario.PDFCreator.Forms
             encryptionCheckBox.Checked = profile.PdfSettings.Security.Enabled;
             requireUserPasswordCheckBox.Checked = profile.PdfSettings.Security.RequireUserPassword;
             // Passwords are kept in fields rather than shown in controls.
-            _ownerPassword = profile.PdfSettings.Security.OwnerPassword;
-            _userPassword = profile.PdfSettings.Security.UserPassword;
+            ownerPassword = profile.PdfSettings.Security.OwnerPassword;
+            userPassword = profile.PdfSettings.Security.UserPassword;
 
             switch (profile.PdfSettings.Security.EncryptionLevel)
             {
@@ -190,7 +190,7 @@ namespace taldario.PDFCreator.Forms
 
             // The signature password is stored before the signature checkbox changes, so the
             // signature handler can already read it.
-            _signaturePassword = profile.PdfSettings.Signature.SignaturePassword;
+            signaturePassword = profile.PdfSettings.Signature.SignaturePassword;
             if (signPdfCheckBox.Checked == profile.PdfSettings.Signature.Enabled)
             {
                 cbSignature_CheckedChanged(this, null);

@@ -190,13 +190,13 @@ namespace taldario.PDFCreator.Forms
             // inner entry; any unmatched tab falls back to the general profile topic.
             if (selectedTab == documentTab)
             {
-                userGuideHelper.ShowHelp(HelpTopic.ProfileDocument);
+                ShowHelp(HelpTopic.ProfileDocument);
                 return;
             }
 
             if (selectedTab == savingTab)
             {
-                userGuideHelper.ShowHelp(HelpTopic.ProfileSaving);
+                ShowHelp(HelpTopic.ProfileSaving);
                 return;
             }
 
@@ -204,37 +204,37 @@ namespace taldario.PDFCreator.Forms
             {
                 if (actionsListView.SelectedIndices.Count <= 0)
                 {
-                    userGuideHelper.ShowHelp(HelpTopic.ProfileActions);
+                    ShowHelp(HelpTopic.ProfileActions);
                     return;
                 }
 
                 // Only the first selected action is used, and its index must line up with
-                // actionSettingsControls.
+                // actionControls.
                 int index = actionsListView.SelectedIndices[0];
-                Type actionType = actionSettingsControls[index].GetType();
+                Type actionType = actionControls[index].GetType();
 
                 if (actionType == typeof(CoverAndAttachmentSettings))
-                    userGuideHelper.ShowHelp(HelpTopic.CoverAndAttachment);
+                    ShowHelp(HelpTopic.CoverAndAttachment);
                 else if (actionType == typeof(PrintActionSettings))
-                    userGuideHelper.ShowHelp(HelpTopic.PrintDocument);
+                    ShowHelp(HelpTopic.PrintDocument);
                 else if (actionType == typeof(EmailClientActionSettings))
-                    userGuideHelper.ShowHelp(HelpTopic.OpenEmailClient);
+                    ShowHelp(HelpTopic.OpenEmailClient);
                 else if (actionType == typeof(SmtpEmailActionSettings))
-                    userGuideHelper.ShowHelp(HelpTopic.SendEmailOverSmtp);
+                    ShowHelp(HelpTopic.SendEmailOverSmtp);
                 else if (actionType == typeof(ScriptActionSettings))
-                    userGuideHelper.ShowHelp(HelpTopic.RunScript);
+                    ShowHelp(HelpTopic.RunScript);
                 else if (actionType == typeof(FtpActionSettings))
-                    userGuideHelper.ShowHelp(HelpTopic.UploadWithFtp);
+                    ShowHelp(HelpTopic.UploadWithFtp);
                 else if (actionType == typeof(AttachMeActionSettings))
-                    userGuideHelper.ShowHelp(HelpTopic.AttachMe);
+                    ShowHelp(HelpTopic.AttachMe);
                 else
-                    userGuideHelper.ShowHelp(HelpTopic.ProfileActions);
+                    ShowHelp(HelpTopic.ProfileActions);
                 return;
             }
 
             if (selectedTab == imageFormatsTab)
             {
-                userGuideHelper.ShowHelp(HelpTopic.ProfileImageFormats);
+                ShowHelp(HelpTopic.ProfileImageFormats);
                 return;
             }
 
@@ -243,19 +243,19 @@ namespace taldario.PDFCreator.Forms
                 TabPage selectedPdfTab = (TabPage)pdfTabControl.SelectedTab;
 
                 if (selectedPdfTab == pdfGeneralTab)
-                    userGuideHelper.ShowHelp(HelpTopic.PdfGeneral);
+                    ShowHelp(HelpTopic.PdfGeneral);
                 else if (selectedPdfTab == pdfCompressionTab)
-                    userGuideHelper.ShowHelp(HelpTopic.PdfCompression);
+                    ShowHelp(HelpTopic.PdfCompression);
                 else if (selectedPdfTab == pdfSecurityTab)
-                    userGuideHelper.ShowHelp(HelpTopic.PdfSecurity);
+                    ShowHelp(HelpTopic.PdfSecurity);
                 else if (selectedPdfTab == pdfSignatureTab)
-                    userGuideHelper.ShowHelp(HelpTopic.PdfSignature);
+                    ShowHelp(HelpTopic.PdfSignature);
                 else
-                    userGuideHelper.ShowHelp(HelpTopic.ProfilePdf);
+                    ShowHelp(HelpTopic.ProfilePdf);
                 return;
             }
 
-            userGuideHelper.ShowHelp(HelpTopic.ProfileSettings);
+            ShowHelp(HelpTopic.ProfileSettings);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

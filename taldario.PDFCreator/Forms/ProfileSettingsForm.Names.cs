@@ -33,30 +33,8 @@ namespace taldario.PDFCreator.Forms
         private TextBox timeServerLoginTextBox;
         private CheckBox viewerOpenBookmarksCheckBox;
 
-        private ConversionProfile CurrentProfile { get => currentProfile; set => currentProfile = value; }
-        private ConversionProfile _profile { get => currentProfile; set => currentProfile = value; }
-        private ConversionProfile Ixnrr9NZVa { get => currentProfile; set => currentProfile = value; }
-        private PdfCreatorSettings JDIr3DNacA => originalSettings;
-        private List<ActionControl> _actionControls => actionControls;
-        private List<ActionControl> pluginTabs => actionControls;
-        private List<ActionControl> actionSettingsControls => actionControls;
-        private List<ActionControl> FmFrXKhlT6 => actionControls;
-        private IFormatProvider fsLrYAKYd6 => numberFormat;
-        private bool ykurlWPpO0 { get => stateFlag1; set => stateFlag1 = value; }
-        private bool closingHandled { get => stateFlag1; set => stateFlag1 = value; }
-        private bool PZkrJjtbT7 { get => stateFlag2; set => stateFlag2 = value; }
-        private bool cancelClosing { get => stateFlag2; set => stateFlag2 = value; }
-        private string _ownerPassword { get => storedValue1; set => storedValue1 = value; }
-        private string ownerPassword { get => storedValue1; set => storedValue1 = value; }
-        private string _userPassword { get => storedValue2; set => storedValue2 = value; }
-        private string userPassword { get => storedValue2; set => storedValue2 = value; }
-        private string _signaturePassword { get => storedValue3; set => storedValue3 = value; }
-        private string signaturePassword { get => storedValue3; set => storedValue3 = value; }
-        private string certificateFile => certificateFileTextBox.Text;
-        private ProfileSettingsForm userGuideHelper => this;
-
         /// <summary>Matches the stored profile with the Guid of the profile being edited.</summary>
-        private Func<ConversionProfile, bool> ao1rDPGxZl => profile => profile.Guid == currentProfile.Guid;
+        private Func<ConversionProfile, bool> MatchesCurrentProfile => profile => profile.Guid == currentProfile.Guid;
 
         private void uZ13DbKWOA(ConversionProfile profile) { UpdateProfile(profile); }
         private void kPX3kBBWSX(ConversionProfile profile) { FillForm(profile); }

@@ -64,7 +64,7 @@ namespace taldario.PDFCreator.Forms
                 case JpegCompressionSetting.JpegManual:
                     // Shows the stored factor in the same culture used for parsing, so the text
                     // round-trips.
-                    compressionFactorTextBox.Text = Ixnrr9NZVa.PdfSettings.CompressColorAndGray.JpegCompressionFactor.ToString(fsLrYAKYd6);
+                    compressionFactorTextBox.Text = currentProfile.PdfSettings.CompressColorAndGray.JpegCompressionFactor.ToString(numberFormat);
                     break;
 
                 default:
@@ -110,7 +110,7 @@ namespace taldario.PDFCreator.Forms
         private void compressionFactorTextBox_Leave(object sender, EventArgs e)
         {
             if (compressionFactorTextBox.Text.Length == 0)
-                compressionFactorTextBox.Text = Ixnrr9NZVa.PdfSettings.CompressColorAndGray.JpegCompressionFactor.ToString(fsLrYAKYd6);
+                compressionFactorTextBox.Text = currentProfile.PdfSettings.CompressColorAndGray.JpegCompressionFactor.ToString(numberFormat);
         }
 
         private void compressionFactorTextBox_TextChanged(object sender, EventArgs e)
@@ -126,13 +126,13 @@ namespace taldario.PDFCreator.Forms
 
             double result;
             // Only surrounding whitespace and a decimal point are accepted, parsed with the form's
-            // culture fsLrYAKYd6. A sign or thousands separator makes the parse fail, so "-1" is
+            // culture numberFormat. A sign or thousands separator makes the parse fail, so "-1" is
             // rejected.
-            var success = double.TryParse(compressionFactorTextBox.Text, NumberStyles.AllowLeadingWhite | NumberStyles.AllowTrailingWhite | NumberStyles.AllowDecimalPoint, fsLrYAKYd6, out result);
+            var success = double.TryParse(compressionFactorTextBox.Text, NumberStyles.AllowLeadingWhite | NumberStyles.AllowTrailingWhite | NumberStyles.AllowDecimalPoint, numberFormat, out result);
 
             if ((success))
             {
-                Ixnrr9NZVa.PdfSettings.CompressColorAndGray.JpegCompressionFactor = result;
+                currentProfile.PdfSettings.CompressColorAndGray.JpegCompressionFactor = result;
             }
             else
             {
@@ -140,7 +140,7 @@ namespace taldario.PDFCreator.Forms
                 // restored text. For example, caret 5 with restored text "0.66" (length 4) lands
                 // at 4.
                 var selectionStart = compressionFactorTextBox.SelectionStart;
-                compressionFactorTextBox.Text = Ixnrr9NZVa.PdfSettings.CompressColorAndGray.JpegCompressionFactor.ToString(fsLrYAKYd6);
+                compressionFactorTextBox.Text = currentProfile.PdfSettings.CompressColorAndGray.JpegCompressionFactor.ToString(numberFormat);
                 compressionFactorTextBox.SelectionStart = Math.Min(compressionFactorTextBox.Text.Length, selectionStart);
             }
         }

@@ -12,32 +12,32 @@ namespace taldario.PDFCreator.Forms
     {
         private void BtnSaveDefault_Click(object sender, EventArgs e)
         {
-            ykurlWPpO0 = true;
+            closingHandled = true;
 
             if (OtherProfilesChanged() && !ConfirmOtherProfileChanges())
             {
-                // PZkrJjtbT7 is set on every path that returns without closing. Each of the other
+                // cancelClosing is set on every path that returns without closing. Each of the other
                 // handlers does the same.
-                PZkrJjtbT7 = true;
+                cancelClosing = true;
                 return;
             }
 
-            uZ13DbKWOA(Ixnrr9NZVa);
-            var result = ProfileChecker.ProfileCheck(Ixnrr9NZVa);
+            uZ13DbKWOA(currentProfile);
+            var result = ProfileChecker.ProfileCheck(currentProfile);
 
             if (!result.Success && !ProfileProblemsWindow.ShowAndAskToContinue(result))
             {
-                PZkrJjtbT7 = true;
+                cancelClosing = true;
                 return;
             }
 
-            // Only the profile matched by ao1rDPGxZl is looked up here. If it is unchanged, the
+            // Only the profile matched by MatchesCurrentProfile is looked up here. If it is unchanged, the
             // stored instance is kept and no default profile is created or rewritten.
-            var storedProfile = JDIr3DNacA.ConversionProfiles.FirstOrDefault(ao1rDPGxZl);
-            if (storedProfile != null && storedProfile.Equals(Ixnrr9NZVa))
+            var storedProfile = originalSettings.ConversionProfiles.FirstOrDefault(MatchesCurrentProfile);
+            if (storedProfile != null && storedProfile.Equals(currentProfile))
             {
-                Ixnrr9NZVa = storedProfile;
-                Settings = JDIr3DNacA;
+                currentProfile = storedProfile;
+                Settings = originalSettings;
                 Settings.ApplicationSettings.LastUsedProfileGuid = storedProfile.Guid;
                 Close();
                 return;
@@ -46,11 +46,11 @@ namespace taldario.PDFCreator.Forms
             // Unsaved changes go into the profile flagged IsDefault. If no profile carries the
             // flag, a new one is added, so after this step the stored set always holds a default
             // profile.
-            var defaultProfile = JDIr3DNacA.ConversionProfiles.FirstOrDefault(t => t.Properties.IsDefault);
+            var defaultProfile = originalSettings.ConversionProfiles.FirstOrDefault(t => t.Properties.IsDefault);
             if (defaultProfile == null)
             {
                 defaultProfile = new ConversionProfile();
-                JDIr3DNacA.ConversionProfiles.Add(defaultProfile);
+                originalSettings.ConversionProfiles.Add(defaultProfile);
             }
 
             // The default profile is rewritten with a fixed Guid and fixed properties whether it
@@ -63,10 +63,10 @@ namespace taldario.PDFCreator.Forms
             defaultProfile.Properties.Editable = true;
             defaultProfile.Properties.Hidden = false;
             // The form's current values are written into the default profile. The edited profile
-            // itself is left in the state it had in JDIr3DNacA.
+            // itself is left in the state it had in originalSettings.
             uZ13DbKWOA(defaultProfile);
-            Ixnrr9NZVa = defaultProfile;
-            Settings = JDIr3DNacA;
+            currentProfile = defaultProfile;
+            Settings = originalSettings;
             Settings.ApplicationSettings.LastUsedProfileGuid = defaultProfile.Guid;
             Close();
         }
@@ -76,17 +76,17 @@ namespace taldario.PDFCreator.Forms
             var profileCount = Settings.ConversionProfiles.Count;
             // A different number of profiles counts as a change, and the check stops here. The
             // index-by-index comparison below only holds when both lists have the same length.
-            if (!profileCount.Equals(JDIr3DNacA.ConversionProfiles.Count))
+            if (!profileCount.Equals(originalSettings.ConversionProfiles.Count))
                 return true;
 
             // Both lists are compared at the same index, so a reordered list shows up as a change.
             // The profile being edited is skipped, because its changes are saved separately.
             for (var i = 0; i < Settings.ConversionProfiles.Count; i++)
             {
-                if (Settings.ConversionProfiles[i].Guid == Ixnrr9NZVa.Guid)
+                if (Settings.ConversionProfiles[i].Guid == currentProfile.Guid)
                     continue;
 
-                if (!Settings.ConversionProfiles[i].Equals(JDIr3DNacA.ConversionProfiles[i]))
+                if (!Settings.ConversionProfiles[i].Equals(originalSettings.ConversionProfiles[i]))
                     return true;
             }
 
@@ -105,8 +105,8 @@ namespace taldario.PDFCreator.Forms
 
         private void BtnOk_Click(object sender, EventArgs e)
         {
-            ykurlWPpO0 = true;
-            uZ13DbKWOA(Ixnrr9NZVa);
+            closingHandled = true;
+            uZ13DbKWOA(currentProfile);
 
             // All profiles are checked here, not only the current one, because the OK button keeps
             // the changes made to every profile.
@@ -114,28 +114,28 @@ namespace taldario.PDFCreator.Forms
 
             if (!result.Success && !ProfileProblemsWindow.ShowAndAskToContinue(result))
             {
-                PZkrJjtbT7 = true;
+                cancelClosing = true;
                 return;
             }
 
-            Settings.ApplicationSettings.LastUsedProfileGuid = Ixnrr9NZVa.Guid;
+            Settings.ApplicationSettings.LastUsedProfileGuid = currentProfile.Guid;
 
             Close();
         }
 
         private void BtnCancel_Click(object sender, EventArgs e)
         {
-            ykurlWPpO0 = true;
+            closingHandled = true;
 
             if (!QueryDiscardChanges())
             {
-                PZkrJjtbT7 = true;
+                cancelClosing = true;
                 return;
             }
 
-            // Discarding replaces Settings with JDIr3DNacA, which holds the profiles as they were
+            // Discarding replaces Settings with originalSettings, which holds the profiles as they were
             // before editing.
-            Settings = JDIr3DNacA;
+            Settings = originalSettings;
 
             Close();
         }
@@ -144,7 +144,7 @@ namespace taldario.PDFCreator.Forms
         {
             // The current form values are written into the profile first, so x8h3mrhCVb also sees
             // edits that have not yet been stored.
-            uZ13DbKWOA(Ixnrr9NZVa);
+            uZ13DbKWOA(currentProfile);
 
             if (!x8h3mrhCVb())
                 return true;
@@ -225,8 +225,8 @@ namespace taldario.PDFCreator.Forms
                 return;
 
             // The outgoing profile keeps its edits before the form loads the newly selected one.
-            if (Ixnrr9NZVa != null)
-                uZ13DbKWOA(Ixnrr9NZVa);
+            if (currentProfile != null)
+                uZ13DbKWOA(currentProfile);
 
             kPX3kBBWSX(Settings.ConversionProfiles[profileComboBox.SelectedIndex]);
         }
@@ -241,7 +241,7 @@ namespace taldario.PDFCreator.Forms
 
             // The new profile starts as a copy of the current one, including edits not yet stored.
             // It then gets a fresh Guid and default permissions.
-            var newProfile = Ixnrr9NZVa.Copy();
+            var newProfile = currentProfile.Copy();
             uZ13DbKWOA(newProfile);
             newProfile.Guid = Guid.NewGuid().ToString();
             newProfile.Name = name;
@@ -252,10 +252,10 @@ namespace taldario.PDFCreator.Forms
             newProfile.Properties.Deletable = true;
 
             Settings.ConversionProfiles.Add(newProfile);
-            // Sorting can move profiles to new indices. Ixnrr9NZVa is therefore set after sorting,
+            // Sorting can move profiles to new indices. currentProfile is therefore set after sorting,
             // and hMk3Goyj7j is called to refresh the form.
             Settings.SortConversionProfiles();
-            Ixnrr9NZVa = newProfile;
+            currentProfile = newProfile;
 
             hMk3Goyj7j();
         }

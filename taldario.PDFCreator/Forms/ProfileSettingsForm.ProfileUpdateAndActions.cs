@@ -57,7 +57,7 @@ namespace taldario.PDFCreator.Forms
 
             // Each action control writes its own settings into the same profile, so its list order
             // decides which write wins if two touch the same field.
-            foreach (ActionControl actionControl in pluginTabs)
+            foreach (ActionControl actionControl in actionControls)
             {
                 actionControl.UpdateProfile(profile);
             }
@@ -122,7 +122,7 @@ namespace taldario.PDFCreator.Forms
             profile.PdfSettings.Security.AllowToCopyContent = allowCopyCheckBox.Checked;
 
             //Signature
-            profile.PdfSettings.Signature.CertificateFile = certificateFile;
+            profile.PdfSettings.Signature.CertificateFile = certificateFileTextBox.Text;
             profile.PdfSettings.Signature.Enabled = signPdfCheckBox.Checked;
             profile.PdfSettings.Signature.SignReason = signReasonTextBox.Text;
             profile.PdfSettings.Signature.SignLocation = signLocationTextBox.Text;
@@ -139,8 +139,8 @@ namespace taldario.PDFCreator.Forms
         }
 
         /// <summary>
-        /// The list view item and the pluginTabs entry are added together, so item index N always
-        /// refers to pluginTabs[N]; the handlers below depend on this.
+        /// The list view item and the actionControls entry are added together, so item index N always
+        /// refers to actionControls[N]; the handlers below depend on this.
         /// </summary>
         private void AddActionTab(ActionControl newActionControl)
         {
@@ -152,11 +152,11 @@ namespace taldario.PDFCreator.Forms
             newActionControl.Dock = DockStyle.Fill;
 
             // The item's Checked state is set from IsActionEnabled, which can raise ItemChecked,
-            // and that handler indexes pluginTabs by the item index; the control is only added to
-            // pluginTabs after this line.
+            // and that handler indexes actionControls by the item index; the control is only added to
+            // actionControls after this line.
             actionsListView.Items.Add(newActionControl.DisplayName).Checked = newActionControl.IsActionEnabled;
 
-            pluginTabs.Add(newActionControl);
+            actionControls.Add(newActionControl);
         }
 
         /// <summary>
@@ -165,7 +165,7 @@ namespace taldario.PDFCreator.Forms
         /// </summary>
         private void SelectTabs(ActionControl pageTab)
         {
-            foreach (ActionControl tab in pluginTabs)
+            foreach (ActionControl tab in actionControls)
             {
                 tab.IsSelected = false;
             }
@@ -197,7 +197,7 @@ namespace taldario.PDFCreator.Forms
             if (actionsListView.SelectedIndices.Count == 0)
                 return;
 
-            SelectTabs(pluginTabs[actionsListView.SelectedIndices[0]]);
+            SelectTabs(actionControls[actionsListView.SelectedIndices[0]]);
         }
 
         /// <summary>
@@ -206,8 +206,8 @@ namespace taldario.PDFCreator.Forms
         /// </summary>
         private void OnActionItemChecked(object sender, ItemCheckedEventArgs e)
         {
-            pluginTabs[e.Item.Index].IsActionEnabled = e.Item.Checked;
-            pluginTabs[e.Item.Index].Enabled = e.Item.Checked;
+            actionControls[e.Item.Index].IsActionEnabled = e.Item.Checked;
+            actionControls[e.Item.Index].Enabled = e.Item.Checked;
             e.Item.Selected = true;
         }
     }

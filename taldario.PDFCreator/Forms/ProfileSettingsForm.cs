@@ -30,15 +30,15 @@ namespace taldario.PDFCreator.Forms
 
         private static readonly Logger logger;
 
-        private bool stateFlag1;
+        private bool closingHandled;
 
-        private bool stateFlag2;
+        private bool cancelClosing;
 
-        private string storedValue1;
+        private string ownerPassword;
 
-        private string storedValue2;
+        private string userPassword;
 
-        private string storedValue3;
+        private string signaturePassword;
 
         private IContainer components;
 
