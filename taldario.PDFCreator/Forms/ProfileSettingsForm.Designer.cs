@@ -419,7 +419,7 @@ namespace taldario.PDFCreator.Forms {
             cancelButton.Click += BtnCancel_Click;
             helpButton.Click += (sender, e) => ShowHelpForCurrentTab();
             titleTemplateTextBox.TextChanged += titleTemplateTextBox_TextChanged;
-            authorTokensComboBox.SelectedIndexChanged += (sender, e) => InsertToken(authorTemplateTextBox, authorTokensComboBox);
+            authorTokensComboBox.SelectedIndexChanged += (sender, e) => InsertTokenIntoTextBox(authorTemplateTextBox, authorTokensComboBox);
             stampingCheckBox.CheckedChanged += stampingCheckBox_CheckedChanged;
             stampOutlineCheckBox.CheckedChanged += stampOutlineCheckBox_CheckedChanged;
             stampFontButton.Click += stampFontButton_Click;

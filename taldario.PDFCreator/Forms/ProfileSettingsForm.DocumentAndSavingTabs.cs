@@ -57,17 +57,17 @@ namespace taldario.PDFCreator.Forms {
                 return;
             }
             
-            string profileName = this.RequestProfileName(EncryptedStrings.Get(42730), this.currentProfile.Name);
+            string profileName = this.QueryProfileName(EncryptedStrings.Get(42730), this.currentProfile.Name);
             // A null name means the request was cancelled, and nothing is changed.
             if (profileName == null) {
                 return;
             }
             
             // Renaming by SelectedIndex assumes the settings list and the combo box share one
-            // order; resorting and UpdateProfiles restore that order after the name change.
+            // order; resorting and FillProfileComboBox restore that order after the name change.
             this.Settings.ConversionProfiles[this.profileComboBox.SelectedIndex].Name = profileName;
             this.Settings.SortConversionProfiles();
-            this.UpdateProfiles();
+            this.FillProfileComboBox();
         }
         
         private void titleTemplateTextBox_TextChanged(object sender, System.EventArgs e) {
@@ -80,7 +80,7 @@ namespace taldario.PDFCreator.Forms {
         }
         
         private void titleTokensComboBox_SelectedIndexChanged(object sender, System.EventArgs e) {
-            this.InsertToken(this.titleTemplateTextBox, ((System.Windows.Forms.ComboBox)(sender)));
+            this.InsertTokenIntoTextBox(this.titleTemplateTextBox, ((System.Windows.Forms.ComboBox)(sender)));
         }
         
         private void stampingCheckBox_CheckedChanged(object sender, System.EventArgs e) {
@@ -197,7 +197,7 @@ namespace taldario.PDFCreator.Forms {
         }
         
         private void filenameTokensComboBox_SelectedIndexChanged(object sender, System.EventArgs e) {
-            this.InsertToken(this.filenameTemplateTextBox, ((System.Windows.Forms.ComboBox)(sender)));
+            this.InsertTokenIntoTextBox(this.filenameTemplateTextBox, ((System.Windows.Forms.ComboBox)(sender)));
         }
         
         private void filenameTemplateTextBox_TextChanged(object sender, System.EventArgs e) {
@@ -236,7 +236,7 @@ namespace taldario.PDFCreator.Forms {
         private void targetDirectoryTokensComboBox_SelectedIndexChanged(object sender, System.EventArgs e) {
             // This passes the field directly, whereas the title and file name handlers cast
             // sender; both refer to the combo box that raised the event.
-            this.InsertToken(this.targetDirectoryTextBox, this.directoryTokensComboBox);
+            this.InsertTokenIntoTextBox(this.targetDirectoryTextBox, this.directoryTokensComboBox);
         }
     }
 }

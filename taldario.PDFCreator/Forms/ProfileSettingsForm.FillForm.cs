@@ -47,18 +47,18 @@ namespace taldario.PDFCreator.Forms
             // below that has a change handler.
             if (stampingCheckBox.Checked == profile.Stamping.Enabled)
             {
-                cbStamping_CheckedChanged(this, null);
+                stampingCheckBox_CheckedChanged(this, null);
             }
             stampingCheckBox.Checked = profile.Stamping.Enabled;
             stampTextBox.Text = profile.Stamping.StampText;
             stampOutlineCheckBox.Checked = profile.Stamping.FontAsOutline;
             stampOutlineWidthUpDown.Value = profile.Stamping.FontOutlineWidth;
-            UpdateStampFontLabel(profile.Stamping);
+            UpdateStampFontButtonText(profile.Stamping);
             stampColorButton.BackColor = profile.Stamping.Color;
 
             if (printingCheckBox.Checked == profile.Printing.Enabled)
             {
-                cbPrinting_CheckedChanged(this, null);
+                Control_Changed(this, null);
             }
             printingCheckBox.Checked = profile.Printing.Enabled;
             printerNameTextBox.Text = profile.Printing.PrinterName;
@@ -75,14 +75,14 @@ namespace taldario.PDFCreator.Forms
 
             if (skipPrintDialogCheckBox.Checked == profile.SkipPrintDialog)
             {
-                cbSkipPrintDialog_CheckedChanged(this, null);
+                Control_Changed(this, null);
             }
             skipPrintDialogCheckBox.Checked = profile.SkipPrintDialog;
             showAllNotificationsCheckBox.Checked = profile.ShowAllNotifications;
 
             if (coverPageCheckBox.Checked == profile.CoverPage.Enabled)
             {
-                cbCoverPage_CheckedChanged(this, null);
+                Control_Changed(this, null);
             }
             coverPageCheckBox.Checked = profile.CoverPage.Enabled;
             coverPageFileTextBox.Text = profile.CoverPage.File;
@@ -127,7 +127,7 @@ namespace taldario.PDFCreator.Forms
 
             if (viewerOpenBookmarksCheckBox.Checked == profile.PdfSettings.ViewerOpenBookmarks)
             {
-                cbViewerOpenBookmarks_CheckedChanged(this, null);
+                Control_Changed(this, null);
             }
             viewerOpenBookmarksCheckBox.Checked = profile.PdfSettings.ViewerOpenBookmarks;
             pageViewComboBox.SelectedIndex = (int)profile.PdfSettings.PageView;
@@ -155,7 +155,7 @@ namespace taldario.PDFCreator.Forms
 
             if (encryptionCheckBox.Checked == profile.PdfSettings.Security.Enabled)
             {
-                cbSecurity_CheckedChanged(this, new EventArgs());
+                checkBoxEncryptPDF_CheckedChanged(this, new EventArgs());
             }
             encryptionCheckBox.Checked = profile.PdfSettings.Security.Enabled;
             requireUserPasswordCheckBox.Checked = profile.PdfSettings.Security.RequireUserPassword;
@@ -193,7 +193,7 @@ namespace taldario.PDFCreator.Forms
             signaturePassword = profile.PdfSettings.Signature.SignaturePassword;
             if (signPdfCheckBox.Checked == profile.PdfSettings.Signature.Enabled)
             {
-                cbSignature_CheckedChanged(this, null);
+                checkBoxSignPdf_CheckedChanged(this, null);
             }
             signPdfCheckBox.Checked = profile.PdfSettings.Signature.Enabled;
             certificateFileTextBox.Text = profile.PdfSettings.Signature.CertificateFile;

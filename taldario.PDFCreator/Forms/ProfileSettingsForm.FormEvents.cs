@@ -284,8 +284,8 @@ namespace taldario.PDFCreator.Forms
 
             // A user close is treated like pressing Cancel, so the same handling, such as asking
             // about changed profiles, runs in both cases.
-            CancelButton_Click(this, e);
-            // The recursive call depends on CancelButton_Click setting closingHandled; if it did
+            BtnCancel_Click(this, e);
+            // The recursive call depends on BtnCancel_Click setting closingHandled; if it did
             // not, this would recurse until the stack overflows.
             ProfileSettingsForm_FormClosing(sender, e);
         }

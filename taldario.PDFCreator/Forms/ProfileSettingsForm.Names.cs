@@ -36,24 +36,6 @@ namespace taldario.PDFCreator.Forms
         /// <summary>Matches the stored profile with the Guid of the profile being edited.</summary>
         private Func<ConversionProfile, bool> MatchesCurrentProfile => profile => profile.Guid == currentProfile.Guid;
 
-        private void uZ13DbKWOA(ConversionProfile profile) { UpdateProfile(profile); }
-        private void kPX3kBBWSX(ConversionProfile profile) { FillForm(profile); }
-        private bool x8h3mrhCVb() { return ProfilesChanged(); }
-        private void hMk3Goyj7j() { FillProfileComboBox(); }
-        private void UpdateProfiles() { FillProfileComboBox(); }
-        private string RequestProfileName(string question, string oldName) { return QueryProfileName(question, oldName); }
-        private void InsertToken(TextBox textBox, ComboBox tokenComboBox) { InsertTokenIntoTextBox(textBox, tokenComboBox); }
-        private void AddActionControl(ActionControl actionControl) { AddActionTab(actionControl); }
-        private void UpdateStampFontLabel(Stamping stamping) { UpdateStampFontButtonText(stamping); }
-        private void CancelButton_Click(object sender, EventArgs e) { BtnCancel_Click(sender, e); }
-        private void QfIrcsksNt(object sender, EventArgs e) { SignatureSettings_Changed(sender, e); }
-        private void cbStamping_CheckedChanged(object sender, EventArgs e) { stampingCheckBox_CheckedChanged(sender, e); }
-        private void cbSecurity_CheckedChanged(object sender, EventArgs e) { checkBoxEncryptPDF_CheckedChanged(sender, e); }
-        private void cbSignature_CheckedChanged(object sender, EventArgs e) { checkBoxSignPdf_CheckedChanged(sender, e); }
-        private void cbPrinting_CheckedChanged(object sender, EventArgs e) { Control_Changed(sender, e); }
-        private void cbSkipPrintDialog_CheckedChanged(object sender, EventArgs e) { Control_Changed(sender, e); }
-        private void cbCoverPage_CheckedChanged(object sender, EventArgs e) { Control_Changed(sender, e); }
-        private void cbViewerOpenBookmarks_CheckedChanged(object sender, EventArgs e) { Control_Changed(sender, e); }
 
         /// <summary>The shared handler of both compression checkboxes.</summary>
         private void cbCompression_CheckedChanged(object sender, EventArgs e)

@@ -197,7 +197,7 @@ namespace taldario.PDFCreator.Forms
             // Dependent visible-signature controls are refreshed after the master checkbox
             // changes, so they follow it.
             checkBoxDisplaySignature_CheckedChanged(this, new EventArgs());
-            QfIrcsksNt(this, new EventArgs());
+            SignatureSettings_Changed(this, new EventArgs());
         }
 
         private void checkBoxDisplaySignature_CheckedChanged(object sender, EventArgs e)

@@ -22,7 +22,7 @@ namespace taldario.PDFCreator.Forms
                 return;
             }
 
-            uZ13DbKWOA(currentProfile);
+            UpdateProfile(currentProfile);
             var result = ProfileChecker.ProfileCheck(currentProfile);
 
             if (!result.Success && !ProfileProblemsWindow.ShowAndAskToContinue(result))
@@ -64,7 +64,7 @@ namespace taldario.PDFCreator.Forms
             defaultProfile.Properties.Hidden = false;
             // The form's current values are written into the default profile. The edited profile
             // itself is left in the state it had in originalSettings.
-            uZ13DbKWOA(defaultProfile);
+            UpdateProfile(defaultProfile);
             currentProfile = defaultProfile;
             Settings = originalSettings;
             Settings.ApplicationSettings.LastUsedProfileGuid = defaultProfile.Guid;
@@ -106,7 +106,7 @@ namespace taldario.PDFCreator.Forms
         private void BtnOk_Click(object sender, EventArgs e)
         {
             closingHandled = true;
-            uZ13DbKWOA(currentProfile);
+            UpdateProfile(currentProfile);
 
             // All profiles are checked here, not only the current one, because the OK button keeps
             // the changes made to every profile.
@@ -142,11 +142,11 @@ namespace taldario.PDFCreator.Forms
 
         private bool QueryDiscardChanges()
         {
-            // The current form values are written into the profile first, so x8h3mrhCVb also sees
+            // The current form values are written into the profile first, so ProfilesChanged also sees
             // edits that have not yet been stored.
-            uZ13DbKWOA(currentProfile);
+            UpdateProfile(currentProfile);
 
-            if (!x8h3mrhCVb())
+            if (!ProfilesChanged())
                 return true;
 
             return AskDiscardChanges();
@@ -226,9 +226,9 @@ namespace taldario.PDFCreator.Forms
 
             // The outgoing profile keeps its edits before the form loads the newly selected one.
             if (currentProfile != null)
-                uZ13DbKWOA(currentProfile);
+                UpdateProfile(currentProfile);
 
-            kPX3kBBWSX(Settings.ConversionProfiles[profileComboBox.SelectedIndex]);
+            FillForm(Settings.ConversionProfiles[profileComboBox.SelectedIndex]);
         }
 
         private void BtnAddProfile_Click(object sender, EventArgs e)
@@ -242,7 +242,7 @@ namespace taldario.PDFCreator.Forms
             // The new profile starts as a copy of the current one, including edits not yet stored.
             // It then gets a fresh Guid and default permissions.
             var newProfile = currentProfile.Copy();
-            uZ13DbKWOA(newProfile);
+            UpdateProfile(newProfile);
             newProfile.Guid = Guid.NewGuid().ToString();
             newProfile.Name = name;
             newProfile.Properties.Hidden = false;
@@ -253,11 +253,11 @@ namespace taldario.PDFCreator.Forms
 
             Settings.ConversionProfiles.Add(newProfile);
             // Sorting can move profiles to new indices. currentProfile is therefore set after sorting,
-            // and hMk3Goyj7j is called to refresh the form.
+            // and FillProfileComboBox is called to refresh the form.
             Settings.SortConversionProfiles();
             currentProfile = newProfile;
 
-            hMk3Goyj7j();
+            FillProfileComboBox();
         }
     }
 }

@@ -456,13 +456,13 @@ namespace taldario.PDFCreator.Forms
             // The panels are registered in this order: cover and attachment, print, e-mail client,
             // SMTP, script, FTP, upload. Reordering these calls changes the order in
             // actionControls.
-            AddActionControl(new CoverAndAttachmentSettings());
-            AddActionControl(new PrintActionSettings());
-            AddActionControl(new EmailClientActionSettings());
-            AddActionControl(new SmtpEmailActionSettings());
-            AddActionControl(new ScriptActionSettings());
-            AddActionControl(new FtpActionSettings());
-            AddActionControl(new AttachMeActionSettings());
+            AddActionTab(new CoverAndAttachmentSettings());
+            AddActionTab(new PrintActionSettings());
+            AddActionTab(new EmailClientActionSettings());
+            AddActionTab(new SmtpEmailActionSettings());
+            AddActionTab(new ScriptActionSettings());
+            AddActionTab(new FtpActionSettings());
+            AddActionTab(new AttachMeActionSettings());
         }
 
         /// <summary>
