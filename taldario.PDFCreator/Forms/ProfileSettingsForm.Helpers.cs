@@ -1,21 +1,17 @@
 using System;
-using System.Collections.Generic;
 using System.Drawing.Text;
 using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
-using taldario.Controls.TabControl;
-using taldario.PDFCreator.Controls;
 using taldario.PDFCreator.Conversion.Settings;
 using taldario.PDFCreator.Helper;
 
 namespace taldario.PDFCreator.Forms
 {
     /// <summary>
-    /// The pieces of this form name its controls and fields in several ways; each other name
-    /// points here at the one control or field that plays that part. Below them, the small
-    /// helpers the form's methods call.
+    /// The controls declared apart from the designer's list, and the small helpers the form's
+    /// methods call.
     /// </summary>
     public partial class ProfileSettingsForm
     {
@@ -35,7 +31,6 @@ namespace taldario.PDFCreator.Forms
 
         /// <summary>Matches the stored profile with the Guid of the profile being edited.</summary>
         private Func<ConversionProfile, bool> MatchesCurrentProfile => profile => profile.Guid == currentProfile.Guid;
-
 
         /// <summary>The shared handler of both compression checkboxes.</summary>
         private void cbCompression_CheckedChanged(object sender, EventArgs e)
