@@ -11,8 +11,7 @@ using taldario.PDFCreator.Views;
 
 namespace taldario.PDFCreator.Forms
 {
-    public partial class ProfileSettingsForm : 
-        global::System.Windows.Forms.Form
+    public partial class ProfileSettingsForm : Form
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void ProfileSettingsForm_Load(object sender, EventArgs e)
@@ -62,7 +61,7 @@ namespace taldario.PDFCreator.Forms
             {
                 // Profiles are compared pairwise by index with their own Equals, so reordering
                 // profiles also counts as a change.
-                if (!((object)Settings.ConversionProfiles[i]).Equals(originalSettings.ConversionProfiles[i]))
+                if (!Settings.ConversionProfiles[i].Equals(originalSettings.ConversionProfiles[i]))
                     return true;
             }
 
@@ -240,7 +239,7 @@ namespace taldario.PDFCreator.Forms
 
             if (selectedTab == pdfTab)
             {
-                TabPage selectedPdfTab = (TabPage)pdfTabControl.SelectedTab;
+                TabPage selectedPdfTab = pdfTabControl.SelectedTab;
 
                 if (selectedPdfTab == pdfGeneralTab)
                     ShowHelp(HelpTopic.PdfGeneral);

@@ -6,7 +6,7 @@ using System.Globalization;
 using System.IO;
 using System.Windows.Forms;
 using taldario.PDFCreator.Helper;
-using JpegCompressionSetting = taldario.PDFCreator.Conversion.Settings.Enums.CompressionColorAndGray;
+using taldario.PDFCreator.Conversion.Settings.Enums;
 
 namespace taldario.PDFCreator.Forms
 {
@@ -18,12 +18,12 @@ namespace taldario.PDFCreator.Forms
         {
             var enabled = compressColorAndGrayCheckBox.Checked;
             colorAndGrayCompressionComboBox.Enabled = enabled;
-            // Refreshes the grayscale sub-controls, which depend on both the checkbox and the
+            // Refreshes the resampling sub-controls, which depend on both the checkbox and the
             // selected index.
             colorAndGrayResamplingCheckBox_CheckedChanged(colorAndGrayResamplingCheckBox, null);
 
-            var compression = (JpegCompressionSetting)colorAndGrayCompressionComboBox.SelectedIndex;
-            if (compression == JpegCompressionSetting.Automatic)
+            var compression = (CompressionColorAndGray)colorAndGrayCompressionComboBox.SelectedIndex;
+            if (compression == CompressionColorAndGray.Automatic)
                 colorAndGrayResamplingCheckBox.Enabled = false;
             else
                 colorAndGrayResamplingCheckBox.Enabled = enabled;
@@ -31,37 +31,37 @@ namespace taldario.PDFCreator.Forms
 
         private void colorAndGrayCompressionComboBox_SelectedIndexChanged(object sender, EventArgs e)
         {
-            // The factor text box is editable only for index 6.
-            compressionFactorTextBox.Enabled = colorAndGrayCompressionComboBox.SelectedIndex == 6;
+            // The factor text box is editable only for manual JPEG compression.
+            compressionFactorTextBox.Enabled = colorAndGrayCompressionComboBox.SelectedIndex == (int)CompressionColorAndGray.JpegManual;
 
-            var b = colorAndGrayCompressionComboBox.SelectedIndex != 0;
+            var b = colorAndGrayCompressionComboBox.SelectedIndex != (int)CompressionColorAndGray.Automatic;
             colorAndGrayResamplingCheckBox.Enabled = b;
             colorAndGrayResamplingCheckBox_CheckedChanged(colorAndGrayResamplingCheckBox, null);
 
-            var compression = (JpegCompressionSetting)colorAndGrayCompressionComboBox.SelectedIndex;
+            var compression = (CompressionColorAndGray)colorAndGrayCompressionComboBox.SelectedIndex;
             switch (compression)
             {
-                case JpegCompressionSetting.JpegMaximum:
+                case CompressionColorAndGray.JpegMaximum:
                     compressionFactorTextBox.Text = "Retains all features of the original image, converts it to grayscale and uses JBIG2 compression";
                     break;
 
-                case JpegCompressionSetting.JpegHigh:
+                case CompressionColorAndGray.JpegHigh:
                     compressionFactorTextBox.Text = "Uses black and white conversion and JBIG2 compression. Font information will be lost!";
                     break;
 
-                case JpegCompressionSetting.JpegMedium:
+                case CompressionColorAndGray.JpegMedium:
                     compressionFactorTextBox.Text = "Only removes duplicate information, losing no quality whatsoever";
                     break;
 
-                case JpegCompressionSetting.JpegLow:
+                case CompressionColorAndGray.JpegLow:
                     compressionFactorTextBox.Text = "Lossless image compression (Flate) and remove duplicate and unused images";
                     break;
 
-                case JpegCompressionSetting.JpegMinimum:
+                case CompressionColorAndGray.JpegMinimum:
                     compressionFactorTextBox.Text = "Compresses images with Jpeg, reduces the color space and removes duplicate and unused images";
                     break;
 
-                case JpegCompressionSetting.JpegManual:
+                case CompressionColorAndGray.JpegManual:
                     // Shows the stored factor in the same culture used for parsing, so the text
                     // round-trips.
                     compressionFactorTextBox.Text = currentProfile.PdfSettings.CompressColorAndGray.JpegCompressionFactor.ToString(numberFormat);
@@ -75,10 +75,10 @@ namespace taldario.PDFCreator.Forms
 
         private void colorAndGrayResamplingCheckBox_CheckedChanged(object sender, EventArgs e)
         {
-            // Without compression the grayscale controls are off as well.
+            // Without compression the resampling controls are off as well.
             var enabled = colorAndGrayResamplingCheckBox.Checked && compressColorAndGrayCheckBox.Checked;
-            // Index 0 always disables the grayscale controls, whatever the checkbox says.
-            if (colorAndGrayCompressionComboBox.SelectedIndex == 0)
+            // Automatic compression always disables the resampling controls, whatever the checkbox says.
+            if (colorAndGrayCompressionComboBox.SelectedIndex == (int)CompressionColorAndGray.Automatic)
                 enabled = false;
 
             colorAndGrayDpiUpDown.Enabled = enabled;
@@ -130,7 +130,7 @@ namespace taldario.PDFCreator.Forms
             // rejected.
             var success = double.TryParse(compressionFactorTextBox.Text, NumberStyles.AllowLeadingWhite | NumberStyles.AllowTrailingWhite | NumberStyles.AllowDecimalPoint, numberFormat, out result);
 
-            if ((success))
+            if (success)
             {
                 currentProfile.PdfSettings.CompressColorAndGray.JpegCompressionFactor = result;
             }
@@ -147,7 +147,7 @@ namespace taldario.PDFCreator.Forms
 
         private void colorModelComboBox_SelectedIndexChanged(object sender, EventArgs e)
         {
-            fastWebViewCheckBox.Enabled = colorModelComboBox.SelectedIndex == 1;
+            fastWebViewCheckBox.Enabled = colorModelComboBox.SelectedIndex == (int)ColorModel.Cmyk;
         }
 
         #endregion PDFCompression
@@ -213,9 +213,9 @@ namespace taldario.PDFCreator.Forms
 
         private void comboBoxSignaturePage_SelectedIndexChanged(object sender, EventArgs e)
         {
-            // Enabled only for page index 2 while signing and display are both on. This handler is
+            // Enabled only for a custom page while signing and display are both on. This handler is
             // also called from the display handler, so it must repeat those checks.
-            signatureCustomPageUpDown.Enabled = signaturePositionComboBox.SelectedIndex == 2 && signPdfCheckBox.Checked && displaySignatureCheckBox.Checked;
+            signatureCustomPageUpDown.Enabled = signaturePositionComboBox.SelectedIndex == (int)SignaturePosition.CustomPage && signPdfCheckBox.Checked && displaySignatureCheckBox.Checked;
         }
 
         #endregion pdfSignature

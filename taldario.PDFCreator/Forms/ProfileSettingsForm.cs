@@ -508,7 +508,7 @@ namespace taldario.PDFCreator.Forms
             // selected. IndexOf returns -1 when the profile is not in the list, and a ComboBox
             // given -1 shows no selection. The profile must therefore come from
             // Settings.ConversionProfiles itself, or compare equal to an entry there.
-            int selectedIndex = Settings.ConversionProfiles.IndexOf((ConversionProfile)(currentProfile ?? GetDefaultProfile(Settings)));
+            int selectedIndex = Settings.ConversionProfiles.IndexOf(currentProfile ?? GetDefaultProfile(Settings));
             SetSelectedIndex(profileComboBox, selectedIndex);
         }
     }
