@@ -1,3 +1,8 @@
+using taldario.PDFCreator.Conversion.Settings;
+using taldario.PDFCreator.Helper;
+using taldario.PDFCreator.Utilities;
+using taldario.PDFCreator.Views;
+
 namespace taldario.PDFCreator.Forms {
     
     
@@ -7,9 +12,9 @@ namespace taldario.PDFCreator.Forms {
             // Deletion is refused for a protected profile and whenever only one profile is left,
             // so the list never becomes empty.
             if (!IsDeletableProfile(this.currentProfile.Guid) || this.profileComboBox.Items.Count < 2) {
-                string warningText = taldario.PDFCreator.Helper.TranslationUtil.GetTranslation(EncryptedStrings.Get(40622), EncryptedStrings.Get(41890), EncryptedStrings.Get(41932));
-                string warningCaption = taldario.PDFCreator.Helper.TranslationUtil.GetTranslation(EncryptedStrings.Get(40622), EncryptedStrings.Get(41996), EncryptedStrings.Get(42048));
-                taldario.PDFCreator.Views.MessageWindow.ShowTopMost(warningText, warningCaption, taldario.PDFCreator.Views.MessageWindowButtons.OK, taldario.PDFCreator.Views.MessageWindowIcon.Exclamation);
+                string warningText = TranslationUtil.GetTranslation(EncryptedStrings.Get(40622), EncryptedStrings.Get(41890), EncryptedStrings.Get(41932));
+                string warningCaption = TranslationUtil.GetTranslation(EncryptedStrings.Get(40622), EncryptedStrings.Get(41996), EncryptedStrings.Get(42048));
+                MessageWindow.ShowTopMost(warningText, warningCaption, MessageWindowButtons.OK, MessageWindowIcon.Exclamation);
                 return;
             }
             
@@ -18,17 +23,17 @@ namespace taldario.PDFCreator.Forms {
             // The confirmation text differs depending on whether a printer uses this profile; only
             // the unassigned case puts the profile name into the message.
             if (this.Settings.GetPrinterForProfile(this.currentProfile) == null) {
-                deleteDialogMessage = taldario.PDFCreator.Helper.TranslationUtil.GetFormattedTranslation(EncryptedStrings.Get(40622), EncryptedStrings.Get(42544), EncryptedStrings.Get(42586), new object[] {
+                deleteDialogMessage = TranslationUtil.GetFormattedTranslation(EncryptedStrings.Get(40622), EncryptedStrings.Get(42544), EncryptedStrings.Get(42586), new object[] {
                             this.currentProfile.Name});
-                deleteDialogTitle = taldario.PDFCreator.Helper.TranslationUtil.GetTranslation(EncryptedStrings.Get(40622), EncryptedStrings.Get(42668), EncryptedStrings.Get(42698));
+                deleteDialogTitle = TranslationUtil.GetTranslation(EncryptedStrings.Get(40622), EncryptedStrings.Get(42668), EncryptedStrings.Get(42698));
             } else {
-                deleteDialogMessage = taldario.PDFCreator.Helper.TranslationUtil.GetTranslation(EncryptedStrings.Get(40622), EncryptedStrings.Get(42092), EncryptedStrings.Get(42130));
-                deleteDialogTitle = taldario.PDFCreator.Helper.TranslationUtil.GetTranslation(EncryptedStrings.Get(40622), EncryptedStrings.Get(42424), EncryptedStrings.Get(42472));
+                deleteDialogMessage = TranslationUtil.GetTranslation(EncryptedStrings.Get(40622), EncryptedStrings.Get(42092), EncryptedStrings.Get(42130));
+                deleteDialogTitle = TranslationUtil.GetTranslation(EncryptedStrings.Get(40622), EncryptedStrings.Get(42424), EncryptedStrings.Get(42472));
             }
             
             // Anything but an explicit Yes, including closing the dialog, leaves the profile in
             // place.
-            if (taldario.PDFCreator.Views.MessageWindow.ShowTopMost(deleteDialogMessage, deleteDialogTitle, taldario.PDFCreator.Views.MessageWindowButtons.YesNo, taldario.PDFCreator.Views.MessageWindowIcon.Question) != taldario.PDFCreator.Views.MessageWindowResponse.Yes) {
+            if (MessageWindow.ShowTopMost(deleteDialogMessage, deleteDialogTitle, MessageWindowButtons.YesNo, MessageWindowIcon.Question) != MessageWindowResponse.Yes) {
                 return;
             }
             
@@ -117,7 +122,7 @@ namespace taldario.PDFCreator.Forms {
                     // the profile keeps its previous font and the user is warned.
                     fontFile = this.FindFontFile(this.fontDialog.Font.Name);
                     if (fontFile == null) {
-                        throw new System.InvalidOperationException(taldario.PDFCreator.Helper.TranslationUtil.GetTranslation(EncryptedStrings.Get(40622), EncryptedStrings.Get(42794), EncryptedStrings.Get(42838)));
+                        throw new System.InvalidOperationException(TranslationUtil.GetTranslation(EncryptedStrings.Get(40622), EncryptedStrings.Get(42794), EncryptedStrings.Get(42838)));
                     }
                     // All three font values are written only after the file lookup succeeds, so
                     // the profile never holds a name without a matching file.
@@ -140,14 +145,14 @@ namespace taldario.PDFCreator.Forms {
         /// <summary>The WPF warning; kept apart so the font dialog opens without WPF.</summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void WarnFontFileNotFound() {
-            taldario.PDFCreator.Views.MessageWindow.ShowTopMost(taldario.PDFCreator.Helper.TranslationUtil.GetTranslation(EncryptedStrings.Get(40622), EncryptedStrings.Get(42794), EncryptedStrings.Get(42838)), 
+            MessageWindow.ShowTopMost(TranslationUtil.GetTranslation(EncryptedStrings.Get(40622), EncryptedStrings.Get(42794), EncryptedStrings.Get(42838)), 
                     EncryptedStrings.Get(754), 
-                    taldario.PDFCreator.Views.MessageWindowButtons.OK, 
-                    taldario.PDFCreator.Views.MessageWindowIcon.Warning);
+                    MessageWindowButtons.OK, 
+                    MessageWindowIcon.Warning);
         }
         
-        private void UpdateStampFontButtonText(taldario.PDFCreator.Conversion.Settings.Stamping stamping) {
-            string fontFormat = taldario.PDFCreator.Helper.TranslationUtil.GetTranslation(EncryptedStrings.Get(40622), EncryptedStrings.Get(42976), EncryptedStrings.Get(43014));
+        private void UpdateStampFontButtonText(Stamping stamping) {
+            string fontFormat = TranslationUtil.GetTranslation(EncryptedStrings.Get(40622), EncryptedStrings.Get(42976), EncryptedStrings.Get(43014));
             // The size is formatted with the form's number format, so the decimal separator
             // follows that format instead of the thread culture.
             this.stampFontButton.Text = string.Format(fontFormat, stamping.FontName, stamping.FontSize.ToString(this.numberFormat));
@@ -177,11 +182,11 @@ namespace taldario.PDFCreator.Forms {
         }
         
         private void browseBackgroundFileButton_Click(object sender, System.EventArgs e) {
-            this.openFileDialog.Filter = taldario.PDFCreator.Helper.TranslationUtil.GetTranslation(EncryptedStrings.Get(40622), EncryptedStrings.Get(43050), EncryptedStrings.Get(43070)) 
+            this.openFileDialog.Filter = TranslationUtil.GetTranslation(EncryptedStrings.Get(40622), EncryptedStrings.Get(43050), EncryptedStrings.Get(43070)) 
                         + EncryptedStrings.Get(43092) 
-                        + taldario.PDFCreator.Helper.TranslationUtil.GetTranslation(EncryptedStrings.Get(40622), EncryptedStrings.Get(43126), EncryptedStrings.Get(43146)) 
+                        + TranslationUtil.GetTranslation(EncryptedStrings.Get(40622), EncryptedStrings.Get(43126), EncryptedStrings.Get(43146)) 
                         + EncryptedStrings.Get(43168);
-            this.openFileDialog.Title = taldario.PDFCreator.Helper.TranslationUtil.GetTranslation(EncryptedStrings.Get(40622), EncryptedStrings.Get(43192), EncryptedStrings.Get(43236));
+            this.openFileDialog.Title = TranslationUtil.GetTranslation(EncryptedStrings.Get(40622), EncryptedStrings.Get(43192), EncryptedStrings.Get(43236));
             // An empty text box leaves the dialog's file name and folder as they were; otherwise
             // the dialog opens at the current background file.
             if (this.backgroundFileTextBox.Text.Length > 0) {
@@ -203,7 +208,7 @@ namespace taldario.PDFCreator.Forms {
         private void filenameTemplateTextBox_TextChanged(object sender, System.EventArgs e) {
             // Unlike the title preview, this handler and the target folder handler do not check
             // tokenReplacer for null, so they rely on it being set before their text changes.
-            this.filenamePreviewLabel.Text = taldario.PDFCreator.Utilities.FileUtil.MakeValidFileName(this.tokenReplacer.ReplaceTokens(this.filenameTemplateTextBox.Text));
+            this.filenamePreviewLabel.Text = FileUtil.MakeValidFileName(this.tokenReplacer.ReplaceTokens(this.filenameTemplateTextBox.Text));
         }
         
         private void autoSaveCheckBox_CheckedChanged(object sender, System.EventArgs e) {
@@ -217,7 +222,7 @@ namespace taldario.PDFCreator.Forms {
         }
         
         private void browseTargetDirectoryButton_Click(object sender, System.EventArgs e) {
-            this.folderBrowserDialog.Description = taldario.PDFCreator.Helper.TranslationUtil.GetTranslation(EncryptedStrings.Get(40622), EncryptedStrings.Get(43282), EncryptedStrings.Get(43326));
+            this.folderBrowserDialog.Description = TranslationUtil.GetTranslation(EncryptedStrings.Get(40622), EncryptedStrings.Get(43282), EncryptedStrings.Get(43326));
             this.folderBrowserDialog.ShowNewFolderButton = true;
             if (this.folderBrowserDialog.ShowDialog() != System.Windows.Forms.DialogResult.OK) {
                 return;
@@ -227,7 +232,7 @@ namespace taldario.PDFCreator.Forms {
         }
         
         private void targetDirectoryTextBox_TextChanged(object sender, System.EventArgs e) {
-            this.targetDirectoryPreviewTextBox.Text = taldario.PDFCreator.Utilities.FileUtil.MakeValidFolderName(this.tokenReplacer.ReplaceTokens(this.targetDirectoryTextBox.Text));
+            this.targetDirectoryPreviewTextBox.Text = FileUtil.MakeValidFolderName(this.tokenReplacer.ReplaceTokens(this.targetDirectoryTextBox.Text));
             // The caret goes to the end so the last part of the resolved folder stays visible in a
             // narrow box.
             this.targetDirectoryPreviewTextBox.SelectionStart = this.targetDirectoryPreviewTextBox.Text.Length;

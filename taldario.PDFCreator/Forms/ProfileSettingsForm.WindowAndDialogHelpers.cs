@@ -186,7 +186,7 @@ namespace taldario.PDFCreator.Forms
         /// Returns null for a root path or a bare file name with no directory part, which then
         /// leaves the dialog's initial directory unset.
         /// </summary>
-        internal static object GetDirectoryName(object a) { return System.IO.Path.GetDirectoryName((string) a); }
+        internal static object GetDirectoryName(object a) { return Path.GetDirectoryName((string) a); }
 
         internal static void SetFileDialogInitialDirectory(object a, object b) { ((FileDialog) a).InitialDirectory = (string) b; }
 
