@@ -436,7 +436,7 @@ namespace taldario.PDFCreator.Forms {
             openViewerCheckBox.CheckedChanged += openViewerCheckBox_CheckedChanged;
             openWithPdfArchitectCheckBox.CheckedChanged += OpenWithPdfArchitectCheckBox_CheckedChanged;
             actionsListView.ItemChecked += OnActionItemChecked;
-            actionsListView.SelectedIndexChanged += TooltipTimerOnTick;
+            actionsListView.SelectedIndexChanged += actionsListView_SelectedIndexChanged;
             colorModelComboBox.SelectedIndexChanged += colorModelComboBox_SelectedIndexChanged;
             compressColorAndGrayCheckBox.CheckedChanged += compressColorAndGrayCheckBox_CheckedChanged;
             colorAndGrayCompressionComboBox.SelectedIndexChanged += colorAndGrayCompressionComboBox_SelectedIndexChanged;

@@ -108,7 +108,7 @@ namespace taldario.PDFCreator.Forms
 
             jpegColorComboBox.SelectedIndex = (int)profile.JpegSettings.Color;
             // NumericUpDown.Value throws ArgumentOutOfRangeException when the profile value lies
-            // outside the control's Minimum and Maximum. This holds for every nud assignment here.
+            // outside the control's Minimum and Maximum. This holds for every up-down assignment here.
             jpegDpiUpDown.Value = profile.JpegSettings.Dpi;
             jpegQualityUpDown.Value = profile.JpegSettings.Quality;
             pngColorComboBox.SelectedIndex = (int)profile.PngSettings.Color;

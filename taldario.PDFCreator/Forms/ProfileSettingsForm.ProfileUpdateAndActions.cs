@@ -190,9 +190,9 @@ namespace taldario.PDFCreator.Forms
             textBox.SelectionStart = selectionStart;
         }
 
-        private void TooltipTimerOnTick(object sender, EventArgs eventArgs)
+        private void actionsListView_SelectedIndexChanged(object sender, EventArgs eventArgs)
         {
-            // The timer can fire while nothing is selected; without this return, indexing
+            // The selection also changes to nothing selected; without this return, indexing
             // SelectedIndices would throw.
             if (actionsListView.SelectedIndices.Count == 0)
                 return;
@@ -201,8 +201,8 @@ namespace taldario.PDFCreator.Forms
         }
 
         /// <summary>
-        /// Checking an item enables its action and its page, and selecting the item lets the timer
-        /// bring that page to the front.
+        /// Checking an item enables its action and its page, and selecting the item lets the
+        /// selection handler bring that page to the front.
         /// </summary>
         private void OnActionItemChecked(object sender, ItemCheckedEventArgs e)
         {
