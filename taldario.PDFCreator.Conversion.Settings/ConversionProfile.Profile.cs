@@ -155,21 +155,6 @@ namespace taldario.PDFCreator.Conversion.Settings
         public bool AllowScreenReader { get; set; } = true;
         public bool AllowToEditComments { get; set; }
         public bool AllowToCopyContent { get; set; }
-        [Browsable(false)] public bool Printing { get => AllowPrinting; set => AllowPrinting = value; }
-        [Browsable(false)] public bool DegradedPrinting { get => RestrictPrintingToLowQuality; set => RestrictPrintingToLowQuality = value; }
-        [Browsable(false)] public bool RestrictToDegradedPrinting { get => RestrictPrintingToLowQuality; set => RestrictPrintingToLowQuality = value; }
-        [Browsable(false)] public bool ModifyContents { get => AllowToEditTheDocument; set => AllowToEditTheDocument = value; }
-        [Browsable(false)] public bool AllowModifyContents { get => AllowToEditTheDocument; set => AllowToEditTheDocument = value; }
-        [Browsable(false)] public bool ModifyDocument { get => AllowToEditComments; set => AllowToEditComments = value; }
-        [Browsable(false)] public bool AllowModifiyAnnotations { get => AllowToEditComments; set => AllowToEditComments = value; }
-        [Browsable(false)] public bool Assembly { get => AllowToEditAssembly; set => AllowToEditAssembly = value; }
-        [Browsable(false)] public bool AllowAssembly { get => AllowToEditAssembly; set => AllowToEditAssembly = value; }
-        [Browsable(false)] public bool FillIn { get => AllowToFillForms; set => AllowToFillForms = value; }
-        [Browsable(false)] public bool AllowFillIn { get => AllowToFillForms; set => AllowToFillForms = value; }
-        [Browsable(false)] public bool ScreenReaders { get => AllowScreenReader; set => AllowScreenReader = value; }
-        [Browsable(false)] public bool AllowScreenReaders { get => AllowScreenReader; set => AllowScreenReader = value; }
-        [Browsable(false)] public bool Copy { get => AllowToCopyContent; set => AllowToCopyContent = value; }
-        [Browsable(false)] public bool AllowCopy { get => AllowToCopyContent; set => AllowToCopyContent = value; }
     }
 
     /// <summary>Signing the PDF with a certificate, and where the visible signature goes.</summary>

@@ -179,14 +179,14 @@ namespace taldario.PDFCreator.Forms
                     break;
             }
 
-            allowPrintingCheckBox.Checked = profile.PdfSettings.Security.Printing;
-            allowCopyCheckBox.Checked = profile.PdfSettings.Security.Copy;
-            allowModifyContentsCheckBox.Checked = profile.PdfSettings.Security.ModifyContents;
-            allowModifyAnnotationsCheckBox.Checked = profile.PdfSettings.Security.ModifyDocument;
-            allowScreenReadersCheckBox.Checked = profile.PdfSettings.Security.ScreenReaders;
-            allowFillInCheckBox.Checked = profile.PdfSettings.Security.FillIn;
-            allowAssemblyCheckBox.Checked = profile.PdfSettings.Security.Assembly;
-            degradedPrintingCheckBox.Checked = profile.PdfSettings.Security.DegradedPrinting;
+            allowPrintingCheckBox.Checked = profile.PdfSettings.Security.AllowPrinting;
+            allowCopyCheckBox.Checked = profile.PdfSettings.Security.AllowToCopyContent;
+            allowModifyContentsCheckBox.Checked = profile.PdfSettings.Security.AllowToEditTheDocument;
+            allowModifyAnnotationsCheckBox.Checked = profile.PdfSettings.Security.AllowToEditComments;
+            allowScreenReadersCheckBox.Checked = profile.PdfSettings.Security.AllowScreenReader;
+            allowFillInCheckBox.Checked = profile.PdfSettings.Security.AllowToFillForms;
+            allowAssemblyCheckBox.Checked = profile.PdfSettings.Security.AllowToEditAssembly;
+            degradedPrintingCheckBox.Checked = profile.PdfSettings.Security.RestrictPrintingToLowQuality;
 
             // The signature password is stored before the signature checkbox changes, so the
             // signature handler can already read it.

@@ -14,17 +14,17 @@ namespace taldario.PDFCreator.Forms
         /// </summary>
         internal static bool GetAllowFillIn(object security)
         {
-            return ((Security)security).AllowFillIn;
+            return ((Security)security).AllowToFillForms;
         }
 
         internal static bool GetAllowScreenReaders(object security)
         {
-            return ((Security)security).AllowScreenReaders;
+            return ((Security)security).AllowScreenReader;
         }
 
         internal static bool GetAllowAssembly(object security)
         {
-            return ((Security)security).AllowAssembly;
+            return ((Security)security).AllowToEditAssembly;
         }
 
         /// <summary>
@@ -400,17 +400,17 @@ namespace taldario.PDFCreator.Forms
 
         internal static void SetAllowModifyContents(object security, bool value)
         {
-            ((Security)security).AllowModifyContents = value;
+            ((Security)security).AllowToEditTheDocument = value;
         }
 
         internal static void SetAllowCopy(object security, bool value)
         {
-            ((Security)security).AllowCopy = value;
+            ((Security)security).AllowToCopyContent = value;
         }
 
         internal static void SetAllowModifyAnnotations(object security, bool value)
         {
-            ((Security)security).AllowModifiyAnnotations = value;
+            ((Security)security).AllowToEditComments = value;
         }
 
         /// <summary>
@@ -419,22 +419,22 @@ namespace taldario.PDFCreator.Forms
         /// </summary>
         internal static void SetRestrictToDegradedPrinting(object security, bool value)
         {
-            ((Security)security).RestrictToDegradedPrinting = value;
+            ((Security)security).RestrictPrintingToLowQuality = value;
         }
 
         internal static void SetAllowFillIn(object security, bool value)
         {
-            ((Security)security).AllowFillIn = value;
+            ((Security)security).AllowToFillForms = value;
         }
 
         internal static void SetAllowScreenReaders(object security, bool value)
         {
-            ((Security)security).AllowScreenReaders = value;
+            ((Security)security).AllowScreenReader = value;
         }
 
         internal static void SetAllowAssembly(object security, bool value)
         {
-            ((Security)security).AllowAssembly = value;
+            ((Security)security).AllowToEditAssembly = value;
         }
 
         internal static void SetSignaturePassword(object signing, object password)
