@@ -117,7 +117,6 @@ namespace taldario.PDFCreator.Conversion.Settings
         public CompressMonochrome CompressMonochrome { get; set; } = new CompressMonochrome();
         public Security Security { get; set; } = new Security();
         public Signing Signing { get; set; } = new Signing();
-        [Browsable(false)] public Signing Signature => Signing;
     }
 
     public class CompressColorAndGray : SettingsBase
@@ -169,13 +168,8 @@ namespace taldario.PDFCreator.Conversion.Settings
         public string TimeServerUrl { get; set; } = "";
         public string TimeServerLoginName { get; set; } = "";
         public bool DisplaySignatureInDocument { get; set; }
-        [Browsable(false)] public bool DisplaySignatureInPdf { get => DisplaySignatureInDocument; set => DisplaySignatureInDocument = value; }
         public SignaturePosition Position { get; set; }
-        [Browsable(false)] public SignaturePosition SignaturePage { get => Position; set => Position = value; }
-        [Browsable(false)] public SignaturePosition DisplaySignatureOnPage { get => Position; set => Position = value; }
         public int SignatureOnPage { get; set; } = 1;
-        [Browsable(false)] public int SignatureCustomPage { get => SignatureOnPage; set => SignatureOnPage = value; }
-        [Browsable(false)] public int DisplaySignatureOnCustomPage { get => SignatureOnPage; set => SignatureOnPage = value; }
         public int LeftX { get; set; } = 100;
         public int LeftY { get; set; } = 100;
         public int RightX { get; set; } = 200;

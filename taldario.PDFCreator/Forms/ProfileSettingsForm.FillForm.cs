@@ -39,7 +39,7 @@ namespace taldario.PDFCreator.Forms
             autoRotateComboBox.SelectedIndex = (int)profile.PdfSettings.AutoRotate;
             fastWebViewCheckBox.Checked = profile.PdfSettings.FastWebView;
             allowContentExtractionCheckBox.Checked = profile.PdfSettings.Security.AllowContentExtraction;
-            timeServerLoginTextBox.Text = profile.PdfSettings.Signature.TimeServerLoginName;
+            timeServerLoginTextBox.Text = profile.PdfSettings.Signing.TimeServerLoginName;
 
             // Setting Checked to the value it already has raises no CheckedChanged event. In that
             // case the handler is called directly, so the controls that depend on this checkbox
@@ -190,25 +190,25 @@ namespace taldario.PDFCreator.Forms
 
             // The signature password is stored before the signature checkbox changes, so the
             // signature handler can already read it.
-            signaturePassword = profile.PdfSettings.Signature.SignaturePassword;
-            if (signPdfCheckBox.Checked == profile.PdfSettings.Signature.Enabled)
+            signaturePassword = profile.PdfSettings.Signing.SignaturePassword;
+            if (signPdfCheckBox.Checked == profile.PdfSettings.Signing.Enabled)
             {
                 checkBoxSignPdf_CheckedChanged(this, null);
             }
-            signPdfCheckBox.Checked = profile.PdfSettings.Signature.Enabled;
-            certificateFileTextBox.Text = profile.PdfSettings.Signature.CertificateFile;
+            signPdfCheckBox.Checked = profile.PdfSettings.Signing.Enabled;
+            certificateFileTextBox.Text = profile.PdfSettings.Signing.CertificateFile;
             certificateFileTextBox.SelectionStart = certificateFileTextBox.Text.Length;
-            signReasonTextBox.Text = profile.PdfSettings.Signature.SignReason;
-            signContactTextBox.Text = profile.PdfSettings.Signature.SignContact;
-            signLocationTextBox.Text = profile.PdfSettings.Signature.SignLocation;
-            timeServerUrlTextBox.Text = profile.PdfSettings.Signature.TimeServerUrl;
-            displaySignatureCheckBox.Checked = profile.PdfSettings.Signature.DisplaySignatureInDocument;
-            signaturePositionComboBox.SelectedIndex = (int)profile.PdfSettings.Signature.SignaturePage;
-            signatureLeftXUpDown.Value = profile.PdfSettings.Signature.LeftX;
-            signatureLeftYUpDown.Value = profile.PdfSettings.Signature.LeftY;
-            signatureRightXUpDown.Value = profile.PdfSettings.Signature.RightX;
-            signatureRightYUpDown.Value = profile.PdfSettings.Signature.RightY;
-            signatureCustomPageUpDown.Value = profile.PdfSettings.Signature.SignatureCustomPage;
+            signReasonTextBox.Text = profile.PdfSettings.Signing.SignReason;
+            signContactTextBox.Text = profile.PdfSettings.Signing.SignContact;
+            signLocationTextBox.Text = profile.PdfSettings.Signing.SignLocation;
+            timeServerUrlTextBox.Text = profile.PdfSettings.Signing.TimeServerUrl;
+            displaySignatureCheckBox.Checked = profile.PdfSettings.Signing.DisplaySignatureInDocument;
+            signaturePositionComboBox.SelectedIndex = (int)profile.PdfSettings.Signing.Position;
+            signatureLeftXUpDown.Value = profile.PdfSettings.Signing.LeftX;
+            signatureLeftYUpDown.Value = profile.PdfSettings.Signing.LeftY;
+            signatureRightXUpDown.Value = profile.PdfSettings.Signing.RightX;
+            signatureRightYUpDown.Value = profile.PdfSettings.Signing.RightY;
+            signatureCustomPageUpDown.Value = profile.PdfSettings.Signing.SignatureOnPage;
 
             if (!profile.AutoSave.Enabled)
             {

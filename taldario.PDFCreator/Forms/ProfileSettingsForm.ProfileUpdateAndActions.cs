@@ -27,7 +27,7 @@ namespace taldario.PDFCreator.Forms
             profile.PdfSettings.PageOrientation = (PageOrientation)pageOrientationComboBox.SelectedIndex;
             profile.PdfSettings.ViewerOpenBookmarks = viewerOpenBookmarksCheckBox.Checked;
             profile.PdfSettings.Security.RequireUserPassword = requireUserPasswordCheckBox.Checked;
-            profile.PdfSettings.Signature.SignaturePassword = signaturePassword;
+            profile.PdfSettings.Signing.SignaturePassword = signaturePassword;
             profile.OpenViewer = openViewerCheckBox.Checked;
             profile.OpenWithPdfArchitect = openWithPdfArchitectCheckBox.Checked;
             profile.ShowProgress = showProgressCheckBox.Checked;
@@ -122,20 +122,20 @@ namespace taldario.PDFCreator.Forms
             profile.PdfSettings.Security.AllowToCopyContent = allowCopyCheckBox.Checked;
 
             //Signature
-            profile.PdfSettings.Signature.CertificateFile = certificateFileTextBox.Text;
-            profile.PdfSettings.Signature.Enabled = signPdfCheckBox.Checked;
-            profile.PdfSettings.Signature.SignReason = signReasonTextBox.Text;
-            profile.PdfSettings.Signature.SignLocation = signLocationTextBox.Text;
-            profile.PdfSettings.Signature.SignContact = signContactTextBox.Text;
-            profile.PdfSettings.Signature.TimeServerUrl = timeServerUrlTextBox.Text;
-            profile.PdfSettings.Signature.TimeServerLoginName = timeServerLoginTextBox.Text;
-            profile.PdfSettings.Signature.DisplaySignatureInDocument = displaySignatureCheckBox.Checked;
-            profile.PdfSettings.Signature.Position = (SignaturePosition)signaturePositionComboBox.SelectedIndex;
-            profile.PdfSettings.Signature.LeftX = (int)signatureLeftXUpDown.Value;
-            profile.PdfSettings.Signature.LeftY = (int)signatureLeftYUpDown.Value;
-            profile.PdfSettings.Signature.RightX = (int)signatureRightXUpDown.Value;
-            profile.PdfSettings.Signature.RightY = (int)signatureRightYUpDown.Value;
-            profile.PdfSettings.Signature.SignatureOnPage = (int)signatureCustomPageUpDown.Value;
+            profile.PdfSettings.Signing.CertificateFile = certificateFileTextBox.Text;
+            profile.PdfSettings.Signing.Enabled = signPdfCheckBox.Checked;
+            profile.PdfSettings.Signing.SignReason = signReasonTextBox.Text;
+            profile.PdfSettings.Signing.SignLocation = signLocationTextBox.Text;
+            profile.PdfSettings.Signing.SignContact = signContactTextBox.Text;
+            profile.PdfSettings.Signing.TimeServerUrl = timeServerUrlTextBox.Text;
+            profile.PdfSettings.Signing.TimeServerLoginName = timeServerLoginTextBox.Text;
+            profile.PdfSettings.Signing.DisplaySignatureInDocument = displaySignatureCheckBox.Checked;
+            profile.PdfSettings.Signing.Position = (SignaturePosition)signaturePositionComboBox.SelectedIndex;
+            profile.PdfSettings.Signing.LeftX = (int)signatureLeftXUpDown.Value;
+            profile.PdfSettings.Signing.LeftY = (int)signatureLeftYUpDown.Value;
+            profile.PdfSettings.Signing.RightX = (int)signatureRightXUpDown.Value;
+            profile.PdfSettings.Signing.RightY = (int)signatureRightYUpDown.Value;
+            profile.PdfSettings.Signing.SignatureOnPage = (int)signatureCustomPageUpDown.Value;
         }
 
         /// <summary>

@@ -77,7 +77,7 @@ namespace taldario.PDFCreator.Forms
 
         internal static bool GetDisplaySignatureInPdf(object signing)
         {
-            return ((Signing)signing).DisplaySignatureInPdf;
+            return ((Signing)signing).DisplaySignatureInDocument;
         }
 
         /// <summary>
@@ -86,12 +86,12 @@ namespace taldario.PDFCreator.Forms
         /// </summary>
         internal static SignaturePosition GetDisplaySignatureOnPage(object signing)
         {
-            return ((Signing)signing).DisplaySignatureOnPage;
+            return ((Signing)signing).Position;
         }
 
         internal static int GetDisplaySignatureOnCustomPage(object signing)
         {
-            return ((Signing)signing).DisplaySignatureOnCustomPage;
+            return ((Signing)signing).SignatureOnPage;
         }
 
         /// <summary>
@@ -474,17 +474,17 @@ namespace taldario.PDFCreator.Forms
 
         internal static void SetDisplaySignatureInPdf(object signing, bool value)
         {
-            ((Signing)signing).DisplaySignatureInPdf = value;
+            ((Signing)signing).DisplaySignatureInDocument = value;
         }
 
         internal static void SetDisplaySignatureOnPage(object signing, SignaturePosition position)
         {
-            ((Signing)signing).DisplaySignatureOnPage = position;
+            ((Signing)signing).Position = position;
         }
 
         internal static void SetDisplaySignatureOnCustomPage(object signing, int page)
         {
-            ((Signing)signing).DisplaySignatureOnCustomPage = page;
+            ((Signing)signing).SignatureOnPage = page;
         }
 
         internal static void SetSignatureLeftX(object signing, int value)
