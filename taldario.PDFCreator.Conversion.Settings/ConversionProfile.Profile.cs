@@ -12,7 +12,6 @@ namespace taldario.PDFCreator.Conversion.Settings
         public Properties Properties { get; set; } = new Properties();
         public string TitleTemplate { get; set; } = "<PrintJobName>";
         public string AuthorTemplate { get; set; } = "<PrintJobAuthor>";
-        [Browsable(false)] public string StandardAuthor { get => AuthorTemplate; set => AuthorTemplate = value; }
         public string FileNameTemplate { get; set; } = "<Title>";
         public OutputFormat OutputFormat { get; set; }
         public bool OpenViewer { get; set; } = true;
@@ -22,7 +21,6 @@ namespace taldario.PDFCreator.Conversion.Settings
         public bool ShowSaveDialog { get; set; } = true;
         public bool ShowAllNotifications { get; set; } = true;
         public bool PrintAfterSaving { get; set; }
-        [Browsable(false)] public bool EnsureUniqueFilenames { get => AutoSave.EnsureUniqueFilenames; set => AutoSave.EnsureUniqueFilenames = value; }
         public BackgroundPage BackgroundPage { get; set; } = new BackgroundPage();
         public Stamping Stamping { get; set; } = new Stamping();
         public JpegSettings JpegSettings { get; set; } = new JpegSettings();
@@ -53,7 +51,6 @@ namespace taldario.PDFCreator.Conversion.Settings
     public class Properties : SettingsBase
     {
         public bool IsDefault { get; set; }
-        [Browsable(false)] public bool Default { get => IsDefault; set => IsDefault = value; }
         public bool Deletable { get; set; } = true;
         public bool Renamable { get; set; } = true;
         public bool Editable { get; set; } = true;
@@ -66,7 +63,6 @@ namespace taldario.PDFCreator.Conversion.Settings
         public bool Enabled { get; set; }
         public string File { get; set; } = "";
         public BackgroundRepeat Repetition { get; set; }
-        [Browsable(false)] public BackgroundRepeat Repeat { get => Repetition; set => Repetition = value; }
     }
 
     public class Stamping : SettingsBase
@@ -123,7 +119,6 @@ namespace taldario.PDFCreator.Conversion.Settings
     {
         public bool Enabled { get; set; } = true;
         public CompressionColorAndGray Compression { get; set; }
-        [Browsable(false)] public CompressionColorAndGray CompressionColorAndGray { get => Compression; set => Compression = value; }
         public bool Resampling { get; set; }
         public int Dpi { get; set; } = 300;
         public double JpegCompressionFactor { get; set; } = 0.66;
@@ -133,7 +128,6 @@ namespace taldario.PDFCreator.Conversion.Settings
     {
         public bool Enabled { get; set; } = true;
         public CompressionMonochrome Compression { get; set; }
-        [Browsable(false)] public CompressionMonochrome CompressionMonochrome { get => Compression; set => Compression = value; }
         public bool Resampling { get; set; }
         public int Dpi { get; set; } = 1200;
     }

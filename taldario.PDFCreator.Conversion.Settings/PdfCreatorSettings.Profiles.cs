@@ -1,5 +1,4 @@
 using System;
-using System.ComponentModel;
 using System.Linq;
 
 namespace taldario.PDFCreator.Conversion.Settings
@@ -50,6 +49,5 @@ namespace taldario.PDFCreator.Conversion.Settings
     public partial class ApplicationSettings
     {
         public string LastUsedProfileGuid { get; set; } = "";
-        [Browsable(false)] public string LastUsedProfilGuid { get => LastUsedProfileGuid; set => LastUsedProfileGuid = value; }
     }
 }

@@ -125,7 +125,7 @@ namespace taldario.PDFCreator.Forms
         /// </summary>
         internal static void SetStandardAuthor(object profile, object author)
         {
-            ((ConversionProfile)profile).StandardAuthor = (string)author;
+            ((ConversionProfile)profile).AuthorTemplate = (string)author;
         }
 
         internal static void SetShowProgress(object profile, bool value)
@@ -193,7 +193,7 @@ namespace taldario.PDFCreator.Forms
 
         internal static void SetBackgroundRepeat(object backgroundPage, BackgroundRepeat repeat)
         {
-            ((BackgroundPage)backgroundPage).Repeat = repeat;
+            ((BackgroundPage)backgroundPage).Repetition = repeat;
         }
 
         internal static void SetFileNameTemplate(object profile, object template)
@@ -218,7 +218,7 @@ namespace taldario.PDFCreator.Forms
 
         internal static void SetEnsureUniqueFilenames(object profile, bool value)
         {
-            ((ConversionProfile)profile).EnsureUniqueFilenames = value;
+            ((ConversionProfile)profile).AutoSave.EnsureUniqueFilenames = value;
         }
 
         internal static void SetAutoSaveTargetDirectory(object autoSave, object directory)
@@ -318,7 +318,7 @@ namespace taldario.PDFCreator.Forms
 
         internal static void SetCompressionColorAndGray(object compression, CompressionColorAndGray value)
         {
-            ((CompressColorAndGray)compression).CompressionColorAndGray = value;
+            ((CompressColorAndGray)compression).Compression = value;
         }
 
         internal static void SetColorAndGrayResampling(object compression, bool value)
@@ -342,7 +342,7 @@ namespace taldario.PDFCreator.Forms
 
         internal static void SetCompressionMonochrome(object compression, CompressionMonochrome value)
         {
-            ((CompressMonochrome)compression).CompressionMonochrome = value;
+            ((CompressMonochrome)compression).Compression = value;
         }
 
         internal static void SetMonochromeResampling(object compression, bool value)

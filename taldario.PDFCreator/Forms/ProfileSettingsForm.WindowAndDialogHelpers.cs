@@ -47,7 +47,7 @@ namespace taldario.PDFCreator.Forms
         /// Stores the Guid as a plain string; the property name is used exactly as
         /// ApplicationSettings declares it.
         /// </summary>
-        internal static void SetLastUsedProfileGuid(object a, object b) { ((ApplicationSettings) a).LastUsedProfilGuid = (string) b; }
+        internal static void SetLastUsedProfileGuid(object a, object b) { ((ApplicationSettings) a).LastUsedProfileGuid = (string) b; }
 
         internal static void SetProfileGuid(object a, object b) { ((ConversionProfile) a).Guid = (string) b; }
 
@@ -63,7 +63,7 @@ namespace taldario.PDFCreator.Forms
 
         internal static void SetEditable(object a, bool b) { ((taldario.PDFCreator.Conversion.Settings.Properties) a).Editable = b; }
 
-        internal static void SetDefault(object a, bool b) { ((taldario.PDFCreator.Conversion.Settings.Properties) a).Default = b; }
+        internal static void SetDefault(object a, bool b) { ((taldario.PDFCreator.Conversion.Settings.Properties) a).IsDefault = b; }
 
         internal static void HideControl(object a) { ((Control) a).Hide(); }
 
