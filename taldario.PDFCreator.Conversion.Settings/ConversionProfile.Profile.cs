@@ -4,7 +4,7 @@ using taldario.PDFCreator.Conversion.Settings.Enums;
 
 namespace taldario.PDFCreator.Conversion.Settings
 {
-    // Members marked [Browsable(false)] are other names of a stored value: SettingsBase skips them.
+    // Members marked [Browsable(false)] are views of a stored value: SettingsBase skips them.
 
     /// <summary>The profile's document, saving, output format and PDF settings.</summary>
     public partial class ConversionProfile

@@ -20,7 +20,7 @@ namespace taldario.PDFCreator.Conversion.Settings
         {
             foreach (var property in GetType().GetProperties(PublicInstance))
             {
-                if (property.GetIndexParameters().Length > 0 || IsOtherName(property))
+                if (property.GetIndexParameters().Length > 0 || IsViewOfStoredValue(property))
                     continue;
                 var key = path + property.Name;
                 var type = property.PropertyType;
@@ -64,7 +64,7 @@ namespace taldario.PDFCreator.Conversion.Settings
         {
             foreach (var property in GetType().GetProperties(PublicInstance))
             {
-                if (property.GetIndexParameters().Length > 0 || IsOtherName(property))
+                if (property.GetIndexParameters().Length > 0 || IsViewOfStoredValue(property))
                     continue;
                 var key = path + property.Name;
                 var value = property.GetValue(this);
@@ -115,8 +115,8 @@ namespace taldario.PDFCreator.Conversion.Settings
             return true;
         }
 
-        /// <summary>A property marked [Browsable(false)] is another name of a stored value and is not kept itself.</summary>
-        private static bool IsOtherName(PropertyInfo property)
+        /// <summary>A property marked [Browsable(false)] is a view of a stored value and is not kept itself.</summary>
+        private static bool IsViewOfStoredValue(PropertyInfo property)
         {
             var browsable = (System.ComponentModel.BrowsableAttribute)Attribute.GetCustomAttribute(property, typeof(System.ComponentModel.BrowsableAttribute));
             return browsable != null && !browsable.Browsable;
