@@ -446,7 +446,7 @@ namespace taldario.PDFCreator.Forms {
             compressMonochromeCheckBox.CheckedChanged += compressMonochromeCheckBox_CheckedChanged;
             monochromeResamplingCheckBox.CheckedChanged += monochromeResamplingCheckBox_CheckedChanged;
             encryptionCheckBox.CheckedChanged += checkBoxEncryptPDF_CheckedChanged;
-            lowEncryptionRadioButton.CheckedChanged += firstRadioButtonEncryption_CheckedChanged;
+            lowEncryptionRadioButton.CheckedChanged += lowEncryptionRadioButton_CheckedChanged;
             allowPrintingCheckBox.CheckedChanged += checkBoxAllowPrinting_CheckedChanged;
             encryptionPasswordButton.Click += EncryptionPasswordButton_Click;
             signPdfCheckBox.CheckedChanged += checkBoxSignPdf_CheckedChanged;

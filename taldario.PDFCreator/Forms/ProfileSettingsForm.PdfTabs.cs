@@ -231,18 +231,18 @@ namespace taldario.PDFCreator.Forms
             requireUserPasswordCheckBox.Enabled = b;
             // Always passes the first radio button as sender, because the handler below reads
             // Checked from its sender.
-            firstRadioButtonEncryption_CheckedChanged(lowEncryptionRadioButton, e);
+            lowEncryptionRadioButton_CheckedChanged(lowEncryptionRadioButton, e);
         }
 
-        private void firstRadioButtonEncryption_CheckedChanged(object sender, EventArgs e)
+        private void lowEncryptionRadioButton_CheckedChanged(object sender, EventArgs e)
         {
             // The sender must be a RadioButton or the cast throws. When the first option is
             // checked, the permission controls are disabled.
-            var flag = ((RadioButton)sender).Checked;
-            allowScreenReadersCheckBox.Enabled = !flag;
-            degradedPrintingCheckBox.Enabled = !flag;
-            allowFillInCheckBox.Enabled = !flag;
-            allowAssemblyCheckBox.Enabled = !flag;
+            var lowEncryption = ((RadioButton)sender).Checked;
+            allowScreenReadersCheckBox.Enabled = !lowEncryption;
+            degradedPrintingCheckBox.Enabled = !lowEncryption;
+            allowFillInCheckBox.Enabled = !lowEncryption;
+            allowAssemblyCheckBox.Enabled = !lowEncryption;
             // Printing permission depends on two controls, so it is recomputed after the radio
             // change.
             checkBoxAllowPrinting_CheckedChanged(null, null);
