@@ -36,11 +36,9 @@ namespace taldario.PDFCreator.Forms
 
 		protected override void Dispose(bool disposing)
 		{
-			bool flag = disposing;
-			if (flag)
+			if (disposing)
 			{
-				bool flag2 = this.components != null;
-				if (flag2)
+				if (this.components != null)
 				{
 					this.components.Dispose();
 				}
