@@ -34,8 +34,8 @@ namespace taldario.PDFCreator.Forms
             // The factor text box is editable only for manual JPEG compression.
             compressionFactorTextBox.Enabled = colorAndGrayCompressionComboBox.SelectedIndex == (int)CompressionColorAndGray.JpegManual;
 
-            var b = colorAndGrayCompressionComboBox.SelectedIndex != (int)CompressionColorAndGray.Automatic;
-            colorAndGrayResamplingCheckBox.Enabled = b;
+            var compressed = colorAndGrayCompressionComboBox.SelectedIndex != (int)CompressionColorAndGray.Automatic;
+            colorAndGrayResamplingCheckBox.Enabled = compressed;
             colorAndGrayResamplingCheckBox_CheckedChanged(colorAndGrayResamplingCheckBox, null);
 
             var compression = (CompressionColorAndGray)colorAndGrayCompressionComboBox.SelectedIndex;
@@ -180,20 +180,20 @@ namespace taldario.PDFCreator.Forms
 
         private void checkBoxSignPdf_CheckedChanged(object sender, EventArgs e)
         {
-            var b = signPdfCheckBox.Checked;
-            certificateFileLabel.Enabled = b;
-            certificateFileTextBox.Enabled = b;
-            browseCertificateFileButton.Enabled = b;
-            signReasonLabel.Enabled = b;
-            signReasonTextBox.Enabled = b;
-            signContactLabel.Enabled = b;
-            signContactTextBox.Enabled = b;
-            signLocationLabel.Enabled = b;
-            signLocationTextBox.Enabled = b;
-            timeServerUrlLabel.Enabled = b;
-            timeServerUrlTextBox.Enabled = b;
-            timeServerLoginTextBox.Enabled = b;
-            displaySignatureCheckBox.Enabled = b;
+            var signing = signPdfCheckBox.Checked;
+            certificateFileLabel.Enabled = signing;
+            certificateFileTextBox.Enabled = signing;
+            browseCertificateFileButton.Enabled = signing;
+            signReasonLabel.Enabled = signing;
+            signReasonTextBox.Enabled = signing;
+            signContactLabel.Enabled = signing;
+            signContactTextBox.Enabled = signing;
+            signLocationLabel.Enabled = signing;
+            signLocationTextBox.Enabled = signing;
+            timeServerUrlLabel.Enabled = signing;
+            timeServerUrlTextBox.Enabled = signing;
+            timeServerLoginTextBox.Enabled = signing;
+            displaySignatureCheckBox.Enabled = signing;
             // Dependent visible-signature controls are refreshed after the master checkbox
             // changes, so they follow it.
             checkBoxDisplaySignature_CheckedChanged(this, new EventArgs());
@@ -203,11 +203,11 @@ namespace taldario.PDFCreator.Forms
         private void checkBoxDisplaySignature_CheckedChanged(object sender, EventArgs e)
         {
             // Visible-signature settings need both signing and display turned on.
-            var b = signPdfCheckBox.Checked && displaySignatureCheckBox.Checked;
-            visibleSignatureGroupBox.Enabled = b;
-            signaturePositionComboBox.Enabled = b;
-            signatureCustomPageUpDown.Enabled = b;
-            signaturePositionLabel.Enabled = b;
+            var visibleSignature = signPdfCheckBox.Checked && displaySignatureCheckBox.Checked;
+            visibleSignatureGroupBox.Enabled = visibleSignature;
+            signaturePositionComboBox.Enabled = visibleSignature;
+            signatureCustomPageUpDown.Enabled = visibleSignature;
+            signaturePositionLabel.Enabled = visibleSignature;
             comboBoxSignaturePage_SelectedIndexChanged(this, new EventArgs());
         }
 
@@ -224,11 +224,11 @@ namespace taldario.PDFCreator.Forms
 
         private void checkBoxEncryptPDF_CheckedChanged(object sender, EventArgs e)
         {
-            var b = encryptionCheckBox.Checked;
-            encryptionLevelGroupBox.Enabled = b;
-            permissionsGroupBox.Enabled = b;
-            encryptionPasswordButton.Enabled = b;
-            requireUserPasswordCheckBox.Enabled = b;
+            var encrypted = encryptionCheckBox.Checked;
+            encryptionLevelGroupBox.Enabled = encrypted;
+            permissionsGroupBox.Enabled = encrypted;
+            encryptionPasswordButton.Enabled = encrypted;
+            requireUserPasswordCheckBox.Enabled = encrypted;
             // Always passes the first radio button as sender, because the handler below reads
             // Checked from its sender.
             lowEncryptionRadioButton_CheckedChanged(lowEncryptionRadioButton, e);
